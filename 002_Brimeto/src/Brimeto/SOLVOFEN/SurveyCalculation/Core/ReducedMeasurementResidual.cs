@@ -1,0 +1,50 @@
+namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
+{
+    /// <summary>
+    /// Contains residual distance and angular measurements.
+    /// </summary>
+    public class ReducedMeasurementResidual
+    {
+        internal ReducedMeasurementResidualProxy Proxy { get; set; }
+
+        /// <summary>
+        /// Creates an instance
+        /// </summary>
+        public ReducedMeasurementResidual()
+        {
+            this.Proxy = new ReducedMeasurementResidualProxy();
+        }
+        
+        internal ReducedMeasurementResidual(ReducedMeasurementResidualProxy proxy)
+        {
+            this.Proxy = proxy;
+        }
+
+        /// <summary>
+        /// Horizontal distance residual in meters.
+        /// </summary>
+        public double HorizontalDistance
+        {
+            get { return this.Proxy.getHorizontalDistance(); }
+            set { this.Proxy.setHorizontalDistance(value); }
+        }
+
+        /// <summary>
+        /// Horizontal angular residual in radians. This is rotation residual in a counter-clockwise system.
+        /// </summary>
+        public double HorizontalDirection
+        {
+            get { return this.Proxy.getHorizontalDirection(); }
+            set { this.Proxy.setHorizontalDirection(value); }
+        }
+        
+        /// <summary>
+        /// Height difference between end points of the measurement. This is the residual in meters.
+        /// </summary>
+         public double HeightDifference
+         {
+             get { return this.Proxy.getHeightDifference();}
+             set { this.Proxy.setHeightDifference(value); }
+         }
+    }
+}

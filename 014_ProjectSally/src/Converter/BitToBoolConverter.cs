@@ -1,0 +1,32 @@
+using System;
+
+namespace ProjectSally.Converter
+{
+	/// <summary>
+	/// Parameter is a hex mask string with or without a 0x prefix, for example "0x4".
+	/// </summary>
+	public class BitToBoolConverter : BaseConverter<long, bool>
+	{
+		protected override bool Convert(long value)
+		{
+			return value > 0;
+		}
+
+		protected override bool Convert(long value, object parameter)
+		{
+			long param = System.Convert.ToInt64(((string)parameter).Replace("0x", ""), 16);
+			// Also true when value exceeds the mask: for mask 0x4, value 8 gives true though bit 2
+			// is clear.
+			return (value & param) > 0 || value > param;
+		}
+
+		/// <summary>
+		/// Returns the mask whatever the bool is, so unchecking still writes the mask.
+		/// </summary>
+		protected override long ConvertBack(bool value, object parameter)
+		{
+			long param = System.Convert.ToInt64(((string)parameter).Replace("0x", ""), 16);
+			return param;
+		}
+	}
+}

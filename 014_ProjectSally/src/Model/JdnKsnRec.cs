@@ -1,0 +1,24 @@
+namespace ProjectSally.Model
+{
+	/// <summary>
+	/// 手簿観測値データ換算データ
+	/// </summary>
+	public class JdnKsnRec
+	{
+		/// <summary>
+		/// 手簿観測値データ種別
+		/// </summary>
+		public JTbl_Knd Knd { get; set; }
+
+		/// <summary>
+		/// 手簿観測値データID
+		/// </summary>
+		public int TblId { get; set; }
+
+		public JdnKsnRec()
+		{
+			// -1 marks a record that has no table row yet.
+			TblId = -1;
+		}
+	}
+}

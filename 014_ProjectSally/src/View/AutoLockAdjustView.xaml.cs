@@ -1,0 +1,29 @@
+using ProjectSally.ViewModel;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ProjectSally.View
+{
+    public partial class AutoLockAdjustView : UserControl
+    {
+        /// <summary>
+        /// Taken from the XAML-declared DataContext, so it is set once the constructor finishes.
+        /// </summary>
+        AutoLockAdjustViewModel _vm;
+
+        public AutoLockAdjustView()
+        {
+            InitializeComponent();
+            _vm = this.DataContext as AutoLockAdjustViewModel;
+        }
+
+        /// <summary>
+        /// Visibility changes go to the view model as OnShown or OnHide calls.
+        /// </summary>
+        private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            if (this.IsVisible) _vm.OnShown();
+            else _vm.OnHide();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace ProjectSally.View
+{
+    public partial class ConnectionView : BaseView
+    {
+        public ConnectionView()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using ProjectSally.ViewModel;
+
+namespace ProjectSally.View
+{
+    public partial class CoordCollectOverallView : BaseView
+    {
+        /// <summary>
+        /// This view's code-behind only loads its XAML and adds no logic of its own.
+        /// </summary>
+        public CoordCollectOverallView()
+        {
+            InitializeComponent();
+        }
+    }
+}

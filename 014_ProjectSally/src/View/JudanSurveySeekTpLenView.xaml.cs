@@ -1,0 +1,13 @@
+namespace ProjectSally.View
+{
+    /// <summary>
+    /// JudanSurveySeekTpLenView.xaml の相互作用ロジック
+    /// </summary>
+    public partial class JudanSurveySeekTpLenView : BaseView
+    {
+        public JudanSurveySeekTpLenView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace ProjectSally.View
+{
+    /// <summary>
+    /// KoutenSearchView.xaml の相互作用ロジック
+    /// </summary>
+    public partial class KoutenSearchView : BaseView
+    {
+        public KoutenSearchView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using ProjectSally.ViewModel;
+
+namespace ProjectSally.View
+{
+    public partial class KyokaiSurveyView : BaseView
+    {
+        /// <summary>
+        /// This view's code-behind only loads its XAML and adds no logic of its own.
+        /// </summary>
+        public KyokaiSurveyView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ProjectSally.View
+{
+    public partial class ReferenceCoordView : BaseView
+    {
+        #region 生成・破棄
+
+        /// <summary>
+        /// Pop-up view whose behaviour lives in its XAML and base class.
+        /// </summary>
+        public ReferenceCoordView() : base()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+    }
+}

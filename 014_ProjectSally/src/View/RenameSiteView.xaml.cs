@@ -1,0 +1,17 @@
+using ProjectSally.ViewModel;
+using System.CodeDom.Compiler;
+using System.Windows.Markup;
+
+namespace ProjectSally.View
+{
+    public partial class RenameSiteView : BaseView
+    {
+        /// <summary>
+        /// This popup's code-behind only loads its XAML and adds no logic.
+        /// </summary>
+        public RenameSiteView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace ProjectSally.View
+{
+    /// <summary>
+    /// TrvCalcInputFieldBookView.xaml の相互作用ロジック
+    /// </summary>
+    public partial class TrvCalcInputFieldBookView : BaseView
+    {
+        public TrvCalcInputFieldBookView()
+        {
+            InitializeComponent();
+        }
+    }
+}

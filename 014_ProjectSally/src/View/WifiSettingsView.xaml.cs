@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+using BL;
+using ProjectSally.Popup;
+using Brimeto.Ssi.DriverManagement.Windows;
+using ProjectSally.Resource;
+using Message;
+using ProjectSally.Model;
+
+namespace ProjectSally.View
+{
+    public partial class WifiSettingsView : BaseView
+    {
+
+        /// <summary>
+        /// Wi-Fi settings screen; the constructor only builds its XAML.
+        /// </summary>
+        public WifiSettingsView()
+        {
+            InitializeComponent();
+        }
+
+    }
+}

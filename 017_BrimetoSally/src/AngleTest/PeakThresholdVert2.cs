@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.ComponentModel;
+using Brimeto.Types;
+using Brimeto.Types.Devices;
+
+namespace Brimeto.Sally.AngleTest
+{
+	// PeakThresholdVert2---------------------------------------------
+
+	/// <summary>
+	/// Threshold to detect a pulse on the coarse line for Vertical sensor 2.
+	/// </summary>
+	[Variable]
+	[Description("Threshold to detect a pulse on the coarse line for Vertical sensor 2.")]
+	[TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
+	public class PeakThresholdVert2 : VariableType 
+	{
+		/// <summary>
+		/// Exposed through Variable_Id. The tilt corrections in the other files use 794 to 797 on
+		/// the same interface.
+		/// </summary>
+		public const ushort VariableId	= 788;
+
+		private TU8	value;
+
+
+		public PeakThresholdVert2(): base()		{
+		    value		=	new TU8();
+		}
+
+		public PeakThresholdVert2(TU8 value): base()		{
+			this.value	=	value;
+		}
+
+
+		// *************************************************
+		// class Properties
+		// *************************************************
+
+		[Description("")]
+		public TU8 Value {
+			get {return value;}
+			set {this.value = value;}
+		}
+
+
+		// *************************************************
+		// Virtual class Methods
+		// *************************************************
+
+		public override ushort Variable_Id
+		{
+			get{ return VariableId;}
+		}
+
+		public override ushort Category
+		{
+			get{ return (ushort)Brimeto.Types.Devices.VariableCategory.Setup;}
+		}
+
+		public override byte Func_InterfaceId
+		{
+			get{ return 12;}
+		}
+
+		/// <summary>
+		/// A constant hash means equal instances always hash alike, even after Value changes.
+		/// </summary>
+		public override int GetHashCode()
+		{
+			return 0;
+		}
+		
+		/// <summary>
+		/// Only an exact PeakThresholdVert2 is compared by value. Any other type falls back to
+		/// base.Equals.
+		/// </summary>
+		public override bool Equals(Object obj)
+		{
+			if (obj == null) {return false;}
+
+			if (obj.GetType() == typeof(PeakThresholdVert2)) {
+				PeakThresholdVert2 obj2 = (PeakThresholdVert2)obj;
+				if (!value.Equals(obj2.value)) {return false;}
+				return true;
+			}
+			return base.Equals (obj);
+		}
+		public static bool operator == (PeakThresholdVert2 a, PeakThresholdVert2 b) 
+		{
+			// Two nulls are equal. A null left side against a non-null right is not equal.
+			if ((object)a == null && (object)b == null) {return true;}
+			if ((object)a == null) {return false;}
+			return (a.Equals(b)); // invokes PeakThresholdVert2.Equals()
+		}
+		public static bool operator != (PeakThresholdVert2 a, PeakThresholdVert2 b) 
+		{
+			return !(a == b); // invokes PeakThresholdVert2 ==()
+		}
+
+
+		public override void ToBinaryStream(BinaryWriter writer)
+		{
+			try {
+				value.ToBinaryStream(writer);
+			}
+			catch(Exception) {throw;} 
+		}
+		
+		/// <summary>
+		/// count is not read, and exactly one value is unpacked. Parsed becomes Partially only
+		/// after the unpack succeeds, and No if it throws before the rethrow.
+		/// </summary>
+		public override void ParseBinaryStream(BinaryReader reader, int count)
+		{
+		    try {
+				Globals.UnPack(reader, out value);
+				Parsed = ParsedStatus.Partially;
+			}
+			catch(Exception) {Parsed = ParsedStatus.No; throw;}
+		}
+	}
+
+
+}

@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using System.ComponentModel;
+using Brimeto.Sally;
+using Brimeto.Types;
+using Brimeto.Types.Devices;
+
+namespace Brimeto.Sally.AngleTest
+{
+	/// <summary>
+	/// Request with command number 25 on interface 12. It carries no payload, so nothing is written
+	/// and parsing only marks the message as read.
+	/// </summary>
+	[Brimeto.Types.Request]
+	public class StopCoarseAngle_Request : DeviceRequest<StopCoarseAngle_Request>
+	{
+		/// <summary>
+		/// Must stay equal to Func_Id, since both name the same command number.
+		/// </summary>
+		public const byte Id = 25;
+
+
+
+		#region Constructors
+		/// <summary>
+		/// Dummy constructor.
+		/// </summary>
+		public StopCoarseAngle_Request ()
+		{
+		}
+		#endregion
+
+		#region Attributes
+		[DefaultValue(false)]
+		public override bool IsInternal
+		{
+		    get
+			{
+			    return false;
+			}
+		}
+		
+		[Browsable(false)]
+		public override byte Func_Id
+		{
+		    get
+			{
+			    return 25;
+			}
+		}
+		
+		[Browsable(false)]
+		public override string Func_Name
+        {
+            get
+			{
+			    return "StopCoarseAngle";
+			}
+        }
+		
+		[Browsable(false)]
+		public override byte Func_InterfaceId
+		{
+            get
+			{
+			    return 12;
+			}
+        }
+		
+		[Browsable(false)]
+		public override TU16 DefaultTimeOut
+        {
+            get 
+			{
+			    return 0;
+			}
+        }
+		#endregion
+
+		#region Methods
+		/// <summary>
+		/// No fields, so the body writes nothing and the stream is left unchanged.
+		/// </summary>
+		public override void ToBinaryStream(BinaryWriter writer)
+		{
+		    try
+			{
+			}
+			catch (Exception)
+			{
+			    throw;
+			}
+		}
+		
+		/// <summary>
+		/// Nothing is read, so count is ignored and parsing always succeeds.
+		/// </summary>
+		public override void ParseBinaryStream(BinaryReader reader, int count)
+		{
+			try
+			{
+			    Parsed = ParsedStatus.OK;
+			}
+			catch (Exception)
+			{
+			    Parsed = ParsedStatus.Failed;
+				throw;
+			}
+		}
+		#endregion
+	}
+
+}

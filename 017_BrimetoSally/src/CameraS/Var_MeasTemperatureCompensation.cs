@@ -1,0 +1,185 @@
+namespace Brimeto.Sally.CameraS
+{
+    using Brimeto.Types;
+    using Brimeto.Types.Devices;
+    using System;
+    using System.ComponentModel;
+    using System.IO;
+
+    /// <summary>
+    /// Stores the collimation temperature correction functions coefficients.
+    /// This is j-variable 6934
+    /// </summary>
+    [Description("Stores the collimation temperature correction functions coefficients.")]
+    [Variable()]
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    [System.Obsolete()]
+    public class Var_MeasTemperatureCompensation : VariableType
+    {
+        /// <summary>
+        /// The type is marked obsolete yet keeps its id and serializer. This constant must stay
+        /// equal to Variable_Id.
+        /// </summary>
+        public new const ushort VariableId = (ushort)6934;
+
+        private Brimeto.Sally.InstrumentManager.CorrectionCoefficients ha;
+        private Brimeto.Sally.InstrumentManager.CorrectionCoefficients va;
+
+        public Var_MeasTemperatureCompensation()
+        {
+            // Both sets start as default objects, so ToBinaryStream and Equals always have HA and
+            // VA to call.
+            this.ha = new Brimeto.Sally.InstrumentManager.CorrectionCoefficients();
+            this.va = new Brimeto.Sally.InstrumentManager.CorrectionCoefficients();
+        }
+
+        /// <summary>
+        /// The arguments are stored as given. Nothing checks them for null.
+        /// </summary>
+        public Var_MeasTemperatureCompensation(Brimeto.Sally.InstrumentManager.CorrectionCoefficients ha, 
+                                           Brimeto.Sally.InstrumentManager.CorrectionCoefficients va)
+        {
+            this.ha = ha;
+            this.va = va;
+        }
+
+        #region Public field properties
+
+        [Description("Linear model of HA compensation in different instrument temperatures")]
+        public Brimeto.Sally.InstrumentManager.CorrectionCoefficients Ha
+        {
+            get { return this.ha; }
+            set { this.ha = value; }
+        }
+
+        [Description("Linear model of VA compensation in different instrument temperatures")]
+        public Brimeto.Sally.InstrumentManager.CorrectionCoefficients Va
+        {
+            get { return this.va; }
+            set { this.va = value; }
+        }
+
+        #endregion
+
+        #region Overridden variable type properties
+
+        /// <summary>
+        /// This is j-variable 6934
+        /// </summary>
+        public override ushort Variable_Id
+        {
+            get { return (ushort)6934; }
+        }
+
+        public override ushort Category
+        {
+            // Category 1, the same as the other temperature compensation records in this
+            // interface.
+            get { return (ushort)1; }
+        }
+
+        public override byte Func_InterfaceId
+        {
+            get { return (byte)Brimeto.Types.Brimeto.Interface.CameraS; }
+        }
+
+        #endregion
+
+        #region Methods
+
+        #region (System.Object overrides)
+
+        /// <summary>
+        /// A constant hash keeps equal instances hashing alike while HA and VA remain settable.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return 0;
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (obj != null)
+            {
+                // Only an exact type match compares the fields. A derived type falls back to the
+                // base comparison.
+                if (obj.GetType() == typeof(Var_MeasTemperatureCompensation))
+                {
+                    Var_MeasTemperatureCompensation other = (Var_MeasTemperatureCompensation)obj;
+                    // HA is compared first, then VA. Either mismatch makes the records unequal.
+                    if (!((object)this.ha).Equals((object)other.ha))
+                    {
+                        return false;
+                    }
+                    if (!((object)this.va).Equals((object)other.va))
+                    {
+                        return false;
+                    }
+                    return true;
+                }
+                return base.Equals(obj);
+            }
+            else
+                return false;
+        }
+
+        public static bool operator ==(Var_MeasTemperatureCompensation a, Var_MeasTemperatureCompensation b)
+        {
+            // Casting to object avoids recursing into this operator while testing for null.
+            if (((object)a == null) && ((object)b == null))
+            {
+                return true;
+            }
+            if (((object)a == null) || ((object)b == null))
+            {
+                return false;
+            }
+            return a.Equals((object)b);
+        }
+
+        public static bool operator !=(Var_MeasTemperatureCompensation a, Var_MeasTemperatureCompensation b)
+        {
+            return !(a == b);
+        }
+
+        #endregion
+
+        #region Overridden IBaseSerializer methods
+
+        public override void ToBinaryStream(BinaryWriter writer)
+        {
+            try
+            {
+                // The write order is HA then VA. ParseBinaryStream reads in the same order, and
+                // the two must change together.
+                this.ha.ToBinaryStream(writer);
+                this.va.ToBinaryStream(writer);
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        public override void ParseBinaryStream(BinaryReader reader, int count)
+        {
+            try
+            {
+                Globals.UnPack(reader, out this.ha);
+                Globals.UnPack(reader, out this.va);
+                // Success is set only once both sets have been read. A failure marks Error and
+                // rethrows the original exception.
+                this.Parsed = ParsedStatus.Success;
+            }
+            catch (Exception)
+            {
+                this.Parsed = ParsedStatus.Error;
+                throw;
+            }
+        }
+
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,162 @@
+#region Using Derectices
+
+using System;
+using System.ComponentModel;
+using System.IO;
+using Brimeto.Sally.EdmTest;
+using Brimeto.Types;
+using Brimeto.Types.Devices;
+
+#endregion
+
+namespace Brimeto.Sally.EdmTest
+{
+    #region Response Class
+    /// <summary>
+    /// Controls Dac behavior (normal mode or some debug mod).
+    /// </summary>
+    [Response]
+    [Description(@"Controls Dac behavior (normal mode or some debug mod).")]
+    public class RfeFpgaSetDacCtrl_Response : DeviceResponse<RfeFpgaSetDacCtrl_Response>
+    {
+        #region Constants and Readonly
+        /// <summary>
+        /// Func_Id for RfeFpgaSetDacCtrl_Response
+        /// </summary>
+        public const byte Id = 0x0F;
+        
+        #endregion //Constants and Readonly
+        
+        #region Construction and finalization
+        
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RfeFpgaSetDacCtrl_Response"/> class.
+        /// </summary>
+        public RfeFpgaSetDacCtrl_Response()
+        {
+            // Creates a default RfeFpgaResponse so ToBinaryStream works on a new instance.
+            this.fpgaResponse = new RfeFpgaResponse ();
+        }
+        
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RfeFpgaSetDacCtrl_Response"/> class
+        /// with the specified parameters
+        /// </summary>
+        /// <param name="fpgaResponse">Response from FPGA command.</param>
+        public RfeFpgaSetDacCtrl_Response(RfeFpgaResponse fpgaResponse)
+        {
+            // Keeps the caller's instance rather than copying it.
+            this.fpgaResponse = fpgaResponse;
+        }
+        #endregion //Construction and finalization
+
+        #region Properties
+        /// <summary>
+        /// Gets a value indicating whether this instance is internal message.
+        /// </summary>
+        /// <value>
+        /// <c>true</c> if this instance is internal; otherwise, <c>false</c>.
+        /// </value>
+        [DefaultValue(false)]
+        public override bool IsInternal
+        {
+            get { return false; }
+        }
+        
+        /// <summary>
+        /// Response from FPGA command.
+        /// </summary>
+        [Description(@"Response from FPGA command.")]
+        public RfeFpgaResponse FpgaResponse
+        {
+            get { return this.fpgaResponse; }
+            set{ this.fpgaResponse = value; }
+        }
+        
+        /// <summary>
+        /// Function Id
+        /// </summary>
+        [Browsable(false)]
+        public override byte Func_Id
+        {
+            get { return Id; }
+        }
+        
+        /// <summary>
+        /// Function Name
+        /// </summary>
+        [Browsable(false)]
+        public override string Func_Name
+        {
+            get { return "RfeFpgaSetDacCtrl" ; }
+        }
+        
+        /// <summary>
+        /// Interface Id
+        /// </summary>
+        [Browsable(false)]
+        public override byte Func_InterfaceId
+        {
+            get { return 0x15; }
+        }
+        
+        /// <summary>
+        /// Timeout
+        /// </summary>
+        [Browsable(false)]
+        public override TU16 DefaultTimeOut
+        {
+            get { return (ushort)0; }
+        }	
+        #endregion //Properties
+
+        #region Methods
+        /// <summary>
+        /// to binary stream
+        /// </summary>
+        /// <param name="writer">the binary writer</param>
+        public override void ToBinaryStream(BinaryWriter writer)
+        {
+            try
+            {
+                // The payload is only the FPGA response object.
+                this.fpgaResponse.ToBinaryStream (writer);
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+        /// <summary>
+        /// Parses the binary stream.
+        /// </summary>
+        /// <param name="reader">The reader.</param>
+        /// <param name="count">The count.</param>
+        public override void ParseBinaryStream(BinaryReader reader, int count)
+        {
+            try
+            {
+                // UnPack replaces the default object with the one read from the stream.
+                Globals.UnPack (reader, out this.fpgaResponse);
+                // Good is set only after a complete read.
+                this.Parsed = ParsedStatus.Good;
+            }
+            catch (Exception)
+            {
+                // Set Bad before rethrowing so the failure stays on the object.
+                this.Parsed = ParsedStatus.Bad;
+                throw;
+            }
+        }
+        #endregion //Methods
+
+        #region Data members
+        /// <summary>
+        /// Response from FPGA command.
+        /// </summary>
+        private RfeFpgaResponse fpgaResponse;
+
+        #endregion //Data members
+    }
+    #endregion //Response Class
+}

@@ -1,0 +1,90 @@
+using System;
+using Brimeto.Types;
+using Brimeto.Types.Devices;
+using Brimeto.Sally;
+using System.ComponentModel;
+using System.IO;
+
+namespace Brimeto.Sally.InstrumentManager
+{
+  /// <summary>
+  /// Response half of message 36. It has no payload, and it is returned even if no calibration was
+  /// running.
+  /// </summary>
+  [ResponseAttribute]
+  [Description( "Stops the tilt offset calibration, returns successfull even if not running" )]
+  public class StopTiltCalibration_Response : DeviceResponse<StopTiltCalibration_Response>
+  {
+    /// <summary>Message Identifier</summary>
+    public const byte Id = 36;
+
+    #region Constructors
+    public StopTiltCalibration_Response()
+    {
+    }
+
+    #endregion
+    #region Public Properties
+    /// <summary>
+    /// Message is external at default, override this by sending a
+    /// SendInternalsMessage executing an Execute.
+    /// It might just do a sendmessage to the internal receipt manager,
+    /// or do other clever things, like queue if congested.
+    /// </summary>
+    [DefaultValue( false )]
+    public override bool IsInternal
+    {
+      get { return false; }
+    }
+
+    /// <summary>Message Identifier</summary>
+    [Browsable( false )]
+    public override byte Func_Id { get { return Id; } }
+    /// <summary>Message Name</summary>
+    [Browsable( false )]
+    public override string Func_Name { get { return "StopTiltCalibration"; } }
+    /// <summary>Interface Identifier it this goes with</summary>
+    [Browsable( false )]
+    public override byte Func_InterfaceId { get { return 14; } }
+
+    /// <summary>Default time out in seconds for this message, 0 means default for connection</summary>
+    [Browsable( false )]
+    public override TU16 DefaultTimeOut { get { return 0; } }
+    #endregion
+    #region Methods
+    /// <summary>
+    /// Message can serialize itself to a stream.
+    /// </summary>
+    /// <exception cref="Exception"></exception>
+    public override void ToBinaryStream( BinaryWriter writer )
+    {
+      // This is an empty response with nothing to write.
+      try
+      {
+      }
+      catch( Exception ) { throw; }
+    }
+
+    /// <summary>
+    /// Message can Parse itself from a stream.
+    /// </summary>
+    /// <exception cref="Exception"></exception>
+    public override void ParseBinaryStream( BinaryReader reader, int count )
+    {
+      try
+      {
+        // The fixed Success is correct because the message has no body to check.
+        Parsed = ParsedStatus.Success;
+      }
+      catch( Exception ) 
+      {
+        Parsed = ParsedStatus.Failed;
+        throw;
+      }
+    }
+    #endregion
+    #region Private Variables
+
+	#endregion
+  }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using Brimeto.Types;
+using Brimeto.Types.Devices;
+
+namespace Brimeto.Sally.Mx35Test
+{
+    /// <summary>
+    /// Takes no arguments. The found ids come back in OneWireScanBus_Response, which shares Id 2.
+    /// </summary>
+    [Request]
+    public class OneWireScanBus_Request : DeviceRequest<OneWireScanBus_Request>
+    {
+        public const byte Id = 2;
+        [DefaultValue(false)]
+        public override bool IsInternal
+        {
+            get { return false; }
+        }
+
+        [Browsable(false)]
+        public override byte Func_Id { get { return Id; } }
+
+        [Browsable(false)]
+        public override string Func_Name { get { return "OneWireScanBus"; } }
+
+        [Browsable(false)]
+        public override byte Func_InterfaceId { get { return 47; } }
+
+        [Browsable(false)]
+        public override TU16 DefaultTimeOut { get { return 0; } }
+
+
+        /// <summary>
+        /// Writes nothing, because the request has no fields.
+        /// </summary>
+        public override void ToBinaryStream(BinaryWriter writer)
+        {
+            try
+            {
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+        /// <summary>
+        /// Reads no bytes and always reports Success.
+        /// </summary>
+        public override void ParseBinaryStream(BinaryReader reader, int count)
+        {
+            try
+            {
+                Parsed = ParsedStatus.Success;
+
+            }
+            catch (Exception)
+            {
+                Parsed = ParsedStatus.Fail;
+                throw;
+            }
+        } // ParseBinaryStream Function
+    }
+}

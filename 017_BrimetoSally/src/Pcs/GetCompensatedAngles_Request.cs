@@ -1,0 +1,152 @@
+using System.ComponentModel;
+using System.ServiceModel;
+using System;
+using System.IO;
+using Brimeto.Types;
+using Brimeto.Types.Devices;
+
+#region Highgrain Explorer Template T
+namespace Brimeto.Sally.Pcs
+{    
+    [RequestAttribute()]
+    /// <summary>
+    /// Gets angles[rad] compensated with reference angles and sure point.
+    /// </summary>
+    [Description("Gets angles[rad] compensated with reference angles and sure point.")]
+    public class GetCompensatedAngles_Request : Brimeto.Types.Devices.DeviceRequest<GetCompensatedAngles_Request>
+    {
+        
+        #region Public constants
+        /// <summary>
+        /// The request and response share 6. Keep it equal to Func_Id.
+        /// </summary>
+        public const byte Id = 6;
+        #endregion Public constants
+        
+        #region Attributes
+
+
+        #endregion Attributes
+        
+        #region Constructors
+        public GetCompensatedAngles_Request()
+            : base()
+        {}
+        #endregion Constructors
+        #region Properties
+
+        #region Singleton properties
+
+        [DefaultValue(false)]
+        public override bool IsInternal
+        {
+            get
+            {
+                // This message is always reported as not internal.
+                return false;
+            }
+        }
+        #endregion Singleton properties
+
+        #region Abstract class overrides
+
+        #region Regular requests
+        [Browsable(false)]
+        public override byte Func_Id
+        {
+            get
+            {
+                return 6;
+            }
+        }
+        [Browsable(false)]
+        public override string Func_Name
+        {
+            get
+            {
+                return "GetCompensatedAngles";
+            }
+        }
+        [Browsable(false)]
+        public override byte Func_InterfaceId
+        {
+            get
+            {
+                // This message belongs to interface 3, like the rest of the set.
+                return 3;
+            }
+        }
+        [Browsable(false)]
+        public override TU16 DefaultTimeOut
+        {
+            get
+            {
+                // The default timeout is zero. How zero is treated is up to the base class.
+                return 0;
+            }
+        }
+        #endregion Regular requests
+        #endregion Abstract class overrides
+        #endregion Properties
+
+        #region Methods
+
+        #region Static methods
+        #endregion Static methods
+        
+        #region Instance methods
+
+        #region Public methods
+        #endregion Public methods
+        
+        #region ToXXX methods
+        #endregion ToXXX methods
+
+        #region Serializing methods
+        /// <summary>
+        /// The query carries no arguments. The angles come back in GetCompensatedAngles_Response.
+        /// </summary>
+        public override void ToBinaryStream(BinaryWriter writer)
+        {
+            try
+            {
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        // We assume we get a reader that provides only the associated input — with the number of bytes indicated by the
+        // count parameter. An exception should be thrown if the stream is not valid (i.e. too short).
+        public override void ParseBinaryStream(BinaryReader reader, int count)
+        {
+            try
+            {
+                // No bytes are read and the count is ignored, so any input is accepted as parsed.
+                Parsed = ParsedStatus.Parsed;
+            }
+            catch (Exception)
+            {
+                // The status is reset before rethrowing, so a failure never leaves the message
+                // marked as parsed.
+                Parsed = ParsedStatus.NotParsed;
+                throw;
+            }
+        }
+        #endregion Serializing methods
+
+        #region GetXXX methods
+        #endregion GetXXX methods
+
+        #endregion Instance methods
+
+        #endregion Methods
+
+        #region Event handling
+
+        #endregion Event handling
+        
+    }
+}
+#endregion Highgrain Explorer Template T

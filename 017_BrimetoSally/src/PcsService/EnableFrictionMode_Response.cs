@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.ComponentModel;
+using Brimeto.Types;
+using Brimeto.Types.Devices;
+using Brimeto.Sally.PcsService;
+
+namespace Brimeto.Sally.PcsService
+{
+	#region Response EnableFrictionMode
+	/// <summary>
+    /// Enable/disable friction mode for servo.
+	/// </summary>
+	[Response()]
+    [Description("Enable/disable friction mode for servo.")]
+    public class EnableFrictionMode_Response : DeviceResponse<EnableFrictionMode_Response>
+	{
+        /// <summary>
+        /// Must stay equal to EnableFrictionMode_Request.Id so the reply belongs to the same
+        /// function.
+        /// </summary>
+        public const byte Id = 0x13;
+
+        public EnableFrictionMode_Response()
+		{
+		}
+
+		#region Properties
+
+		#region Overwritten from baseclass
+		[DefaultValue(false)]
+		public override bool IsInternal
+		{
+			get { return false; }
+		}
+
+		[Browsable(false)]
+		public override byte Func_Id
+		{
+			get { return Id; }
+		}
+
+		[Browsable(false)]
+		public override string Func_Name
+		{
+			get { return "EnableFrictionMode"; }
+		}
+
+		[Browsable(false)]
+		public override byte Func_InterfaceId
+		{
+			get { return (byte)Brimeto.Types.TypeInterfaces.Pcs; }
+		}
+
+		[Browsable(false)]
+		public override TU16 DefaultTimeOut
+		{
+			// Kept equal to the DefaultTimeOut of the request.
+			get { return 0; }
+		}
+		#endregion // Overwritten from baseclass
+		#endregion // Properties
+
+		#region Internal methods
+
+		#region Overwritten from DeviceValueType
+
+		/// <summary>
+		/// Serializes this object 
+		/// </summary>
+		/// <param name="writer"></param>
+		public override void ToBinaryStream(BinaryWriter writer)
+		{
+			// The reply carries no fields, so nothing is written.
+			try
+			{
+			}
+			catch (Exception)
+			{
+				throw;
+			}
+		}
+
+		/// <summary>
+        /// Deserializes this objects content
+		/// </summary>
+		/// <param name="reader"></param>
+        /// <param name="count"></param>
+		public override void ParseBinaryStream(BinaryReader reader, Int32 count)
+		{
+			try
+			{
+				// No bytes are read, so Parsed is set to Ok and count is ignored.
+				Parsed = Brimeto.Types.ParsedStatus.Ok;
+			}
+			catch (Exception)
+			{
+				Parsed = Brimeto.Types.ParsedStatus.Error;
+				throw;
+			}
+		}
+		#endregion // Overwritten from DeviceValueType
+		#endregion // Internal methods
+	}
+
+	#endregion // Response EnableFrictionMode
+}

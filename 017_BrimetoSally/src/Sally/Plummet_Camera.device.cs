@@ -1,0 +1,43 @@
+using Brimeto.Types;
+using Brimeto.IO;
+using Brimeto.Limits;
+using Brimeto.Types.Devices;
+using Brimeto.Logging;
+
+namespace Brimeto.Sally.Sally {
+    /// <summary>
+    /// A definition of the Ccb Plummet_Camera device.
+    /// </summary>
+    [DeviceAttribute]
+    public class Plummet_Camera_Device : DeviceDefinition {
+        /// <summary>
+        /// Gets the device type.
+        /// </summary>
+        public override int DeviceType {
+            get {
+                // Numbered right after Ccb_Camera's 23; both must stay unique.
+                return 24;
+            }
+        }
+        /// <summary>
+        /// Gets the name of the device.
+        /// </summary>
+        public override string DeviceName {
+            get {
+                return "Plummet_Camera";
+            }
+        }
+        /// <summary>
+        /// Gets the interfaces of the device.
+        /// </summary>
+        public override InterfaceDefinition[] Interfaces {
+            get {
+                return interfaces;
+            }
+        }
+        /// <summary>
+        /// The interfaces of the device
+        /// </summary>
+        protected InterfaceDefinition[] interfaces = new InterfaceDefinition[]{new InterfaceDefinition(27,"CameraS"),new InterfaceDefinition(2,"DeviceCommon"),new InterfaceDefinition(1,"XnpInternal"),new InterfaceDefinition(16,"FileTransfer"),new InterfaceDefinition(25,"Variables"),new InterfaceDefinition(32,"CommonDiagnostics"),new InterfaceDefinition(51,"CameraDeveloper")};
+    }
+}

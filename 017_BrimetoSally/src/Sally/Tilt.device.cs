@@ -1,0 +1,43 @@
+using Brimeto.Types;
+using Brimeto.IO;
+using Brimeto.Limits;
+using Brimeto.Types.Devices;
+using Brimeto.Logging;
+
+namespace Brimeto.Sally.Sally {
+    /// <summary>
+    /// A definition of the TS Tilt device.
+    /// </summary>
+    [DeviceAttribute]
+    public class Tilt_Device : DeviceDefinition {
+        /// <summary>
+        /// Gets the device type.
+        /// </summary>
+        public override int DeviceType {
+            get {
+                // The device type must stay unique among the SallyProtocol devices.
+                return 17;
+            }
+        }
+        /// <summary>
+        /// Gets the name of the device.
+        /// </summary>
+        public override string DeviceName {
+            get {
+                return "Tilt";
+            }
+        }
+        /// <summary>
+        /// Gets the interfaces of the device.
+        /// </summary>
+        public override InterfaceDefinition[] Interfaces {
+            get {
+                return interfaces;
+            }
+        }
+        /// <summary>
+        /// The interfaces of the device
+        /// </summary>
+        protected InterfaceDefinition[] interfaces = new InterfaceDefinition[]{new InterfaceDefinition(2,"DeviceCommon"),new InterfaceDefinition(1,"XnpInternal"),new InterfaceDefinition(4,"Tilt")};
+    }
+}

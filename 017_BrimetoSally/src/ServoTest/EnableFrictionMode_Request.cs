@@ -1,0 +1,180 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using Brimeto.Types;
+using Brimeto.Types.Devices;
+
+namespace Brimeto.Sally.ServoTest
+{
+	/// <summary>
+	/// Request on interface 0x14, function 0x01, that switches friction mode on or off.
+	/// EnableFrictionMode_Response uses the same Id, name and interface.
+	/// </summary>
+	[Request]
+	public class EnableFrictionMode_Request : DeviceRequest<EnableFrictionMode_Request>
+	{
+		/// <summary> The Id of the request
+		/// </summary>
+		public const byte Id = 0x01;
+
+
+
+		private TBool enable;
+
+
+		#region CONSTRUCTOR AND FIELD INITIALIZATION 
+
+		/// <summary> Initializes a new instance of the <see cref="EnableFrictionMode_Request"/> class. </summary>
+		public EnableFrictionMode_Request()
+			: this(new TBool()) { }
+
+		/// <summary> Initializes a new instance of the <see cref="EnableFrictionMode_Request"/> class. </summary>
+		/// <param name="enable"> Value to assign to the Enable property</param>
+		public EnableFrictionMode_Request(	TBool enable) {
+			this.enable = enable;
+		}
+		#endregion
+
+		#region PROPERTY Enable
+
+		/// <summary>
+		///  Enables and disables the friction mode.
+		/// </summary>
+        [Description("Enables and disables the friction mode.")] 
+		public TBool Enable
+		{
+			get {
+				return enable;	}
+			set	{
+				this.enable = value;}
+		}
+		#endregion
+
+		#region CLASS PROPERTY IsInternal
+
+		[DefaultValue(false)]
+		public override bool IsInternal
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		#endregion
+
+		#region FUNCTION PROPERTY Func_Id
+
+		/// <summary> The identifier of the function
+		/// </summary>
+		[Browsable(false)]
+		public override byte Func_Id
+		{
+			get
+			{
+				// Must equal the Id constant and the Func_Id of EnableFrictionMode_Response.
+				return 0x01;
+			}
+		}
+
+		#endregion
+
+		#region FUNCTION PROPERTY Func_Name
+
+		/// <summary> The name of the function
+		/// </summary>
+		[Browsable(false)]
+		public override string Func_Name
+		{
+			get
+			{
+				// This is the same string as in EnableFrictionMode_Response.
+				return "EnableFrictionMode";
+			}
+		}
+
+		#endregion
+		#region INTERFACE PROPERTY Iface_Id
+
+		/// <summary> The identifier of the interface
+		/// </summary>
+		[Browsable(false)]
+		public override byte Func_InterfaceId
+		{
+			get
+			{
+				return 0x14;
+			}
+		}
+
+		#endregion
+
+		/// <summary>
+		///  The Default time out for waiting for a Response
+		/// </summary>
+		[Browsable(false)]
+		public override TU16 DefaultTimeOut
+		{
+			get
+			{
+				// Zero is the value given by every request and response in this interface.
+				return (TU16)0;
+			}
+		}
+
+		#region SERIALIZER
+
+		/// <summary>
+		///  Serializes the object to binary format.
+		/// </summary>
+		/// <param name="writer"> An new instance of <see cref="BinaryWriter"/> </param>
+		/// <exception cref="Exception"> If some other error occurs </exception>
+		public override void ToBinaryStream(BinaryWriter writer)
+		{
+			try
+			{
+				// The request body is this one flag and nothing else.
+				enable.ToBinaryStream(writer);
+			}
+			catch (Exception)
+			{
+				throw;
+			}
+		}
+
+		#endregion
+
+		#region DESERIALIZER
+
+		/// <summary>
+		///  Deserializes the object from binary format.
+		/// </summary>
+		/// <param name="reader"> An new instance of <see cref="BinaryReader"/> </param>
+		/// <param name="count"> The number of bytes that are parsed.
+		///  If signed and negative, then the size of the object is not know.
+		///  If signed and positive, you can check the count against the value count to check the integrity of the binding/serializer.
+		///  If unsigned, then the size of the object is not known. </param>
+		/// <exception cref="Exception"> If some other error occurs </exception>
+		public override void ParseBinaryStream(BinaryReader reader, int count)
+		{
+			try
+			{
+				// Reads the single flag written by ToBinaryStream.
+				Globals.UnPack(reader, out enable);
+				// This is set only after the flag was read. A failed read sets Failed and
+				// rethrows.
+				Parsed = ParsedStatus.Ok;
+			}
+			catch (Exception)
+			{
+				Parsed = ParsedStatus.Failed;
+				throw;
+			}
+		}
+
+		#endregion
+
+	}
+
+
+}

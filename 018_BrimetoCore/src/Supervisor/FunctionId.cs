@@ -1,0 +1,61 @@
+namespace Brimeto.Core.Supervisor
+{
+	/// <summary>
+	/// Members are out of numeric order and mix hex with decimal. For example, GetCapabilitiesV2 is
+	/// 30 (0x1E), just before GetUnlockAccessCode at 0x1F. Each number must stay unique here.
+	/// </summary>
+	public enum FunctionId : byte
+	{
+		Subscribe = 1,
+
+		GetDeviceInfo = 2,
+		RegisterDevice = 3,
+		RegisterClientToDevice = 4,
+		UnregisterDevice = 5,
+		TraceSettings = 7,
+		UnregisterClientFromDevice = 6,
+		RegisterClientToSupervisor = 9,
+		UnregisterClientFromSupervisor = 0xa,
+		GetClientInfo = 0x0b,
+		TrafficLog = 0x0c,
+		GetTrafficSettings = 0x0d,
+		CollectLogData = 0x0e,
+		GetCapabilities = 0x0f,
+		GetCapabilitiesV2 = 30,
+		UnlockAccessLevel = 0x10,
+		SetState = 0x11,
+		GetState = 0x12,
+		RebootDevice = 0x13,
+		GetInstrumentInfo = 0x14,
+		SetUsbPortsPower = 0x15,
+		GetUsbPositions = 0x16,
+		GetDeviceState = 0x17,
+		GetDeviceFirmwareVersions = 8,
+		CreateSession = 0x18,
+		ResumeSession = 0x19,
+		JoinSession = 0x1A,
+		TryTerminateSession = 0x1B,
+		GetSessionInfo = 0x1C,
+		AbandonSession = 0x1D,
+		GetUnlockAccessCode = 0x1F,
+		GetCapabilitiesEx = 0x20,
+		SetSystemTime = 0x21,
+		GetSystemTime = 0x22,
+		ReadDeviceTraceSettings = 35,
+		DeviceTraceMaskBitInformation = 36,
+		StoreDeviceTraceStartSettings = 37,
+		ClearDeviceStoredTraceSettings = 38,
+		GetLinkAdapters = 39,
+		SetActiveRadio = 40,
+		GetActiveRadio = 41,
+		ClearLogData = 42,
+		RegisterClientToSupervisor2 = 43,
+		CapabilityRootCause = 44,
+		TryUnlockWithPin = 45,
+		UnlockWithPuk = 46,
+		GetLowestAllowedFwVersion = 47,
+		SetLowestAllowedFwVersion = 48,
+		GetNextServiceDate = 49,
+		SetNextServiceDate = 50,
+	}
+}
