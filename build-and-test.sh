@@ -4,7 +4,7 @@ set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all MSBUILDDISABLENODEREUSE=1
 rm -rf TestResults
-xvfb-run -a dotnet test GUIDER_3D.sln --logger "trx;LogFileName=tests.trx" --results-directory TestResults
+xvfb-run -a dotnet test GUIDER_3D.sln --logger "trx;LogFileName=tests.trx" --results-directory TestResults --blame-hang-timeout 5m
 rc=$?
 python3 - <<'PY'
 import glob, re

@@ -77,6 +77,13 @@ namespace Brimeto.Types
         }
 
         /// <summary>
+        /// Lets an int literal pick a constructor; keeps the low 8 bits like the int conversion.
+        /// </summary>
+        public TU8(int data) : this((byte) data)
+        {
+        }
+
+        /// <summary>
         /// Copies the value and the size from the source; a null argument throws
         /// NullReferenceException.
         /// </summary>
@@ -406,6 +413,11 @@ namespace Brimeto.Types
         public TU16(ushort n) : base(2)
         {
             m_value = n;
+        }
+
+        public static TU16 MinValue
+        {
+            get { return new TU16(ushort.MinValue); }
         }
 
         #region Properties inherited from Devices.IValuesType

@@ -7,5 +7,9 @@ namespace Brimeto.Types
         /// </summary>
         None,
         DesktopFramework,
+        /// <summary>
+        /// The desktop .NET 4.5 (and later) build; the protocol loader accepts only assemblies marked with it.
+        /// </summary>
+        Net45,
     }
 }

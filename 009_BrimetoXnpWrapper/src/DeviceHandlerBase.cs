@@ -405,8 +405,6 @@ namespace Brimeto.Xnp.Wrapper
         if (validateEvent(this, fi, data))
         {
           TEvent eventToAdd = (TEvent)data;
-          // Mutates the shared event object that other FiEvent subscribers also receive.
-          eventToAdd.CommunicationInterface = (InterfaceType)fi.Interface;
           eventList.Add(eventToAdd);
           if (eventList.Count == numEventsToReceive)
           {

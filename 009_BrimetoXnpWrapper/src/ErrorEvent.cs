@@ -60,11 +60,29 @@ namespace Brimeto.Xnp.Wrapper
     }
 
       #region Member overrides
+      /// <summary>
+      /// The ids are those of the message the error stands for, 0 when there is no header.
+      /// </summary>
+      public override byte Func_Id
+      {
+          get { return EventFiHeader != null ? (byte)EventFiHeader.MessageId : (byte)0; }
+      }
+
+      public override string Func_Name
+      {
+          get { return "ErrorEvent"; }
+      }
+
+      public override byte Func_InterfaceId
+      {
+          get { return EventFiHeader != null ? (byte)EventFiHeader.InterfaceId : (byte)0; }
+      }
+
       public override CalrivoFIMessageType MessageType
       {
           get
           {
-              return CalrivoFIMessageType.ClientEvent;
+              return CalrivoFIMessageType.Event;
           }
       }
 

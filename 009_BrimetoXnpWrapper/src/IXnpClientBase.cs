@@ -48,7 +48,21 @@ namespace Brimeto.Xnp.Wrapper
         /// <summary>
         /// Link with instrument lost
         /// </summary>
-        LinkDown
+        LinkDown,
+
+        /// <summary>
+        /// Names the controls (015, 003) read these states under: connected and open are
+        /// Connected, connecting (the link is being set up again) is LinkDown, closed is
+        /// Disconnected.
+        /// </summary>
+        ConnectedToSupervisor = Connected,
+        Open = Connected,
+        Connecting = LinkDown,
+        ConnectionInProgress = LinkDown,
+        NotConnected = Disconnected,
+        Closed = Disconnected,
+        NonSpecifiedState = NotDefined,
+        Closing = NotDefined
     }
 
     /// <summary>

@@ -11,6 +11,9 @@ using Brimeto.Core.XnpProtocol;
 using Brimeto.Types;
 using Brimeto.Xnp.Wrapper.Helpers;
 using StateId = Brimeto.Core.Supervisor.StateId;
+using Brimeto.Core.Core;
+using Brimeto.Core.CoreCommon;
+using DeviceActorType = Brimeto.Core.Core.DeviceType;
 
 namespace Brimeto.Xnp.Wrapper
 {
@@ -182,10 +185,10 @@ namespace Brimeto.Xnp.Wrapper
                 requestInfo = SendRequest(GetNextHandleId(), request, out SetState_Response _);
                 cmdTimer.Stop();
 
-                // Boot, Monitor and Reset return as soon as the request is acknowledged, with no
+                // Boot, Update and Off return as soon as the request is acknowledged, with no
                 // event wait or read-back. The handler then stays subscribed until a later call
                 // removes it.
-                if (!requestInfo.IsOk || wantedState == StateId.Boot || wantedState == StateId.Monitor || wantedState == StateId.Reset)
+                if (!requestInfo.IsOk || wantedState == StateId.Boot || wantedState == StateId.Update || wantedState == StateId.Off)
                 {
                     return requestInfo;
                 }
@@ -240,7 +243,7 @@ namespace Brimeto.Xnp.Wrapper
                     return new RequestInfo(RequestStatus.XnpClientError, new GenericError(0, $"Failed to set state (wanted state = {wantedState}, current state = {oldState}), command timed out after {millisecondsTimeout} ms"));
                 }
                 requestInfo = GetState(out StateId state, timeoutThisCommand);
-                if (requestInfo.IsOk && state == StateId.Main)
+                if (requestInfo.IsOk && state == StateId.Run)
                 {
                     // The summary is only logged, through the console output inside
                     // CheckMainOperationalSummary. Its result is discarded and never fails
@@ -255,7 +258,7 @@ namespace Brimeto.Xnp.Wrapper
 
                 // This branch cannot be reached, because Boot already returned after the request.
                 // The condition below also exempts Boot from the read-back comparison.
-                if (wantedState == StateId.Boot && state != StateId.Config)
+                if (wantedState == StateId.Boot && state != StateId.Configure)
                 {
                     return new RequestInfo(RequestStatus.XnpClientError, new GenericError(0, $"Failed to set state Boot where the current state shuld be Configure, wanted state = {wantedState}, current state = {state}"));
                 }
@@ -442,7 +445,7 @@ namespace Brimeto.Xnp.Wrapper
             {
                 Actual = false,
                 Type = CapabilityType.FuncOperSummary,
-                CapIds = new TArray<TU16>(new[] { (TU16)CapabilityId.MainOperationalSummary })
+                CapIds = new TArray<TU16>(new[] { (TU16)(ushort)CapabilityId.MainOperationalSummary })
             };
 
             // Counts retries down from 2, and the post-decrement allows three attempts (2, 1, 0).
@@ -496,7 +499,7 @@ namespace Brimeto.Xnp.Wrapper
                     {
                         foreach (var cap in list.Capabilities)
                         {
-                            if (cap.Id != (TU16)CapabilityId.MainOperationalSummary) // Skip the main operational summary
+                            if (cap.Id != (TU16)(ushort)CapabilityId.MainOperationalSummary) // Skip the main operational summary
                             {
                                 if (cap.Valid == CapabilityStatus.NotOk)
                                 {
@@ -550,35 +553,35 @@ namespace Brimeto.Xnp.Wrapper
             {
                 switch ((EventId)(byte)headFi.MessageId)
                 {
-                    case EventId.NetworkEvent:
+                    case EventId.Network:
                         if (funcData is Network_Event networkEvent && networkEvent.Device != null)
                         {
                             OnNetworkEvent(networkEvent);
                             eventProcessed = false;
                         }
                         break;
-                    case EventId.ServerEvent:
+                    case EventId.Server:
                         if (funcData is Server_Event serverEvent)
                         {
                             OnServerEvent(serverEvent);
                             eventProcessed = false;
                         }
                         break;
-                    case EventId.StateChangeEvent:
+                    case EventId.StateChange:
                         if (funcData is StateChange_Event stateChangeEvent)
                         {
                             OnStateChangeEvent(stateChangeEvent);
                             eventProcessed = false;
                         }
                         break;
-                    case EventId.SessionEvent:
+                    case EventId.Session:
                         if (funcData is Session_Event sessionEvent && sessionEvent.Device != null)
                         {
                             OnSessionEvent(sessionEvent);
                             eventProcessed = false;
                         }
                         break;
-                    case EventId.DeviceStateChangeEvent:
+                    case EventId.DeviceStateChange:
                         if (funcData is DeviceStateChange_Event deviceStateChangeEvent)
                         {
                             OnDeviceStateChangeEvent(deviceStateChangeEvent);

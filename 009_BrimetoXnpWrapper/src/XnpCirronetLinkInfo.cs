@@ -23,7 +23,13 @@ namespace Brimeto.Xnp.Wrapper
         public enum CarrierDetect
         {
             DCD,
-            RING
+            RING,
+
+            /// <summary>
+            /// Names the controls (015) choose the method under.
+            /// </summary>
+            Enabled = DCD,
+            Disabled = RING
         }
 
         public string ComPortName

@@ -49,7 +49,7 @@ namespace Brimeto.Xnp.Wrapper
 
             // Always subscribe to supervisor events
             Subscribe_Response response;
-            var subscribeRequest = new Subscribe_Request(SubscriptionCommand.EnableSubscription, 1);
+            var subscribeRequest = new Subscribe_Request(SubscriptionCommand.Subscribe, 1, 0, 0, 0);
 
             result = SupervisorHandler.SendRequest(subscribeRequest, out response);
             // Checked between requests so a cancel stops the chain before further subscriptions
@@ -59,7 +59,7 @@ namespace Brimeto.Xnp.Wrapper
             if (result.IsOk)
             {
                 Subscribe_Response response2;
-                var subscribeRequest2 = new Subscribe_Request(SubscriptionCommand.EnableSubscription, 5);
+                var subscribeRequest2 = new Subscribe_Request(SubscriptionCommand.Subscribe, 5, 0, 0, 0);
 
                 result = SupervisorHandler.SendRequest(subscribeRequest2, out response2);
             }
@@ -69,7 +69,7 @@ namespace Brimeto.Xnp.Wrapper
             if (result.IsOk)
             {
                 Subscribe_Response response3;
-                var subscribeRequest3 = new Subscribe_Request(SubscriptionCommand.EnableSubscription, 6);
+                var subscribeRequest3 = new Subscribe_Request(SubscriptionCommand.Subscribe, 6, 0, 0, 0);
 
                 result = SupervisorHandler.SendRequest(subscribeRequest3, out response3);
             }

@@ -11,7 +11,6 @@ using Brimeto.Core.Supervisor;
 using Brimeto.Core.XnpProtocol;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
-using Brimeto.Xnp.Client.Types;
 using Brimeto.Xnp.Wrapper.Helpers;
 using Brimeto.Xnp.Wrapper.Reflection;
 using Brimeto.Xnp.XnpClient.Interop;
@@ -1218,10 +1217,10 @@ namespace Brimeto.Xnp.Wrapper
 		{
 			var header = new FiHeader(
 				interfaceId,
-				FiMessageType.DeviceRequest,
+				FiMessageType.Request,
 				messageId,
 				timeout,
-				(byte)handle);
+				(byte)handle, RequestStatus.Ok, 0);
 
 			return header;
 		}
@@ -1233,7 +1232,7 @@ namespace Brimeto.Xnp.Wrapper
 				FiMessageType.ClientEvent,
 				functionId,
 				timeOut,
-				(byte) handle);
+				(byte) handle, RequestStatus.Ok, 0);
             
 		}
 
@@ -1244,7 +1243,7 @@ namespace Brimeto.Xnp.Wrapper
                 FiMessageType.DeviceEvent,
                 functionId,
                 timeOut,
-                (byte)handle);
+                (byte)handle, RequestStatus.Ok, 0);
             
         }
 
@@ -1451,7 +1450,7 @@ namespace Brimeto.Xnp.Wrapper
 			// Get the protocol assemblies installed and save them for quick access
 			// include the version tag search pattern so that the *.dll files are retrieved
 			var loadpaths = paths.Select(path => new DirectoryInfo(path));
-			DeviceSetupHelper.GetProtocolAssemblies(loadpaths.ToArray(), ref foundAssemblies, searchPattern);
+			DeviceSetupHelper.GetProtocolAssemblies(loadpaths.ToArray(), ref foundAssemblies, searchPattern, (List<VersionTagAttribute>)null);
 
 			return foundAssemblies;
 		}

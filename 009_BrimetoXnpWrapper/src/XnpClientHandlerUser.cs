@@ -8,6 +8,7 @@ using Brimeto.Core.XnpProtocol;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
 using Brimeto.Xnp.Wrapper.Reflection;
+using InstrumentError = Brimeto.Core.XnpProtocol.RequestStatus;
 
 namespace Brimeto.Xnp.Wrapper
 {
@@ -46,7 +47,7 @@ namespace Brimeto.Xnp.Wrapper
             // The request carries the current subscription mask and the whole requested-device
             // list. That is how subscriptions and devices added while disconnected take effect on
             // connect or reconnect.
-            Prepare_Request request = new Prepare_Request(Name, (uint)_subscriptions, StateId.Instrument, _sessionTimeout, _requestedDevices);
+            Prepare_Request request = new Prepare_Request(Name, (uint)_subscriptions, StateId.Run, _sessionTimeout, _requestedDevices);
             Prepare_Response response;
             // The same transaction id ties the prepare request to its completion event.
             byte transactionId = SupervisorHandler.GetNextHandleId();
@@ -65,9 +66,9 @@ namespace Brimeto.Xnp.Wrapper
                     return new RequestInfo(InstrumentError.InstrumentErrorCode, new GenericError(0, "Event type is incorrect."));
                 }
 
-                if (prepareComplete.CurrentState != StateId.Instrument)
+                if (prepareComplete.CurrentState != StateId.Run)
                 {
-                    return new RequestInfo(InstrumentError.InstrumentErrorCode, new GenericError(0, string.Format("Current state {0} does not equal desired state {1}", prepareComplete.CurrentState, StateId.Instrument)));
+                    return new RequestInfo(InstrumentError.InstrumentErrorCode, new GenericError(0, string.Format("Current state {0} does not equal desired state {1}", prepareComplete.CurrentState, StateId.Run)));
                 }
 
                 if (prepareComplete.ClientId != Name)

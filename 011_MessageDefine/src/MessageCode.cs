@@ -231,5 +231,51 @@ namespace MessageDefine
         /// events below it.
         /// </summary>
         EVE_FINISH = 0x0EFF,
+
+        // Names the program's managers send under; each is the event above that it reports.
+        StreamData = EVE_VISION_STREAM,
+        MC_S_SENSOR_3D_SUB_SENSOR_MEASURE_RESULT = EVE_MEASURE_DATA,
+        MC_S_SENSOR_3D_SUB_SENSOR_MEASURE_FAIL = EVE_MEASURE_FAILED,
+        MC_EVT_ANGLE_UPDATE = EVE_IDLE_ANGLES,
+        MC_EVT_LIGHT_SWITCH_UPDATE = EVE_LIGHT_CHANGED,
+        DEBUG_TILT_CHANGED = EVE_TILT_VALUE,
+        WARNING_TARGET_SEACH_FAILED = EVE_SEARCH_FAILED,
+        INFO_TARGET_SEARCH_CANCELED = EVE_SEARCH_CANCELED,
+        INFO_TARGET_TRACKING = EVE_TARGET_AL_CHANGED,
+        INFO_TARGET_LOCKED = EVE_TARGET_AL_LOCKED,
+        WARNING_TARGET_UNLOCKED = EVE_TARGET_AL_UNLOCKED,
+        INFO_TARGET_CHANGED = EVE_TARGET_CHANGED,
+        SSI_EDM_TURNTO_FINISHED = EVE_TURN_END,
+        SSI_EDM_CHANGE_FACE_FINISHED = EVE_FACE_END,
+        DeviceIdBATTERY = EVE_BATTERY_LOW,
+        c_MessageSetupImprove_TiltInRange = EVE_TILT_RANGE_OK,
+        c_MessageSetupImprove_TiltOver = EVE_TILT_RANGE_OVER,
+        // Events with no code above, in the free block after EVE_TARGET_AL_UNLOCKED.
+        LOCAL_SENSOR_PROFILE_CHANGED = 0x0D53,
+        R麯COWORD_TREE_POSITION = 0x0D54,
+
+        // Connection settings read through the tools palette (Message.Tools), after the events.
+        REQ_GET_CURRENT_CONNECTION_SOURCE = 0x0E00,
+        REQ_GET_CURRENT_CONNECTION_SOURCE2 = 0x0E01,
+        REQ_GET_MANUFACTURER = 0x0E02,
+        REQ_GET_DEVICE_MODEL = 0x0E03,
+        REQ_GET_DEVICE_NAME = 0x0E04,
+        REQ_GET_INTERFACE = 0x0E05,
+        REQ_GET_SERIAL_PORT = 0x0E06,
+        REQ_GET_BAUD_RATE = 0x0E07,
+        REQ_GET_PARITY = 0x0E08,
+        REQ_GET_STOP_BITS = 0x0E09,
+        REQ_GET_DATA_BITS = 0x0E0A,
+        REQ_GET_FLOW_CONTROL = 0x0E0B,
+        REQ_GET_IP_TYPE = 0x0E0C,
+        REQ_GET_IP_ADDRESS = 0x0E0D,
+        REQ_GET_TCP_PORT = 0x0E0E,
+        REQ_GET_TERM_CH = 0x0E0F,
+        REQ_GET_BT_PAIRING_CORD = 0x0E10,
+        REQ_GET_BT_DEVICE_SEARCH = 0x0E11,
+        REQ_GET_BT_DEVICE_NAME = 0x0E12,
+        REQ_SEARCH_DEVICE = 0x0E13,
+        REQ_GET_DEVICE_LIST = 0x0E14,
+        REQ_SET_STATION_BS = 0x0E15,
     }
 }

@@ -7,6 +7,7 @@ namespace Brimeto.Sally
 {
 	namespace CameraUserCalibration
 	{
+	    using Sally = global::Brimeto.Sally; // Sally.X names the interface Brimeto.Sally.X, not Brimeto.Sally.Sally.X
 		/// <summary>
 		/// Event sent from the instrument when a collimation calibration measurement finishes,
 		/// carrying the spherical angles measured in both telescope faces.

@@ -7,6 +7,7 @@ namespace Brimeto.Sally
 {
 	namespace CameraUserCalibration
 	{
+	    using Sally = global::Brimeto.Sally; // Sally.X names the interface Brimeto.Sally.X, not Brimeto.Sally.Sally.X
 		/// <summary>
 		/// Starts collimation measurements in both faces for one camera, limited to the frame given
 		/// by two corner angles. The result arrives later as a

@@ -7,6 +7,7 @@ namespace Brimeto.Sally
 {
 	namespace CoordTransform
 	{
+	    using Sally = global::Brimeto.Sally; // Sally.X names the interface Brimeto.Sally.X, not Brimeto.Sally.Sally.X
 		/// <summary>
 		/// Event sent from the client rather than the instrument. It belongs to interface 38, not
 		/// 54, so its Id 1 does not clash with the Id 1 messages of the camera calibration

@@ -489,7 +489,7 @@ namespace Melvovex.Communicate
                     try
                     {
                         var sizeBytes = new byte[1024];
-                        listener.Read(sizeBytes, 0, 1024);
+                        listener.Read(sizeBytes, 0, 4);
                         var size = BitConverter.ToInt32(sizeBytes, 0);
 
                         if (size > 0)
@@ -546,7 +546,7 @@ namespace Melvovex.Communicate
                     try
                     {
                         var sizeBytes = new byte[1024];
-                        listener.Read(sizeBytes, 0, 1024);
+                        listener.Read(sizeBytes, 0, 4);
                         var size = BitConverter.ToInt32(sizeBytes, 0);
 
                         if (size > 0)

@@ -40,7 +40,12 @@ namespace Brimeto.Types.Devices
         /// Reads as many bytes as the enum's underlying type; a non-enum T gives default(T) and
         /// reads nothing.
         /// </summary>
-        protected static object ReadEnum<T>(BinaryReader reader)
+        public static T ReadEnum<T>(BinaryReader reader)
+        {
+            return (T) ReadEnumObject<T>(reader);
+        }
+
+        private static object ReadEnumObject<T>(BinaryReader reader)
         {
             Type enumType = typeof (T);
             if (!enumType.IsEnum)
@@ -71,11 +76,16 @@ namespace Brimeto.Types.Devices
             return default(T);
         }
 
+        public static void WriteEnum<T>(T value, BinaryWriter writer) where T : struct
+        {
+            WriteEnum<T>((object) value, writer);
+        }
+
         /// <summary>
         /// The value must be boxed as the enum or its exact underlying type, or the unboxing cast
         /// throws InvalidCastException.
         /// </summary>
-        protected static void WriteEnum<T>(object value, BinaryWriter writer)
+        public static void WriteEnum<T>(object value, BinaryWriter writer)
         {
             Type enumType = typeof (T);
             if (!enumType.IsEnum)

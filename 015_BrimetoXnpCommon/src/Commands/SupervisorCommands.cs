@@ -11,6 +11,7 @@ using Brimeto.Xnp.Common.HelpClasses;
 using Brimeto.Xnp.Common.Models;
 using Brimeto.Xnp.Wrapper;
 using Brimeto.Xnp.Wrapper.Helpers;
+using NetworkEvent = Brimeto.Core.Supervisor.SubscriptionType;
 
 namespace Brimeto.Xnp.Common.Commands
 {
@@ -85,7 +86,7 @@ namespace Brimeto.Xnp.Common.Commands
                         // none, the name stays "Unknown owner", and the host is still asked.
                         foreach (var sessionClient in sessionInfo.SessionClients)
                         {
-                            if (sessionClient.Type == SessionClientType.Supervisor)
+                            if (sessionClient.Type == SessionClientType.Owner)
                             {
                                 owner = sessionClient.Client.Name;
                                 break;
@@ -186,7 +187,7 @@ namespace Brimeto.Xnp.Common.Commands
         }
 
         /// <summary>
-        /// On success the model state goes back to Undefined and the status line shows
+        /// On success the model state goes back to None and the status line shows
         /// disconnected. On failure the model is left as it was.
         /// </summary>
         public static IRequestInfo Disconnect(IXnpClientModel xnpClientModel, ILogModel logModel)
@@ -198,7 +199,7 @@ namespace Brimeto.Xnp.Common.Commands
                 logModel.LogString =
                     new LogMessage(string.Format("Disconnected from supervisor on {0}", xnpClientModel.CurrentLinkInfo.Description), LogFormat.OK);
                 logModel.StatusString = new LogMessage("<Disconnected>", LogFormat.Disconnected);
-                xnpClientModel.SupervisorState = StateId.Undefined;
+                xnpClientModel.SupervisorState = StateId.None;
             }
             else
             {

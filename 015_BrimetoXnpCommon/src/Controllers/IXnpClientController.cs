@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Brimeto.Core.CommonTypes;
-using Brimeto.Core.Identification;
 using Brimeto.Core.Supervisor;
 using Brimeto.Core.SupervisorManagement;
 using Brimeto.Types;

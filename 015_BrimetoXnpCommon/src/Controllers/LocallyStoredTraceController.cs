@@ -152,7 +152,7 @@ namespace Brimeto.Xnp.Common.Controllers
             if (!result.IsOk)
             {
                 LogError($"GetDeviceInfo request failed when handling ClearLocallyStoredTrace request.");
-                var emptyCollectResult = new LocallyStoredTraceDone(false, $"Could not clear because information of devices could not be obtained. GetDeviceInfo request failed: {result.Dump()}");
+                var emptyCollectResult = new LocallyStoredTraceDone(false, $"Could not clear because information of devices could not be obtained. GetDeviceInfo request failed: {result.Dump()}", 0);
                 _locallyStoredTraceView.SetClearLocallyStoredTraceDone(emptyCollectResult);
                 return;
             }
@@ -187,7 +187,7 @@ namespace Brimeto.Xnp.Common.Controllers
             }
             // The count covers every listed device, including those that failed to register or to
             // clear. Per-device failures appear only in the log.
-            var done = new LocallyStoredTraceDone(true, $"Completed clear of LocallyStoredTrace for {response.Devices.Length} devices");
+            var done = new LocallyStoredTraceDone(true, $"Completed clear of LocallyStoredTrace for {response.Devices.Length} devices", 0);
             _locallyStoredTraceView.SetClearLocallyStoredTraceDone(done);
         }
 

@@ -292,7 +292,7 @@ namespace Brimeto.Xnp.Common.Controllers
                 MemoryStream splitTraceEventMemoryStream = new MemoryStream();
                 var outputStreamReader = new BinaryWriter(splitTraceEventMemoryStream);
                 item.ToBinaryStream(outputStreamReader);
-                var splitTraceEvent = new Trace_Event(traceEvent.TraceHeader, splitTraceEventMemoryStream.ToArray()) { TraceHeader = { IsArray = false } };
+                var splitTraceEvent = new Trace_Event(traceEvent.TraceHeader, (TBlob)splitTraceEventMemoryStream.ToArray()) { TraceHeader = { IsArray = false } };
                 listTraceEvents.Add(splitTraceEvent);
             }
             return listTraceEvents;

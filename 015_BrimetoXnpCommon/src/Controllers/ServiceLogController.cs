@@ -4,6 +4,8 @@ using System.IO;
 using System.Threading;
 using Brimeto.Types;
 using Brimeto.Core;
+using Supervisor = Brimeto.Core.Supervisor;
+using DeviceCommon = Brimeto.Core.DeviceCommon;
 using Brimeto.Types.Devices;
 using Brimeto.Xnp.Wrapper;
 using Brimeto.Xnp.Wrapper.Helpers;

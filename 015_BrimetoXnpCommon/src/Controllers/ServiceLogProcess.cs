@@ -11,6 +11,8 @@ using Brimeto.Xnp.Common.UserControls;
 using Brimeto.Xnp.Wrapper;
 using Brimeto.Xnp.Wrapper.Helpers;
 
+using ServiceLogViewUserControl = Brimeto.Xnp.Common.UserControls.ServiceLogViewUserControl;
+
 namespace Brimeto.Xnp.Common.Controllers
 {
     /// <summary>

@@ -13,6 +13,8 @@ using Brimeto.Xnp.Common.Models;
 using Brimeto.Xnp.Common.Views;
 using Brimeto.Xnp.Wrapper;
 using Brimeto.Xnp.Wrapper.Helpers;
+using Message = Brimeto.Xnp.Common.HelpClasses.Message;
+using IClient = Brimeto.Xnp.Common.HelpClasses.XnpType;
 
 namespace Brimeto.Xnp.Common.Controllers {
 	/// <summary>

@@ -8,6 +8,7 @@ using Brimeto.Xnp.Common.Models;
 using Brimeto.Xnp.Common.Commands;
 using Brimeto.Xnp.Common.HelpClasses;
 using Brimeto.Xnp.Common.UserControls;
+using ConnectionUserControl = Brimeto.Xnp.Common.UserControls.ConnectionUserControl;
 using Brimeto.Core.Supervisor;
 using Brimeto.Core;
 using Brimeto.Core.CommonTypes;
@@ -404,12 +405,12 @@ namespace Brimeto.Xnp.Common.Controllers
                 case XnpConnectionState.NotConnected:
                     {
                         // On disconnect or link loss the list and the selection are cleared, and
-                        // the state is reset to NoState, so nothing stale stays on screen.
+                        // the state is reset to None, so nothing stale stays on screen.
                         _xnpClientModel.XnpList.Clear();
                         _xnpClientModel.XnpClient.SupervisorHandler.NetworkEvent -= SupervisorHandler_NetworkEvent;
                         _xnpClientModel.CurrentXnpType = null;
                         _logModel.StatusString = new LogMessage("<Disconnected>", LogFormat.Disconnected);
-                        _xnpClientModel.SupervisorState = StateId.NoState;
+                        _xnpClientModel.SupervisorState = StateId.None;
                         _view.LinkStatus = ConnectionLinkState.Disconnected;
                         break;
                     }
@@ -419,7 +420,7 @@ namespace Brimeto.Xnp.Common.Controllers
                         _xnpClientModel.XnpClient.SupervisorHandler.NetworkEvent -= SupervisorHandler_NetworkEvent;
                         _xnpClientModel.CurrentXnpType = null;
                         _logModel.StatusString = new LogMessage("<Link Down>", LogFormat.Disconnected);
-                        _xnpClientModel.SupervisorState = StateId.NoState;
+                        _xnpClientModel.SupervisorState = StateId.None;
                         _view.LinkStatus = ConnectionLinkState.LinkDown;
                         break;
                     }
@@ -481,10 +482,10 @@ namespace Brimeto.Xnp.Common.Controllers
             if (_xnpClientModel.AccessLevelCallback == null)
                 _xnpClientModel.AccessLevelCallback = delegate { return 0; };
 
-            // With no stored wanted state, the supervisor is set to Running on connect by default.
-            if (_xnpClientModel.WantedSupervisorState == StateId.NoState)
+            // With no stored wanted state, the supervisor is set to Run on connect by default.
+            if (_xnpClientModel.WantedSupervisorState == StateId.None)
             {
-                _xnpClientModel.WantedSupervisorState = StateId.Running;
+                _xnpClientModel.WantedSupervisorState = StateId.Run;
                 _xnpClientModel.SetStateOnConnect = true;
             }
 

@@ -93,7 +93,7 @@ namespace Brimeto.Xnp.Common.HelpClasses
                 long numberOfBytesToRead = ((bytesToProcess >= 60000) ? 60000 : bytesToProcess);
                 theBuffer.Data = fileReader.ReadBytes((int)numberOfBytesToRead);
 
-                TU32 bytesInBuffer = (TU32)numberOfBytesToRead;
+                TU32 bytesInBuffer = (TU32)(uint)numberOfBytesToRead;
                 // Each chunk is written at the offset given by the total the device has confirmed
                 // so far, not the total read locally.
                 TU32 fileOffset = totalBytesWritten;

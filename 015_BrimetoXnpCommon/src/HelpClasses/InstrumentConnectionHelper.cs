@@ -5,6 +5,7 @@ using Brimeto.Core.XnpProtocol;
 using Brimeto.Xnp.Wrapper;
 using Brimeto.Xnp.Wrapper.Helpers;
 using Brimeto.Xnp.Wrapper.Reflection;
+using SupervisorInstrumentError = Brimeto.Core.Error.ProtocolErrorCode;
 
 namespace Brimeto.Xnp.Common.HelpClasses
 {

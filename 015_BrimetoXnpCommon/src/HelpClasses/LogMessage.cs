@@ -8,7 +8,7 @@ namespace Brimeto.Xnp.Common.HelpClasses
         public string Message { get; set; }
         public LogFormat LogFormat { get; set; }
 
-        public LogMessage(string message, LogFormat logFormat)
+        public LogMessage(string message, LogFormat logFormat = LogFormat.None)
         {
             this.Message = message;
             this.LogFormat = logFormat;

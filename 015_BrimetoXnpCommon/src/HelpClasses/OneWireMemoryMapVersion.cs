@@ -13,6 +13,8 @@ namespace Brimeto.Xnp.Common.HelpClasses
     /// </summary>
     public enum LogFormat
     {
-        Failed, OK, None, Connected, Disconnected, CurrentXnpType
+        Failed, OK, None, Connected, Disconnected, CurrentXnpType,
+        // Errors are logged as Failed; plain messages (LogCollector) as None.
+        Error = Failed, Common = None
     }
 }

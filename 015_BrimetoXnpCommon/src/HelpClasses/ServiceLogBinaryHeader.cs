@@ -24,6 +24,14 @@ namespace Brimeto.Xnp.Common.HelpClasses
         }
 
         /// <summary>
+        /// The file type version as a number, e.g. "0001" gives 1.
+        /// </summary>
+        public int Version
+        {
+            get { return int.Parse(FileTypeVersion, System.Globalization.CultureInfo.InvariantCulture); }
+        }
+
+        /// <summary>
         /// The base checks for magic number and checksum run first, then the tag and version must
         /// exactly match the service-log constants.
         /// </summary>

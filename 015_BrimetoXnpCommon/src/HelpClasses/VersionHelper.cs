@@ -7,7 +7,6 @@ using Brimeto.Core;
 using Brimeto.Core.Supervisor;
 using Brimeto.Xnp.Wrapper;
 using Brimeto.Xnp.Wrapper.Helpers;
-using Brimeto.Core.Notifications;
 using Brimeto.Types;
 using Brimeto.Core.Variables;
 

@@ -17,6 +17,7 @@ namespace Brimeto.Sally.CameraS
     /// At hardware level Camera ID is defined as enum CameraID, data communication wise it is defined
     /// as TU8 along with IllegalCameraId defined using it.
     /// </summary>
+#if OBSOLETE_CAMERA_ID // repeat of CameraId in CameraId.cs, which is built instead
     [Obsolete]
     public enum CameraId
     {
@@ -27,6 +28,7 @@ namespace Brimeto.Sally.CameraS
         /// </summary>
         CLeft = 0, CRight = CLeft - 1, CTele = CRight - 1, CMax, IllegalCameraId = byte.MaxValue,
     }
+#endif
 
     /// <summary>
     /// Pairs an upside-down flag with the camera it applies to. It is kept only for existing data,

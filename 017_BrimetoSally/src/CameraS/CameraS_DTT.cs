@@ -31,7 +31,7 @@ namespace Brimeto.Sally.CameraS
         public CaptureImageAuto2_Response()
         {
             this.imageFileName = new TStringA();
-            this.fileArea = Brimeto.Core.FileTransfer.FileArea.Internal;
+            this.fileArea = Brimeto.Core.FileTransfer.FileArea.None; // "Internal" in the older table: area 0, as the other capture responses
             this.imgProperties = new ImgProperties2();
             this.exposureSettings = new ExposureSettings();
         }
@@ -546,7 +546,7 @@ namespace Brimeto.Sally.CameraS
         public CaptureImageManual2_Response()
         {
             this.imageFileName = new TStringA();
-            this.fileArea = Brimeto.Core.FileTransfer.FileArea.Internal;
+            this.fileArea = Brimeto.Core.FileTransfer.FileArea.None; // "Internal" in the older table: area 0, as the other capture responses
             this.imgProperties = new ImgProperties2();
         }
         

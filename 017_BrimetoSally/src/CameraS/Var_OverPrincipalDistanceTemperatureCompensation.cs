@@ -5,6 +5,7 @@ using System.ComponentModel;
 
 namespace Brimeto.Sally.CameraS
 {
+    using Sally = global::Brimeto.Sally; // Sally.X names the interface Brimeto.Sally.X, not Brimeto.Sally.Sally.X
 	/// <summary>
 	/// Record with id 6962 holding one principal-distance temperature model as a
 	/// CorrectionCoefficients value. The id, category and interface are fixed for the class, not

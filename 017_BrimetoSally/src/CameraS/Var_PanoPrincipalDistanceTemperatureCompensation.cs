@@ -5,6 +5,7 @@ using System.ComponentModel;
 
 namespace Brimeto.Sally.CameraS
 {
+    using Sally = global::Brimeto.Sally; // Sally.X names the interface Brimeto.Sally.X, not Brimeto.Sally.Sally.X
 	/// <summary>
 	/// Record with id 6963 holding the panorama camera's principal-distance temperature model as
 	/// one CorrectionCoefficients value. The id, category and interface are fixed for the class,

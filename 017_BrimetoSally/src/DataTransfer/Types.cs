@@ -46,6 +46,7 @@ namespace Brimeto.Sally.DataTransfer {
         /// </summary>
         Ram = 1, ///< Read or write to RAM
         Usb = 2, ///< Read or write to USB
+        Flash = 3, ///< Read or write to flash (the default of Open and Close)
     }
     /// <summary>
     /// Enumeration to define access mode

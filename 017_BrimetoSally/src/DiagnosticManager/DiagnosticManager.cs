@@ -35,6 +35,7 @@ namespace Brimeto.Sally.DiagnosticManager {
         Timeout = 1, ///< Timeout on the comport
         [Description("Checksum on packet received from Diagnostic Manager was incorrect")]
         ChecksumError = 2, ///< Checksum on packet received from Diagnostic Manager was incorrect
+        BOUNCE_FAIL_CAUSE_TIMEOUT = Timeout,
     }
     /// <summary>
     /// Failing direction
@@ -47,6 +48,7 @@ namespace Brimeto.Sally.DiagnosticManager {
         FromSensorDevice = 2, ///< Error receiving from device I2C
         Both = 3, ///< Error sending to device I2C followed by receiving
         Unknown = 4, ///< Unknown failure mode, I2C next layer has been changed
+        BOUNCE_FAIL_DIR_OUT = ToSensorDevice,
     }
     /// <summary>
     /// Device that has been tested

@@ -546,6 +546,13 @@ namespace Brimeto.Sally.DiagnosticManager
         }
 
         #endregion
+
+        #region Local Fields
+        private TU16 targetDeviceAddr;
+        private FailureCause cause;
+        private TU16 packetSize;
+        private FailureDirection direction;
+        #endregion
     }
     #endregion
     #region BounceComplete_Event
@@ -702,6 +709,16 @@ namespace Brimeto.Sally.DiagnosticManager
             }
         }
 
+        #endregion
+
+        #region Local Fields
+        private BounceStat minimum;
+        private BounceStat maximum;
+        private TD64 bounceTimeAverage;
+        private TU32 packetsInTotal;
+        private TU16 packetSizeAverage;
+        private TD64 bounceTimeTotal;
+        private TU32 timeOutsTotal;
         #endregion
     }
     #endregion

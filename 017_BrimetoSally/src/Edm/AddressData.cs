@@ -3,6 +3,7 @@
     using Brimeto.Types;
     using Brimeto.Types.Annotations;
     using Brimeto.Types.Devices;
+    using TypeIdType = System.UInt16;
 
     namespace Brimeto.Sally.Edm
     {

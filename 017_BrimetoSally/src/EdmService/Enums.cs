@@ -104,6 +104,7 @@ namespace Brimeto.Sally.EdmService
         Manuel = 1,
         [System.ComponentModel.Description("RFE temperature are read and Sara FPGA are updated with new temperature coefficients by a timer interval.")]
         Automatic,
+        Sequential = 3,
     }
 
     /// <summary>

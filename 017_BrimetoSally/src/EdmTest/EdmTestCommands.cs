@@ -7,10 +7,6 @@ namespace Brimeto.Sally.EdmTest
   using Brimeto.Types.Devices;
   
   using Brimeto.Sally.Edm;
-  using Brimeto.Sally.Tps.Types;
-  using Brimeto.Sally.Laser.Types;
-  using Brimeto.Sally.AtrCamera.Types;
-  using Brimeto.Sally.Edm.Types;
 
   using System.ComponentModel;
 

@@ -1125,6 +1125,7 @@ namespace Brimeto.Sally.EdmTest
     {
         Prim = 1,
         Setup = 2,
+        ShortReset = 3,
     }
 
     public enum GwMode : uint
@@ -1133,6 +1134,7 @@ namespace Brimeto.Sally.EdmTest
         AmplitudeControlled = 1,
         [System.ComponentModel.Description("The grey wedge is controled manual by the \"Set\" command from external clients.")]
         ManualControlled = 2,
+        GwMode_External = ManualControlled,
     }
 
     /// <summary>
@@ -1212,6 +1214,9 @@ namespace Brimeto.Sally.EdmTest
     {
         Dac1 = 1,
         Dac2 = 2,
+        DisableDac1_DisableDac2 = 0,
+        Fpga0 = Dac1,
+        Utp331H11_1 = Dac1,
     }
 
     public enum RfePotentiometerId : uint

@@ -8,6 +8,7 @@ using Brimeto.Sally.Mx35Test;
 
 namespace Brimeto.Sally.EdmTest
 {
+	using Sally = global::Brimeto.Sally; // Sally.X names the interface Brimeto.Sally.X, not Brimeto.Sally.Sally.X
 	/// <summary>
 	/// Convert and read channels in A/D converter AD7997 on SRX board.
 	/// The channels that has their corresponding bit in the configuration register of

@@ -1,6 +1,5 @@
 using Brimeto.Ipc;
 using Brimeto.Types;
-using Brimeto.Sally.Types;
 using Brimeto.Sally.Primitives;
 
 namespace Brimeto.Sally.ImDebug

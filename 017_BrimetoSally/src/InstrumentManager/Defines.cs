@@ -220,7 +220,8 @@ namespace Brimeto.Sally.InstrumentManager
         [System.ComponentModel.Description ("Angles only")]
         AnglesOnly = 1,
         [System.ComponentModel.Description ("Angles and distance")]
-        Synch
+        Synch,
+        OneDistance = 3,
     }
 
     /// <summary>
@@ -265,7 +266,8 @@ namespace Brimeto.Sally.InstrumentManager
     {
         Res04Millirad = 1,
         Res009Millirad,
-        Res002Millirad
+        Res002Millirad,
+        Low = Res04Millirad,
     }
 
     [System.ComponentModel.Description ("Obsolete, can't find that this is used anywhere")]
@@ -287,7 +289,8 @@ namespace Brimeto.Sally.InstrumentManager
         [System.ComponentModel.Description ("Output files in Ply format")]
         Ply,
         [System.ComponentModel.Description ("Output Xnp Scan Files in a way that both valid Edm scan points and invalid Edm scan points are presented. A mocked distance and luminance value is used to described the \"status\" info.")]
-        PointStatusInScanDataFile
+        PointStatusInScanDataFile,
+        Cylindrical = 4,
     }
 
     [System.ComponentModel.Description ("Result after searching for target")]
@@ -420,7 +423,8 @@ namespace Brimeto.Sally.InstrumentManager
         Frequency1Hz = 1,
         Frequency5Hz,
         Frequency10Hz,
-        Frequency20Hz
+        Frequency20Hz,
+        Rate1 = Frequency1Hz,
     }
 
     [System.ComponentModel.Description ("Frequency of the video distances sent to Ccb")]

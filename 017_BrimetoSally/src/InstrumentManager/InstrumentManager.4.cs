@@ -64,7 +64,8 @@ namespace Brimeto.Sally.InstrumentManager
         [System.ComponentModel.Description("Interleave 16 times")]
         Res025Millirad = 3,
         [System.ComponentModel.Description("Interleave 64 times")]
-        Res0125Millirad = 4
+        Res0125Millirad = 4,
+        Low = Res1Millirad,
     }
 
     #endregion

@@ -5,6 +5,7 @@ namespace Brimeto.Sally.InstrumentManager {
     using System.IO;
     using Brimeto.Types;
     using Brimeto.Types.Devices;
+    using Sally = global::Brimeto.Sally; // Sally.X names the interface Brimeto.Sally.X, not Brimeto.Sally.Sally.X
 
 
     #region Events

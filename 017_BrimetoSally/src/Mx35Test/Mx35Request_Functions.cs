@@ -71,22 +71,22 @@ namespace Brimeto.Sally.Mx35Test
 		/// Hidden from property grids because it is fixed per message type. It is not part of the
 		/// editable payload.
 		/// </summary>
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 5; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "OneWireWriteSwitch"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -149,22 +149,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 5; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "OneWireWriteSwitch"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -233,22 +233,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 6; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "OneWireReadGenericDataV2"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -314,22 +314,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 6; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "OneWireReadGenericDataV2"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -415,22 +415,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 8; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "StreamTestUnsignedTypes"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -518,22 +518,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 8; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "StreamTestUnsignedTypes"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -619,22 +619,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 9; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "StreamTestSignedTypes"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -721,22 +721,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 9; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "StreamTestSignedTypes"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -804,22 +804,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 10; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "StreamTestTStringA"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -880,22 +880,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 10; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "StreamTestTStringA"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -947,22 +947,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 11; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "ReadStopList"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -1036,22 +1036,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 11; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "ReadStopList"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }
@@ -1135,22 +1135,22 @@ namespace Brimeto.Sally.Mx35Test
 			{ return false; }
 		}
 
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_Id
 		{
 			get { return 12; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override string Func_Name
 		{
 			get { return "RegFunction"; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override byte Func_InterfaceId
 		{
 			get { return 47; }
 		}
-		[Browsable(visible: false)]
+		[Browsable(browsable: false)]
 		public override TU16 DefaultTimeOut
 		{
 			get { return 0; }

@@ -44,6 +44,7 @@ namespace Brimeto.Sally.Panorama
         Res009Millirad,
         [System.ComponentModel.Description ("Denotes a panorama resolution of 0.02 mrad")]
         Res002Millirad,
+        PanoramaResolutionLow = Res04Millirad,
     }
 }
 

@@ -6,6 +6,7 @@ using Brimeto.Types.Devices;
 
 namespace Brimeto.Sally.Pcs
 {
+    using Sally = global::Brimeto.Sally; // Sally.X names the interface Brimeto.Sally.X, not Brimeto.Sally.Sally.X
     /// <summary>TypeId 0x6F29</summary>
     [DataAttribute()]
     [TypeConverter(typeof(ExpandableObjectConverter))]

@@ -8,6 +8,7 @@ namespace Brimeto.Sally.PcsService
     using System.IO;
     using Brimeto.Types.Devices;
     using Brimeto.Types;
+    using Sally = global::Brimeto.Sally; // Sally.X names the interface Brimeto.Sally.X, not Brimeto.Sally.Sally.X
 
     #region BRIMETO callback PcsService.Service.CheckSensorOffsetResult
 

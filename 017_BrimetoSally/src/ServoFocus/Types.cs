@@ -15,6 +15,8 @@ namespace Brimeto.Sally.ServoFocus
         /// Any value other than 1 or 2 has no named member.
         /// </summary>
         Backward = 2,
+        Out = Forward,
+        Plus = Forward,
     }
 
     /// <summary>
@@ -46,6 +48,7 @@ namespace Brimeto.Sally.ServoFocus
 
         // Auto focus - the camera controls the focus lens
         Auto = 2,
+        Unknown = 0,
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Brimeto.Sally.Types;
 
 namespace Brimeto.Sally.ServoTest
 {
@@ -24,5 +23,6 @@ namespace Brimeto.Sally.ServoTest
         /// </summary>
         [Description("Accelerometer 2 open loop.")]
         Acc2Open = 4,
+        Sinus = 5,
     }
 }

@@ -34,6 +34,7 @@ namespace Brimeto.Sally.ServoTest
         /// The values are sent as a 16-bit code over the tracker UART, and they must match the
         /// tracker side exactly.
         /// </summary>
+        NOP = 0x0,
         Test = 0x1,
         Search = 0x2,
         Follow = 0x3,

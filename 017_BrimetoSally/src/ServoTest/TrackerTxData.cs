@@ -10,6 +10,7 @@ namespace Brimeto.Sally.ServoTest
 {
     //===============================================================
     // Command codes sent to tracker
+#if TRACKER_UART_CMD_COPY // repeat of TrackerUartCmd in ISvcSpec.cs, which is built instead
     public enum TrackerUartCmd
     {
         /// <summary>
@@ -56,6 +57,7 @@ namespace Brimeto.Sally.ServoTest
 		Last = 33
 
     }
+#endif
     /// <summary>
     /// Outgoing command record: a command code, four signed 16-bit arguments, a CRC word and the
     /// send time stamp.

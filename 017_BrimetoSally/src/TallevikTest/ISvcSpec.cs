@@ -67,7 +67,8 @@ namespace Brimeto.Sally.TallevikTest
         /// The second (sensor2) of an Asmu.
         /// </summary>
         [Description("The second (sensor2) of an Asmu.")]
-        Sensor2 = 0x02
+        Sensor2 = 0x02,
+        frontEnd = 3,
     }
 
     /// <summary>
@@ -76,6 +77,7 @@ namespace Brimeto.Sally.TallevikTest
     public enum Axis : uint
     {
         Horizontal = 0x01,
-        Vertical = 0x02
+        Vertical = 0x02,
+        az = Horizontal,
     }
 }

@@ -51,6 +51,8 @@ namespace Brimeto.Core.CommonTypes
 		/// Full rights.
 		/// </summary>
 		[Description("Full rights.")]
-		Admin = 100
+		Admin = 100,
+		// Names the XNP wrapper and its controls (009, 015) use for these levels.
+		None = Locked, INVALID = Locked, UserAccess = User, Operator = User, SetCfgDesc = Service, Instrument_Maximum = Admin
 	};
 }

@@ -2049,7 +2049,7 @@ namespace Brimeto.Core.DeviceCommon
         public SetClientBounceMode_Request()
         {
 
-            this.mode = BounceMode.Continous;
+            this.mode = BounceMode.Continuous;
             this.timeOut = new TU32();
         }
 

@@ -7,6 +7,7 @@ namespace Brimeto.Core.DeviceCommon
 	/// </summary>
     public enum TaskType : uint
     {
+		None = 0,
 		/// <summary>
         /// Blocking Task; Two tasks of this type can not run simultaneosly 
 		/// </summary>

@@ -187,5 +187,8 @@ namespace Brimeto.Core.Error
 		/// </summary>
 		[Description("Operation is trying to set a value with invalid Tag")]
 		LowestAllowedFwVersionTagNotAllowed,		
+
+		// Names the XNP wrapper and its controls (009, 015) read these codes under.
+		RspTimeout = Timeout, SessionLockedBySomeoneElse = InstrumentAccessLocked,
 	};
 }

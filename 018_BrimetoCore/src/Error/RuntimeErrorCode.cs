@@ -58,5 +58,8 @@ namespace Brimeto.Core.Error
 		[Description("OneWire data could not be read properly")]
 		OneWireReadFailed,
 
+		// Name the XNP wrapper (009) reports its own runtime failures under.
+		RuntimeError = UnknownException,
+
 	};
 }

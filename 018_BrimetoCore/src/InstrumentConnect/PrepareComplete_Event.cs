@@ -7,6 +7,7 @@ using Brimeto.Types.Devices;
 
 namespace Brimeto.Core.InstrumentConnect
 {
+    using Core = Brimeto.Core;
     /// <summary>
     /// Event sent from the server once a Prepare request has finished. It reports the outcome, the
     /// session, the client, the state and the registered devices.

@@ -1,12 +1,10 @@
 namespace Brimeto.Core.InstrumentConnect {
-    using Brimeto.Devices;
     using System;
     using System.IO;
     using System.ComponentModel;
     using Brimeto.Types;
     using SupervisorTypes = Brimeto.Core.Supervisor;
     using CommonTypes = Brimeto.Core.CommonTypes;
-    using Brimeto.Types.ConnectionInterface;
     using Brimeto.Types.Devices;
 
     /// <summary>

@@ -1,26 +1,35 @@
 namespace Brimeto.Core.InstrumentConnect {
-    using Brimeto.Devices;
     using System;
     using System.IO;
     using System.ComponentModel;
     using Brimeto.Types;
-    using Brimeto.Types.ConnectionInterface;
     using Brimeto.Types.Devices;
 
     /// <summary>
-    /// Empty reply to Prepare_Request. Its function id, interface id and timeout must match the
-    /// request's.
+    /// Reply to Prepare_Request, carrying the longest time the prepare may take. Its function id,
+    /// interface id and timeout must match the request's.
     /// </summary>
     [ResponseAttribute()]
     public class Prepare_Response : DeviceResponse<Prepare_Response> {
         
         public const byte Id = 1;
         
+        private TU32 maxPrepareDuration = new TU32();
+
         /// <summary>
         ///  Initializes a new instance of the Prepare_Response class.
         /// </summary>
         public Prepare_Response()
         {
+        }
+
+        /// <summary>
+        /// The longest time in ms the supervisor needs before it sends PrepareComplete_Event.
+        /// </summary>
+        [Description("The longest time in ms the supervisor needs before it sends PrepareComplete_Event.")]
+        public TU32 MaxPrepareDuration {
+            get { return this.maxPrepareDuration; }
+            set { this.maxPrepareDuration = value; }
         }
         
         [DefaultValueAttribute(false)]
@@ -58,22 +67,17 @@ namespace Brimeto.Core.InstrumentConnect {
             }
         }
         
-        /// <summary>
-        /// Writes nothing, because the response has no fields.
-        /// </summary>
         public override void ToBinaryStream(BinaryWriter writer) {
             try {
+                this.maxPrepareDuration.ToBinaryStream(writer);
             } catch (Exception) {
                 throw;
             }
         }
         
-        /// <summary>
-        /// Reads nothing and always marks Ok. The count argument is not used, and any bytes that
-        /// follow stay in the reader.
-        /// </summary>
         public override void ParseBinaryStream(System.IO.BinaryReader reader, int count) {
             try {
+                Globals.UnPack(reader, out this.maxPrepareDuration);
                 // Ok
                 this.Parsed = ParsedStatus.Ok;
             } catch (Exception) {

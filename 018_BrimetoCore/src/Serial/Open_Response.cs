@@ -1,10 +1,8 @@
 namespace Brimeto.Core.Serial {
-    using Brimeto.Devices;
     using System;
     using System.IO;
     using System.ComponentModel;
     using Brimeto.Types;
-    using Brimeto.Types.ConnectionInterface;
     using Brimeto.Types.Devices;
     
     /// <summary>

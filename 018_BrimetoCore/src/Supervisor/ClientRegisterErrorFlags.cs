@@ -50,5 +50,9 @@ namespace Brimeto.Core.Supervisor
 		/// </summary>
 		[Description("The instrument is locked and requires PUK code.")]
 		PukLocked = 0x40,
+		// Names the XNP wrapper (009) reads the registration result under.
+		RegisterClientToSupervisor_Response_Result_rc_Success = None,
+		RegisterClientToSupervisor_Response_Result_rc_CurrentCCSPlusAuthPending = Unlocked,
+		RegisterClientToSupervisor_Response_Result_rc_PinPukPending = PinLocked | PukLocked,
 	}
 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 using Brimeto.Types;
 using Brimeto.Types.Devices;
-using Brimeto.Types.Attributes;
 
 namespace Brimeto.Core.Supervisor 
 {

@@ -13,6 +13,8 @@ namespace Brimeto.Core.Supervisor
 		/// <summary>
 		/// State entered
 		/// </summary>
-		EnteredToState
+		EnteredToState,
+		// Names the XNP wrapper and its controls (009, 015) read the entered state under.
+		Internal = EnteredToState, NewState = EnteredToState
 	}
 }

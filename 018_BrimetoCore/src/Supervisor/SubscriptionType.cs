@@ -40,7 +40,9 @@ namespace Brimeto.Core.Supervisor
         DeviceStateChange = 0x08,
 
         [Description("Subscribe to PowerChange")]
-        PowerChange = 0x09
+        PowerChange = 0x09,
+        // Names the XNP controls (015) subscribe under.
+        AllActors = Network, Supervisor_PowerChange = PowerChange
     }
 
 }

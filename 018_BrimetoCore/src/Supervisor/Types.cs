@@ -6,7 +6,6 @@ namespace Brimeto.Core.Supervisor
 	using System.ComponentModel;
 	using Brimeto.Types;
 	using Brimeto.Types.Devices;
-	using Brimeto.Types.Links;
 	using System.IO;
 
 	/// <summary>

@@ -26,6 +26,8 @@ namespace Brimeto.Core.SupervisorManagement
         /// Reached after the retry limit; only the PUK clears it.
         /// </summary>
         [Description("There is a PIN code. The maximum number of retries has been reached. PUK code is needed to unlock.")]
-        PukLocked
+        PukLocked,
+        // Names the XNP wrapper and its controls (009, 015) read these statuses under.
+        PinUnlockRequired = PinLocked, PinRequired = PinLocked, PukUnlockRequired = PukLocked, PukRequired = PukLocked
     }
 }

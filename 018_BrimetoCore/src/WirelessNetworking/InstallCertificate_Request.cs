@@ -3,7 +3,6 @@ namespace Brimeto.Core.WirelessNetworking
     using System;
     using System.ComponentModel;
     using System.IO;
-    using Brimeto.Core.Common;
     using Brimeto.Core.FileTransfer;
     using Brimeto.Types;
     using Brimeto.Types.Devices;
@@ -53,7 +52,7 @@ namespace Brimeto.Core.WirelessNetworking
         [Browsable(false)]
         public override string Func_Name { get { return "InstallCertificate"; } }
         [Browsable(false)]
-        public override byte Func_InterfaceId { get { return (byte)InterfaceId.WirelessNetworking; } }
+        public override byte Func_InterfaceId { get { return (byte)Core.InterfaceId.WirelessNetworking; } }
         [Browsable(false)]
         public override TU16 DefaultTimeOut { get { return new TU16(2); } }
 

@@ -1,5 +1,4 @@
 using Brimeto.Types.Devices;
-using Brimeto.Types.Const;
 
 
 namespace Brimeto.Core.WirelessNetworking

@@ -3,7 +3,6 @@ namespace Brimeto.Core.WirelessNetworking
     using System;
     using System.ComponentModel;
     using System.IO;
-    using Brimeto.Core.Common;
     using Brimeto.Types;
     using Brimeto.Types.Devices;
 
@@ -51,7 +50,7 @@ namespace Brimeto.Core.WirelessNetworking
         [Browsable(false)]
         public override string Func_Name { get { return "SetUserCredentials"; } }
         [Browsable(false)]
-        public override byte Func_InterfaceId { get { return (byte)InterfaceId.WirelessNetworking; } }
+        public override byte Func_InterfaceId { get { return (byte)Core.InterfaceId.WirelessNetworking; } }
         /// <summary>
         /// The timeout is 2, the same as SetUserCredentials_Response.
         /// </summary>

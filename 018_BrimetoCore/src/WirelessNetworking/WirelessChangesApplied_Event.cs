@@ -3,7 +3,6 @@ namespace Brimeto.Core.WirelessNetworking
     using System;
     using System.ComponentModel;
     using System.IO;
-    using Brimeto.Core.Common;
     using Brimeto.Types;
     using Brimeto.Types.Devices;
 
@@ -29,7 +28,7 @@ namespace Brimeto.Core.WirelessNetworking
         [Browsable(false)]
         public override string Func_Name { get { return "WirelessChangesApplied"; } }
         [Browsable(false)]
-        public override byte Func_InterfaceId { get { return (byte)InterfaceId.WirelessNetworking; } }
+        public override byte Func_InterfaceId { get { return (byte)Core.InterfaceId.WirelessNetworking; } }
 
 
         public override void ToBinaryStream(BinaryWriter writer)

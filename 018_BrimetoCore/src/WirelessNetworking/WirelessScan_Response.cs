@@ -46,7 +46,7 @@ namespace Brimeto.Core.WirelessNetworking
         [Browsable(false)]
         public override string Func_Name { get { return "WirelessScan"; } }
         [Browsable(false)]
-        public override byte Func_InterfaceId { get { return (byte)InterfaceId.WirelessNetworking; } }
+        public override byte Func_InterfaceId { get { return (byte)Core.InterfaceId.WirelessNetworking; } }
         [Browsable(false)]
         public override TU16 DefaultTimeOut { get { return new TU16(12); } }
 

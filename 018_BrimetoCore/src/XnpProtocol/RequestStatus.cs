@@ -47,6 +47,11 @@ namespace Brimeto.Core.XnpProtocol
         /// Raised by the local XnpClient, not by the device.
         /// </summary>
         [Description("Error that occured in XnpClient. ")]
-        XnpClientError = 0x0E
+        XnpClientError = 0x0E,
+        // Names the XNP wrapper and its controls (009, 015) read the same statuses under.
+        ReqStatus_OK = Ok, Success = Ok, NoError = Ok, Fail = Failed, Error = Failed, GeneralError = Failed,
+        Canceled = Aborted, TimeOut = Timeout, ErrorProtocol = ProtocolError, CommunicationError = ProtocolError, InstrumentError = ProtocolError,
+        InstrumentErrorCode = ProtocolError, ErrorRuntime = RuntimeError, ErrorCriticalException = CriticialExepctionError,
+        ErrorClientSoftware = ClientSoftwareError, InternalError = ClientSoftwareError, ErrorExternalClient = XnpClientError
     }
 }

@@ -16,7 +16,7 @@ namespace Melvovex.Calc
         {
             // Standard leaves the angle as given; any other setting mirrors it and turns it by a
             // quarter turn. For example 0 becomes π/2.
-            if (VerticalOffset == VerticalOffset.Standard)
+            if (VerticalOffset == VerticalOffset.T0)
             {
                 return v;
             }

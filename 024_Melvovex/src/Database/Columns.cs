@@ -2,7 +2,8 @@ namespace Melvovex.Database {
     public enum OrderBy
     {
         ASC,
-        DESC
+        DESC,
+        Asc = ASC,
     }
 
     /// <summary>
@@ -19,6 +20,13 @@ namespace Melvovex.Database {
         DATETIME,
         ENUM,
         POINT3D,
-        LIST
+        LIST,
+        // Names the callers use for the same column kinds; each stands for the value named.
+        Int = INTEGER, Int32 = INTEGER, Integer = INTEGER,
+        Text = TEXT, String = TEXT, Varchar = TEXT, Memo = TEXT,
+        Real = REAL, Double = REAL, Float = REAL,
+        Bool = BOOLEAN, Boolean = BOOLEAN,
+        Date = DATETIME, DateTime = DATETIME,
+        Enum = ENUM,
     }
 }

@@ -9,6 +9,7 @@ namespace Melvovex.Database {
         GT,
         GE,
         LT,
-        LE
+        LE,
+        Eq = EQ, Equal = EQ, EqualTo = EQ,
     }
 }

@@ -262,7 +262,7 @@ namespace Melvovex.Database
       _columns[0] = column.ToLower();
       _bys[0] = by.ToString().ToUpper();
     }
-    public static OrderBySelector Gen(string column, OrderBy by)
+    public static OrderBySelector Gen(string column, OrderBy by = OrderBy.ASC)
     {
       return new OrderBySelector(column, by);
     }

@@ -33,6 +33,17 @@ namespace Brimeto.Jxl
         JXLAtmosphereRecord lastAtmosphere;
         JXLStationRecord currentStationRecord;
         JXLBackBearingRecord currentBackBearingRecord;
+        readonly string product;
+        readonly string productVersion;
+
+        /// <summary>
+        /// app and version name the program that writes the job; they go into the file header.
+        /// </summary>
+        public JXL(string app, string version)
+        {
+            product = app;
+            productVersion = version;
+        }
 
         /// <summary>
         /// Static, so IDs keep rising across every JXL instance in the process and are never reset.
@@ -388,6 +399,8 @@ namespace Brimeto.Jxl
             var jobAsSchema = new JOBFile
             {
                 version = "5.71",    
+                product = this.product,
+                productVersion = this.productVersion,
                 TimeStamp = DateTime.UtcNow,
                 jobName = Path.GetFileNameWithoutExtension(filePath),
                 FieldBook = new FieldBook

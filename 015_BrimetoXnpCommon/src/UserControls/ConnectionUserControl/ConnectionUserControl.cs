@@ -263,8 +263,8 @@ namespace Brimeto.Xnp.Common.UserControls.ConnectionUserControl
                     return;
                 }
                 groupBox_SetState.Text = "Instrument State";
-                // NoState leaves only the bare title with no suffix.
-                if (value != StateId.NoState)
+                // None leaves only the bare title with no suffix.
+                if (value != StateId.None)
                     groupBox_SetState.Text += " - " + value;
             }
         }
@@ -289,7 +289,7 @@ namespace Brimeto.Xnp.Common.UserControls.ConnectionUserControl
             {
                 if (comboBoxSupervisorStates.SelectedItem is StateId)
                     return (StateId) comboBoxSupervisorStates.SelectedItem;
-                return StateId.NoState;
+                return StateId.None;
             }
             set
             {
@@ -473,7 +473,7 @@ namespace Brimeto.Xnp.Common.UserControls.ConnectionUserControl
             _updateOnceTimer.Interval = 1000;
             _updateOnceTimer.Enabled = true;
 
-            CurrentSupervisorState = StateId.NoState;
+            CurrentSupervisorState = StateId.None;
         }
 
         private void UpdateOnceTimerTick(object sender, EventArgs e)
@@ -621,7 +621,7 @@ namespace Brimeto.Xnp.Common.UserControls.ConnectionUserControl
                     _toolTip.SetToolTip(button_Connect, "Connect to " + (comboBox_RemoteIP.Text));
                     button_InstrumentSearch.Enabled = true;
                     comboBox_RemoteIP.Enabled = true;
-                    CurrentSupervisorState = StateId.NoState;
+                    CurrentSupervisorState = StateId.None;
                     break;
             }
         }

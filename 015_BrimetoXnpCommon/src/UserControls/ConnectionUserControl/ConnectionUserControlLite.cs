@@ -348,7 +348,7 @@ namespace Brimeto.Xnp.Common.UserControls.ConnectionUserControl {
             _updateOnceTimer.Interval = 1000;
             _updateOnceTimer.Enabled = true;
 
-            CurrentSupervisorState = StateId.NotDefined;
+            CurrentSupervisorState = StateId.None;
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace Brimeto.Xnp.Common.UserControls.ConnectionUserControl {
                     _toolTip.SetToolTip(button_Connect, "Connect to " + comboBox_RemoteIP.Text);
                     button_InstrumentSearch.Enabled = true;
                     comboBox_RemoteIP.Enabled = true;
-                    CurrentSupervisorState = StateId.NotDefined;
+                    CurrentSupervisorState = StateId.None;
                     break;
                 case ConnectionLinkState.Connected:
                 case ConnectionLinkState.LinkDown:

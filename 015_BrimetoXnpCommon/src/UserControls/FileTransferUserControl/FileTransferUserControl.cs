@@ -141,16 +141,16 @@ namespace Brimeto.Xnp.Common.UserControls.FileTransferUserControl
 		{
 			comboBox_FileArea.Items.Clear();
 
-			// Every FileArea value is offered. ProgramMemory is preselected only when the enum
+			// Every FileArea value is offered. Memory is preselected only when the enum
 			// contains it.
 			foreach (FileArea fileArea in Enum.GetValues(typeof(FileArea)))
 			{
 				comboBox_FileArea.Items.Add(fileArea);
 			}
 
-			if (comboBox_FileArea.Items.Contains(FileArea.ProgramMemory))
+			if (comboBox_FileArea.Items.Contains(FileArea.Memory))
 			{
-				comboBox_FileArea.SelectedItem = FileArea.ProgramMemory;
+				comboBox_FileArea.SelectedItem = FileArea.Memory;
 			}
 		}
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Brimeto.Core.Supervisor.MetaDataAttributes;
 using Brimeto.Xnp.Common.Commands;
 using Brimeto.Xnp.Common.Extensions;
 using Brimeto.Xnp.Common.HelpClasses;

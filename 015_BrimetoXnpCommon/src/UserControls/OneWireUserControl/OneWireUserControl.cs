@@ -83,11 +83,11 @@ namespace Brimeto.Xnp.Common.UserControls.OneWireUserControl
             {
                 switch (getOneWireBusStatusResponse.BusStatus)
                 {
-                    case OneWireBusStatusFlags.OneWireBusStatusConfirmed:
+                    case OneWireBusStatusFlags.AllOk:
                         // Nothing to report on ok.
                         showBusStatus = false;
                         break;
-                    case OneWireBusStatusFlags.OneWireBusStatusGrounded:
+                    case OneWireBusStatusFlags.ErrorBusGrounded:
                         labelOneWireBusStatus.Text = "Warning: Data unreliabled. One wire bus is grounded.";
                         break;
                     default:

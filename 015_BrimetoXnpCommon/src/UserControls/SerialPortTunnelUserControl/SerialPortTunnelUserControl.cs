@@ -333,7 +333,7 @@ namespace Brimeto.Xnp.Common.UserControls.SerialPortTunnelUserControl
             // Handle xnp event and draw on the main thread
             switch ((EventId)(byte)headFi.MessageId)
             {
-                case EventId.DataOut_Event:
+                case EventId.DataOut:
                     if (eventData is DataOut_Event)
                     {
                         DataOut_Event dataOut = eventData as DataOut_Event;
@@ -498,7 +498,7 @@ namespace Brimeto.Xnp.Common.UserControls.SerialPortTunnelUserControl
             FiHeader head = new FiHeader(
                 (TU8)SerialInterfaceId,
                 FiMessageType.Request,
-                (TU8)(byte)EventId.DataOut_Event,
+                (TU8)(byte)EventId.DataOut,
                 0,
                 0,
                 RequestStatus.NoError,

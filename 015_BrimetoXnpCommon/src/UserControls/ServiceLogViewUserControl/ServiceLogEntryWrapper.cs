@@ -102,7 +102,7 @@ namespace Brimeto.Xnp.Common.UserControls.ServiceLogViewUserControl
             {
                 // High and Low form one 64-bit FILETIME of 100 ns ticks since 1601 UTC; e.g.
                 // High=1, Low=0 is 2^32 ticks, about 429.5 seconds.
-                return DateTime.FromFileTimeUtc((long)syncTime.High << 32 | syncTime.Low);
+                return DateTime.FromFileTimeUtc((long)(uint)syncTime.High << 32 | (uint)syncTime.Low);
             }
             catch (ArgumentOutOfRangeException)
             {

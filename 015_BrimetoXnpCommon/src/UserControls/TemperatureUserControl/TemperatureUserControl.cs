@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 using Brimeto.Core.CommonDiagnostics;
 using Brimeto.Core.Supervisor;
@@ -9,7 +11,6 @@ using Brimeto.Xnp.Common.Commands;
 using Brimeto.Xnp.Common.Extensions;
 using Brimeto.Xnp.Common.HelpClasses;
 using Brimeto.Xnp.Common.Models;
-using Brimeto.Xnp.Exceptions;
 using Brimeto.Xnp.Wrapper;
 
 namespace Brimeto.Xnp.Common.UserControls.TemperatureUserControl
@@ -268,6 +269,33 @@ namespace Brimeto.Xnp.Common.UserControls.TemperatureUserControl
         private void TemperatureSelectionChanged(object sender, EventArgs eventArgs)
         {
             UpdateGraph();
+        }
+
+        /// <summary>
+        /// Writes every sample of every curve, visible or not, as tab separated lines of curve
+        /// name, sample number and temperature.
+        /// </summary>
+        private void ButtonExportToTextClick(object sender, EventArgs e)
+        {
+            using (var dialog = new SaveFileDialog { Filter = "Text|*.txt|All|*.*", DefaultExt = "txt" })
+            {
+                if (dialog.ShowDialog() != DialogResult.OK || string.IsNullOrEmpty(dialog.FileName))
+                {
+                    return;
+                }
+
+                using (var writer = new StreamWriter(dialog.FileName))
+                {
+                    writer.WriteLine("Name\tSample\tTemperature");
+                    foreach (var curve in _temperatureCurves.Values)
+                    {
+                        foreach (var point in curve.Points)
+                        {
+                            writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}\t{1}\t{2}", curve.Name, point.X, point.Y));
+                        }
+                    }
+                }
+            }
         }
 
         #endregion

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Brimeto.Xnp.Common.Commands;
 using Brimeto.Xnp.Common.HelpClasses;
 using Brimeto.Xnp.Common.Models;
-using Brimeto.Xnp.Exceptions;
 using Brimeto.Xnp.Wrapper;
 using Brimeto.Xnp.Wrapper.Helpers;
 

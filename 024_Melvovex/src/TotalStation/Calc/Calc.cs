@@ -26,7 +26,9 @@ namespace Melvovex.TotalStation.Calc {
     public enum StakeoutView
     {
         ToPrism,
-        ToInstrument
+        ToInstrument,
+        Behind = ToInstrument,
+        Radial = ToPrism,
     }
 
     // Pairwise

@@ -185,7 +185,7 @@ namespace Brimeto.Jxl.CoordinateSystem
             return new JXLSchema.datumRecWithIDType()
             {
                 ID = Id.ToBytes(),
-                Type = JXLSchema.datumType.ThreeParameter,
+                Type = JXLSchema.datumType.SevenParameter,
                 TimeStamp = Time,
                 Direction = "WGS84ToLocal",
                 EarthRadius = 6378137.0.ToSchemaString(),
@@ -210,7 +210,7 @@ namespace Brimeto.Jxl.CoordinateSystem
         {
             return new JXLSchema.datumRecType()
             {
-                Type = JXLSchema.datumType.ThreeParameter,
+                Type = JXLSchema.datumType.SevenParameter,
                 Direction = "WGS84ToLocal",
                 EarthRadius = 6378137.0.ToSchemaString(),
                 Flattening = (1.0 / 298.257223563).ToSchemaString(),

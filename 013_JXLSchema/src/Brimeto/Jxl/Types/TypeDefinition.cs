@@ -261,6 +261,10 @@ namespace Brimeto.Jxl.Types
         /// </summary>
         ActiveTrack360,
         /// <summary>
+        /// HiPer prism
+        /// </summary>
+        HiPerPrism,
+        /// <summary>
         /// All other prism types.
         /// </summary>
         UnknownPrism,

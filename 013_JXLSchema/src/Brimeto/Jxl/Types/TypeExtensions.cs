@@ -252,6 +252,7 @@ namespace Brimeto.Jxl.Types
                 case PrismType.DRTarget: return JXLSchema.prismType.DRTarget;
                 case PrismType.R10_360Prism: return JXLSchema.prismType.R10_360Prism;
                 case PrismType.ActiveTrack360: return JXLSchema.prismType.ActiveTrack360;
+                case PrismType.HiPerPrism: return JXLSchema.prismType.HiPerPrism;
                 case PrismType.UnknownPrism: return JXLSchema.prismType.UnknownPrism;
                 default: throw new ArgumentOutOfRangeException(nameof(value), value, null);
             }

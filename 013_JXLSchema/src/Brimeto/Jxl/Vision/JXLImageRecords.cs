@@ -196,6 +196,10 @@ namespace Brimeto.Jxl.Vision
         public int NumberOfPoints { get; set; }
         public double HorizontalStep { get; set; }
         public double VerticalStep { get; set; }
+        /// <summary>
+        /// Optional note written with the scan; null writes none.
+        /// </summary>
+        public string Note { get; set; }
 
         /// <summary>
         /// The scan's tilt-change warning and deleted flags are always written as false. No
@@ -215,7 +219,8 @@ namespace Brimeto.Jxl.Vision
                 HorizontalStep = HorizontalStep.ToDegree().ToSchemaString(),
                 VerticalStep = VerticalStep.ToDegree().ToSchemaString(),
                 TiltChangeWarningGiven = JXLSchema.booleanType.@false,
-                Deleted = JXLSchema.booleanType.@false
+                Deleted = JXLSchema.booleanType.@false,
+                Notes = Note == null ? null : new JXLSchema.Notes { Note = new[] { Note } }
             };
         }
 

@@ -536,9 +536,9 @@ namespace Brimeto.Sil.SpatialImageProvider
             switch (type)
             {
                 case LensType.seDiagonal:
-                    return OpticLens.LensType.Conventional;
+                    return OpticLens.LensType.Rectilinear;
                 case LensType.seFisheye:
-                    return OpticLens.LensType.Fisheye;
+                    return OpticLens.LensType.FTheta;
                 default:
                     throw new ArgumentOutOfRangeException("type");
             }
@@ -548,10 +548,9 @@ namespace Brimeto.Sil.SpatialImageProvider
         {
             switch (type)
             {
-                case OpticLens.LensType.Conventional:
-                case OpticLens.LensType.Diagonal:
+                case OpticLens.LensType.Rectilinear:
                     return LensType.seDiagonal;
-                case OpticLens.LensType.Fisheye:
+                case OpticLens.LensType.FTheta:
                     return LensType.seFisheye;
                 default:
                     throw new ArgumentOutOfRangeException("type");

@@ -160,7 +160,7 @@ namespace Melvovex.TotalStation.Calc.Pairwise
 
             var list = new List<double>();
 
-            for (var i = 0; i <= (int)PairwiseCount.Type_5; i++)
+            for (var i = 0; i <= (int)PairwiseCount.Type_3L; i++)
             {
                 var backs = _list.FirstOrDefault(x => x is PairwiseMeasurementBacksight && (int)x.PairwiseCount == i);
                 var lr = _list.FirstOrDefault(x => x is PairwiseMeasurementLr && (int)x.PairwiseCount == i);

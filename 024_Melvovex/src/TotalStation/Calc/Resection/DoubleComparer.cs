@@ -245,7 +245,7 @@ namespace Melvovex.TotalStation.Calc.Resection
                 return bEquals;
 
             // The test is inclusive: a difference exactly equal to prc counts as equal.
-            return Math.Abs(lhs - rhs) <= prc;
+            return System.Math.Abs(lhs - rhs) <= prc;
         }
 
         /// <summary>
@@ -298,7 +298,7 @@ namespace Melvovex.TotalStation.Calc.Resection
             // decimal, and must stay below 1. With prec 3, 1.2340 and 1.2349 give 0.9, which is
             // equal. 1.2340 and 1.2350 give 1.0, which is not. Because of the rounding, a scaled
             // 0.96 also fails.
-            if (Math.Round(Math.Abs(num1 - num2) * Math.Pow(10.0, prec), 1) >= 1.0)
+            if (System.Math.Round(System.Math.Abs(num1 - num2) * System.Math.Pow(10.0, prec), 1) >= 1.0)
                 return false;
             return true;
         }
@@ -338,12 +338,12 @@ namespace Melvovex.TotalStation.Calc.Resection
                 return;
             }
 
-            double num = Math.Abs(_val);
-            double lg = Math.Log10(num);
+            double num = System.Math.Abs(_val);
+            double lg = System.Math.Log10(num);
             // The floor of log10 puts the mantissa's magnitude in [1, 10). For example, 0.0042 has
             // a log of −2.38, an exponent of −3 and a mantissa of 4.2.
-            exponent = (int)Math.Floor(lg);
-            mantissa = num / Math.Pow(10.0, exponent);
+            exponent = (int)System.Math.Floor(lg);
+            mantissa = num / System.Math.Pow(10.0, exponent);
             // Only the mantissa carries the sign. The exponent depends on magnitude alone.
             if (_val < 0)
                 mantissa *= -1.0;
@@ -376,13 +376,13 @@ namespace Melvovex.TotalStation.Calc.Resection
             // The mantissa with the smaller exponent is scaled down so both share the larger
             // exponent. For example, 1.23E5 and 9.9E4 compare 1.23 with 0.99.
             if (lhsExponent < rhsExponent)
-                lhsMantissa *= Math.Pow(10.0, lhsExponent - rhsExponent);
+                lhsMantissa *= System.Math.Pow(10.0, lhsExponent - rhsExponent);
             else
-                rhsMantissa *= Math.Pow(10.0, rhsExponent - lhsExponent);
+                rhsMantissa *= System.Math.Pow(10.0, rhsExponent - lhsExponent);
 
             // The tolerance is in mantissa units, so it is relative to the larger magnitude. 15
             // digits give 1E-14 and 3 digits give 0.01.
-            double d = Math.Pow(10.0, -((int)significantDigits - 1));
+            double d = System.Math.Pow(10.0, -((int)significantDigits - 1));
 
             // Both mantissas are finite here, so this reduces to the inclusive absolute-difference
             // test.
@@ -415,17 +415,17 @@ namespace Melvovex.TotalStation.Calc.Resection
             DoubleComparer.MantissaExponent(lhs, out lhsMantissa, out lhsExponent);
 
             if (lhsExponent < rhsExponent)
-                lhsMantissa *= Math.Pow(10.0, lhsExponent - rhsExponent);
+                lhsMantissa *= System.Math.Pow(10.0, lhsExponent - rhsExponent);
             else
-                rhsMantissa *= Math.Pow(10.0, rhsExponent - lhsExponent);
+                rhsMantissa *= System.Math.Pow(10.0, rhsExponent - lhsExponent);
 
             // This is the same relative tolerance as in the three-argument overload.
-            double p = Math.Pow(10.0, -((int)significantDigits - 1));
+            double p = System.Math.Pow(10.0, -((int)significantDigits - 1));
 
             // The second test also accepts values near zero, whose mantissas can differ widely.
             // For example, 1E-12 and −1E-12 differ by 2E-12 in raw terms but by 2 in mantissa
             // units.
-            return (Math.Abs(lhsMantissa - rhsMantissa) <= p || Math.Abs(lhs - rhs) <= smallNumberPrecision);
+            return (System.Math.Abs(lhsMantissa - rhsMantissa) <= p || System.Math.Abs(lhs - rhs) <= smallNumberPrecision);
         }
 
         private static double GetPrecision(DoubleComparer.Precision prc)

@@ -332,7 +332,7 @@ namespace Melvovex.TotalStation.Calc.Resection
         /// </summary>
         private static double Gon2Rad(double gon)
         {
-            return (gon / 200.0) * Math.PI;
+            return (gon / 200.0) * System.Math.PI;
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace Melvovex.TotalStation.Calc.Resection
         /// </summary>
         private static double Grad2Rad(double grad)
         {
-            return (grad / 180.0) * Math.PI;
+            return (grad / 180.0) * System.Math.PI;
         }
     }
 }

@@ -161,11 +161,11 @@ namespace Melvovex.TotalStation.Calc.Resection
                         // Error grows as 1 mm plus 1.5 ppm; at Sd = 1000 m this is 0.0025 m before
                         // projection by the vertical angle.
                         relativesdherr = errinit + (m.Sd) * errperkm * 1e-6;
-                        relativesdherr = Math.Pow(relativesdherr * Math.Sin(m.Va), 2);
+                        relativesdherr = System.Math.Pow(relativesdherr * System.Math.Sin(m.Va), 2);
 
-                        relativesdherr += Math.Pow((m.Sd) * Math.Cos(m.Va) * secvtangperma, 2);
+                        relativesdherr += System.Math.Pow((m.Sd) * System.Math.Cos(m.Va) * secvtangperma, 2);
 
-                        relativesdherr = Math.Sqrt(relativesdherr);
+                        relativesdherr = System.Math.Sqrt(relativesdherr);
 
                     }
 
@@ -182,7 +182,7 @@ namespace Melvovex.TotalStation.Calc.Resection
                     }
 
                     // 高低差計算用の標準誤差計算
-                    double stdVAngErr = Math.Sqrt(2.5e-9 + secvtangperma * secvtangperma);
+                    double stdVAngErr = System.Math.Sqrt(2.5e-9 + secvtangperma * secvtangperma);
 
                     // 高低差の入力
                     if (!double.IsNaN(hd) && !double.IsNaN(vd))
@@ -204,7 +204,7 @@ namespace Melvovex.TotalStation.Calc.Resection
                         vta = AngUtil.VerticalAngleOffset(vta);
                         if (m.IsFace2)
                         {
-                            vta = 2 * Math.PI - vta;
+                            vta = 2 * System.Math.PI - vta;
                         }
 
                         res.AddVtAngle(ID, vta, stdVAngErr, instrumentheight, m.Th);
@@ -240,7 +240,7 @@ namespace Melvovex.TotalStation.Calc.Resection
                 // since a 0.00001 step is near double resolution at that magnitude.
                 if (counter == 90)
                 {
-                    if (Math.Max(Math.Abs(centerPt.X), Math.Abs(centerPt.Y)) > 10000000)
+                    if (System.Math.Max(System.Math.Abs(centerPt.X), System.Math.Abs(centerPt.Y)) > 10000000)
                     {
                         eps = 0.0001;
                     }
@@ -296,7 +296,7 @@ namespace Melvovex.TotalStation.Calc.Resection
             {
                 return false;
             }
-            return (double.IsNaN(d1) || double.IsNaN(d2) || Math.Abs(d1 - d2) > EPS);
+            return (double.IsNaN(d1) || double.IsNaN(d2) || System.Math.Abs(d1 - d2) > EPS);
         }
     }
 }

@@ -605,7 +605,7 @@ namespace Melvovex.TotalStation.Calc.Resection
 
                 Melvovex.TotalStation.Calc.Resection.Math.Vector[] vectors = new Vector[3];
 
-                for (int i = 0; i < stationInfo.Count; i++)
+                for (int i = 0; i < vectors.Length; i++)
                 {
                     vectors[i] = new Melvovex.TotalStation.Calc.Resection.Math.Vector(new double[] { stationInfo[i].X, stationInfo[i].Y });
                 }
