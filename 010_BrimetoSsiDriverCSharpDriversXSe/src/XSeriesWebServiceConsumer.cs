@@ -109,7 +109,11 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
         /// </summary>
         private const int RequestTimeoutSeconds = 20;
         private const string RestUrlFormat = "http://{0}:{1}/api/v1/{2}";
-        private const string FtpUrlFormat = "ftp://{0}/Scandata/{1}";
+        private const string FtpUrlFormat = "ftp://{0}:{2}/Scandata/{1}";
+        /// <summary>
+        /// FTP port of the instrument: 21 unless the XSERIES_FTP_PORT environment variable names another.
+        /// </summary>
+        private static string FtpPort => Environment.GetEnvironmentVariable("XSERIES_FTP_PORT") ?? "21";
         /// <summary>
         /// Global user
         /// </summary>
@@ -335,7 +339,7 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
             // segment "a%2Fb". A space becomes "%20".
             var encodedPath = Uri.EscapeDataString(path);
             var encodedFile = Uri.EscapeDataString(file);
-            return string.Format(FtpUrlFormat, _ip, encodedPath + "/" + encodedFile);
+            return string.Format(FtpUrlFormat, _ip, encodedPath + "/" + encodedFile, FtpPort);
         }
 
         /// <summary>
@@ -642,13 +646,13 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
                             // ReadAsync and WriteAsync.
                             token.ThrowIfCancellationRequested();
                             await writeStream.WriteAsync(buffer, 0, read, token);
-                            read = await responseStream.ReadAsync(buffer, 0, 8192, token);
                             totalRead += read;
-                            // When the server reports no length, 0 is reported as progress. This
-                            // avoids dividing by zero.
-                            if (contentLength == 0)
+                            read = await responseStream.ReadAsync(buffer, 0, 8192, token);
+                            // When the server reports no length (0, or -1 for unknown), 0 is
+                            // reported as progress. This avoids dividing by zero.
+                            if (contentLength <= 0)
                             {
-                                progressCallback((int)contentLength);
+                                progressCallback(0);
                             }
                             else
                             {

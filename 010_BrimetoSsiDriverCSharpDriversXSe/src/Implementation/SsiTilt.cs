@@ -27,18 +27,16 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
         public override LevelTilt GetTilt()
         {
             _sensor.CheckConnection();
-            // The instrument gives sighting before trunnion, but MapLevelState takes trunnion
-            // before sighting; this is harmless only because the combined angle treats both alike.
-            _sensor.Instrument.GetTilt(out var sighting, out var trunnion, out var levelingStatus);
-            var result = new LevelTilt(MapLevelState(levelingStatus, sighting, trunnion), sighting, trunnion);
-            TiltState(result.State);
+            _sensor.Instrument.GetTilt(out var trunnion, out var sighting, out var levelingStatus);
+            var result = new LevelTilt(MapLevelState(levelingStatus, trunnion, sighting), sighting, trunnion);
+            UpdateTiltState(result.State);
             return result;
         }
 
         /// <summary>
         /// Raises TiltStateChanged only when the state differs from the last one seen.
         /// </summary>
-        private void TiltState(TiltState tiltState)
+        private void UpdateTiltState(TiltState tiltState)
         {
             if (Equals(_lastTiltState, tiltState))
                 return;
