@@ -4,8 +4,13 @@ using System.Diagnostics;
 namespace Melvovex {
     /// <summary>
     /// Writes log lines with a time stamp and level to the trace listeners of the process.
+    /// Callers use it as Melvovex.Logger, and also under the name Melvovex.Logger.Logger (see
+    /// LoggerScope).
     /// </summary>
-    public static class Logger {
+    public class Logger : LoggerScope {
+        protected Logger() {
+        }
+
         public static void Trace(string message) {
             Write("TRACE", message);
         }
@@ -36,6 +41,17 @@ namespace Melvovex {
 
         private static void Write(string level, string message) {
             System.Diagnostics.Trace.WriteLine(string.Format("{0:yyyy-MM-dd HH:mm:ss.fff} [{1}] {2}", DateTime.Now, level, message));
+        }
+    }
+
+    /// <summary>
+    /// Gives Melvovex.Logger a member type named Logger (a class cannot declare one of its own
+    /// name), so that Melvovex.Logger.Logger names the same static methods.
+    /// </summary>
+    public abstract class LoggerScope {
+        public class Logger : Melvovex.Logger {
+            private Logger() {
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.IO;
 
 namespace Melvovex {
     /// <summary>
@@ -40,6 +41,19 @@ namespace Melvovex {
             }
             result = name.Substring(0, start) + text;
             return true;
+        }
+
+        /// <summary>
+        /// The name with each character that a file or folder name cannot hold replaced.
+        /// </summary>
+        public static string ReplaceInvalidChar(this string name, char replacement = '_') {
+            if (string.IsNullOrEmpty(name)) {
+                return name;
+            }
+            foreach (char c in Path.GetInvalidFileNameChars()) {
+                name = name.Replace(c, replacement);
+            }
+            return name;
         }
     }
 }

@@ -77,6 +77,13 @@ namespace Melvovex.TotalStation.Calc {
         }
 
         /// <summary>
+        /// Horizontal angle of the second point seen from the first: its direction angle.
+        /// </summary>
+        public static double HorizontalAngle(Xyz from, Xyz to) {
+            return DirectionAngle(from, to);
+        }
+
+        /// <summary>
         /// Zenith angle from the first point to the second; false when either point lacks a
         /// height or both points coincide.
         /// </summary>
@@ -106,6 +113,22 @@ namespace Melvovex.TotalStation.Calc {
             }
             var z = instrument.Z.IsValid() ? instrument.Z + vd : Constant.Empty;
             return new Xyz(instrument.X + hd * Math.Cos(avd.Ha), instrument.Y + hd * Math.Sin(avd.Ha), z);
+        }
+
+        /// <summary>
+        /// Point observed from an instrument oriented on a backsight: the horizontal angle ha is
+        /// read from the backsight direction, less zeroDirection (the reading taken on the
+        /// backsight). Z is the instrument point's Z plus the instrument height and the height
+        /// difference vd, less the target height.
+        /// </summary>
+        public static Xyz CalcCoordinate(Xyz instrument, Xyz backsight, double instrumentHeight, double targetHeight, double zeroDirection, double ha, double hd, double vd) {
+            var bearing = DirectionAngle(instrument, backsight);
+            if (double.IsNaN(bearing) || !ha.IsValid() || !hd.IsValid()) {
+                return null;
+            }
+            var angle = (bearing + ha - zeroDirection).WholeCircle();
+            var z = instrument.Z.IsValid() && vd.IsValid() ? instrument.Z + instrumentHeight + vd - targetHeight : Constant.Empty;
+            return new Xyz(instrument.X + hd * Math.Cos(angle), instrument.Y + hd * Math.Sin(angle), z);
         }
     }
 }

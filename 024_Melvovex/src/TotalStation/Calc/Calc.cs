@@ -32,12 +32,21 @@ namespace Melvovex.TotalStation.Calc {
     }
 
     // Pairwise
+    /// <summary>
+    /// The names after Error4 stand for the same values: Error1 too few backsight sets, Error2
+    /// an observation broken off, Error3 a backsight set missing, Error4 a collimation set missing.
+    /// </summary>
     public enum PairwiseStatus {
         Normal,
         Error1,
         Error2,
         Error3,
-        Error4
+        Error4,
+        Ok = Normal,
+        LackOfBacksightObservation = Error1,
+        InterruptedObservation = Error2,
+        BadBacksightObservation = Error3,
+        BadCollimationObservation = Error4
     };
 
     // Pairwise
