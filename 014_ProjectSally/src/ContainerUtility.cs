@@ -654,32 +654,32 @@ namespace ProjectSally
         /// <summary>
         /// 座標端数
         /// </summary>
-        public Digit CoordDigit { get; set; } = Digit.Digit3;
+        public Digit CoordDigit { get; set; } = Digit.D3;
 
         /// <summary>
         /// 座標端数処理
         /// </summary>
-        public Rounding CoordDecimal { get; set; } = Rounding.D2;
+        public Rounding CoordDecimal { get; set; } = Rounding.FDFU;
 
         /// <summary>
         /// 高さ端数
         /// </summary>
-        public Digit HeightDigit { get; set; } = Digit.Digit3;
+        public Digit HeightDigit { get; set; } = Digit.D3;
 
         /// <summary>
         /// 高さ端数処理
         /// </summary>
-        public Rounding HeightDecimal { get; set; } = Rounding.D2;
+        public Rounding HeightDecimal { get; set; } = Rounding.FDFU;
 
         /// <summary>
         /// 斜距離端数
         /// </summary>
-        public Digit SlopeDistanceDigit { get; set; } = Digit.Digit3;
+        public Digit SlopeDistanceDigit { get; set; } = Digit.D3;
 
         /// <summary>
         /// 斜距離端数・角度端数処理
         /// </summary>
-        public Rounding SlopeDistanceDecimal { get; set; } = Rounding.D2;
+        public Rounding SlopeDistanceDecimal { get; set; } = Rounding.FDFU;
 
         /// <summary>
         /// 角度端数・・角度端数処理
@@ -689,12 +689,12 @@ namespace ProjectSally
         /// <summary>
         /// 角度端数処理
         /// </summary>
-        public Rounding AngleDecimal { get; set; } = Rounding.D2;
+        public Rounding AngleDecimal { get; set; } = Rounding.FDFU;
 
         /// <summary>
         /// 逆計算距離/座標端数
         /// </summary>
-        public Digit AntilogarithmDigit { get; set; } = Digit.None;
+        public Digit AntilogarithmDigit { get; set; } = Digit.FLOAT;
 
         /// <summary>
         /// 逆計算距離/座標端数処理
@@ -704,12 +704,12 @@ namespace ProjectSally
         /// <summary>
         /// 合計面積/座標端数
         /// </summary>
-        public Digit FoldAreaDigit { get; set; } = Digit.Digit6;
+        public Digit FoldAreaDigit { get; set; } = Digit.D6;
 
         /// <summary>
         /// 面積/座標端数
         /// </summary>
-        public Digit AreaDigit { get; set; } = Digit.Digit7;
+        public Digit AreaDigit { get; set; } = Digit.D7;
 
         /// <summary>
         /// 面積/座標端数処理
@@ -719,12 +719,12 @@ namespace ProjectSally
         /// <summary>
         /// 幅杭距離端数
         /// </summary>
-        public Digit WidthStakeDigit { get; set; } = Digit.Digit3;
+        public Digit WidthStakeDigit { get; set; } = Digit.D3;
 
         /// <summary>
         /// 幅杭距離端数処理
         /// </summary>
-        public Rounding WidthStakeDecimal { get; set; } = Rounding.D2;
+        public Rounding WidthStakeDecimal { get; set; } = Rounding.FDFU;
 
         /// <summary>
         /// 増距離計算

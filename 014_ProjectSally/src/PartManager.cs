@@ -482,7 +482,7 @@ namespace ProjectSally
 					}
 					// The field-book row is created before this check but is saved only when the
 					// container is complete enough to calculate.
-					if ((pwc.CanCalculate() != PairwiseError.Ok))
+					if ((pwc.CanCalculate() != PairwiseStatus.Normal))
 						continue;
 					pwc.AverageHa(out var ha);
 					pwc.AverageVa(out var va);
@@ -491,7 +491,7 @@ namespace ProjectSally
 					// The stored vertical angle is a fixed 0 or π/2, chosen by the instrument's
 					// vertical offset setting, not the averaged va. This is because the distance
 					// saved next is already horizontal.
-					fbData.VerticalAngle = ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.Zero ? 0 : Math.PI / 2.0;
+					fbData.VerticalAngle = ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.H0 ? 0 : Math.PI / 2.0;
 					// Slope distance is turned into horizontal distance, then corrected for
 					// curvature and refraction, projection and scale, in that order, using the
 					// station's own elevation and scale.

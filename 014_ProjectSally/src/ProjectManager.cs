@@ -508,9 +508,9 @@ namespace ProjectSally
             RoundUtility.HeightRounding = reg1.HeightDecimal;
             // Only six or ten antilogarithm digits are allowed. Any value other than six becomes
             // ten.
-            if (RoundUtility.AntilogarithmDigit != Digit._6)
+            if (RoundUtility.AntilogarithmDigit != Digit.D6)
             {
-                RoundUtility.AntilogarithmDigit = Digit._10;
+                RoundUtility.AntilogarithmDigit = Digit.FLOAT;
             }
 
             var reg2 = GetContainer<RegInst>();
@@ -588,7 +588,7 @@ namespace ProjectSally
             // Converts radians to whole seconds of arc, where π rad equals 648000 seconds. The
             // result is then built from degrees, minutes and seconds joined as text.
             var t = d * 360 * 60 * 60 / (2 * Math.PI);
-            var f1 = (int)RoundUtility.Numeric(t, Digit._0);
+            var f1 = (int)RoundUtility.Numeric(t, Digit.D0);
             bool minus = f1 < 0;
             // The sign is removed before splitting and restored at the end.
             f1 = Math.Abs(f1);

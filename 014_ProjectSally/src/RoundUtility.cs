@@ -12,15 +12,15 @@ namespace ProjectSally
     {
         public static Calculation CoordinateCalculation { get; set; }
 
-        public static Digit CoordinateDigit { get; set; } = Digit._3;
+        public static Digit CoordinateDigit { get; set; } = Digit.D3;
 
-        public static Rounding CoordinateRounding { get; set; } = Rounding.Numeric45;
+        public static Rounding CoordinateRounding { get; set; } = Rounding.FDFU;
 
-        public static Digit DistanceDigit { get; set; } = Digit._3;
+        public static Digit DistanceDigit { get; set; } = Digit.D3;
 
-        public static Rounding DistanceRounding { get; set; } = Rounding.Numeric45;
+        public static Rounding DistanceRounding { get; set; } = Rounding.FDFU;
 
-        public static Digit AntilogarithmDigit { get; set; } = Digit._10;
+        public static Digit AntilogarithmDigit { get; set; } = Digit.FLOAT;
 
         /// <summary>
         /// Keeps the enum default until a project loads. AngleDMS and AngleDMSString map this value
@@ -30,7 +30,7 @@ namespace ProjectSally
 
         public static Second AngleSecond { get; set; }
 
-        public static Rounding AngleRounding { get; set; } = Rounding.Numeric45;
+        public static Rounding AngleRounding { get; set; } = Rounding.FDFU;
 
         public static Digit HeightDigit { get; set; }
 
@@ -49,7 +49,7 @@ namespace ProjectSally
 
         public static double Antilogarithm(double v)
         {
-            return RndUtil.Numeric(v, AntilogarithmDigit, Rounding.Numeric45);
+            return RndUtil.Numeric(v, AntilogarithmDigit, Rounding.FDFU);
         }
 
         public static double Angle(double v)
@@ -64,11 +64,11 @@ namespace ProjectSally
         /// </summary>
         public static double AngleDMS(double v)
         {
-            Digit digit = Digit._4;
+            Digit digit = Digit.D4;
             switch (AngleDigit)
             {
-                case Digit._1: digit = Digit._5; break;
-                case Digit._2: digit = Digit._6; break;
+                case Digit.D1: digit = Digit.D5; break;
+                case Digit.D2: digit = Digit.D6; break;
             }
             return RndUtil.AngleDMS(v, digit, AngleRounding);
         }
@@ -77,11 +77,11 @@ namespace ProjectSally
         {
             // This repeats the mapping in AngleDMS. Change both together, or the rounded value and
             // its text will disagree.
-            Digit digit = Digit._4;
+            Digit digit = Digit.D4;
             switch (AngleDigit)
             {
-                case Digit._1: digit = Digit._5; break;
-                case Digit._2: digit = Digit._6; break;
+                case Digit.D1: digit = Digit.D5; break;
+                case Digit.D2: digit = Digit.D6; break;
             }
             var hms = AngUtil.RadToDmsHyphen(AngleDMS(v), digit);
             // If the text ends with a decimal point, every "." in the string is removed, not only
@@ -113,12 +113,12 @@ namespace ProjectSally
         /// </summary>
         public static double Numeric(double v)
         {
-            return RndUtil.Numeric(v, Digit._3, Rounding.Numeric45);
+            return RndUtil.Numeric(v, Digit.D3, Rounding.FDFU);
         }
 
         public static double Numeric(double v, Digit digit)
         {
-            return RndUtil.Numeric(v, digit, Rounding.Numeric45);
+            return RndUtil.Numeric(v, digit, Rounding.FDFU);
         }
 
         public static double Numeric(double v, Digit digit, Rounding roudning)
@@ -132,7 +132,7 @@ namespace ProjectSally
         /// </summary>
         public static Xyz Coordinate(Xyz value)
         {
-            return RndUtil.Coordinate(value, Digit._3, Rounding.Numeric45);
+            return RndUtil.Coordinate(value, Digit.D3, Rounding.FDFU);
         }
 
         public static Xyz CoordinateWithRegCalc(Xyz value)
@@ -147,7 +147,7 @@ namespace ProjectSally
 
         public static Xyz Coordinate(double x, double y)
         {
-            return RndUtil.Coordinate(new Xyz(x, y), Digit._3, Rounding.Numeric45);
+            return RndUtil.Coordinate(new Xyz(x, y), Digit.D3, Rounding.FDFU);
         }
 
         public static Xyz CoordinateWithRegCalc(double x, double y)
@@ -157,7 +157,7 @@ namespace ProjectSally
 
         public static Xyz Coordinate(double x, double y, double z)
         {
-            return RndUtil.Coordinate(new Xyz(x, y, z), Digit._3, Rounding.Numeric45);
+            return RndUtil.Coordinate(new Xyz(x, y, z), Digit.D3, Rounding.FDFU);
         }
 
         public static Xyz CoordinateWithRegCalc(double x, double y, double z)
@@ -172,23 +172,23 @@ namespace ProjectSally
         }
 
         /// <summary>
-        /// Only Digit._0 to Digit._9 are mapped. Any other digit, such as _10, gives an empty
+        /// Only Digit.D0 to Digit.D9 are mapped. Any other digit, such as FLOAT, gives an empty
         /// format string, which ToString treats as the general format.
         /// </summary>
         public static string GetFormat(Digit digit)
         {
             switch (digit)
             {
-                case Digit._0: return "F0";
-                case Digit._1: return "F1";
-                case Digit._2: return "F2";
-                case Digit._3: return "F3";
-                case Digit._4: return "F4";
-                case Digit._5: return "F5";
-                case Digit._6: return "F6";
-                case Digit._7: return "F7";
-                case Digit._8: return "F8";
-                case Digit._9: return "F9";
+                case Digit.D0: return "F0";
+                case Digit.D1: return "F1";
+                case Digit.D2: return "F2";
+                case Digit.D3: return "F3";
+                case Digit.D4: return "F4";
+                case Digit.D5: return "F5";
+                case Digit.D6: return "F6";
+                case Digit.D7: return "F7";
+                case Digit.D8: return "F8";
+                case Digit.D9: return "F9";
                 default: return "";
             }
         }

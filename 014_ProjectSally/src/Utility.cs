@@ -1,6 +1,5 @@
 using Melvovex;
 using Melvovex.TotalStation.Calc;
-using ProjectSally.Process;
 using System;
 using System.Diagnostics;
 using System.IO;

@@ -414,7 +414,7 @@ namespace ProjectSally.Controls
         /// </summary>
         private void Enter_eve(object sender, System.Windows.RoutedEventArgs e)
         {
-            NumericKeyboard.OnLostKeyboardFocus(this, null);
+            AuthCodeKeyboard.OnLostKeyboardFocus(this, null);
 
             if (PlacementTarget != null)
             {

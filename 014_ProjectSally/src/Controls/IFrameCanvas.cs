@@ -383,6 +383,6 @@ namespace ProjectSally.Controls
         /// Returns the plots that form the area, in drawing order. An empty list means points only;
         /// DrawArea modifies the returned list in place.
         /// </summary>
-        protected abstract List<Avd> SelectDrawPlots(Avd[] plotList);
+        protected virtual List<Avd> SelectDrawPlots(Avd[] plotList) => new List<Avd>();
     }
 }

@@ -408,9 +408,9 @@ namespace ProjectSally.Controls
 
         private void Enter_eve(object sender, RoutedEventArgs e)
         {
-            // Enter and Close act the same: both notify AuthCodeKeyboard and drop keyboard focus
+            // Enter and Close act the same: both notify NumericKeyboard and drop keyboard focus
             // from the field.
-            AuthCodeKeyboard.OnLostKeyboardFocus(this, null);
+            NumericKeyboard.OnLostKeyboardFocus(this, null);
             if (PlacementTarget != null)
             {
                 Keyboard.ClearFocus();

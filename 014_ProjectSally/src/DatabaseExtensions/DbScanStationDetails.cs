@@ -20,10 +20,10 @@ namespace ProjectSally.DatabaseExtensions
     public bool IsEnableCompensator{ get; private set; } = true;
 
     /// <summary>
-    /// The default is centering height with the compensator enabled.
+    /// The default is true height with the compensator enabled.
     /// </summary>
     public DbScanStationDetails()
-      :this(0, HeightMeasurementType.Centering, true)
+      :this(0, HeightMeasurementType.TrueHeight, true)
     {
     }
     

@@ -205,7 +205,7 @@ namespace ProjectSally.Model
             v2 = h2 / w2 * 100.0;
             l2 = Math.Sqrt(w2 * w2 + h2 * h2);
             l2 = RoundUtility.Distance(l2);
-            v2 = RoundUtility.Numeric(v2, Digit.Two);
+            v2 = RoundUtility.Numeric(v2, Digit.D2);
             v = v2;
             if (p)
                 l2 = -l2;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using Melvovex.Database;
+using Database = Melvovex.Database;
 using Melvovex.Calc;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.View;
@@ -450,7 +451,7 @@ namespace ProjectSally.Model
 		{
 			// Step is Displacement, signed by the count direction; e.g. count down with
 			// Displacement 2 from point 10 gives point 8.
-			int dir = (ProjectManager.GetContainer<RegInput>().Count == CountMode.UP) ? 1 : -1;
+			int dir = (ProjectManager.GetContainer<RegInput>().Count == ViewModel.CountType.UP) ? 1 : -1;
 			int displacement = dir * ProjectManager.GetContainer<RegInput>().Displacement;
 
 			int nextNo = pointNo + displacement;
@@ -489,7 +490,7 @@ namespace ProjectSally.Model
 		/// </summary>
 		public static void GetNextNoName(ref int no, ref string name)
 		{
-			int dir = (ProjectManager.GetContainer<RegInput>().Count == CountMode.UP) ? 1 : -1;
+			int dir = (ProjectManager.GetContainer<RegInput>().Count == ViewModel.CountType.UP) ? 1 : -1;
 			int displacement = dir * ProjectManager.GetContainer<RegInput>().Displacement;
 
 			int nextNo = no + displacement;

@@ -56,21 +56,21 @@ namespace ProjectSally.Model
 		public double XRounded {
 			// All three coordinates go into the rounding together, so each rounded axis can depend
 			// on the others.
-			get => RoundUtility.Coordinate(new Xyz(Coord.X, Coord.Y, Coord.Z), Digit.COORD, RoundUtility.CoordinateRounding).X;
+			get => RoundUtility.Coordinate(new Xyz(Coord.X, Coord.Y, Coord.Z), RoundUtility.CoordinateDigit, RoundUtility.CoordinateRounding).X;
 		}
 
 		/// <summary>
 		/// Y座標 位置一致丸め後
 		/// </summary>
 		public double YRounded {
-			get => RoundUtility.Coordinate(new Xyz(Coord.X, Coord.Y, Coord.Z), Digit.COORD, RoundUtility.CoordinateRounding).Y;
+			get => RoundUtility.Coordinate(new Xyz(Coord.X, Coord.Y, Coord.Z), RoundUtility.CoordinateDigit, RoundUtility.CoordinateRounding).Y;
 		}
 
 		/// <summary>
 		/// Z座標 位置一致丸め後
 		/// </summary>
 		public double ZRounded {
-			get => RoundUtility.Coordinate(new Xyz(Coord.X, Coord.Y, Coord.Z), Digit.COORD, RoundUtility.CoordinateRounding).Z;
+			get => RoundUtility.Coordinate(new Xyz(Coord.X, Coord.Y, Coord.Z), RoundUtility.CoordinateDigit, RoundUtility.CoordinateRounding).Z;
 		}
 
 		/// <summary>

@@ -4,8 +4,6 @@ using ProjectSally.ViewModel.Define;
 using ProjectSally.DatabaseExtensions;
 
 using Melvovex.Database;
-using MessageBox = ProjectSally.Model.MessageBox;
-using Model.OpeSet;
 
 namespace ProjectSally.Model
 {

@@ -1509,10 +1509,10 @@ namespace ProjectSally.Model
             var reg = ProjectManager.GetContainer<RegInst>();
             switch (reg.VerticalAngleOffset)
             {
-                case VerticalOffset.Horizontal0:
+                case VerticalOffset.T0:
                     if (dms > 0.0 && dms < 180.0) result = true;
                     break;
-                case VerticalOffset.Horizontal90:
+                case VerticalOffset.H0:
                     if (dms < 90.0 || dms > 270.0) result = true;
                     break;
             }

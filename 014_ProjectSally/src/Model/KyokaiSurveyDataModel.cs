@@ -140,7 +140,7 @@ namespace ProjectSally.Model
 			//---------------------------------------
 			// 交会条件情報
 			//---------------------------------------
-			JokenJoho = Melvovex.Database.Database.SelectFirst<DbKyokaiJokenJoho>(WhereSelector.Gen(DbKyokaiJokenJoho.Columns.PartId, partId, Comparison.Equal));
+			JokenJoho = Melvovex.Database.Database.SelectFirst<DbKyokaiJokenJoho>(WhereSelector.Gen("PartId", partId, Comparison.Equal));
 			// With no condition record the table stays empty and _ComIdx stays 0.
 			if (JokenJoho != null)
 			{
@@ -641,13 +641,13 @@ namespace ProjectSally.Model
 			// 水平距離計算
 			switch (minsai)
 			{
-				case VerticalOffset.Zenith:
+				case VerticalOffset.T0:
 					// va is in radians. Measured from the zenith, horizontal distance =
 					// sd·sin(va); measured from the horizon, it is sd·cos(va). Any other setting
 					// leaves hd at 0.
 					hd = sd * Math.Sin(va);
 					break;
-				case VerticalOffset.Horizontal:
+				case VerticalOffset.H0:
 					hd = sd * Math.Cos(va);
 					break;
 			}
@@ -664,7 +664,7 @@ namespace ProjectSally.Model
 			// null.
 			if (CoordDataModel.Instance().ExistValidCoord(pno))
 			{
-				return Melvovex.Database.Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen(DbBaseTable.Columns.No, pno, Comparison.Equal));
+				return Melvovex.Database.Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", pno, Comparison.Equal));
 			}
 			else
 			{

@@ -214,9 +214,9 @@ namespace ProjectSally.Model
         /// 勾配文字列表示プロパティ
         /// </summary>
         public string StrVP => double.IsNaN(VP) ? "%" :
-                               (RndUtil.Numeric(VP, Digit.F3, Rounding.Between) >= 10000 ||
-                               RndUtil.Numeric(VP, Digit.F3, Rounding.Cut) <= -10000) ? "OVER %" :
-                               RndUtil.Numeric(VP, Digit.F3, Rounding.Cut).ToString("F3") + " %";
+                               (RndUtil.Numeric(VP, Digit.D3, Rounding.FDFU) >= 10000 ||
+                               RndUtil.Numeric(VP, Digit.D3, Rounding.DOWN) <= -10000) ? "OVER %" :
+                               RndUtil.Numeric(VP, Digit.D3, Rounding.DOWN).ToString("F3") + " %";
 
         /// <summary>
         /// 測定中止

@@ -2,6 +2,7 @@ using ProjectSally.Controls;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.Model;
 using ProjectSally.Utils;
+using ProjectSally.ViewModel;
 using System.Collections.Generic;
 
 namespace ProjectSally.Model

@@ -378,7 +378,7 @@ namespace ProjectSally.Model
             // itself is still updated.
             if (wtuika <= 999999.9999) //上限 999999.9999
             {
-                wtuika = RndUtil.Numeric(wtuika, Digit.Get4KeisuuPos, Rounding.Type04);
+                wtuika = RndUtil.Numeric(wtuika, Digit.D3, Rounding.FDFU);
                 reg.NextTuikaL = wtuika;
                 ProjectManager.SetContainer<RegOdan>(reg, false);
             }
@@ -1049,16 +1049,16 @@ namespace ProjectSally.Model
             switch (reg.VerticalAngleOffset)
             {
                 // The angle is taken in degrees and is true only for face-left ranges: 0 to 180
-                // exclusive for ZenithPlus, below 90 or above 270 for ZenithMinus. Any other
+                // exclusive for T0, below 90 or above 270 for H0. Any other
                 // convention always returns false.
-                case VerticalOffset.ZenithPlus:
+                case VerticalOffset.T0:
                     if (0 < dms && dms < 180)
                     {
                         flg = true;
                     }
                     break;
 
-                case VerticalOffset.ZenithMinus:
+                case VerticalOffset.H0:
                     if (dms < 90 || 270 < dms)
                     {
                         flg = true;
@@ -1125,7 +1125,7 @@ namespace ProjectSally.Model
             //垂直角及び時斜距離より時平距離を求める
             var reg = ProjectManager.GetContainer<RegInst>();
             // 高度線方式
-            if (reg.VerticalAngleOffset == VerticalOffset.ZenithMinus)
+            if (reg.VerticalAngleOffset == VerticalOffset.H0)
             {
                 va = Math.PI / 2 - va;
                 va = AngUtil.Normalize(va);
@@ -1178,9 +1178,9 @@ namespace ProjectSally.Model
                 var reg = ProjectManager.GetContainer<RegInst>();
                 var offset = reg.VerticalAngleOffset;  // 高度角定数型
                 // The vertical angle is forced to horizontal for the instrument's angle convention
-                // (0 for ZenithMinus, 90 for ZenithPlus), so the 10 m end point lies on the
+                // (0 for H0, 90 for T0), so the 10 m end point lies on the
                 // horizontal plane.
-                if (offset == VerticalOffset.ZenithMinus)
+                if (offset == VerticalOffset.H0)
                 {
                     va = 0;
                 }

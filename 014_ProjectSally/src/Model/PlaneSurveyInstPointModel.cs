@@ -6,6 +6,7 @@ using ProjectSally.DatabaseExtensions;
 using ProjectSally.ViewModel;
 using Melvovex.Calc;
 using Melvovex.Database;
+using Database = Melvovex.Database;
 using Melvovex.TotalStation.Calc;
 
 namespace ProjectSally.Model
@@ -1491,9 +1492,9 @@ namespace ProjectSally.Model
                 case 1:
                 case 2:
                 case 5:
-                    if (ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == Melvovex.Calc.VerticalOffset.Ok)
+                    if (ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == Melvovex.Calc.VerticalOffset.H0)
                     {
-                        // With the offset set to Ok, an angle below π becomes π − va and one at or
+                        // With the offset set to H0, an angle below π becomes π − va and one at or
                         // above π becomes 3π − va, for example va = π/2 gives π/2 and va = 3π/2
                         // gives 3π/2. Otherwise the angle becomes |2π − va|, for example va = π/2
                         // gives 3π/2.

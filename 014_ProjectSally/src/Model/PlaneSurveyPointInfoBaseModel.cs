@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Melvovex.Calc;
 using Melvovex.Database;
-using Melvovex.Extensions;
+using static Melvovex.Extensions;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.ViewModel;
 
@@ -95,13 +95,13 @@ namespace ProjectSally.Model
                 {
                     switch (DataType)
                     {
-                        case TsuikaiType.Multilateral:
+                        case ViewModel.TsuikaiType.Multilateral:
                             return Properties.Resources.MultilateralPoint;
-                        case TsuikaiType.Boundary:
+                        case ViewModel.TsuikaiType.Boundary:
                             return Properties.Resources.BoundaryPoint;
-                        case TsuikaiType.Protruding:
+                        case ViewModel.TsuikaiType.Protruding:
                             return Properties.Resources.ProtrudingPoint;
-                        case TsuikaiType.Situation:
+                        case ViewModel.TsuikaiType.Situation:
                             return Properties.Resources.SituationPoint;
                     }
 
@@ -665,7 +665,7 @@ namespace ProjectSally.Model
         /// </summary>
         protected bool CheckF1(double va)
         {
-            if (ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.Angle0Thead)
+            if (ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.T0)
             {
                 return (0 <= va) && (va < Math.PI);
             }
@@ -685,16 +685,16 @@ namespace ProjectSally.Model
             {
                 switch (DataType)
                 {
-                    case TsuikaiType.Multilateral:
+                    case ViewModel.TsuikaiType.Multilateral:
                         datatype = Properties.Resources.MultilateralPoint;
                         break;
-                    case TsuikaiType.Boundary:
+                    case ViewModel.TsuikaiType.Boundary:
                         datatype = Properties.Resources.BoundaryPoint;
                         break;
-                    case TsuikaiType.Protruding:
+                    case ViewModel.TsuikaiType.Protruding:
                         datatype = Properties.Resources.ProtrudingPoint;
                         break;
-                    case TsuikaiType.Situation:
+                    case ViewModel.TsuikaiType.Situation:
                         datatype = Properties.Resources.SituationPoint;
                         break;
                 }

@@ -774,16 +774,16 @@ namespace ProjectSally.Model
             {
                 switch (DataType)
                 {
-                    case TsuikaiType.Multilateral:
+                    case ViewModel.TsuikaiType.Multilateral:
                         StrTsuikaiType = ProjectSally.Properties.Resources.MultilateralPoint;
                         break;
-                    case TsuikaiType.Boundary:
+                    case ViewModel.TsuikaiType.Boundary:
                         StrTsuikaiType = ProjectSally.Properties.Resources.BoundaryPoint;
                         break;
-                    case TsuikaiType.Protruding:
+                    case ViewModel.TsuikaiType.Protruding:
                         StrTsuikaiType = ProjectSally.Properties.Resources.ProtrudingPoint;
                         break;
-                    case TsuikaiType.Situation:
+                    case ViewModel.TsuikaiType.Situation:
                         StrTsuikaiType = ProjectSally.Properties.Resources.SituationPoint;
                         break;
                 }

@@ -32,10 +32,10 @@ namespace ProjectSally.Model
         public static readonly Dictionary<TsuikaiType, string> TsuikaiTypeTexts
             = new Dictionary<TsuikaiType, string>()
             {
-                { TsuikaiType.Multilateral,     Properties.Resources.MultilateralPoint  },
-                { TsuikaiType.Boundary,        Properties.Resources.BoundaryPoint      },
-                { TsuikaiType.Protruding,       Properties.Resources.ProtrudingPoint    },
-                { TsuikaiType.Situation,        Properties.Resources.SituationPoint     }
+                { ViewModel.TsuikaiType.Multilateral,     Properties.Resources.MultilateralPoint  },
+                { ViewModel.TsuikaiType.Boundary,        Properties.Resources.BoundaryPoint      },
+                { ViewModel.TsuikaiType.Protruding,       Properties.Resources.ProtrudingPoint    },
+                { ViewModel.TsuikaiType.Situation,        Properties.Resources.SituationPoint     }
             };
 
         /// <summary>延辺内容の日本語文字と入力情報の辞書の値</summary>
@@ -162,10 +162,10 @@ namespace ProjectSally.Model
             }
             switch (_dataType)
             {
-                case TsuikaiType.None:
+                case ViewModel.TsuikaiType.None:
                     tsuikaiSettyle = (TsuikaiSet)tsuikaNingInfo.MultilateralDistance;
                     break;
-                case TsuikaiType.Multilateral:
+                case ViewModel.TsuikaiType.Multilateral:
                     tsuikaiSettyle = (TsuikaiSet)tsuikaNingInfo.MultilateralDistance;
                     // The prism constant is switched only on the first round (number 0) and only
                     // when the prism check is on.
@@ -177,7 +177,7 @@ namespace ProjectSally.Model
                         }
                     }
                     break;
-                case TsuikaiType.Boundary:
+                case ViewModel.TsuikaiType.Boundary:
                     tsuikaiSettyle = (TsuikaiSet)tsuikaNingInfo.BoundaryDistance;
                     if (TsuikaiNumber == 0)
                     {
@@ -187,7 +187,7 @@ namespace ProjectSally.Model
                         }
                     }
                     break;
-                case TsuikaiType.Protruding:
+                case ViewModel.TsuikaiType.Protruding:
                     tsuikaiSettyle = (TsuikaiSet)tsuikaNingInfo.ProtrudingDistance;
                     if (TsuikaiNumber == 0)
                     {
@@ -197,7 +197,7 @@ namespace ProjectSally.Model
                         }
                     }
                     break;
-                case TsuikaiType.Situation:
+                case ViewModel.TsuikaiType.Situation:
                     // Situation points always allow a single distance, whatever the stored
                     // setting.
                     tsuikaiSettyle = TsuikaiSet.Half;
@@ -861,10 +861,10 @@ namespace ProjectSally.Model
             }
             switch (type)
             {
-                case TsuikaiType.None:
+                case ViewModel.TsuikaiType.None:
                     tsuikaiSettype = (TsuikaiSet)tsuikaiNingInfo.MultilateralDistance;
                     break;
-                case TsuikaiType.Multilateral:
+                case ViewModel.TsuikaiType.Multilateral:
                     no = ProjectManager.GetContainer<RegTsuikai>().Multilateral.No;
                     name = ProjectManager.GetContainer<RegTsuikai>().Multilateral.Name;
                     tsuikaiSettype = (TsuikaiSet)tsuikaiNingInfo.MultilateralDistance;
@@ -876,7 +876,7 @@ namespace ProjectSally.Model
                         }
                     }
                     break;
-                case TsuikaiType.Boundary:
+                case ViewModel.TsuikaiType.Boundary:
                     no = ProjectManager.GetContainer<RegTsuikai>().Boundary.No;
                     name = ProjectManager.GetContainer<RegTsuikai>().Boundary.Name;
                     tsuikaiSettype = (TsuikaiSet)tsuikaiNingInfo.BoundaryDistance;
@@ -888,7 +888,7 @@ namespace ProjectSally.Model
                         }
                     }
                     break;
-                case TsuikaiType.Protruding:
+                case ViewModel.TsuikaiType.Protruding:
                     no = ProjectManager.GetContainer<RegTsuikai>().Protruding.No;
                     name = ProjectManager.GetContainer<RegTsuikai>().Protruding.Name;
                     tsuikaiSettype = (TsuikaiSet)tsuikaiNingInfo.ProtrudingDistance;
@@ -900,7 +900,7 @@ namespace ProjectSally.Model
                         }
                     }
                     break;
-                case TsuikaiType.Situation:
+                case ViewModel.TsuikaiType.Situation:
                     no = ProjectManager.GetContainer<RegTsuikai>().Situation.No;
                     name = ProjectManager.GetContainer<RegTsuikai>().Situation.Name;
                     tsuikaiSettype = TsuikaiSet.Half;

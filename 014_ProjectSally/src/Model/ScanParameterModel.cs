@@ -624,7 +624,7 @@ namespace  ProjectSally.Model
                 Station = station;
 
                 var stationInfo = new DbScanStationDetails(Station.Id, 
-                    IsBottomNotch ? HeightMeasurementType.Notch : HeightMeasurementType.TrueHeight,
+                    IsBottomNotch ? HeightMeasurementType.BottomNotch : HeightMeasurementType.TrueHeight,
                     (InstrumentPoint.Id != 0) ? Ssi.TiltManager.IsEnabledCompensator : false);
                 Database.Insert(stationInfo);
 
@@ -1352,16 +1352,16 @@ namespace  ProjectSally.Model
             var mm = value * 1000;
             if (mm < 10)
             {
-                return RndUtil.Numeric(value * 1000, Digit.One, Rounding.Nearest).ToString("F1") + " m";
+                return RndUtil.Numeric(value * 1000, Digit.D1, Rounding.FDFU).ToString("F1") + " m";
             }
 
             var cm = value * 100;
             if (cm < 100)
             {
-                return RndUtil.Numeric(value * 100, Digit.One, Rounding.Nearest).ToString("F1") + " c";
+                return RndUtil.Numeric(value * 100, Digit.D1, Rounding.FDFU).ToString("F1") + " c";
             }
 
-            return RndUtil.Numeric(value, Digit.One, Rounding.Nearest).ToString("F1") + " ";
+            return RndUtil.Numeric(value, Digit.D1, Rounding.FDFU).ToString("F1") + " ";
         }
 
         #endregion

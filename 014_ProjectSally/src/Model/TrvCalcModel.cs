@@ -4,7 +4,6 @@ using ProjectSally.DatabaseExtensions;
 using ProjectSally.Properties;
 using ProjectSally.View;
 using ProjectSally.ViewModel;
-using Sally;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -99,7 +98,7 @@ namespace ProjectSally.Model
             // This is read once when the singleton is built. A later change to the instrument
             // setting does not reach this instance.
             var reginst = ProjectManager.GetContainer<RegInst>();
-            _isTencho = (reginst.VerticalAngleOffset == Melvovex.Calc.VerticalOffset.Zero);
+            _isTencho = (reginst.VerticalAngleOffset == Melvovex.Calc.VerticalOffset.T0);
             _cRec = new List<TrvCalcXYRec>();
             // The buffer is preallocated to MAX_PNT entries. _cCnt marks how many are in use, and
             // AddPno and InsPno keep the point list within this size.
@@ -694,7 +693,7 @@ namespace ProjectSally.Model
             double va, sd;
             if (!GetAVD(kno, bno, sno, out ha, out va, out sd)) return false;
             // hd converts slope distance to horizontal distance. The vertical angle is read from
-            // the zenith (sin) when the instrument's vertical offset is Zero, and from the horizon
+            // the zenith (sin) when the instrument's vertical offset is T0, and from the horizon
             // (cos) otherwise.
             hd = _isTencho ? sd * Math.Sin(va) : sd * Math.Cos(va);
             return true;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Brimeto.Ssi.Interfaces.StatusLight;
 using Brimeto.Ssi.Interfaces.TotalStation;
+using ConnectionState = Brimeto.Ssi.Connection.ConnectionState;
 
 namespace ProjectSally.Ssi
 {

@@ -9,6 +9,7 @@ using Brimeto.Ssi.Interfaces.TotalStation.Observations;
 using Brimeto.Ssi.Interfaces.TotalStation.Targets;
 using Melvovex.Shared.Manifest;
 using MessageDefine;
+using ConnectionState = Brimeto.Ssi.Connection.ConnectionState;
 
 namespace ProjectSally.Ssi
 {

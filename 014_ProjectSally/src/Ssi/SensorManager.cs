@@ -164,10 +164,13 @@ namespace ProjectSally.Ssi
         /// <summary>
         /// Unless ignoreStopMeasure is true, any running measurement and tracking are stopped
         /// first, so the queued command does not compete with them for the instrument. The returned
-        /// string comes from the queue worker.
+        /// string comes from the queue worker. The managers name the waiting flag in three ways:
+        /// postponed and sync hold the queue until CompleteWorker; isAfterCompleting and add do
+        /// not change how the item is queued (it runs after the items queued before it).
         /// </summary>
-        public static string Enqueue(Action<string> action, bool isBegin = false, bool ignoreStopMeasure = false)
+        public static string Enqueue(Action<string> action, bool postponed = false, bool ignoreStopMeasure = false, bool sync = false, bool add = true, bool isAfterCompleting = false)
         {
+            postponed = postponed || sync;
             if(ignoreStopMeasure == false)
             {
                 MeasurementManager.CancelMeasurement(false);
@@ -175,7 +178,7 @@ namespace ProjectSally.Ssi
             }
 
             //Standby
-            return _queueWorker.Standby(new QueueItem(action, isBegin));
+            return _queueWorker.Standby(new QueueItem(action, postponed));
         }
         /// <summary>
         /// Cancel items go through the worker's Cancel path rather than Standby, and measurement

@@ -446,7 +446,7 @@ namespace ProjectSally.Ssi
             }
             if (!SensorManager.IsValidSensor || !ConnectionManager.IsConnected)
                 return;
-            if (SensorManager.ConnectionState != Brimeto.ConnectionState.Normal)
+            if (SensorManager.ConnectionState != Brimeto.Ssi.Connection.ConnectionState.Connected)
                 return;
             CancelSearch();
         }

@@ -1,4 +1,3 @@
-using HelixToolkit.Lib;
 using Melvovex;
 using MessageDefine;
 using ProjectSally.Components.VideoCrossHair;
@@ -12,7 +11,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 using System.Xml.Linq;
-using ToolMenu_Common;
 using Brimeto.Ssi;
 using Brimeto.Ssi.Interfaces;
 using Brimeto.Ssi.Interfaces.Vision;
@@ -25,6 +23,7 @@ using Brimeto.Ssi.Interfaces.Vision.Video;
 using Brimeto.Ssi.Interfaces.Utilities.Frame;
 using Brimeto.Ssi.Interfaces.Utilities.Types;
 using ProjectSally.Ssi.Panorama;
+using ConnectionState = Brimeto.Ssi.Connection.ConnectionState;
 
 namespace ProjectSally.Ssi
 {

@@ -1219,7 +1219,7 @@ namespace ProjectSally.ViewModel
                         double kb = (_jkn.T_Keta > 0) ? 10 : 1;
                         for (int j = 0; j < (_jkn.T_Keta - 1); j++) kb *= 10;
                         hosei *= kb;
-                        hosei = RoundUtility.Numeric(hosei, Digit.Figure0);
+                        hosei = RoundUtility.Numeric(hosei, Digit.D0);
 
                         dat.Hosei = (int)hosei;
                         zen_t_hosei = t_hosei;
@@ -1277,7 +1277,7 @@ namespace ProjectSally.ViewModel
                         double kb = (_jkn.T_Keta > 0) ? 10 : 1;
                         for (int j = 0; j < (_jkn.T_Keta - 1); j++) kb *= 10;
                         hosei *= kb;
-                        hosei = RoundUtility.Numeric(hosei, Digit.Figure0);
+                        hosei = RoundUtility.Numeric(hosei, Digit.D0);
 
                         dat.Hosei = (int)hosei;
                         zen_t_hosei = t_hosei;
@@ -1514,8 +1514,8 @@ namespace ProjectSally.ViewModel
             RegInst ins = ProjectManager.GetContainer<RegInst>();
             switch (ins.VerticalAngleOffset)
             {
-                case VerticalOffset.Zenith: _jkn.Va_Kbn = 1; break;
-                case VerticalOffset.ElevationAngle: _jkn.Va_Kbn = 2; break;
+                case VerticalOffset.T0: _jkn.Va_Kbn = 1; break;
+                case VerticalOffset.H0: _jkn.Va_Kbn = 2; break;
             }
             // The correction mode is fixed to per-setup distribution, so the distance-weighted
             // branch of Jdn_CalcHosei is not reached from this method.

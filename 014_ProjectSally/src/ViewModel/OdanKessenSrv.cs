@@ -62,7 +62,7 @@ namespace ProjectSally.ViewModel
         public static int _KsnInit()
         {
             RegInst reg = ProjectManager.GetContainer<RegInst>();
-            _v0dir = (reg.VerticalAngleOffset == VerticalOffset.Offset0);
+            _v0dir = (reg.VerticalAngleOffset == VerticalOffset.T0);
 
             _Ksn = new List<OdnKsnRec>();
             for(int i = 0; i < OdanSurveyModel.KESSEN_MAX; i++)
@@ -1345,7 +1345,7 @@ namespace ProjectSally.ViewModel
                     VecXyz chokusenx0 = new VecXyz(new Xyz(_Ksn[as0].Kyori, _Ksn[as0].Hyoko),
                                                                                  new Xyz(_Ksn[as1].Kyori, _Ksn[as1].Hyoko));
                     VecXyz daiseny0 = new VecXyz(new Xyz(0, 10), new Xyz(0, -10));
-                    if (new IntersectionCross(chokusenx0, daiseny0).Compute(ref cross) && cross.IsValid2D())
+                    if (new IntersectionCross(chokusenx0, daiseny0).Compute(out cross) && cross.IsValid2D())
                     {
                         wkKsn.Kyori = cross.X;
                         wkKsn.Hyoko = cross.Y;

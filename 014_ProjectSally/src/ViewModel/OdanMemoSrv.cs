@@ -275,9 +275,9 @@ namespace ProjectSally.ViewModel
             // Offsets are rounded half-up to 3 decimals before adding; e.g. l=1 at a bearing
             // giving cos 0.70711 adds 0.707 to xb.
             double x2 = l * Math.Cos(hor);
-            x2 = RndUtil.Numeric(x2, Digit.DIGIT_3, Rounding.HALFUP);
+            x2 = RndUtil.Numeric(x2, Digit.D3, Rounding.FDFU);
             double y2 = l * Math.Sin(hor);
-            y2 = RndUtil.Numeric(y2, Digit.DIGIT_3, Rounding.HALFUP);
+            y2 = RndUtil.Numeric(y2, Digit.D3, Rounding.FDFU);
             xp1 = xb + x2;
             yp1 = yb + y2;
 

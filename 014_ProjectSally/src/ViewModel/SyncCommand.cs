@@ -51,4 +51,44 @@ namespace ProjectSally.ViewModel
             CanExecuteChanged?.Invoke(this, EventArgs.Empty);
         }
     }
+
+    /// <summary>
+    /// 同期コマンド(引数無し)
+    /// </summary>
+    public class SyncCommand : ICommand
+    {
+        private readonly Action _execute;
+        private readonly Func<bool> _canExecute;
+
+        public event EventHandler CanExecuteChanged;
+
+        public SyncCommand(Action execute) : this(execute, null)
+        {
+        }
+
+        public SyncCommand(Action execute, Func<bool> canExecute)
+        {
+            _execute = execute ?? throw new ArgumentNullException("param: execute");
+            _canExecute = canExecute;
+        }
+
+        public bool CanExecute(object parameter)
+        {
+            return _canExecute?.Invoke() ?? true;
+        }
+
+        public void Execute(object parameter)
+        {
+            // Every synchronous command run is traced with the declaring type and method name of
+            // its delegate. A lambda shows its compiler-generated method name.
+            Melvovex.Logger.Trace("command: " + _execute.Method.ReflectedType.Name + "::" + _execute.Method.Name + "()");
+
+            _execute();
+        }
+
+        public void RaiseCanExecuteChanged()
+        {
+            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
 }

@@ -732,7 +732,7 @@ namespace ProjectSally.Common.File
                         // The backsight is written with zero horizontal angle, height and
                         // distance, and a level vertical angle: 90 degrees in zenith mode, 0
                         // otherwise.
-                        var va = ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.Zenith ? 90 : 0;
+                        var va = ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.T0 ? 90 : 0;
                         // 器械点→始準
                         dat.VA = AngUtil.DegToRad(va);
                         dat.SD = 0;
@@ -833,7 +833,7 @@ namespace ProjectSally.Common.File
                         dat.CoordNo = bs.No;
                         dat.TH = 0;
                         dat.HA = 0;
-                        var va = ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.Zenith ? 90 : 0;
+                        var va = ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.T0 ? 90 : 0;
                         // 器械点→始準
                         dat.VA = AngUtil.DegToRad(va);
                         dat.SD = 0;

@@ -16,6 +16,7 @@ using Brimeto.Jxl.Job;
 using Brimeto.Jxl.TotalStation;
 using Brimeto.Jxl.Types;
 using Brimeto.Jxl.Vision;
+using PrismType = Brimeto.Jxl.Types.PrismType;
 
 namespace ProjectSally.Common.File
 {
@@ -202,7 +203,7 @@ namespace ProjectSally.Common.File
 
             // 補正情報の追加（球面補正なしをセットする）
             const bool applySeaLevelCorrection = false;
-            const DistanceDisplayType distDisplayType = DistanceDisplayType.Ground;
+            const DistanceDisplayType distDisplayType = DistanceDisplayType.GroundDistance;
             var correct = new JXLCorrectionsRecord
             {
                 ApplySeaLevelCorrection = applySeaLevelCorrection,
@@ -671,7 +672,7 @@ namespace ProjectSally.Common.File
 
                 var prism = new JXLTargetRecord
                 {
-                    Type = measurement.IsPrismTarget ? PrismType.HiPerPrism : PrismType.NonPrism,
+                    Type = measurement.IsPrismTarget ? PrismType.HiPerPrism : PrismType.DRTarget,
                     PrismConstant = -measurement.PrismConstant / 1000.0, // ミリメートルからメートルへの変換
                     TargetHeight = measurement.TargetHeight
                 };
@@ -792,7 +793,7 @@ namespace ProjectSally.Common.File
                 // ターゲット レコードを追加
                 var prism = new JXLTargetRecord
                 {
-                    Type = measurement.IsPrismTarget ? PrismType.HiPerPrism : PrismType.NonPrism,
+                    Type = measurement.IsPrismTarget ? PrismType.HiPerPrism : PrismType.DRTarget,
                     PrismConstant = -measurement.PrismConstant / 1000.0, // ミリメートルからメートルへの変換
                     TargetHeight = measurement.TargetHeight
                 };
@@ -972,7 +973,7 @@ namespace ProjectSally.Common.File
                 WidthPixel = (uint)(data.Width == 0 ? 2592 : data.Width), // pixel
                 HeightPixel = (uint)(data.Height == 0 ? 1944 : data.Height), // pixel
                 PixelSize = data.PixelSize == 0 ? 1.4e-6 : data.PixelSize, // meter
-                LensModel = (data.LensModel == "Rectilinear" ? LensModelType.Rectilinear : (data.LensModel == "FTheta" ? LensModelType.EquiangleFishEye : ((camera == Overview) ? LensModelType.EquiangleFishEye : LensModelType.Rectilinear))),
+                LensModel = (data.LensModel == "Rectilinear" ? LensModelType.Rectilinear : (data.LensModel == "FTheta" ? LensModelType.FTheta : ((camera == Overview) ? LensModelType.FTheta : LensModelType.Rectilinear))),
                 NominalFocalLength = 0, // meter none
             };
             jxl.Add(design);
@@ -1152,7 +1153,7 @@ namespace ProjectSally.Common.File
 
         private class OverviewCameraConstant : ICameraConstant
         {
-            public LensModelType Lens => LensModelType.EquiangleFishEye;
+            public LensModelType Lens => LensModelType.FTheta;
             public int Position => 4;
             public double Order3 => 0.02008428875569;
             public double Order5 => 0.01345812021659;

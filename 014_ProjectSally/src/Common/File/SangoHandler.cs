@@ -524,7 +524,7 @@ namespace ProjectSally.Common.File
                         dat.CoordNo = back.No;
                         dat.TH = 0;
                         dat.HA = 0;
-                        var va = ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.Zenith ? 90d : 0d;
+                        var va = ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.T0 ? 90d : 0d;
                         dat.VA = AngUtil.DegToRad(va);
                         dat.SD = 0;
                         dat.PrismConstant = 0;
@@ -728,7 +728,7 @@ namespace ProjectSally.Common.File
                         dat.CoordNo = back.No;
                         dat.TH = 0;
                         dat.HA = 0;
-                        var va = ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.Zenith ? 90d : 0d;
+                        var va = ProjectManager.GetContainer<RegInst>().VerticalAngleOffset == VerticalOffset.T0 ? 90d : 0d;
                         dat.VA = AngUtil.DegToRad(va);
                         dat.SD = 0;
                         dat.PrismConstant = 0;

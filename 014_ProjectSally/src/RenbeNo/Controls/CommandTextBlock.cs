@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 
-namespace RenbeNo.Controls
+namespace ProjectSally.Controls
 {
     /// <summary>
     /// A TextBlock that runs its bound Command when pressed with the left mouse button.

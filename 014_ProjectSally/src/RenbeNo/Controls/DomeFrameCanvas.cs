@@ -6,7 +6,7 @@ using System.Windows.Media;
 using System.Windows.Media.Media3D;
 using System.Windows.Shapes;
 
-namespace RenbeNo.Controls
+namespace ProjectSally.Controls
 {
     public class DomeFrameCanvas : IFrameCanvas
     {

@@ -5,9 +5,8 @@ using System.Windows.Shapes;
 using System.Windows.Ink;
 using System;
 using Melvovex.Calc;
-using System.IO;
 
-namespace RenbeNo.Controls
+namespace ProjectSally.Controls
 {
     /// <summary>
     /// HalfProtractor.xaml 的互動邏輯
@@ -56,12 +55,12 @@ namespace RenbeNo.Controls
                 // Face rule for the zero reference: any angle above PI counts as the reverse face.
                 // With Zenith this is replaced, so 90 to 270 degrees is the reverse face instead.
                 indacator._isReverse = angle > Math.PI;
-                if ( regInst.VerticalAngleOffset == VerticalOffset.Zenith )
+                if ( regInst.VerticalAngleOffset == VerticalOffset.T0 )
                     indacator._isReverse = angle >= Math.PI / 2 && angle <= Math.PI * 3 / 2;
 
                 // The top label names the reference direction straight up for the current face: 90
-                // or 270 with Zero, 0 or 180 with Zenith.
-                if ( regInst.VerticalAngleOffset == VerticalOffset.Zero )
+                // or 270 with H0 (horizontal 0), 0 or 180 with T0 (zenith 0).
+                if ( regInst.VerticalAngleOffset == VerticalOffset.H0 )
                     indacator.vaText.Text = indacator._isReverse ? "270" : "90";
                 else
                     indacator.vaText.Text = indacator._isReverse ? "180" : "0";
@@ -70,7 +69,7 @@ namespace RenbeNo.Controls
 
                 if ( !indacator._isReverse )
                 {
-                    if ( regInst.VerticalAngleOffset == VerticalOffset.Zenith )
+                    if ( regInst.VerticalAngleOffset == VerticalOffset.T0 )
                     {
                         // Zenith readings are mirrored and shifted by a quarter turn before they
                         // are drawn. For example a zenith angle of PI/2 gives 2PI - PI/2 + PI/2 =
@@ -84,7 +83,7 @@ namespace RenbeNo.Controls
                 }
                 else
                 {
-                    if ( regInst.VerticalAngleOffset == VerticalOffset.Zenith )
+                    if ( regInst.VerticalAngleOffset == VerticalOffset.T0 )
                     {
                         angle = Math.PI * 2 - angle + Math.PI / 2;
                         angle = AngUtil.Normalize(angle);
@@ -150,7 +149,7 @@ namespace RenbeNo.Controls
 
                 var regInst = ProjectManager.GetContainer<RegInst>();
 
-                if ( regInst.VerticalAngleOffset == VerticalOffset.Zenith )
+                if ( regInst.VerticalAngleOffset == VerticalOffset.T0 )
                 {
                     newAngle = Math.PI * 2 - newAngle + Math.PI / 2;
                     newAngle = AngUtil.Normalize(newAngle);
@@ -177,7 +176,7 @@ namespace RenbeNo.Controls
 
                 var regInst = ProjectManager.GetContainer<RegInst>();
 
-                if ( regInst.VerticalAngleOffset == VerticalOffset.Zenith )
+                if ( regInst.VerticalAngleOffset == VerticalOffset.T0 )
                 {
                     newAngle = Math.PI * 2 - newAngle + Math.PI / 2;
                     newAngle = AngUtil.Normalize(newAngle );
@@ -223,7 +222,7 @@ namespace RenbeNo.Controls
                 var newAngle = _isReverse ? Math.PI * 2 - angle : angle;
                 var regInst = ProjectManager.GetContainer<RegInst>();
 
-                if ( regInst.VerticalAngleOffset == VerticalOffset.Zenith )
+                if ( regInst.VerticalAngleOffset == VerticalOffset.T0 )
                 {
                     newAngle = Math.PI * 2 - newAngle + Math.PI / 2;
                     newAngle = AngUtil.Normalize(newAngle );

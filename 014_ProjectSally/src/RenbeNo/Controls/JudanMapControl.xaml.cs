@@ -6,7 +6,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 
-namespace RenbeNo.Controls
+namespace ProjectSally.Controls
 {
     #region " Judan Data "
     public enum JudanDesign
@@ -22,20 +22,7 @@ namespace RenbeNo.Controls
         Gun_Off
     }
 
-    /// <summary>
-    /// One point to plot. Coordinate is in data units: X grows to the right and Y grows upward.
-    /// LineIndex selects the list position of the point a line is drawn from, and a negative value
-    /// means no line.
-    /// </summary>
-    public class JudanVisualData
-    {
-        public int Index { get; set; }
-        public JudanDesign Design { get; set; }
-        public Vector2d Coordinate { get; set; }
-        public string Caption { get; set; }
-        public int LineIndex { get; set; }
-        public JudanConnect Line { get; set; }
-    }
+    // JudanVisualData (one point to plot) is in JudanVisualData.cs.
     #endregion
 
     public partial class JudanMapControl : UserControl

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace RenbeNo.Controls
+namespace ProjectSally.Controls
 {
     /// <summary>
     /// Shows progress as twenty blocks, each exposed as its own Visibility property. The blocks,

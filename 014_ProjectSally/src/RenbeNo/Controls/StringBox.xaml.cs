@@ -5,7 +5,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Threading;
 
-namespace RenbeNo.Controls
+namespace ProjectSally.Controls
 {
     /// <summary>
     /// StringBox.xaml 的交互逻辑

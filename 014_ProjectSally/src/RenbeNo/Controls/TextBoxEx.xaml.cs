@@ -6,7 +6,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using System.Windows.Documents;
 
-namespace RenbeNo.Controls
+namespace ProjectSally.Controls
 {
     /// <summary>
     /// TextBoxEx.xaml 的交互逻辑

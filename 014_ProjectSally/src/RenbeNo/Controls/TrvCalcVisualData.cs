@@ -1,9 +1,9 @@
-using RenbeNo.DatabaseExtensions;
+using ProjectSally.DatabaseExtensions;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 
-namespace RenbeNo.Controls
+namespace ProjectSally.Controls
 {
     /// <summary>
     /// Plain settable data holder for one traverse calculation point; the empty constructor leaves

@@ -10,7 +10,7 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 
-namespace RenbeNo.Controls
+namespace ProjectSally.Controls
 {
     public partial class UniversalKeyboardControl : UserControl
     {

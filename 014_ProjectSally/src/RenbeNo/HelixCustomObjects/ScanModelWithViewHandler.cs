@@ -1,6 +1,6 @@
 using HelixToolkit.Wpf.SharpDX;
 using HelixToolkit.Wpf.SharpDX.Utilities;
-using RenbeNo.Sde;
+using ProjectSally.Sde;
 using SharpDX;
 using SharpDX.Direct3D11;
 using SharpDX.Mathematics.Interop;
@@ -15,15 +15,15 @@ using System.Windows.Media.Media3D;
 using System.Windows.Threading;
 using Brimeto.Sde;
 using Brimeto.Sde.Camera;
-using RenbeNo.Sde.ModelObject;
+using ProjectSally.Sde.ModelObject;
 
 
-using RenbeNo.DatabaseExtensions;
+using ProjectSally.DatabaseExtensions;
 
 using Rect3D = System.Windows.Media.Media3D.Rect3D;
 
 
-namespace RenbeNo.HelixCustomObjects;
+namespace ProjectSally.HelixCustomObjects;
 
 public class ScanModelWithViewHandler : MaterialGeometryModel3D
 {

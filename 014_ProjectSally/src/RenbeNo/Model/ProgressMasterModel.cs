@@ -5,7 +5,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Media;
 
-namespace RenbeNo.Model
+namespace ProjectSally.Model
 {
     /// <summary>
     /// Lazily created single instance that holds the one progress overlay shown by the app; the

@@ -1,4 +1,4 @@
-namespace RenbeNo.Model
+namespace ProjectSally.Model
 {
     /// <summary>
     /// One title and value pair that is shown as a status row under the progress bar.

@@ -1,6 +1,6 @@
 using System;
 
-namespace RenbeNo.Model
+namespace ProjectSally.Model
 {
     /// <summary>
     /// プロジェクトデータモデル

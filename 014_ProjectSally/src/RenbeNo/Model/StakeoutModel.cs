@@ -1,5 +1,5 @@
-using RenbeNo.DatabaseExtensions;
-using RenbeNo.Model;
+using ProjectSally.DatabaseExtensions;
+using ProjectSally.Model;
 using System;
 using Melvovex.Calc;
 using Melvovex.TotalStation.Calc;
@@ -7,7 +7,7 @@ using Melvovex.TotalStation.Def;
 using Melvovex.Vision.Interface;
 using Brimeto.Contracts;
 
-namespace RenbeNo.Model
+namespace ProjectSally.Model
 {
     /// <summary>
     /// 据付モデル

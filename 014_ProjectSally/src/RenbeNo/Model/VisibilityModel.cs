@@ -1,9 +1,9 @@
 using Melvovex.Calc;
 using Melvovex.TotalStation.Calc;
-using RenbeNo.View;
-using static RenbeNo.LogUtility;
+using ProjectSally.View;
+using static ProjectSally.LogUtility;
 
-namespace RenbeNo.Model
+namespace ProjectSally.Model
 {
     /// <summary>
     /// 可視化クラス
@@ -56,10 +56,10 @@ namespace RenbeNo.Model
 
                 // 鉛直角は仰角表示に固定する
                 TempVO = AngUtil.VerticalOffset;
-                AngUtil.VerticalOffset = VerticalOffset.Kei1;
+                AngUtil.VerticalOffset = VerticalOffset.H0;
 
                 //すでに切り替わってるならメッセージを出さない。
-                if (TempVO == VerticalOffset.ZenithAngle)
+                if (TempVO == VerticalOffset.T0)
                 {
                     if (!_showMessage)
                     {
@@ -296,8 +296,8 @@ namespace RenbeNo.Model
 
                 // While a test menu is active, angles are forced to one-second resolution with the
                 // Kei1 offset, and the settings and the global calc state are updated together.
-                reg.MinimumAngleSecond = Second.One;
-                reg.VerticalAngleOffset = VerticalOffset.Kei1;
+                reg.MinimumAngleSecond = Second.S1;
+                reg.VerticalAngleOffset = VerticalOffset.H0;
 
                 ProjectManager.SetContainer(reg, false);
 

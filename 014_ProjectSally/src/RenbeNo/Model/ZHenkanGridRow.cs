@@ -1,4 +1,4 @@
-namespace RenbeNo.Model
+namespace ProjectSally.Model
 {
     /// <summary>
     /// One row of the coordinate conversion grid, holding its From and To text.

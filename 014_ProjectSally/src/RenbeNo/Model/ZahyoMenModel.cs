@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melvovex.Database;
-using RenbeNo.DatabaseExtensions;
+using ProjectSally.DatabaseExtensions;
 
-namespace RenbeNo.Model
+namespace ProjectSally.Model
 {
     /// <summary>
     /// 座標メンテナンスモデル

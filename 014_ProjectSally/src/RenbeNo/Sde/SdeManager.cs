@@ -16,7 +16,7 @@ using Brimeto.Ssi.Interfaces.Scanner.Points;
 using Point3D = System.Windows.Media.Media3D.Point3D;
 using Vector3D = System.Windows.Media.Media3D.Vector3D;
 
-namespace RenbeNo.Sde
+namespace ProjectSally.Sde
 {
     /// <summary>
     /// Static holder for the single open point database, the scan stream being filled and the

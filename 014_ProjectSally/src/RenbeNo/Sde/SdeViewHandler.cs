@@ -5,8 +5,10 @@ using System.Windows.Media.Media3D;
 using Brimeto.Sde;
 using Camera = Brimeto.Sde.Camera;
 
-namespace RenbeNo.Sde
+namespace ProjectSally.Sde
 {
+    using View = Brimeto.Sde.View;
+
     /// <summary>
     /// Holds one off-screen view, its camera and the pixel buffers it renders into.
     /// </summary>

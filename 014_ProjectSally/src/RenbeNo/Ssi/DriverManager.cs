@@ -4,7 +4,7 @@ using System.Reflection;
 using Brimeto.Ssi;
 using Brimeto.Ssi.Interfaces;
 
-namespace RenbeNo.Ssi
+namespace ProjectSally.Ssi
 {
 	public static class DriverManager
 	{

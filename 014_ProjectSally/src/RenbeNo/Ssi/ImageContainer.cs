@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Melvovex.Calc;
-using RenbeNo.DatabaseExtensions;
+using ProjectSally.DatabaseExtensions;
 using Brimeto.Contracts.SpatialImaging;
 using Brimeto.Ssi;
 using Brimeto.Ssi.Interfaces.TotalStation;
@@ -11,7 +11,7 @@ using Brimeto.Ssi.Interfaces.Vision.Property;
 using Brimeto.Sil.Interfaces;
 using Brimeto.Sil.SpatialImageProvider;
 
-namespace RenbeNo.Ssi
+namespace ProjectSally.Ssi
 {
     public class ImageContainer
     {

@@ -1,7 +1,7 @@
 using Brimeto.Ssi;
 using Brimeto.Ssi.Interfaces.Vision.Panorama;
 
-namespace RenbeNo.Ssi
+namespace ProjectSally.Ssi
 {
 	/// <summary>
 	/// Snapshot of a panorama estimate, taken when constructed; it does not update as capture goes

@@ -3,7 +3,7 @@ using System;
 using Melvovex;
 using Brimeto.Ssi.Interfaces.Utilities.Point;
 
-namespace RenbeNo.Ssi
+namespace ProjectSally.Ssi
 {
     /// <summary>
     /// Static facade over the instrument's servo and face interfaces. Every public call first goes

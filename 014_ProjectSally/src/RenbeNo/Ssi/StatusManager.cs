@@ -5,7 +5,7 @@ using Melvovex;
 using Microsoft.Win32;
 using Brimeto.Ssi.Interfaces.Power;
 
-namespace RenbeNo.Ssi
+namespace ProjectSally.Ssi
 {
     /// <summary>
     /// Static facade for power and environment readings. It covers the PC's power source (polled

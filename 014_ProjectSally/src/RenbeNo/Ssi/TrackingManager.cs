@@ -1,8 +1,9 @@
 using System;
 
 using Brimeto.Ssi.Interfaces.TotalStation.Observations;
+using ConnectionState = Brimeto.Ssi.Connection.ConnectionState;
 
-namespace RenbeNo.Ssi
+namespace ProjectSally.Ssi
 {
     public static class TrackingManager
     {
@@ -110,7 +111,7 @@ namespace RenbeNo.Ssi
                                 Melvovex.Logger.Info("StopTracking()");
 
                                 // Mock 여부 확인
-                                if (SensorManager.ConnectionState != ConnectionState.Online)
+                                if (SensorManager.ConnectionState != ConnectionState.Connected)
                                 {
                                     Melvovex.Logger.Info(string.Format("State : Type=[Tracking], State=[{0}]", TrackingState.OutsideTolerance));
                                     IsTracking = false;

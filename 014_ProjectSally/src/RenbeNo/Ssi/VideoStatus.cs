@@ -1,4 +1,4 @@
-namespace RenbeNo.Ssi
+namespace ProjectSally.Ssi
 {
     /// <summary>
     /// Snapshot of the camera video settings; values are set once and not changed afterwards.

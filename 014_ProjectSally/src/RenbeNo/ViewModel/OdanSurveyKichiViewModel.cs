@@ -1,9 +1,9 @@
 using Melvovex.Calc;
-using RenbeNo.Ssi;
-using RenbeNo.Model;
+using ProjectSally.Ssi;
+using ProjectSally.Model;
 using SharpDX;
 
-namespace RenbeNo.ViewModel
+namespace ProjectSally.ViewModel
 {
   /// <summary>
   /// Edits the known points of the current section one at a time; _Idx runs from 0 up to the stored

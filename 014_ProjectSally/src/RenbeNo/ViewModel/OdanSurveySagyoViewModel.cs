@@ -1,12 +1,12 @@
 using Melvovex.Calc;
-using RenbeNo.Ssi;
+using ProjectSally.Ssi;
 using Brimeto.Ssi.Interfaces.Servo;
 using System;
 using System.Threading.Tasks;
-using RenbeNo.Model;
+using ProjectSally.Model;
 using Microsoft.WindowsAPICodePack.Dialogs;
 
-namespace RenbeNo.ViewModel
+namespace ProjectSally.ViewModel
 {
   /// <summary>
   /// Main work screen for one section. It holds the chainage (Tuika) and section name, and it gates

@@ -1,12 +1,12 @@
 using Melvovex;
 using Melvovex.Calc;
-using RenbeNo.Model;
-using RenbeNo.Ssi;
+using ProjectSally.Model;
+using ProjectSally.Ssi;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-namespace RenbeNo.ViewModel
+namespace ProjectSally.ViewModel
 {
   /// <summary>
   /// Sets up the instrument station of the current TP by one of three methods: direct (TST),

@@ -1,18 +1,18 @@
-using RenbeNo.Common.File;
-using RenbeNo.DatabaseExtensions;
-using RenbeNo.Model;
-using RenbeNo.Properties;
-using RenbeNo.Setting;
-using RenbeNo.View;
+using ProjectSally.Common.File;
+using ProjectSally.DatabaseExtensions;
+using ProjectSally.Model;
+using ProjectSally.Properties;
+using ProjectSally.Setting;
+using ProjectSally.View;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System;
 using System.Windows;
 using System.Windows.Shapes;
-using static RenbeNo.Data.Data3D;
+using static ProjectSally.Data.Data3D;
 
-namespace RenbeNo.ViewModel
+namespace ProjectSally.ViewModel
 {
     /// <summary>
     /// 測量データ送信情報を表すクラスです。

@@ -1,6 +1,6 @@
 using System.Windows.Media.Media3D;
 
-namespace RenbeNo.Sde.ModelObject
+namespace ProjectSally.Sde.ModelObject
 {
     public class ClientCamera
     {

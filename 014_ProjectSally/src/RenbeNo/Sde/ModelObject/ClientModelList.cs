@@ -4,8 +4,10 @@ using System.Collections.Generic;
 using System.Threading;
 using Brimeto.Sde;
 
-namespace RenbeNo.Sde.ModelObject
+namespace ProjectSally.Sde.ModelObject
 {
+    using Model = Brimeto.Sde.Model;
+
     /// <summary>
     /// Keeps the bag and the native list in step; every change goes through the mutex so both stay
     /// the same.

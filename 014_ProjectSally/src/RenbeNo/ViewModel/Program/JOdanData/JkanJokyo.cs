@@ -1,4 +1,4 @@
-namespace RenbeNo.ViewModel.Program.JOdanData
+namespace ProjectSally.ViewModel.Program.JOdanData
 {
 	/// <summary>
 	/// Holds the Sta_Pic, Cal_Pic and Sok_Name values as plain settable properties.

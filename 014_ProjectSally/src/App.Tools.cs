@@ -1,0 +1,74 @@
+using System.Threading.Tasks;
+using Melvovex.Communicate;
+using MessageDefine;
+
+namespace ProjectSally
+{
+    /// <summary>
+    /// The members of the application class that the instrument managers call: events to the
+    /// tools palette, the end of the start-up shown by the splash, and the details given to the
+    /// driver manager. The start of the program opens the palette connection.
+    /// </summary>
+    public partial class App
+    {
+        /// <summary>
+        /// Name under which the splash listens (006 SplashControl).
+        /// </summary>
+        private const string SplashListener = "Splash_G3D";
+
+        /// <summary>
+        /// Connection to the tools palette; null while the program does not serve one.
+        /// </summary>
+        public static ConnectorCore ToolsConnector { get; set; }
+
+        /// <summary>
+        /// Size in pixels of the camera image the views and the point picking work in.
+        /// </summary>
+        public static double CaptureImageWidth { get; set; } = 640;
+        public static double CaptureImageHeight { get; set; } = 480;
+
+        /// <summary>
+        /// The palette has asked for the camera stream.
+        /// </summary>
+        public static bool CanStream { get; set; }
+
+        /// <summary>
+        /// Identification given to the driver manager and its licensing.
+        /// </summary>
+        public static ApplicationDetails AppDetails { get; } = new ApplicationDetails();
+
+        /// <summary>
+        /// Sends an instrument event to the tools palette, waiting for it when sync is set.
+        /// </summary>
+        public static void SendToolsEvent(MessageCode code, bool sync = false, object tiltData = null)
+        {
+            var connector = ToolsConnector;
+            if (connector == null)
+                return;
+            var message = new EventMessage((long)code, tiltData);
+            if (sync)
+                connector.Push(message);
+            else
+                Task.Run(() => connector.Push(message));
+        }
+
+        /// <summary>
+        /// Sends a frame of the camera stream to the tools palette.
+        /// </summary>
+        public static void SendToolsEventVision(MessageCode code, VisionStreamData stream)
+        {
+            SendToolsEvent(code, false, stream);
+        }
+
+        /// <summary>
+        /// Tells the splash that the start-up is over (an event without data closes it).
+        /// </summary>
+        public static void StartupComplete()
+        {
+            using (var splash = new ConnectorCore("GUIDER_3D", SplashListener))
+            {
+                splash.Push(new EventMessage((long)MessageCode.EVE_STARTUP_COMPLETE));
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ProjectSally
+{
+    /// <summary>
+    /// Logging helpers the models import statically.
+    /// </summary>
+    public static class LogUtility
+    {
+    }
+}
