@@ -364,6 +364,9 @@ namespace Brimeto.Xnp.Wrapper.Reflection
             if (LoadDefaultAssemblies)
             {
                 AddProtocolAssemblySearchPattern("Brimeto.Types*.dll");
+                // Brimeto.Types carries no Protocol attribute, so the search skips it: its value
+                // types (TStringA, the type of text log and trace entries, ...) are taken here.
+                FindAllValueTypes(typeof(DeviceValueType).Assembly);
             }
             foreach (var pattern in AdditionalAssemblySearchPatterns)
             {

@@ -1,6 +1,8 @@
-// Stand-in for the instrument: Prepare (connect in one step), variables kept by the supervisor,
-// the 1-wire bus (no 1-wire parts are fitted) and the serial tunnel, whose port has a loopback
-// plug: what a client writes to it comes back as data out.
+// Stand-in for the instrument: Prepare (connect in one step), variables kept by the supervisor
+// (with the production data written at the factory),
+// the 1-wire bus (two boards with memory chips, and the cache the supervisor takes of it at start)
+// and the serial tunnel, whose port has a loopback plug: what a client writes to it comes back as
+// data out.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,6 +11,7 @@ using Brimeto.Core.CommonTypes;
 using Brimeto.Core.InstrumentConnect;
 using Brimeto.Core.OneWireManagement;
 using Brimeto.Core.Serial;
+using Brimeto.Core.Error;
 using Brimeto.Core.Supervisor;
 using Brimeto.Core.SupervisorDiagnostic;
 using Brimeto.Core.Variables;
@@ -30,6 +33,12 @@ namespace Brimeto.Xnp.Instrument
         private readonly Dictionary<ushort, ushort> _variableCategories = new Dictionary<ushort, ushort>();
         private readonly Dictionary<int, Action<Call, BinaryReader>> _eventHandlers = new Dictionary<int, Action<Call, BinaryReader>>();
         private readonly Dictionary<byte, ushort> _openPorts = new Dictionary<byte, ushort>();
+
+        /// <summary>The 1-wire parts on the bus now: address and 144-byte memory image.</summary>
+        public readonly List<OWireData> OneWireBus = new List<OWireData>();
+        /// <summary>What the bus held when the supervisor last scanned it; null once cleared.</summary>
+        private List<OneWireCacheData> _oneWireCache;
+        public OneWireBusStatusFlags OneWireBusStatus { get; set; }
 
         /// <summary>Adds the handler of one client event type.</summary>
         public void OnEvent<TEvent>(Action<Call, TEvent> handler) where TEvent : DeviceFuncBase, new()
@@ -76,6 +85,7 @@ namespace Brimeto.Xnp.Instrument
                     if ((r.Subscriptions & (1u << bit)) != 0) call.Client.Subscriptions.Add(FlagToSubscription[bit]);
                 }
                 var status = PrepareStatus.Ok;
+                ExpireSessions();
                 var session = _sessions.Values.FirstOrDefault(s => s.Clients.ContainsKey(call.Client.Address));
                 if (session == null && _sessions.Count > 0) status = PrepareStatus.AnotherSessionInUse;
                 else if (session == null)
@@ -103,6 +113,11 @@ namespace Brimeto.Xnp.Instrument
                 AfterResponse(() => SendEvent(call.Connection, SupervisorAddress, call.Header.CommandHandle, complete));
                 return new Prepare_Response { MaxPrepareDuration = 1000u };
             });
+
+            // Production data is written at the factory; it is both a persistent and a temporary variable.
+            var production = new ProductionData(new TStringA("P" + SerialNumber.ToString("D6")), new TBool(false));
+            VarStore(_persistent, new[] { AsVariable(production) });
+            VarStore(_temporary, new[] { AsVariable(production) });
 
             On<PVarGet_Request>((call, r) => VarGet(_persistent, r.VariableId, (t, c, v) => new PVarGet_Response(t, c, v)));
             On<PVarStore_Request>((call, r) =>
@@ -139,9 +154,30 @@ namespace Brimeto.Xnp.Instrument
                 return new PtVarClearCommit_Response();
             });
 
-            // No 1-wire parts are fitted, so the cache is empty and nothing is missing.
-            On<ReadOneWireCache_Request>((call, r) => new ReadOneWireCache_Response(new TArray<OneWireCacheData>(), new TArray<TU64>()));
-            On<ClearOneWireCache_Request>((call, r) => new ClearOneWireCache_Response());
+            OneWireBus.Add(OneWirePart(0x000001A2B3C4D52DUL, 53210001u, SerialNumber + 1, "EDMBD", new DateTime(2024, 3, 7)));
+            OneWireBus.Add(OneWirePart(0x000001A2B3C4D62DUL, 53220004u, SerialNumber + 2, "TILT", new DateTime(2024, 4, 2)));
+            _oneWireCache = OneWireBus.Select((p, i) => new OneWireCacheData(p.Address, p.Data, (uint)i)).ToList();
+
+            // Parts cached at the scan but gone from the bus are reported missing.
+            On<ReadOneWireCache_Request>((call, r) =>
+            {
+                if (_oneWireCache == null)
+                    throw new InstrumentException(Brimeto.Core.XnpProtocol.RequestStatus.RuntimeError, (byte)RuntimeErrorCode.OneWireReadFailed, "No 1-wire cache.");
+                return new ReadOneWireCache_Response(new TArray<OneWireCacheData>(_oneWireCache.ToArray()), new TArray<TU64>(_oneWireCache
+                    .Where(c => OneWireBus.All(p => (ulong)p.Address != (ulong)c.Address)).Select(c => c.Address).ToArray()));
+            });
+            On<ClearOneWireCache_Request>((call, r) =>
+            {
+                _oneWireCache = null;
+                return new ClearOneWireCache_Response();
+            });
+            On<ClearOwireCache_Request>((call, r) =>
+            {
+                _oneWireCache = null;
+                return new ClearOwireCache_Response(true);
+            });
+            On<ReadAllOwire_Request>((call, r) => new ReadAllOwire_Response(new TArray<OWireData>(OneWireBus.ToArray())));
+            On<GetOwireBusStatusAtScan_Request>((call, r) => new GetOwireBusStatusAtScan_Response(OneWireBusStatus));
 
             On<Open_Request>((call, r) =>
             {
@@ -204,16 +240,46 @@ namespace Brimeto.Xnp.Instrument
             }
         }
 
+        private static TVariable AsVariable(VariableType variable)
+        {
+            return new TVariable(variable.Func_InterfaceId, variable.Variable_Id, new TBlob(Bytes(variable)));
+        }
+
+        /// <summary>
+        /// Memory image of a 1-wire part (format B): flags and format, serial (BCD), manufacturing
+        /// date, maker, name, board revisions and part number (BCD).
+        /// </summary>
+        public static OWireData OneWirePart(ulong address, uint partNumber, uint serial, string name, DateTime made)
+        {
+            Func<int, byte> bcd = v => (byte)((v / 10 % 10) << 4 | v % 10);
+            var data = new byte[144];
+            data[0] = 0x81;
+            for (int i = 0; i < 3; i++) data[1 + i] = bcd((int)(serial / (uint)Math.Pow(100, i) % 100));
+            data[5] = (byte)(made.Day % 10 << 4);
+            data[6] = (byte)(made.Month % 10 << 4 | made.Day / 10);
+            data[7] = bcd(made.Year % 100);
+            System.Text.Encoding.ASCII.GetBytes("STANDIN").CopyTo(data, 8);
+            System.Text.Encoding.ASCII.GetBytes(name.PadRight(5, '\0').Substring(0, 5)).CopyTo(data, 19);
+            data[24] = bcd(2); data[25] = (byte)'A'; data[26] = bcd(1); data[27] = (byte)'B';
+            for (int i = 0; i < 4; i++) data[28 + i] = bcd((int)(partNumber / (uint)Math.Pow(100, i) % 100));
+            return new OWireData(address, new TBlob(data));
+        }
+
         private ushort Category(ushort id)
         {
             ushort category;
             return _variableCategories.TryGetValue(id, out category) ? category : (ushort)0;
         }
 
-        /// <summary>Ids of the set variables of a category; category 0 lists them all.</summary>
+        /// <summary>
+        /// Ids of the set (and the live) variables in the categories of a mask
+        /// (VariableCategory bits); 0 and All (0xFFFF) list them all.
+        /// </summary>
         private TArray<TU16> IdList(Dictionary<ushort, StoredVariable> store, ushort category)
         {
-            return new TArray<TU16>(store.Keys.Where(id => category == 0 || Category(id) == category).OrderBy(id => id).Select(id => (TU16)id).ToArray());
+            var live = new SystemTimeCounters().Variable_Id;
+            return new TArray<TU16>(store.Keys.Concat(new[] { live }).Distinct()
+                .Where(id => category == 0 || category == 0xFFFF || (Category(id) & category) != 0).OrderBy(id => id).Select(id => (TU16)id).ToArray());
         }
     }
 }

@@ -20,47 +20,83 @@ namespace Brimeto.Xnp.Instrument
         /// <summary>Type id of TStringA, the payload type of text entries.</summary>
         private const ushort StringTypeId = 21;
 
-        private readonly List<ServiceLogEntry_Event> _serviceLog = new List<ServiceLogEntry_Event>();
-        private readonly List<Trace_Event> _trace = new List<Trace_Event>();
+        private readonly Dictionary<ushort, List<ServiceLogEntry_Event>> _serviceLogs = new Dictionary<ushort, List<ServiceLogEntry_Event>>();
+        private readonly Dictionary<ushort, List<Trace_Event>> _traces = new Dictionary<ushort, List<Trace_Event>>();
+        private byte _batteryLevel = 100;
 
-        /// <summary>Battery charge in percent, as reported by BatteryStatus.</summary>
-        public byte BatteryLevel { get; set; }
+        /// <summary>Battery charge in percent, as reported by BatteryStatus; a change is sent to PowerChange subscribers.</summary>
+        public byte BatteryLevel
+        {
+            get { return _batteryLevel; }
+            set
+            {
+                lock (_lock)
+                {
+                    _batteryLevel = value;
+                    Publish(SubscriptionType.PowerChange, new PowerChanged_Event(Battery()));
+                }
+            }
+        }
+
+        /// <summary>The service log of a device (each device keeps its own).</summary>
+        public List<ServiceLogEntry_Event> ServiceLogOf(Device device)
+        {
+            return Log(_serviceLogs, device);
+        }
+
+        /// <summary>The locally stored trace of a device.</summary>
+        public List<Trace_Event> TraceOf(Device device)
+        {
+            return Log(_traces, device);
+        }
+
+        private static List<T> Log<T>(Dictionary<ushort, List<T>> logs, Device device)
+        {
+            List<T> log;
+            if (!logs.TryGetValue(device.Address, out log)) logs[device.Address] = log = new List<T>();
+            return log;
+        }
 
         private void RegisterLogs()
         {
             On<SendServiceLogEntries_Request>((call, r) =>
             {
-                var entries = Range(_serviceLog, r.StartIndex, r.StopIndex);
+                var log = ServiceLogOf(call.Device);
+                var entries = Range(log, r.StartIndex, r.StopIndex);
                 AfterResponse(() => entries.ForEach(e => SendEvent(call.Connection, call.Device.Address, call.Header.CommandHandle, e)));
-                return new SendServiceLogEntries_Response((uint)_serviceLog.Count);
+                return new SendServiceLogEntries_Response((uint)log.Count);
             });
             On<ClearServiceLogEntries_Request>((call, r) =>
             {
-                _serviceLog.Clear();
+                ServiceLogOf(call.Device).Clear();
                 return new ClearServiceLogEntries_Response();
             });
             On<SendLocallyStoredTrace_Request>((call, r) =>
             {
-                var entries = Range(_trace, r.StartIndex, r.StopIndex);
+                var trace = TraceOf(call.Device);
+                var entries = Range(trace, r.StartIndex, r.StopIndex);
                 AfterResponse(() => entries.ForEach(e => SendEvent(call.Connection, call.Device.Address, call.Header.CommandHandle, e)));
-                return new SendLocallyStoredTrace_Response((uint)_trace.Count);
+                return new SendLocallyStoredTrace_Response((uint)trace.Count);
             });
             On<ClearLocallyStoredTrace_Request>((call, r) =>
             {
-                _trace.Clear();
+                TraceOf(call.Device).Clear();
                 return new ClearLocallyStoredTrace_Response();
             });
         }
 
         private void RegisterDiagnostics()
         {
-            BatteryLevel = 100;
-            On<BatteryStatus_Request>((call, r) => new BatteryStatus_Response(new BatteryStatus { BatteryLifePercent = (uint)BatteryLevel }));
-            // The host's own reading stands for the instrument's board temperature.
-            On<GetTemperatures_Request>((call, r) => new GetTemperatures_Response(new TArray<Temperature>(new[]
-            {
-                new Temperature((ushort)0, (ushort)1, "Board", (float)BoardTemperature())
-            })));
+            On<BatteryStatus_Request>((call, r) => new BatteryStatus_Response(Battery()));
+            // The supervisor's board temperature is the host's own reading; the devices report their sensors.
+            On<GetTemperatures_Request>((call, r) => new GetTemperatures_Response(new TArray<Temperature>(call.Device.Address == SupervisorAddress
+                ? new[] { new Temperature((ushort)0, (ushort)1, "Board", (float)BoardTemperature()) }
+                : call.Device.Temperatures.Select((t, i) => new Temperature((ushort)call.Device.Type, (ushort)(i + 1), t.Key, t.Value)).ToArray())));
+        }
+
+        private BatteryStatus Battery()
+        {
+            return new BatteryStatus { BatteryLifePercent = (uint)_batteryLevel };
         }
 
         private static double BoardTemperature()
@@ -82,19 +118,25 @@ namespace Brimeto.Xnp.Instrument
             return list.Skip((int)start).Take((int)(Math.Min(stop, (uint)list.Count - 1) - start + 1)).ToList();
         }
 
-        /// <summary>Adds a text entry to the service log.</summary>
+        /// <summary>Adds a text entry to the supervisor's service log.</summary>
         public void ServiceLog(Severity severity, string text)
         {
-            _serviceLog.Add(new ServiceLogEntry_Event(
-                new ServiceLogHeader(Devices[0].Serial, ToSyncTime(Now), Devices[0].Firmware, severity, StringTypeId, Devices[0].Type),
+            ServiceLog(Devices[0], severity, text);
+        }
+
+        /// <summary>Adds a text entry to a device's service log.</summary>
+        public void ServiceLog(Device device, Severity severity, string text)
+        {
+            ServiceLogOf(device).Add(new ServiceLogEntry_Event(
+                new ServiceLogHeader(device.Serial, ToSyncTime(Now), device.Firmware, severity, StringTypeId, device.Type),
                 new TBlob(Bytes(new TStringA(text)))));
         }
 
-        /// <summary>Adds a text record to the locally stored trace.</summary>
-        public void Trace(string text)
+        /// <summary>Adds a text record to a device's locally stored trace.</summary>
+        public void Trace(Device device, string text)
         {
-            _trace.Add(new Trace_Event(new TraceHeader(Devices[0].Serial, ToSyncTime(Now), StringTypeId, (ushort)0, (ushort)0, (ushort)0,
-                Devices[0].Type, false, (ushort)0, 0u), new TBlob(Bytes(new TStringA(text)))));
+            TraceOf(device).Add(new Trace_Event(new TraceHeader(device.Serial, ToSyncTime(Now), StringTypeId, (ushort)0, (ushort)0, (ushort)0,
+                device.Type, false, (ushort)0, 0u), new TBlob(Bytes(new TStringA(text)))));
         }
 
         private static byte[] Bytes(ICalrivoTypeSerialize value)

@@ -24,6 +24,9 @@ namespace Brimeto.Xnp.Instrument
         private bool _pinUnlocked;
         private bool _pukRequired;
 
+        /// <summary>The oldest firmware package the instrument may be downgraded to.</summary>
+        public PackageVersion LowestAllowedFirmware { get; set; } = new PackageVersion("", 1u, 0u, 0u);
+
         /// <summary>Hub chains whose USB ports are powered off.</summary>
         public readonly HashSet<uint> UsbPortsOff = new HashSet<uint>();
 
@@ -105,6 +108,7 @@ namespace Brimeto.Xnp.Instrument
 
             On<CreateSession_Request>((call, r) =>
             {
+                ExpireSessions();
                 var own = _sessions.Values.FirstOrDefault(s => s.Clients.ContainsKey(call.Client.Address));
                 if (own != null) return new CreateSession_Response(own.Id);
                 var other = _sessions.Values.FirstOrDefault();
@@ -165,6 +169,7 @@ namespace Brimeto.Xnp.Instrument
                 var device = FindDevices(r.TargetDeviceActorType, r.TargetDeviceAddress, r.TargetDeviceSerial).FirstOrDefault();
                 if (device == null) throw new InstrumentException(ProtocolErrorCode.DeviceNotRegistered, "No such device.");
                 call.Client.Devices.Add(device.Address);
+                ServiceLog(device, Severity.Info, string.Format("Client {0} registered", call.Client.Name));
                 return new RegisterClientToDevice_Response(device.Address, device.Serial, device.Name);
             });
             On<UnregisterClientFromDevice_Request>((call, r) =>
@@ -178,6 +183,7 @@ namespace Brimeto.Xnp.Instrument
             On<GetInstrumentInfo_Request>((call, r) => new GetInstrumentInfo_Response(FirmwareVersion, InstrumentName, ModelName, ModelNumber, SerialNumber));
             On<GetDeviceFirmwareVersions_Request>((call, r) => new GetDeviceFirmwareVersions_Response(new TArray<DeviceFirmwareVersion>(
                 Devices.Select(d => new DeviceFirmwareVersion(d.Type, d.Serial, d.Name, d.Firmware)).ToArray())));
+            On<GetLowestAllowedFwVersion_Request>((call, r) => new GetLowestAllowedFwVersion_Response(LowestAllowedFirmware));
             On<GetProtocolVersions_Request>((call, r) => new GetProtocolVersions_Response(new TArray<ProtocolVersion>(new[] { Protocol, CoreProtocol })));
 
             On<GetCapabilitiesV2_Request>((call, r) => new GetCapabilitiesV2_Response(
@@ -253,6 +259,20 @@ namespace Brimeto.Xnp.Instrument
             if (!_sessions.TryGetValue(id, out session))
                 throw new InstrumentException(ProtocolErrorCode.SessionDoesNotExist, string.Format("Session {0} does not exist.", id));
             return session;
+        }
+
+        /// <summary>
+        /// Ends the sessions none of whose clients has had a link for the session's timeout
+        /// (seconds), as with a client that went away without leaving.
+        /// </summary>
+        private void ExpireSessions()
+        {
+            foreach (var session in _sessions.Values.ToList())
+            {
+                if (session.Clients.Keys.All(a => !_clients.ContainsKey(a) || (_clients[a].Connection == null
+                        && (DateTime.UtcNow - _clients[a].LinkLostAt).TotalSeconds >= session.Timeout)))
+                    _sessions.Remove(session.Id);
+            }
         }
 
         /// <summary>A client leaves a session; the session ends with its owner.</summary>

@@ -56,6 +56,8 @@ namespace Brimeto.Xnp.Instrument
             public VersionNumber Firmware;
             /// <summary>Root of the device's file areas.</summary>
             public string Folder;
+            /// <summary>The device's temperature sensors (name, degrees Celsius).</summary>
+            public readonly Dictionary<string, float> Temperatures = new Dictionary<string, float>();
         }
 
         /// <summary>A client known to the supervisor; kept while its link is down.</summary>
@@ -68,6 +70,8 @@ namespace Brimeto.Xnp.Instrument
             public readonly HashSet<byte> Subscriptions = new HashSet<byte>();
             public readonly HashSet<ushort> Devices = new HashSet<ushort>();
             public InstrumentConnection Connection;
+            /// <summary>When the link was lost (Connection null).</summary>
+            public DateTime LinkLostAt;
         }
 
         private class Session
@@ -115,8 +119,17 @@ namespace Brimeto.Xnp.Instrument
             Devices = new List<Device>
             {
                 new Device { Type = (byte)Brimeto.Core.Core.DeviceType.Supervisor, Address = SupervisorAddress,
-                    Serial = SerialNumber, Name = "Supervisor", Firmware = new VersionNumber(1u, 0u, 0u, 0u), Folder = Folder }
+                    Serial = SerialNumber, Name = "Supervisor", Firmware = new VersionNumber(1u, 0u, 0u, 0u), Folder = Folder },
+                // Two devices behind the supervisor (Sally device types Edm and Tilt), each with its own files and sensors.
+                new Device { Type = 5, Address = 0x0005, Serial = SerialNumber + 1, Name = "Edm", Firmware = new VersionNumber(1u, 2u, 0u, 0u),
+                    Folder = Path.Combine(Folder, "Edm") },
+                new Device { Type = 17, Address = 0x0011, Serial = SerialNumber + 2, Name = "Tilt", Firmware = new VersionNumber(1u, 1u, 0u, 0u),
+                    Folder = Path.Combine(Folder, "Tilt") }
             };
+            var board = (float)BoardTemperature();
+            Devices[1].Temperatures["Laser diode"] = board + 6.5f;
+            Devices[1].Temperatures["Receiver"] = board + 2.0f;
+            Devices[2].Temperatures["Sensor"] = board + 1.0f;
 
             RegisterSupervisor();
             RegisterFileTransfer();
@@ -179,7 +192,7 @@ namespace Brimeto.Xnp.Instrument
                     }
 
                     response = handler(new Call { Connection = connection, Client = client, Device = device, Header = header }, reader);
-                    Trace(string.Format("{0} from {1}", response != null ? response.Func_Name : "request", connection.Address));
+                    Trace(device, string.Format("{0} from {1}", response != null ? response.Func_Name : "request", connection.Address));
                 }
                 catch (InstrumentException e)
                 {
@@ -291,6 +304,7 @@ namespace Brimeto.Xnp.Instrument
                 if (_clients.TryGetValue(connection.Address, out client) && client.Connection == connection)
                 {
                     client.Connection = null;
+                    client.LinkLostAt = DateTime.UtcNow;
                     ServiceLog(Severity.Info, string.Format("Link to client {0} lost", client.Name));
                 }
             }
