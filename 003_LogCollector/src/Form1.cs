@@ -28,7 +28,7 @@ namespace LogCollector
 		/// <summary>
 		/// The default supervisor state for the instrument during operations.
 		/// </summary>
-		private const StateId DefaultInstrumentState = StateId.HandheldActive;
+		private const StateId DefaultInstrumentState = StateId.Service;
 
 		private string _logReportFileName;
 
@@ -95,7 +95,7 @@ namespace LogCollector
 				LatestLocalIPAddress = IPAddress.Parse("127.0.0.1"),
 				LatestRemoteIPAddress = null,
 
-				AccessLevel = Brimeto.Core.CommonTypes.InstrumentAccessLevel.Supervisor,
+				AccessLevel = Brimeto.Core.CommonTypes.InstrumentAccessLevel.Service,
 				AccessLevelCallback = AccessLevelHelper.GetKey
 			};
             

@@ -305,7 +305,7 @@ namespace LogCollector
 
             // The next service date is queried only when the instrument reports this capability,
             // and it is listed only when the reply holds a value.
-            if (GetCapability(CapabilityType.ClockBackupBattery, CapabilityId.NextServiceDate))
+            if (GetCapability(CapabilityType.Functional, CapabilityId.FuncMaintenanceService))
             {
                 var serviceTime = GetNextServiceDate();
                 if (serviceTime != null)
@@ -381,7 +381,7 @@ namespace LogCollector
                 // exact multiple of 60000 needs one extra read that returns 0 bytes.
                 do
                 {
-                    ReadFile_Request request = new ReadFile_Request(dataSizeToRead, FileArea.DefaultFileArea, ElnrUpdateLogFileNameOnTarget, totalCount);
+                    ReadFile_Request request = new ReadFile_Request(dataSizeToRead, FileArea.None, ElnrUpdateLogFileNameOnTarget, totalCount);
                     ReadFile_Response response;
                     IRequestInfo requestInfo = _xnpClientModel.XnpClient.SupervisorHandler.SendRequest<ReadFile_Response>(request, out response);
                     if (requestInfo.IsOk)
@@ -400,7 +400,7 @@ namespace LogCollector
                     }
                 } while (count == dataSizeToRead);
 
-                Console.WriteLine("ReadFileFromDevice: total number of bytes read = " + totalCount + ", File name = " + FileArea.DefaultFileArea + "\\" +ElnrUpdateLogFileNameOnTarget + "\n");
+                Console.WriteLine("ReadFileFromDevice: total number of bytes read = " + totalCount + ", File name = " + FileArea.None + "\\" +ElnrUpdateLogFileNameOnTarget + "\n");
 
                 return fileName;
             }
@@ -423,7 +423,7 @@ namespace LogCollector
         /// </summary>
         public void DeleteFwUpdateLog()
         {
-            DeleteFile_Request request = new DeleteFile_Request(FileArea.DefaultFileArea, ElnrUpdateLogFileNameOnTarget);
+            DeleteFile_Request request = new DeleteFile_Request(FileArea.None, ElnrUpdateLogFileNameOnTarget);
             DeleteFile_Response response;
             IRequestInfo requestInfo = _xnpClientModel.XnpClient.SupervisorHandler.SendRequest<DeleteFile_Response>(request, out response);
             if (requestInfo.IsOk)
@@ -434,7 +434,7 @@ namespace LogCollector
             {
                 throw new Exception("DeleteFileFromDevice: FileRead_Request failed " + requestInfo.Dump());
             }
-            Console.WriteLine("DeleteFileFromDevice: Deleted file " + FileArea.DefaultFileArea + "\\" + ElnrUpdateLogFileNameOnTarget + "\n");
+            Console.WriteLine("DeleteFileFromDevice: Deleted file " + FileArea.None + "\\" + ElnrUpdateLogFileNameOnTarget + "\n");
         }
 
         public bool GetCapability(CapabilityType findType, CapabilityId findId)
@@ -496,7 +496,7 @@ namespace LogCollector
                             if (capability.Id != 7016)
                             {
                                 string isActualStr = "[Detected]";
-                                if (capability.Valid == CapabilityStatus.NotDetected)
+                                if (capability.Valid == CapabilityStatus.NotOk)
                                 {
                                     strCapabilities += string.Format("\n\t{0}:{1} reported by {2} [{3}:{4}] [NOT OK] Description: <{5}>",
                                         capability.Name, capability.Id,
@@ -607,12 +607,12 @@ namespace LogCollector
             foreach (KeyValuePair<string, IXnpDeviceHandler> entry in dumpFolders)
             {
                 var deviceHandler = entry.Value;
-                var folders = GetAllFoldersOnTarget(deviceHandler, FileArea.DefaultFileArea, TargetCoreDumpDir);
+                var folders = GetAllFoldersOnTarget(deviceHandler, FileArea.None, TargetCoreDumpDir);
                 foreach (var subfolder in folders)
                 {
                     ListFiles_Response listFilesResponse;
                     reqInfo = deviceHandler.SendRequest(
-                        deviceHandler.GetNextHandleId(), new ListFiles_Request(FileArea.DefaultFileArea, subfolder),
+                        deviceHandler.GetNextHandleId(), new ListFiles_Request(FileArea.None, subfolder),
                         out listFilesResponse);
                     if (reqInfo.IsOk)
                     {
@@ -638,7 +638,7 @@ namespace LogCollector
                                     Directory.CreateDirectory(copyToFolder);
                                 }
                                 var copyToFile = Path.Combine(copyToFolder, file);
-                                if(!CopyFileFromTarget(deviceHandler, FileArea.DefaultFileArea, dumpFileLine, copyToFile))
+                                if(!CopyFileFromTarget(deviceHandler, FileArea.None, dumpFileLine, copyToFile))
                                 {
                                     Console.WriteLine("Failed to copy dump file {0} from target.", dumpFileLine);
                                 }
@@ -688,11 +688,11 @@ namespace LogCollector
             foreach (KeyValuePair<string, IXnpDeviceHandler> entry in dumpFolders)
             {
                 var deviceHandler = entry.Value;
-                var List = GetAllFoldersOnTarget(deviceHandler, FileArea.DefaultFileArea, TargetCoreDumpDir);
+                var List = GetAllFoldersOnTarget(deviceHandler, FileArea.None, TargetCoreDumpDir);
                 foreach (var subfolder in List)
                 {
                     ListFiles_Response listFilesResponse;
-                    reqInfo = deviceHandler.SendRequest(deviceHandler.GetNextHandleId(), new ListFiles_Request(FileArea.DefaultFileArea, subfolder), out listFilesResponse);
+                    reqInfo = deviceHandler.SendRequest(deviceHandler.GetNextHandleId(), new ListFiles_Request(FileArea.None, subfolder), out listFilesResponse);
                     if (reqInfo.IsOk)
                     {
                         foreach (string file in listFilesResponse.Files)
@@ -700,7 +700,7 @@ namespace LogCollector
                             string deleteFile = Path.Combine(subfolder, file);
                             // Files are deleted one by one before the folders, and a failure only
                             // writes to the console, so the loop continues with the next file.
-                            if (!DeleteFileFromTarget(deviceHandler, FileArea.DefaultFileArea, deleteFile))
+                            if (!DeleteFileFromTarget(deviceHandler, FileArea.None, deleteFile))
                             {
                                 Console.WriteLine("Failed to delete file {0} from target.", deleteFile);
                             }
@@ -709,7 +709,7 @@ namespace LogCollector
                 }
                 // Subfolders under TargetCoreDumpDir are removed, but the dump root itself is
                 // kept.
-                if (!DeleteAllSubFoldersOnTarget(deviceHandler, FileArea.DefaultFileArea, TargetCoreDumpDir))
+                if (!DeleteAllSubFoldersOnTarget(deviceHandler, FileArea.None, TargetCoreDumpDir))
                 {
                     Console.WriteLine("Failed to delete dump directories on target.");
                 }
@@ -725,7 +725,7 @@ namespace LogCollector
             var instrumentHandler = _xnpClientModel.XnpClient.SupervisorHandler;
             ListFiles_Response response;
             var requestInfo = instrumentHandler.SendRequest(instrumentHandler.GetNextHandleId(),
-                new ListFiles_Request(FileArea.TrafficTrace, ""),
+                new ListFiles_Request(FileArea.Trace, ""),
                 out response);
 
             if (!requestInfo.IsOk)
@@ -748,7 +748,7 @@ namespace LogCollector
                     }
 
                     var destFile = Path.Combine(@".\TrafficTrace", file);
-                    if (!CopyFileFromTarget(instrumentHandler, FileArea.TrafficTrace, slocalPath, destFile))
+                    if (!CopyFileFromTarget(instrumentHandler, FileArea.Trace, slocalPath, destFile))
                     {
                         Console.WriteLine("Failed to copy dump file {0} from target.", slocalPath);
                     }
@@ -906,7 +906,7 @@ namespace LogCollector
             {
                 // When the status is not Ok, this returns whatever handler the call left in
                 // deviceHandler. Callers skip a device only when that handler is null.
-                var requestInfo = xnpClient.SupervisorHandler.RegisterClientToDevice(deviceType, 0, deviceSerial, ref deviceHandler);
+                var requestInfo = xnpClient.SupervisorHandler.RegisterClientToDevice(deviceType, 0, deviceSerial, out deviceHandler);
 
                 if (requestInfo.Status == RequestStatus.Ok)
                 {
@@ -1025,7 +1025,7 @@ namespace LogCollector
             bool rxOK = true;
 
             ListFolders_Response response;
-            var requestInfo = deviceHandler.SendRequest(deviceHandler.GetNextHandleId(), new ListFolders_Request(FileArea.DefaultFileArea, rootFolder), out response);
+            var requestInfo = deviceHandler.SendRequest(deviceHandler.GetNextHandleId(), new ListFolders_Request(FileArea.None, rootFolder), out response);
             if (requestInfo.Status != RequestStatus.Ok)
             {
                 return false;

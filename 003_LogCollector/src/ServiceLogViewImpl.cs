@@ -205,7 +205,7 @@ namespace LogCollector
             {
                 reader = new BinaryReader(File.Open(serviceLogFileName, FileMode.Open));
                 ServiceLogBinaryHeader header = new ServiceLogBinaryHeader();
-                if (!header.LoadFromBinaryReader(reader, ref errorMessage))
+                if (!header.LoadFromBinaryReader(reader, out errorMessage))
                 {
                     return false;
                 }
