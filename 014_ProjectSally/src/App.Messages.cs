@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using ProjectSally.View;
@@ -7,9 +9,8 @@ namespace ProjectSally
 {
     /// <summary>
     /// The members of the application class that the models, settings and file handlers call:
-    /// the data folder, the communication flags and the messages to the user. The start of the
-    /// program (App.xaml) and its dialog screen come later; until then the messages are shown in
-    /// a standard message box.
+    /// the data folder, the communication flags and the messages to the user, shown in the
+    /// program's dialog (DialogView) over the main window.
     /// </summary>
     public partial class App : Application
     {
@@ -28,57 +29,70 @@ namespace ProjectSally
         /// </summary>
         public static bool IsZeroComm { get; set; }
 
+        /// <summary>
+        /// Number of dialogs open; popups wait while one is.
+        /// </summary>
+        private static int _dialogCount;
+
+        /// <summary>
+        /// A dialog is open.
+        /// </summary>
+        public static bool IsDialogShow => _dialogCount > 0;
+
         public static void CreateDirectory(string path)
         {
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
         }
 
-        public static Task<bool> Error(string title, string message, IconType icon, bool playSound = true, string checkBoxMessage = "")
-            => Show(title, message, icon, playSound, MessageBoxButton.OK);
+        public static Task<bool> Error(string title, string message, IconType icon = IconType.Error, bool playSound = true, string checkBoxMessage = "")
+            => ShowDialog(async owner => { await DialogView.Error(owner, title, message, icon, playSound); return true; });
 
-        public static Task<bool> Information(string title, string message, IconType icon, bool playSound = true)
-            => Show(title, message, icon, playSound, MessageBoxButton.OK);
-
-        public static Task<bool> Warning(string title, string message, IconType icon, bool playSound = true)
-            => Show(title, message, icon, playSound, MessageBoxButton.OKCancel);
-
-        public static Task<bool> Confirm(string title, string message, IconType icon, bool playSound = true)
-            => Show(title, message, icon, playSound, MessageBoxButton.OKCancel);
+        public static Task<bool> Information(string title, string message, IconType icon = IconType.Information, bool playSound = true)
+            => ShowDialog(async owner => { await DialogView.Information(owner, title, message, icon, playSound); return true; });
 
         /// <summary>
-        /// Yes or No; the check box message, when given, is asked as a second Yes/No question.
+        /// OK (true) or Cancel (false).
         /// </summary>
-        public static async Task<DialogViewResult> YesNo(string title, string message, IconType icon, bool playSound = true, string checkBoxMessage = "")
-        {
-            var result = new DialogViewResult();
-            result.Ret = await Show(title, message, icon, playSound, MessageBoxButton.YesNo);
-            if (result.Ret && !string.IsNullOrEmpty(checkBoxMessage))
-                result.IsChecked = await Show(title, checkBoxMessage, IconType.Confirm, false, MessageBoxButton.YesNo);
-            return result;
-        }
+        public static Task<bool> Warning(string title, string message, IconType icon = IconType.Warning, bool playSound = true)
+            => ShowDialog(owner => DialogView.Warning(owner, title, message, icon, playSound));
 
-        private static async Task<bool> Show(string title, string message, IconType icon, bool playSound, MessageBoxButton button)
-        {
-            if (playSound)
-                SoundManager.Play(ToSound(icon));
-            var image = icon == IconType.Error ? MessageBoxImage.Error
-                : icon == IconType.Warning ? MessageBoxImage.Warning
-                : icon == IconType.Confirm ? MessageBoxImage.Question
-                : MessageBoxImage.Information;
-            var dispatcher = Current != null ? Current.Dispatcher : System.Windows.Threading.Dispatcher.CurrentDispatcher;
-            var ret = await dispatcher.InvokeAsync(() => MessageBox.Show(message, title, button, image));
-            return ret == MessageBoxResult.OK || ret == MessageBoxResult.Yes;
-        }
+        /// <summary>
+        /// OK (true) or Cancel (false).
+        /// </summary>
+        public static Task<bool> Confirm(string title, string message, IconType icon = IconType.Confirm, bool playSound = true)
+            => ShowDialog(owner => DialogView.Confirm(owner, title, message, icon, playSound));
 
-        private static SoundType ToSound(IconType icon)
+        /// <summary>
+        /// Yes or No, with the check box when a message for it is given.
+        /// </summary>
+        public static Task<DialogViewResult> YesNo(string title, string message, IconType icon = IconType.Confirm, bool playSound = true, string checkBoxMessage = "")
+            => ShowDialog(owner => DialogView.YesNoWithCheckBox(owner, title, message, icon, playSound, checkBoxMessage));
+
+        /// <summary>
+        /// Yes (true), No (false) or Cancel (null).
+        /// </summary>
+        public static Task<bool?> YesNoCancelAlert(string title, string message, IconType icon = IconType.Warning, bool playSound = true)
+            => ShowDialog(owner => DialogView.YesNoCancel(owner, title, message, icon, playSound));
+
+        /// <summary>
+        /// Shows a dialog on the application's thread, over the main window once it is shown, and
+        /// counts it as open until it closes.
+        /// </summary>
+        private static async Task<T> ShowDialog<T>(Func<Window, Task<T>> show)
         {
-            switch (icon)
+            Interlocked.Increment(ref _dialogCount);
+            try
             {
-                case IconType.Error: return SoundType.Error;
-                case IconType.Warning: return SoundType.Warning;
-                case IconType.Confirm: return SoundType.Confirm;
-                default: return SoundType.Information;
+                return await await Current.Dispatcher.InvokeAsync(() =>
+                {
+                    var owner = Current.MainWindow != null && Current.MainWindow.IsVisible ? Current.MainWindow : null;
+                    return show(owner);
+                });
+            }
+            finally
+            {
+                Interlocked.Decrement(ref _dialogCount);
             }
         }
     }

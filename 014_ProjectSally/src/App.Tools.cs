@@ -7,19 +7,22 @@ namespace ProjectSally
     /// <summary>
     /// The members of the application class that the instrument managers call: events to the
     /// tools palette, the end of the start-up shown by the splash, and the details given to the
-    /// driver manager. The start of the program opens the palette connection.
+    /// driver manager. The palette program, and with it the switch to its server mode (Comm,
+    /// IsZeroComm) and the palette connection, is not part of this repository: the connection
+    /// stays null and the events go nowhere.
     /// </summary>
     public partial class App
     {
         /// <summary>
-        /// Name under which the splash listens (006 SplashControl).
-        /// </summary>
-        private const string SplashListener = "Splash_G3D";
-
-        /// <summary>
         /// Connection to the tools palette; null while the program does not serve one.
         /// </summary>
         public static ConnectorCore ToolsConnector { get; set; }
+
+        /// <summary>
+        /// A zero-configuration connection to the tools palette can be made (the instrument
+        /// status offers it).
+        /// </summary>
+        public static bool CanZeroConnect { get; set; }
 
         /// <summary>
         /// Size in pixels of the camera image the views and the point picking work in.
@@ -65,10 +68,7 @@ namespace ProjectSally
         /// </summary>
         public static void StartupComplete()
         {
-            using (var splash = new ConnectorCore("GUIDER_3D", SplashListener))
-            {
-                splash.Push(new EventMessage((long)MessageCode.EVE_STARTUP_COMPLETE));
-            }
+            ProjectSally.Start.StartSplash.Close();
         }
     }
 }

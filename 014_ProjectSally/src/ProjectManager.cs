@@ -41,12 +41,23 @@ namespace ProjectSally
 
         public static void Initialize()
         {
-            CommonContainer = new Melvovex.Container.Container(App.RootDir, ".container.");
+            Initialize(App.RootDir);
+        }
+
+        /// <summary>
+        /// Opens the settings containers of the root folder (which must exist); the databases and
+        /// containers opened after it are placed under the same root.
+        /// </summary>
+        public static void Initialize(string rootDir)
+        {
+            Melvovex.Setup.fileSystem = new Melvovex.Support.WindowsFileSystem { RootDir = rootDir };
+
+            CommonContainer = new Melvovex.Container.Container(rootDir, ".container.");
 
             var regCommon = CommonContainer.Pop<RegCommon>();
             // Falls back to the default job folder when no job name is stored. The folder is
             // created below if it is absent.
-            var path = Path.Combine(App.RootDir, string.IsNullOrEmpty(regCommon.JobName) ? DefaultJobName : regCommon.JobName);
+            var path = Path.Combine(rootDir, string.IsNullOrEmpty(regCommon.JobName) ? DefaultJobName : regCommon.JobName);
             //泥縄畑v1.5.0.0以前対応
             var regPopup = CommonContainer.Pop<RegPopupLocation>();
             // A popup-location record with no version is reset to an empty dictionary and stamped

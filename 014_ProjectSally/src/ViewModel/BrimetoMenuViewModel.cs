@@ -267,7 +267,7 @@ namespace ProjectSally.ViewModel
                 IsLaserOn =
                     TargetsManager.IsSupported(TargetType.LaserPointerTarget)
                     && TargetsManager.IsDirectReflex
-                    && (TargetsManager.CurrentTarget as ILaserPointerAdvancedTarget).OperationMode != OperationMode.Off;
+                    && (TargetsManager.CurrentTarget as ILaserPointerAdvancedTarget).OperationMode != LaserPointerOperationMode.Off;
 
                 // With support, exactly one of IsLaserOn and IsLaserOff is true.
                 IsLaserOff = !IsLaserOn;

@@ -290,7 +290,7 @@ namespace ProjectSally.ViewModel
 				// both lists matters here.
 				InstrumentData.LastBacksightPoint = CalcInstrumentCoordModel.Instance().SelectCoordList.Last();
 
-				InstrumentData.SetGz(CalcInstrumentCoordModel.Instance().PointInfoList.Last().Ha);
+				InstrumentData.SetGz(CalcInstrumentCoordModel.Instance().PointInfoList.Last().Ha, false, false);
 
 				await ProgramEnd();
 			}

@@ -79,11 +79,11 @@ namespace ProjectSally.ViewModel
                 var data = Database.SelectFirst<DbCalcInstHeight>(selector);
                 if (data != null)
                 {
-                    Height = data.H;
-                    InstrumentHeight = data.IH;
-                    ForesightHeight = data.FS;
-                    VerticalAngle = data.VA.RadToDms();
-                    SlopeDistance = data.SD;
+                    Height = data.Height;
+                    InstrumentHeight = data.InstrumentHeight;
+                    ForesightHeight = data.ForesightHeight;
+                    VerticalAngle = AngUtil.RadToDms(data.VerticalAngle);
+                    SlopeDistance = data.SlopeDistance;
                     CalcHeight = Calc();
                     selector = WhereSelector.Gen("No", data.CoordNo);
                     Coord = Database.SelectFirst<DbCoordinateExt>(selector);
@@ -121,13 +121,13 @@ namespace ProjectSally.ViewModel
             {
                 // The constructor values are reassigned below, so new and existing records take
                 // the same path.
-                data = new DbCalcInstHeight(partid, Height, InstrumentHeight, ForesightHeight, VerticalAngle.DmsToRad(), SlopeDistance, Coord.No);
+                data = new DbCalcInstHeight(partid, Height, InstrumentHeight, ForesightHeight, AngUtil.DmsToRad(VerticalAngle), SlopeDistance, Coord.No);
             }
-            data.H = Height;
-            data.IH = InstrumentHeight;
-            data.FS = ForesightHeight;
-            data.VA = VerticalAngle.DmsToRad();
-            data.SD = SlopeDistance;
+            data.Height = Height;
+            data.InstrumentHeight = InstrumentHeight;
+            data.ForesightHeight = ForesightHeight;
+            data.VerticalAngle = AngUtil.DmsToRad(VerticalAngle);
+            data.SlopeDistance = SlopeDistance;
             data.CoordNo = Coord.No;
 
             Database.InsertOrUpdate(data);
@@ -155,7 +155,7 @@ namespace ProjectSally.ViewModel
             }
             // Updates the angle and distance on every measurement, recorded or not, which
             // recalculates the height.
-            VerticalAngle = MeasureData.VA.RadToDms();
+            VerticalAngle = AngUtil.RadToDms(MeasureData.VA);
             SlopeDistance = MeasureData.SD;
         }
 
@@ -213,7 +213,7 @@ namespace ProjectSally.ViewModel
                 var height = RoundUtility.Height(Height);
                 var instHeight = RoundUtility.Height(InstrumentHeight);
                 var forsightHeigt = RoundUtility.Height(ForesightHeight);
-                var va = VerticalAngle.DmsToRad();
+                var va = AngUtil.DmsToRad(VerticalAngle);
                 var vd = BasicCalc.VerticalDistance(SlopeDistance, va);
                 vd = CorrectionCalc.CurvatureRefractionToVD(vd, SlopeDistance, va);
                 vd = RoundUtility.Height(vd);

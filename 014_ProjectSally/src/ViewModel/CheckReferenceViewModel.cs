@@ -322,18 +322,18 @@ namespace ProjectSally.ViewModel
 
                     //座標計算
                     this._model.CompZahyou(this.APoint.No, this.BPoint.No, out dx, out dl, out dh, out ds, ref dir);
-                    string str = dir.AngleDMSString();
+                    string str = RoundUtility.AngleDMSString(dir);
                     checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeDirection, Resources.AtoB), Result = str });
-                    str = dx.DistanceString();
+                    str = RoundUtility.DistanceString(dx);
                     checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeHorizontalDistance, Resources.AtoB), Result = str });
-                    str = dl.DistanceString();
+                    str = RoundUtility.DistanceString(dl);
                     checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeSlopeDistance, Resources.AtoB), Result = str });
 
                     // Height difference and slope only make sense when both ends have heights;
                     // otherwise "---" keeps the row count the same.
                     if (this.APoint.IsValid3D && this.BPoint.IsValid3D)
                     {
-                        str = dh.DistanceString();
+                        str = RoundUtility.DistanceString(dh);
                         checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeRelativeHeight, Resources.AtoB), Result = str });
                         // Slope is rounded to two decimals with the distance rounding rule, then
                         // printed with exactly two decimals.
@@ -361,16 +361,16 @@ namespace ProjectSally.ViewModel
 
                     //座標計算
                     this._model.CompZahyou(this.APoint.No, this.BPoint.No, out dx, out dl, out dh, out ds, ref dir);
-                    str = dir.AngleDMSString();
+                    str = RoundUtility.AngleDMSString(dir);
                     checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeDirection, Resources.AtoB), Result = str });
-                    str = dx.DistanceString();
+                    str = RoundUtility.DistanceString(dx);
                     checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeHorizontalDistance, Resources.AtoB), Result = str });
-                    str = dl.DistanceString();
+                    str = RoundUtility.DistanceString(dl);
                     checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeSlopeDistance, Resources.AtoB), Result = str });
 
                     if (this.APoint.IsValid3D && this.BPoint.IsValid3D)
                     {
-                        str = dh.DistanceString();
+                        str = RoundUtility.DistanceString(dh);
                         checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeRelativeHeight, Resources.AtoB), Result = str });
                         str = RoundUtility.Numeric(ds, Digit.Two, RoundUtility.DistanceRounding).ToString("F2");
                         checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeSlope, Resources.AtoB), Result = str });
@@ -385,15 +385,15 @@ namespace ProjectSally.ViewModel
                     }
                     //座標計算
                     this._model.CompZahyou(this.BPoint.No, this.CPoint.No, out dx, out dl, out dh, out ds, ref dir);
-                    str = dir.AngleDMSString();
+                    str = RoundUtility.AngleDMSString(dir);
                     checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeDirection, Resources.BtoC), Result = str });
-                    str = dx.DistanceString();
+                    str = RoundUtility.DistanceString(dx);
                     checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeHorizontalDistance, Resources.BtoC), Result = str });
-                    str = dl.DistanceString();
+                    str = RoundUtility.DistanceString(dl);
                     checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeSlopeDistance, Resources.BtoC), Result = str });
                     if (this.BPoint.IsValid3D && this.CPoint.IsValid3D)
                     {
-                        str = dh.DistanceString();
+                        str = RoundUtility.DistanceString(dh);
                         checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeRelativeHeight, Resources.BtoC), Result = str });
                         str = RoundUtility.Numeric(ds, Digit.Two, RoundUtility.DistanceRounding).ToString("F2");
                         checkData.Add(new CheckCalcGridRow() { Item = string.Format(Resources.RangeSlope, Resources.BtoC), Result = str });
@@ -409,7 +409,7 @@ namespace ProjectSally.ViewModel
                     // dir is reused to hold the inner angle at B; the two direction rows were
                     // already added, so overwriting it is harmless.
                     this._model.CompNaikaku(this.APoint.No, this.BPoint.No, this.CPoint.No, ref dir);
-                    str = dir.AngleDMSString();
+                    str = RoundUtility.AngleDMSString(dir);
                     checkData.Add(new CheckCalcGridRow() { Item = Resources.AngleABC, Result = str });
                     this.CheckData = checkData;
                     break;
@@ -425,10 +425,10 @@ namespace ProjectSally.ViewModel
                     if (this._model.CompSuiten(this.APoint.No, this.BPoint.No, this.CPoint.No, out kyori, out kouji) == 0)
                     {
 
-                        str = kyori.DistanceString();
+                        str = RoundUtility.DistanceString(kyori);
                         checkData.Add(new CheckCalcGridRow() { Item = Resources.IntersectionDistance, Result = str });
 
-                        str = kouji.DistanceString();
+                        str = RoundUtility.DistanceString(kouji);
                         checkData.Add(new CheckCalcGridRow() { Item = Resources.BaselineWidening, Result = str });
                     }
                     this.CheckData = checkData;

@@ -102,7 +102,7 @@ namespace ProjectSally.ViewModel
             InstrumentData.LastInstrumentPoint = Model.InstSelectCoord;
             InstrumentData.LastInstrumentHeight = Model.Hi;
             InstrumentData.LastBacksightPoint = Model.BackSelectCoord;
-            InstrumentData.SetGz(MeasureData.HA);
+            InstrumentData.SetGz(MeasureData.HA, false, false);
 
             //DB登録
             #region 登録

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using ProjectSally.Model;
 
 namespace ProjectSally.ViewModel
 {
@@ -262,7 +263,7 @@ namespace ProjectSally.ViewModel
                         EditCoord = _originalList.FirstOrDefault(x => x.Name == EditName);
                         if (EditCoord == null)
                         {
-                            EditNo = Model.CoordDataModel.GetEmptyPointNo();
+                            EditNo = CoordDataModel.GetEmptyPointNo();
                             EditX = double.NaN;
                             EditY = double.NaN;
                             EditZ = double.NaN;
@@ -409,7 +410,7 @@ namespace ProjectSally.ViewModel
         private void InitList()
         {
             _originalList = new List<CoordManageDataItem>();
-            foreach (var c in Model.CoordDataModel.CurrentCoordinates)
+            foreach (var c in CoordDataModel.CurrentCoordinates)
             {
                 _originalList.Add(new CoordManageDataItem(c, OnSelectionChanged));
             }
@@ -501,7 +502,7 @@ namespace ProjectSally.ViewModel
                 await Task.Run( async() =>
                 {
                     // Only selected items in the current filtered view are passed to DeleteCoord.
-                    var ret = Model.CoordDataModel.DeleteCoord(CoordList.Where(x => x.IsSelected).Select(x => x.DbData));
+                    var ret = CoordDataModel.DeleteCoord(CoordList.Where(x => x.IsSelected).Select(x => x.DbData));
                     Progress.Hide();
 
                     await App.Information(Properties.Resources.Confirm, ret ? Properties.Resources.AlertEndDeleteCoord : Properties.Resources.AlertFailedToDeleteCoord, View.IconType.Information, true);
@@ -511,7 +512,7 @@ namespace ProjectSally.ViewModel
                     if (ret == true)
                     {
                         // プロジェクトで保持しているコーディネイトデータリストを読み込み直す
-                        Model.CoordDataModel.InitCoordList();
+                        CoordDataModel.InitCoordList();
 
                         // コーディネイトデータの再取得
                         InitList();
@@ -690,7 +691,7 @@ namespace ProjectSally.ViewModel
                 }
                 data.Z = z;
             }
-            Model.CoordDataModel.AddCoord(data);
+            CoordDataModel.AddCoord(data);
 
             // 3次元入力フラグ設定
             var reg = ProjectManager.GetContainer<RegInput>();
@@ -702,7 +703,7 @@ namespace ProjectSally.ViewModel
             SetFilter();
 
             // 次の点情報準備
-            var nextData = Model.CoordDataModel.GetNextPoint(data.No);
+            var nextData = CoordDataModel.GetNextPoint(data.No);
             // A nonzero Id means the next point exists and is loaded for editing; otherwise fields
             // clear and only the proposed number and name are shown.
             if (nextData.Id != 0)

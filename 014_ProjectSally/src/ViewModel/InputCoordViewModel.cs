@@ -2,6 +2,7 @@ using System;
 using Melvovex;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.Model;
+using ProjectSally.View;
 using Brimeto.Ssi.Interfaces.DataCollection;
 
 namespace ProjectSally.ViewModel

@@ -141,7 +141,7 @@ namespace ProjectSally.ViewModel
                 // looked up for it.
                 if (InstrumentPoint.Id != 0 && BacksightPoint.Id != 0 && CollimationPoint.Id != 0)
                 {
-                    var existData = Database.Database.Select<DbFieldBook>().Where(x => x.InstrumentId == InstrumentPoint.Id && x.BacksightId == BacksightPoint.Id && x.CollimationId == CollimationPoint.Id).FirstOrDefault();
+                    var existData = Melvovex.Database.Database.Select<DbFieldBook>().Where(x => x.InstrumentId == InstrumentPoint.Id && x.BacksightId == BacksightPoint.Id && x.CollimationId == CollimationPoint.Id).FirstOrDefault();
                     if (existData != null)
                     {
                         HA = existData.HorizontalAngle;
@@ -188,10 +188,10 @@ namespace ProjectSally.ViewModel
                         }
 
                         //視準点は次の点の名称を取得して設定する
-                        int dir = (ProjectManager.GetContainer<RegInput>().Count == INPUT_COUNT.MINUS) ? 1 : -1;
-                        // The next number steps by Displacement: upward unless Count is MINUS,
+                        int dir = (ProjectManager.GetContainer<RegInput>().Count == CountType.DOWN) ? -1 : 1;
+                        // The next number steps by Displacement: upward unless Count is DOWN,
                         // which steps downward. For example, No 10 with Displacement 2 gives 12,
-                        // or 8 under MINUS.
+                        // or 8 under DOWN.
                         var incCoordNo = (CollimationPoint.No + (dir * ProjectManager.GetContainer<RegInput>().Displacement));
                         DbCoordinateExt incCoord = CoordDataModel.CurrentCoordinates.Where(x => x.No == incCoordNo).FirstOrDefault();
                         if (incCoord == null)
@@ -202,7 +202,7 @@ namespace ProjectSally.ViewModel
                             // the current name by the same signed amount, and a default coordinate
                             // is created from it.
                             global::Melvovex.NameMaker.MakeIncrementName(CollimationPoint.Name, (dir * ProjectManager.GetContainer<RegInput>().Displacement), ref incCoordName);
-                            incCoord = CreateDefaultCoord(incCoordNo, incCoordName);
+                            incCoord = new DbCoordinateExt(incCoordNo, incCoordName);
                         }
                         // Setting the sighted point re-runs Interpolation, so a saved reading for
                         // the new triple fills the angles straight away.
@@ -221,7 +221,7 @@ namespace ProjectSally.ViewModel
         /// <returns></returns>
         private DbFieldBook GetExistData()
         {
-            return Database.Database.Select<DbFieldBook>().Where(x => x.InstrumentId == InstrumentPoint.Id && x.BacksightId == BacksightPoint.Id && x.CollimationId == CollimationPoint.Id).FirstOrDefault();
+            return Melvovex.Database.Database.Select<DbFieldBook>().Where(x => x.InstrumentId == InstrumentPoint.Id && x.BacksightId == BacksightPoint.Id && x.CollimationId == CollimationPoint.Id).FirstOrDefault();
         }
 
         /// <summary>

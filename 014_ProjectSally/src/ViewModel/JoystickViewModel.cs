@@ -49,7 +49,7 @@ namespace ProjectSally.ViewModel
         /// </summary>
         private bool _isPrism = ProjectManager.GetContainer<RegInst>().IsPrism;
         private bool _isAutoLockOn =
-            ProjectManager.GetContainer<RegInst>().AutoLockState == Brimeto.Ssi.Interfaces.TotalStation.AutoLockState.AutoLockOn;
+            ProjectManager.GetContainer<RegInst>().AutoLockState == AutoLockState.AutoLockOn;
 
         public JoystickViewModel() : base(PopupType.Joystick)
         {

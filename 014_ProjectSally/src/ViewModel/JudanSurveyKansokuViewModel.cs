@@ -58,13 +58,13 @@ namespace ProjectSally.ViewModel
                 switch (Mode)
                 {
                     case J_KKND.TS:
-                        TsTabVisibility = Visibility.Visible;
-                        LvTabVisibility = Visibility.Collapsed;
+                        TsTabVisibility = System.Windows.Visibility.Visible;
+                        LvTabVisibility = System.Windows.Visibility.Collapsed;
                         TabIndex = 0;
                         break;
                     case J_KKND.LV:
-                        TsTabVisibility = Visibility.Collapsed;
-                        LvTabVisibility = Visibility.Visible;
+                        TsTabVisibility = System.Windows.Visibility.Collapsed;
+                        LvTabVisibility = System.Windows.Visibility.Visible;
                         TabIndex = 1;
                         break;
                 }
@@ -1720,7 +1720,7 @@ namespace ProjectSally.ViewModel
                     Va = AngUtil.RadToDms(vaRad);
 
                     //-- 記録
-                    await RecAndShot("縦断観測");
+                    await RecAndShot("縦断観測", null);
 
                     // The short pause is inserted between recording and playing the sound and
                     // moving on to the next point.
@@ -1746,7 +1746,7 @@ namespace ProjectSally.ViewModel
                     Va = AngUtil.RadToDms(vaRad);
 
                     //-- 記録
-                    await RecAndShot("縦断観測");
+                    await RecAndShot("縦断観測", null);
 
                     await Task.Run(() => System.Threading.Thread.Sleep(100));
 

@@ -85,8 +85,8 @@ namespace ProjectSally.ViewModel
             get => _addBtnVisible;
             set
             {
-                if (value == Visibility.Visible)
-                    UpdateBtnVisible = Visibility.Hidden;
+                if (value == System.Windows.Visibility.Visible)
+                    UpdateBtnVisible = System.Windows.Visibility.Hidden;
                 Set(ref _addBtnVisible, value);
             }
         }
@@ -96,8 +96,8 @@ namespace ProjectSally.ViewModel
             get => _updateBtnVisible;
             set
             {
-                if (value == Visibility.Visible)
-                    AddBtnVisible = Visibility.Hidden;
+                if (value == System.Windows.Visibility.Visible)
+                    AddBtnVisible = System.Windows.Visibility.Hidden;
                 Set(ref _updateBtnVisible, value);
             }
         }
@@ -130,7 +130,7 @@ namespace ProjectSally.ViewModel
                         Tuika = double.NaN;
                 }
                 // Updateボタン更新有効
-                UpdateBtnVisible = Visibility.Visible;
+                UpdateBtnVisible = System.Windows.Visibility.Visible;
                 Set(ref _selectedRow, value);
             }
         }
@@ -234,7 +234,7 @@ namespace ProjectSally.ViewModel
             }
 
             FilePath = string.Empty;
-            AddBtnVisible = Visibility.Visible;
+            AddBtnVisible = System.Windows.Visibility.Visible;
         }
 
         private void SelectFile()
@@ -447,7 +447,7 @@ namespace ProjectSally.ViewModel
         private async void DspAddSok()
         {
             // 追加Btn有効
-            AddBtnVisible = Visibility.Visible;
+            AddBtnVisible = System.Windows.Visibility.Visible;
 
             int cnt = MkSokGridData.Count;
             if (cnt == 0)

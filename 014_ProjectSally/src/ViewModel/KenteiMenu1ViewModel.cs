@@ -44,7 +44,7 @@ namespace ProjectSally.ViewModel
             // Stores all twelve readings under the instrument serial, in the order 5 m, 10 m, far,
             // with face 1 then face 2 for each.
             KenteiDataSerializer.SetParameter(SensorManager.SerialNumber, _ha05mFace1, _va05mFace1, _ha05mFace2, _va05mFace2, _ha10mFace1, _va10mFace1, _ha10mFace2, _va10mFace2, _haInfFace1, _vaInfFace1, _haInfFace2, _vaInfFace2);
-            View.Visibility.IsKenteiMenu1 = false;
+            Visibility.IsKenteiMenu1 = false;
             Popup.Reserve(PopupType.KenteiMenu);
         }
         #endregion

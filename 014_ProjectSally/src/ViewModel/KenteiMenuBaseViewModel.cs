@@ -274,11 +274,11 @@ namespace ProjectSally.ViewModel
             // Any state other than Init leaves check mode and hides both check screens.
             if (e != ConnectionState.Init)
             {
-                if (View.Visibility.IsKenteiMenu1 || View.Visibility.IsKenteiMenu2)
+                if (Visibility.IsKenteiMenu1 || Visibility.IsKenteiMenu2)
                 {
                     MeasureData.IsKenteiMode = false;
-                    View.Visibility.IsKenteiMenu1 = false;
-                    View.Visibility.IsKenteiMenu2 = false;
+                    Visibility.IsKenteiMenu1 = false;
+                    Visibility.IsKenteiMenu2 = false;
                 }
             }
         }
@@ -752,8 +752,8 @@ namespace ProjectSally.ViewModel
         {
             // Leaves check mode and hides both screens before returning to the check menu.
             MeasureData.IsKenteiMode = false;
-            View.Visibility.IsKenteiMenu1 = false;
-            View.Visibility.IsKenteiMenu2 = false;
+            Visibility.IsKenteiMenu1 = false;
+            Visibility.IsKenteiMenu2 = false;
             Popup.Reserve(PopupType.KenteiMenu);
         }
         #endregion privateメソッド

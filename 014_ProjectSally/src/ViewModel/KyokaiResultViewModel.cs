@@ -244,7 +244,7 @@ namespace ProjectSally.ViewModel
             if (BCoord == null)
                 return false;
 
-            kyori = ACoord.CalcHorizontalDistance(BCoord);
+            kyori = Melvovex.TotalStation.Calc.BasicCalc.HorizontalDistance(ACoord.GetPoint(), BCoord.GetPoint());
             kyori = RoundUtility.Distance(kyori);
             return true;
         }

@@ -1,4 +1,4 @@
-using ProjectSally.Extensions;
+using static ProjectSally.Extensions;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.Model;
 using ProjectSally.Properties;

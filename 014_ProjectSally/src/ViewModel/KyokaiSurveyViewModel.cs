@@ -4,7 +4,7 @@ using System.Windows;
 
 using Melvovex.Calc;
 using Melvovex.IO.Framework;
-using ProjectSally.Extensions;
+using static ProjectSally.Extensions;
 using ProjectSally.Model;
 using ProjectSally.Properties;
 using ProjectSally.Ssi;
@@ -97,10 +97,10 @@ namespace ProjectSally.ViewModel
 				// most one input panel shows. Setting Hidden does not cascade, which keeps the
 				// mutual setters from looping.
 				Set(ref _otherPageVisibility, value); 
-				if (value == Visibility.Visible)
+				if (value == System.Windows.Visibility.Visible)
 				{
-					TapePageVisibility = Visibility.Hidden;
-					Hensin3PageVisibility = Visibility.Hidden;
+					TapePageVisibility = System.Windows.Visibility.Hidden;
+					Hensin3PageVisibility = System.Windows.Visibility.Hidden;
 				}
 			}
         }
@@ -112,10 +112,10 @@ namespace ProjectSally.ViewModel
             set
 			{ 
 				Set(ref _tapePageVisibility, value); 
-				if (value == Visibility.Visible)
+				if (value == System.Windows.Visibility.Visible)
 				{
-					OtherPageVisibility = Visibility.Hidden;
-					Hensin3PageVisibility = Visibility.Hidden;
+					OtherPageVisibility = System.Windows.Visibility.Hidden;
+					Hensin3PageVisibility = System.Windows.Visibility.Hidden;
 				}
 			}
         }
@@ -127,10 +127,10 @@ namespace ProjectSally.ViewModel
             set
 			{
 				Set(ref _hensin3PageVisibility, value);
-				if (value == Visibility.Visible)
+				if (value == System.Windows.Visibility.Visible)
 				{
-					OtherPageVisibility = Visibility.Hidden;
-					TapePageVisibility = Visibility.Hidden;
+					OtherPageVisibility = System.Windows.Visibility.Hidden;
+					TapePageVisibility = System.Windows.Visibility.Hidden;
 				}
 			}
         }
@@ -342,7 +342,7 @@ namespace ProjectSally.ViewModel
             {
                 // ２辺夾角観測
                 case ObserveType.Kyokaku:
-                    OtherPageVisibility = Visibility.Visible;
+                    OtherPageVisibility = System.Windows.Visibility.Visible;
                     Title = "２辺夾角観測";
                     // Two pages: page 0 reads point A and page 1 reads point B, so Prev is
                     // disabled on the first page and Next on the last.
@@ -363,7 +363,7 @@ namespace ProjectSally.ViewModel
 
                 // 直接観測
                 case ObserveType.Chokusetsu:
-                    OtherPageVisibility = Visibility.Visible;
+                    OtherPageVisibility = System.Windows.Visibility.Visible;
                     Title = Resources.KyokaiChokusetsu; 
                     _maxPage = 0;
                     InputTitle = Resources.ObservePointB;
@@ -381,25 +381,25 @@ namespace ProjectSally.ViewModel
                     switch (page)
                     {
                         case 0:
-                            OtherPageVisibility = Visibility.Visible;
+                            OtherPageVisibility = System.Windows.Visibility.Visible;
                             InputTitle = Resources.ObservePointA;
                             BtnPrevEnable = false;
                             BtnNextEnable = true;
                             break;
                         case 1:
-                            OtherPageVisibility = Visibility.Visible;
+                            OtherPageVisibility = System.Windows.Visibility.Visible;
                             InputTitle = Resources.ObserveHensin;
                             BtnPrevEnable = true;
                             BtnNextEnable = true;
                             break;
                         case 2:
-                            Hensin3PageVisibility = Visibility.Visible;
+                            Hensin3PageVisibility = System.Windows.Visibility.Visible;
                             InputTitle = Resources.ObserveKikai;
                             BtnPrevEnable = true;
                             BtnNextEnable = true;
                             break;
                         case 3:
-                            OtherPageVisibility = Visibility.Visible;
+                            OtherPageVisibility = System.Windows.Visibility.Visible;
                             InputTitle = Resources.ObservePointB;
                             BtnPrevEnable = true;
                             BtnNextEnable = false;
@@ -409,7 +409,7 @@ namespace ProjectSally.ViewModel
 
                 // テープ観測
                 case ObserveType.Tape:
-                    TapePageVisibility = Visibility.Visible;
+                    TapePageVisibility = System.Windows.Visibility.Visible;
                     Title = Resources.KyokaiTape;
                     _maxPage = 0;
                     InputTitle = Resources.ObserveTape;

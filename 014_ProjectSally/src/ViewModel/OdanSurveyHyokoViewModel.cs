@@ -255,7 +255,7 @@ namespace ProjectSally.ViewModel
             // 追尾継続チェック
             if (_model.GetTrkContinue())
             {
-                var regStakeout = ProjectSally.ViewModel.ProjectManager.GetContainer<ProjectSally.Model.RegStakeout>();
+                var regStakeout = ProjectManager.GetContainer<RegStakeout>();
                 if (regStakeout.ChangeTracking)
                     BaseViewModel.Request<InstrumentStatusViewModel>(BaseViewModel.RequestType.TrkMeasure, null);
             }
@@ -615,7 +615,7 @@ namespace ProjectSally.ViewModel
                 m_IsRecord = false;
                 await StopMeasure();
 
-                await RecAndShot("横断観測");
+                await RecAndShot("横断観測", null);
 
                 // Short pause after recording before advancing.
                 await Task.Run(() => System.Threading.Thread.Sleep(100));

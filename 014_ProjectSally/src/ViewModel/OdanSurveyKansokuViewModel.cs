@@ -167,14 +167,14 @@ namespace ProjectSally.ViewModel
             get { return _fsItems; }
             set { Set<List<double>>(ref _fsItems, value, "FsItems"); }
         }
-        Visibility _tsTabVisibility = Visibility.Collapsed;
+        Visibility _tsTabVisibility = System.Windows.Visibility.Collapsed;
         public Visibility TSTabVisibility
         {
             get { return _tsTabVisibility; }
             set { Set<Visibility>(ref _tsTabVisibility, value, "TSTabVisibility"); }
         }
 
-        Visibility _levellTabVisibility = Visibility.Collapsed;
+        Visibility _levellTabVisibility = System.Windows.Visibility.Collapsed;
         public Visibility LevelTabVisibility
         {
             get { return _levellTabVisibility; }
@@ -298,7 +298,7 @@ namespace ProjectSally.ViewModel
                 if (hoho == SettiType.TSK)
                 {
                     OInput_Work tmp;
-                    if (_model.KansokuRead(0, out tmp) == StatusCode.Normal)
+                    if (_model.KansokuRead(0, out tmp) == ErrorTypes.Normal)
                     {
                         double curHa = MeasureData.HA;
                         double curVA = MeasureData.VA;
@@ -391,7 +391,7 @@ namespace ProjectSally.ViewModel
             OInput_Work data;
             // _Teisei is true when a stored observation exists at idx. That means the screen is
             // editing a recorded point rather than entering a new one.
-            _Teisei = (_model.KansokuRead(idx, out data) == StatusCode.Normal);
+            _Teisei = (_model.KansokuRead(idx, out data) == ErrorTypes.Normal);
 
             // _InsFlg marks a slot created by KansokuIns that has not been recorded yet. FncSet
             // and OnDel rely on it to lock navigation and to allow releasing the slot.
@@ -517,13 +517,13 @@ namespace ProjectSally.ViewModel
             switch (hoho)
             {
                 case KansokuType.TS:
-                    TSTabVisibility = Visibility.Visible;
-                    LevelTabVisibility = Visibility.Collapsed;
+                    TSTabVisibility = System.Windows.Visibility.Visible;
+                    LevelTabVisibility = System.Windows.Visibility.Collapsed;
                     TabIndex = 0;
                     break;
                 case KansokuType.LV:
-                    TSTabVisibility = Visibility.Collapsed;
-                    LevelTabVisibility = Visibility.Visible;
+                    TSTabVisibility = System.Windows.Visibility.Collapsed;
+                    LevelTabVisibility = System.Windows.Visibility.Visible;
                     TabIndex = 1;
                     break;
                 case KansokuType.PL:
@@ -781,7 +781,7 @@ namespace ProjectSally.ViewModel
                 if (retCnt > 0)
                 {
                     DbOdanKessenJoho ksn;
-                    if (OdanKessenSrv.OsrvKsnFindFirst(DanmenSearch.Main, out ksn) == StatusCode.Normal)
+                    if (OdanKessenSrv.OsrvKsnFindFirst(DanmenSearch.Main, out ksn) == ErrorTypes.Normal)
                     {
                         do
                         {
@@ -809,7 +809,7 @@ namespace ProjectSally.ViewModel
                                 }
                             }
                         }
-                        while (OdanKessenSrv.OsrvKsnFindNext(out ksn) == StatusCode.Normal);
+                        while (OdanKessenSrv.OsrvKsnFindNext(out ksn) == ErrorTypes.Normal);
                     }
                 }
             }

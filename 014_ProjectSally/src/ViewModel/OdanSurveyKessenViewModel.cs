@@ -4,7 +4,7 @@ using ProjectSally.Common;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.Estimate;
 using ProjectSally.Model;
-using ProjectSally.Model.OdanSurvey;
+using static ProjectSally.Model.OdanSurvey;
 using ProjectSally.Properties;
 using ProjectSally.View;
 

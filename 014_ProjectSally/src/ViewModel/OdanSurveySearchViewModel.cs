@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using ProjectSally.Model;
-using ProjectSally.Model.OdanSurvey;
+using static ProjectSally.Model.OdanSurvey;
 
 namespace ProjectSally.ViewModel
 {

@@ -7,7 +7,7 @@ using ProjectSally.View;
 using ProjectSally.Controls;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.Model;
-using ProjectSally.Model.OdanSurvey;
+using static ProjectSally.Model.OdanSurvey;
 using ProjectSally.Model.PlaneSurvey;
 using ProjectSally.Ssi;
 using ProjectSally.Properties;

@@ -1,6 +1,6 @@
 using ProjectSally.View;
 using ProjectSally.Model;
-using ProjectSally.Model.OdanSurvey;
+using static ProjectSally.Model.OdanSurvey;
 using ProjectSally.Ssi;
 using ProjectSally.Properties;
 using ProjectSally.DatabaseExtensions;

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Brimeto.Ssi.Connection;
-using static ProjectSally.MessageDefine;
 
 namespace ProjectSally.ViewModel
 {
@@ -724,7 +723,7 @@ namespace ProjectSally.ViewModel
             AutoDataClear();
 
             //座標チェック
-            if (await BaseViewModel.Popup.ShowAsync<bool>(PopupType.PlaneSurveyAccuracyCheck, null, PopupType.PlaneSurveySetting, PopupType.PlaneSurveyPrismSetting))
+            if (await BaseViewModel.Popup.ShowAsync<bool>(PopupType.PlaneSurveyAccuracyCheck, null, new[] { PopupType.PlaneSurveySetting, PopupType.PlaneSurveyPrismSetting }))
             {
                 //計測ステータスの更新
                 if (_instance.SearchPoint == null)

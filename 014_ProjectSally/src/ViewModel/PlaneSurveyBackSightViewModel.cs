@@ -205,7 +205,7 @@ namespace ProjectSally.ViewModel
                     {
                         if (res.Value)
                         {
-                            if (await Popup.ShowAsync<bool>(PopupType.PlaneSurveyAccuracyCheck, null, PopupType.PlaneSurveySetting, PopupType.PlaneSurveyPrismSetting))
+                            if (await Popup.ShowAsync<bool>(PopupType.PlaneSurveyAccuracyCheck, null, new[] { PopupType.PlaneSurveySetting, PopupType.PlaneSurveyPrismSetting }))
                             {
                                 if (_parentModel.SearchPoint == null)
                                 {

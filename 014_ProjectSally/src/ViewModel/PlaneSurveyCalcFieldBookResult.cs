@@ -4,7 +4,7 @@ using Melvovex.TotalStation.Calc.Pairwise;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.Model;
 using Melvovex.TotalStation.Calc;
-using CoordDataModel = ProjectSally.DataModel.CoordDataModel;
+using CoordDataModel = ProjectSally.Model.CoordDataModel;
 
 namespace ProjectSally.ViewModel
 {

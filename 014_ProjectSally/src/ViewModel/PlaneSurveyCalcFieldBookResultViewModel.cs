@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Win32;
 using ProjectSally.Pages;
+using ProjectSally.Model;
 using ProjectSally.Model.Propetry;
 using ProjectSally.ViewModel.Common;
 

@@ -5,7 +5,6 @@ using ProjectSally.Properties;
 using System;
 using System.Collections.Generic;
 
-using DbTableCoord = Melvovex.Database.DbTableCoord;
 
 namespace ProjectSally.ViewModel
 {

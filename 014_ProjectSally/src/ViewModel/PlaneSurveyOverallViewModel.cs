@@ -182,18 +182,18 @@ namespace ProjectSally.ViewModel
             {
                 if (list.Count == 0)
                 {
-                    instCoord = new DbCoordinateExt(ts.InstCoordNo, "", 0, 0);
+                    instCoord = new DbCoordinateExt(ts.InstCoordNo, "") { X = 0, Y = 0 };
                 }
                 else
                 {
-                    instCoord = new DbCoordinateExt(ts.InstCoordNo, "", list[0].Coordinate.X, list[0].Coordinate.Y);
+                    instCoord = new DbCoordinateExt(ts.InstCoordNo, "") { X = list[0].Coordinate.X, Y = list[0].Coordinate.Y };
                 }
             }
             if (backsight == null || !backsight.IsValid)
             {
                 // If the backsight has no valid coordinate, it is drawn 10 units to +X of the
                 // station, so directions are then relative to +X.
-                backsight = new DbCoordinateExt(backsiteData.CoordNo, "", instCoord.X + 10, instCoord.Y);
+                backsight = new DbCoordinateExt(backsiteData.CoordNo, "") { X = instCoord.X + 10, Y = instCoord.Y };
             }
 
             // Index of the station entry; the dashed backsight line and the measured-point lines

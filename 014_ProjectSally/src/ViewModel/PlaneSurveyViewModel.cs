@@ -57,7 +57,7 @@ namespace ProjectSally.ViewModel
 
         private async void InputRodeInfo()
         {
-            var res = await Popup.ShowAsync<DbRodeInfo>(PopupType.PlaneSurveyRodeInfoInput, GetPart(), PopupType.PlaneSurveyAccuracyRodeInfoResult);
+            var res = await Popup.ShowAsync<DbRodeInfo>(PopupType.PlaneSurveyRodeInfoInput, GetPart(), new[] { PopupType.PlaneSurveyAccuracyRodeInfoResult });
             if (res != null)
             {
                 // The first save makes a new part when none exists, so route info always has a

@@ -112,7 +112,7 @@ namespace ProjectSally.ViewModel
                         if (ret.Value)
                         {
                             // 追加精度確認へ
-                            if (await BaseViewModel.Popup.ShowAsync<bool>(PopupType.PlaneSurveyAccuracyCheck, null, PopupType.PlaneSurveySetting, PopupType.PlaneSurveyPrismSetting))
+                            if (await BaseViewModel.Popup.ShowAsync<bool>(PopupType.PlaneSurveyAccuracyCheck, null, new[] { PopupType.PlaneSurveySetting, PopupType.PlaneSurveyPrismSetting }))
                             {
                                 if (_parentModel.SearchPoint == null)
                                 {

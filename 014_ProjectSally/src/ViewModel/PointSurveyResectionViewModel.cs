@@ -5,14 +5,14 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using Melvovex.Database;
+using Melvovex.TotalStation.Calc;
 using Melvovex.TotalStation.Calc.Resection;
-using ProjectSally.Database;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.Device;
 using ProjectSally.Model;
 using ProjectSally.Properties;
 using ProjectSally.Ssi;
-using ProjectSally.Utility;
+using static ProjectSally.Utility;
 using ProjectSally.View;
 using Melvovex.Calc;
 using VALTAVIO_GUIDER_3D;
@@ -662,7 +662,7 @@ namespace ProjectSally.ViewModel
 
             // This runs after CreateStation, because the true height is read from the new station.
             InstrumentData.LastInstrumentHeight = Model.Station.GetTrueHeight();
-            InstrumentData.SetGz(MeasuredPoints.Where(x => x.IsUse).First().ResectionData.Ha, Model.IsBottomNotch);
+            InstrumentData.SetGz(MeasuredPoints.Where(x => x.IsUse).First().ResectionData.Ha, Model.IsBottomNotch, false);
 
             // The resection header is inserted first so that its Id can be given to every stored
             // measurement.

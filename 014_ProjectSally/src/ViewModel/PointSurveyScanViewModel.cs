@@ -457,7 +457,7 @@ namespace ProjectSally.ViewModel
 
                         if (Ssi.TiltManager.IsEnabledCompensator)
                         {
-                            if (Ssi.TiltManager.CurrentTiltState != Brimeto.Ssi.Interfaces.Utilities.Tilt.TiltState.InCompensatorRange)
+                            if (Ssi.TiltManager.CurrentTiltState != Brimeto.Ssi.Interfaces.Tilt.TiltState.InCompensatorRange)
                             {
                                 // The scan is refused while the compensator is enabled and the
                                 // tilt is outside its range. InvalidOperationException selects the
@@ -698,7 +698,7 @@ namespace ProjectSally.ViewModel
                 {
                     if (Ssi.TiltManager.IsEnabledCompensator)
                     {
-                        if (Ssi.TiltManager.CurrentTiltState != Brimeto.Ssi.Interfaces.Utilities.Tilt.TiltState.InCompensatorRange)
+                        if (Ssi.TiltManager.CurrentTiltState != Brimeto.Ssi.Interfaces.Tilt.TiltState.InCompensatorRange)
                         {
                             throw new InvalidOperationException();
                         }
@@ -770,7 +770,7 @@ namespace ProjectSally.ViewModel
             while (true)
             {
                 await Task.Delay(10);
-                isTiltOut = Ssi.TiltManager.CurrentTiltState != Brimeto.Ssi.Interfaces.Utilities.Tilt.TiltState.InCompensatorRange;
+                isTiltOut = Ssi.TiltManager.CurrentTiltState != Brimeto.Ssi.Interfaces.Tilt.TiltState.InCompensatorRange;
                 if (isTiltOut || idx++ > 100)
                 {
                     break;

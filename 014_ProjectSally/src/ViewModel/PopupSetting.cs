@@ -237,8 +237,8 @@ namespace ProjectSally.ViewModel
         /// </summary>
         public static readonly Dictionary<Calculation, string> CalcTypeTexts = new Dictionary<Calculation, string>
         {
-            {Calculation.Rounding , Resources.RoundProcess } ,
-            {Calculation.Floating , Resources.FloatingProcess } ,
+            {Calculation.ROUND , Resources.RoundProcess } ,
+            {Calculation.FLOAT , Resources.FloatingProcess } ,
         };
 
         /// <summary>
@@ -742,7 +742,7 @@ namespace ProjectSally.ViewModel
         private void TurnTo()
         {
             // The return value is dropped. The offsets are applied whatever it is.
-            _ = MeasureData.GetKenteiOffset(out var hOffset, out double vOffset);
+            MeasureData.GetKenteiOffset(out var hOffset, out double vOffset);
             if (!double.IsNaN(HorizontalAngle) && !double.IsNaN(VerticalAngle))
             {
                 // The entered vertical angle is in DMS. It is converted to radians, passed through
@@ -781,7 +781,7 @@ namespace ProjectSally.ViewModel
         /// </summary>
         private void TurnHorizontalZero()
         {
-            _ = MeasureData.GetKenteiOffset(out var hOffset, out double vOffset);
+            MeasureData.GetKenteiOffset(out var hOffset, out double vOffset);
             if(MeasureData.VA > Math.PI)
             {
                 hOffset = -hOffset;
@@ -791,7 +791,7 @@ namespace ProjectSally.ViewModel
 
         private void TurnVerticalFront()
         {
-            _ = MeasureData.GetKenteiOffset(out var hOffset, out double vOffset);
+            MeasureData.GetKenteiOffset(out var hOffset, out double vOffset);
             // The front position is 90° normally and 270° when the image is flipped, plus the
             // vertical correction.
             ServoManager.TurnToVertical((VisionManager.Container.IsImageFlipped ? 270d : 90d).ToRadians() + vOffset, TurnCallback);
@@ -799,7 +799,7 @@ namespace ProjectSally.ViewModel
 
         private void FaceHorizontal()
         {
-            _ = MeasureData.GetKenteiOffset(out var hOffset, out var _);
+            MeasureData.GetKenteiOffset(out var hOffset, out var _);
             if (MeasureData.VA > Math.PI)
             {
                 hOffset = -hOffset;
@@ -814,7 +814,7 @@ namespace ProjectSally.ViewModel
 
         private void FaceVertical()
         {
-            _ = MeasureData.GetKenteiOffset(out var _, out var vOffset);
+            MeasureData.GetKenteiOffset(out var _, out var vOffset);
             // Adds half a turn to the raw vertical angle with the same wrap. For example, 1.5
             // becomes about 4.64, and 5.0 becomes about 1.86.
             var va = MeasureData.RawVA + Math.PI;

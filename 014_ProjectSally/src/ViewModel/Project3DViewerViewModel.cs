@@ -15,6 +15,7 @@ using BrimetoCSI.Jxl.Survey;
 using ProjectSally.Sde.ModelObject;
 using ProjectSally.Model;
 using Melvovex.TotalStation.Calc;
+using Database = Melvovex.Database.Database;
 
 namespace ProjectSally.ViewModel
 {
@@ -566,7 +567,7 @@ namespace ProjectSally.ViewModel
                 }
             }
             // The updated visibility map is stored without triggering a save.
-            ProjectManager.SetContainer<RegScan>(container, checkSave: false);
+            ProjectManager.SetContainer<RegScan>(container, doFlush: false);
 
             // Setting the list to null first forces bindings to drop the old list before the new
             // one is shown.

@@ -64,16 +64,16 @@ namespace ProjectSally.ViewModel
             // shows as an empty string rather than failing.
             switch ((ScanType)DbData.FrameType)//!スキャン領域の種類で分岐
             {
-                case ScanType.ScanType_Ring://リング型
+                case ScanType.FullCircle://リング型
                     return Resources.Ring;
 
-                case ScanType.ScanType_Rect://矩形
+                case ScanType.Rectangle://矩形
                     return Resources.Rectangular;
 
-                case ScanType.ScanType_Poly://ポリゴン型
+                case ScanType.Polygon://ポリゴン型
                     return Resources.Polygonal;
 
-                case ScanType.ScanType_Dome://ドーム
+                case ScanType.FullDome://ドーム
                     return Resources.Dome;
             }
             return "";

@@ -454,7 +454,7 @@ namespace ProjectSally.ViewModel
         protected bool GetPoint(DbCoordinateExt point)
         {
             DbCoordinateExt p = null;
-            if (ProjectManager.GetContainer<RegInput>().Input == Define.InputType.No)
+            if (ProjectManager.GetContainer<RegInput>().Input == InputType.No)
             {
                 p = CoordDataModel.GetPoint(point.No);
             }

@@ -119,7 +119,7 @@ namespace ProjectSally.ViewModel
             InstrumentData.LastInstrumentPoint = Model.InstrumentPoint;
             InstrumentData.LastInstrumentHeight = Model.InstrumentHeight;
             InstrumentData.LastBacksightPoint = Model.BacksightPoint;
-            InstrumentData.SetGz(MeasureData.HA, false);
+            InstrumentData.SetGz(MeasureData.HA, false, false);
 
             // 随開情報の新規登録
             // 前測点登録

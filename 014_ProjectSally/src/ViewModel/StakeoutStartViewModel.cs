@@ -50,7 +50,7 @@ namespace ProjectSally.ViewModel
             }
             set
             {
-                Set(() => StakeoutPointList, ref _stakeoutPointList, value);
+                Set(ref _stakeoutPointList, value);
             }
         }
 

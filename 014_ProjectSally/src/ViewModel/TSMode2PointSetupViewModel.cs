@@ -1,6 +1,5 @@
-using ProjectSally.Database;
 using ProjectSally.DatabaseExtensions;
-using ProjectSally.Extensions;
+using static ProjectSally.Extensions;
 using ProjectSally.Model;
 using ProjectSally.Properties;
 using ProjectSally.Ssi;

@@ -1,4 +1,3 @@
-using ProjectSally.Melvovex;
 using ProjectSally.Model;
 using ProjectSally.Properties;
 using ProjectSally.View;

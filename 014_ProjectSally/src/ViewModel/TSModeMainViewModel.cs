@@ -539,8 +539,8 @@ namespace ProjectSally.ViewModel
 				{
 					// 座標上書きで使用するための取得
 					var c = reg.Input == InputType.No
-						? Database.Database.SelectFirst<DbCoordinateExt>(Melvovex.Database.WhereSelector.Gen("No", zno))
-						: Database.Database.SelectFirst<DbCoordinateExt>(Melvovex.Database.WhereSelector.Gen("Name", znm));
+						? Melvovex.Database.Database.SelectFirst<DbCoordinateExt>(Melvovex.Database.WhereSelector.Gen("No", zno))
+						: Melvovex.Database.Database.SelectFirst<DbCoordinateExt>(Melvovex.Database.WhereSelector.Gen("Name", znm));
 					if (c != null)
 					{
 						// The && clauses bind tighter than ||. By number, an existing point counts

@@ -1,6 +1,5 @@
 using Melvovex;
 using ProjectSally.DatabaseExtensions;
-using ProjectSally.Melvovex;
 using ProjectSally.Model;
 using ProjectSally.Properties;
 using ProjectSally.View;

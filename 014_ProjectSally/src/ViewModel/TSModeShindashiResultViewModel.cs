@@ -286,8 +286,8 @@ namespace ProjectSally.ViewModel
             {
                 // 上書き前の名称検索処理
                 DbCoordinateExt beforeZa = (reg.Input == InputType.No) ?
-                    Melvovex.Database.Database.SelectFirst<DbCoordinateExt>(Melvovex.Database.WhereSelector.Gen(DbCoordinateExt.Cols.No, zno, Melvovex.Database.Comparison.Equal)) :
-                    Melvovex.Database.Database.SelectFirst<DbCoordinateExt>(Melvovex.Database.WhereSelector.Gen(DbCoordinateExt.Cols.Name, znm, Melvovex.Database.Comparison.Equal));
+                    Melvovex.Database.Database.SelectFirst<DbCoordinateExt>(Melvovex.Database.WhereSelector.Gen("No", zno, Melvovex.Database.Comparison.Equal)) :
+                    Melvovex.Database.Database.SelectFirst<DbCoordinateExt>(Melvovex.Database.WhereSelector.Gen("Name", znm, Melvovex.Database.Comparison.Equal));
 
                 // 上書き前の座標が有効な値である場合は確認する
                 if (beforeZa != null)

@@ -109,7 +109,7 @@ namespace ProjectSally.ViewModel
 				// hidden only after the result message has been shown.
 				await Task.Run(async () =>
 				{
-					var ret = Model.CoordDataModel.DeleteCoord(CoordDataModel.CurrentCoordinates);
+					var ret = CoordDataModel.DeleteCoord(CoordDataModel.CurrentCoordinates);
 					await App.Information(Properties.Resources.CoordInit, ret ? Properties.Resources.AlertEndInitialize : Properties.Resources.AlertFailedToInitialize);
 					Progress.Hide();
 				});
@@ -147,7 +147,7 @@ namespace ProjectSally.ViewModel
 				{
 					// The list is rebuilt after the delete whether or not it succeeded. The result
 					// flag only picks the message.
-					var ret = Database.Database.Delete(Model.FieldBookDataModel.Instance().CurrentFieldBooks);
+					var ret = Melvovex.Database.Database.Delete(Model.FieldBookDataModel.Instance().CurrentFieldBooks);
 					Model.FieldBookDataModel.Instance().InitFieldBookList();
 					await App.Information(Properties.Resources.FieldBookInit, ret ? Properties.Resources.AlertEndInitialize : Properties.Resources.AlertFailedToInitialize);
 					Progress.Hide();

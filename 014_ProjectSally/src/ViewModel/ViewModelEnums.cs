@@ -94,4 +94,154 @@ namespace ProjectSally.ViewModel
         Start,
         End,
     }
+
+    /// <summary>
+    /// Survey method of a cross-section route (stored as an int in the benchmark record).
+    /// </summary>
+    public enum JudanKansokuType
+    {
+        KETSUGO,
+        HEIGO,
+        KAIHO,
+    }
+
+    public enum ZengoType
+    {
+        Front,
+        Rear,
+    }
+
+    /// <summary>
+    /// Stored mode of the area angle setting: 0 All, 1 Specific, 2 Focus.
+    /// </summary>
+    public enum KakusetType
+    {
+        All = 0,
+        Specific = 1,
+        Focus = 2,
+    }
+
+    /// <summary>
+    /// How converted coordinates are saved (the stored 0 and 1).
+    /// </summary>
+    public enum SaveType
+    {
+        Overwrite = 0,
+        Register = 1,
+    }
+
+    public enum TurnTo
+    {
+        Right,
+        Down,
+        Left,
+        Up,
+    }
+
+    /// <summary>
+    /// The function keys of the program screens: F1 is the left button (0), F6 the right one (5).
+    /// </summary>
+    public static class Button
+    {
+        public const int F1 = 0;
+        public const int F2 = 1;
+        public const int F3 = 2;
+        public const int F4 = 3;
+        public const int F5 = 4;
+        public const int F6 = 5;
+    }
+
+    /// <summary>
+    /// The same function keys numbered from 1 (BTN1 is button 0).
+    /// </summary>
+    public enum DialogButtonID
+    {
+        BTN1 = 0,
+        BTN2,
+        BTN3,
+        BTN4,
+        BTN5,
+        BTN6,
+    }
+
+    /// <summary>
+    /// The two pages of the stakeout guidance screen.
+    /// </summary>
+    public enum StakeoutGuidancePage
+    {
+        Guidance,
+        Distance,
+    }
+
+    /// <summary>
+    /// The loop counters of the cross-section calculation run.
+    /// </summary>
+    public class EventIdx
+    {
+        public int kk;
+        public int ii;
+        public int jj;
+        public int kcnt;
+    }
+}
+
+namespace ProjectSally.Model
+{
+    public enum JudanSeekType
+    {
+        STN,
+        TUI,
+    }
+
+    public enum KikaiSelectType
+    {
+        All,
+        Specifiyied,
+    }
+}
+
+namespace ProjectSally.Controls
+{
+    /// <summary>
+    /// Marks and lines of the overview drawings (<see cref="VisualData"/>).
+    /// </summary>
+    public enum Design
+    {
+        Rectangle,
+        Ellipse,
+        Circle,
+        Triangle,
+        InvertedTriangle,
+        Cross,
+        Plus,
+        Stakeout,
+        StakeoutCompleted,
+    }
+
+    public enum Connect
+    {
+        Normal,
+        Dash,
+    }
+}
+
+namespace CommonPacket
+{
+    /// <summary>
+    /// Measuring state: 0 standard off, 1 standard on, 2 tracking off, 3 tracking on.
+    /// </summary>
+    public enum MeasureState
+    {
+        StandardOff = 0,
+        StandardOn = 1,
+        TrackingOff = 2,
+        TrackingOn = 3,
+    }
+
+    public enum DisplayMode
+    {
+        AVD,
+        AEh,
+        LEP,
+    }
 }

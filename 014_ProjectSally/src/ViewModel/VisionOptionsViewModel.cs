@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Melvovex.Shared.Message;
 using ProjectSally.Model;
 using ProjectSally.Ssi;
-using ProjectSally.Tools;
 using Brimeto.Ssi.Interfaces.Vision.Image;
 
 namespace ProjectSally.ViewModel

@@ -578,7 +578,7 @@ namespace ProjectSally.ViewModel
         await StopMeasure();
         Ha = AngUtil.RadToDms(MeasureData.HA);
         Va = AngUtil.RadToDms(MeasureData.VA);
-        await RecAndShot("横断観測");
+        await RecAndShot("横断観測", null);
         // A short pause after recording, then the result is saved and the screen moves on through
         // the Next handler.
         await Task.Run(() => System.Threading.Thread.Sleep(100));
