@@ -592,14 +592,14 @@ namespace ProjectSally.ViewModel
 
                 if (!Double.IsNaN(MeasureData.HD))
                 {
-                    StakeoutDirection direction = _baseData.HorizontalDistanceDirection(MeasureData.HD, ref tempHd);
+                    StakeoutDirection direction = _baseData.HorizontalDistanceDirection(MeasureData.HD, out tempHd);
                     if (ProjectManager.GetContainer<RegStakeout>().ViewFromPrism)
                     {
-                        IsBack_Hd = direction == StakeoutDirection.Forward;
+                        IsBack_Hd = direction == StakeoutDirection.Front;
                     }
                     else
                     {
-                        IsBack_Hd = direction != StakeoutDirection.Forward;
+                        IsBack_Hd = direction != StakeoutDirection.Front;
                     }
                     if (Math.Abs(tempHd) < D_EMPTY)
                     {
@@ -613,7 +613,7 @@ namespace ProjectSally.ViewModel
                 {
                     if (!Double.IsNaN(MeasureData.VD))
                     {
-                        StakeoutDirection direction = _baseData.VerticalDistanceDirection(MeasureData.VD, ref tempVd);
+                        StakeoutDirection direction = _baseData.VerticalDistanceDirection(MeasureData.VD, out tempVd);
                         // Set from the vertical distance direction. The up/down block below sets
                         // it again from its own result.
                         IsDown_Ud = direction == StakeoutDirection.Down;
@@ -627,7 +627,7 @@ namespace ProjectSally.ViewModel
 
                 if (!Double.IsNaN(MeasureData.RawHA))
                 {
-                    StakeoutDirection direction = _baseData.LeftRightDirection(MeasureData.RawHA, ref tempLd);
+                    StakeoutDirection direction = _baseData.LeftRightDirection(MeasureData.RawHA, out tempLd);
                     if (ProjectManager.GetContainer<RegStakeout>().ViewFromPrism)
                     {
                         IsRight_Lr = direction == StakeoutDirection.Right;
@@ -648,17 +648,17 @@ namespace ProjectSally.ViewModel
 
                 if (!Double.IsNaN(MeasureData.RawHA) && !Double.IsNaN(MeasureData.HD))
                 {
-                    StakeoutDirection direction = _baseData.FrontBackDirection(MeasureData.RawHA, MeasureData.HD, ref tempFd);
+                    StakeoutDirection direction = _baseData.FrontBackDirection(MeasureData.RawHA, MeasureData.HD, out tempFd);
                     // IsBack_Fb follows the raw direction, while the icon flag follows the
                     // ViewFromPrism setting.
-                    IsBack_Fb = direction == StakeoutDirection.Backward;
+                    IsBack_Fb = direction == StakeoutDirection.Back;
                     if (ProjectManager.GetContainer<RegStakeout>().ViewFromPrism)
                     {
-                        IsBack_Fb_Icon = direction == StakeoutDirection.Backward;
+                        IsBack_Fb_Icon = direction == StakeoutDirection.Back;
                     }
                     else
                     {
-                        IsBack_Fb_Icon = direction != StakeoutDirection.Backward;
+                        IsBack_Fb_Icon = direction != StakeoutDirection.Back;
                     }
                     if (Math.Abs(tempFd) < D_EMPTY)
                     {
@@ -679,7 +679,7 @@ namespace ProjectSally.ViewModel
                 {
                     if (!Double.IsNaN(MeasureData.VD))
                     {
-                        StakeoutDirection direction = _baseData.UpDownDirection(MeasureData.VD, ref tempUdd);
+                        StakeoutDirection direction = _baseData.UpDownDirection(MeasureData.VD, out tempUdd);
                         IsDown_Ud = direction == StakeoutDirection.Down;
                         if (Math.Abs(tempUdd) < D_EMPTY)
                         {

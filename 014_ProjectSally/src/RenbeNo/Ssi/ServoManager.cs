@@ -323,6 +323,7 @@ namespace ProjectSally.Ssi
                         }
                         catch (Exception ex)
                         {
+                            SensorManager.CompleteWorker();
                             SensorManager.ErrorExt(ex, "BeginTurnTo()");
                         }
                     });

@@ -1,0 +1,39 @@
+// Stand-in for the maker's instrument driver: runs the work behind the Begin/End method pairs of the simulated
+// instrument's features.
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
+{
+    internal static class AsyncWork
+    {
+        /// <summary>Runs the work on the thread pool; the callback gets the task, whose AsyncState is the state.</summary>
+        public static IAsyncResult Begin(Action work, AsyncCallback callback, object state)
+        {
+            var task = Task.Factory.StartNew(_ => work(), state, CancellationToken.None, TaskCreationOptions.DenyChildAttach, TaskScheduler.Default);
+            if (callback != null)
+                task.ContinueWith(t => callback(t), TaskScheduler.Default);
+            return task;
+        }
+
+        public static IAsyncResult Begin<T>(Func<T> work, AsyncCallback callback, object state)
+        {
+            var task = Task.Factory.StartNew(_ => work(), state, CancellationToken.None, TaskCreationOptions.DenyChildAttach, TaskScheduler.Default);
+            if (callback != null)
+                task.ContinueWith(t => callback(t), TaskScheduler.Default);
+            return task;
+        }
+
+        /// <summary>Waits for the work to end and throws what it threw.</summary>
+        public static void End(IAsyncResult asyncResult)
+        {
+            ((Task)asyncResult).GetAwaiter().GetResult();
+        }
+
+        public static T End<T>(IAsyncResult asyncResult)
+        {
+            return ((Task<T>)asyncResult).GetAwaiter().GetResult();
+        }
+    }
+}
