@@ -102,3 +102,5 @@ namespace VALTAVIO_GUIDER_3D { }
 namespace CartoGIS.Utils { }
 namespace CartridgeClass { }
 namespace Microsoft.WindowsAPICodePack.Dialogs { }
+// Imported by the screens (BaseCalibration markup).
+namespace ProjectSally.View.Popup { }

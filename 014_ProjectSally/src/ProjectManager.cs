@@ -548,7 +548,7 @@ namespace ProjectSally
         /// <summary>
         /// フォルダーサイズを取得する関数
         /// </summary>
-        public static long GetDirectorySize(DirectoryInfo dirInfo, bool isRoot)
+        public static long GetDirectorySize(DirectoryInfo dirInfo, bool directoryOnly)
         {
             long size = 0;
 

@@ -55,5 +55,12 @@ namespace Melvovex {
             }
             return name;
         }
+
+        /// <summary>
+        /// True when the name holds no character that a file or folder name cannot hold.
+        /// </summary>
+        public static bool CheckInvalidChar(string name) {
+            return string.IsNullOrEmpty(name) || name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+        }
     }
 }

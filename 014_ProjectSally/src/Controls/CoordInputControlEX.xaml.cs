@@ -15,6 +15,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using InputType = ProjectSally.ViewModel.InputType;
 using System.Windows.Media;
 using Melvovex.Trimweb.Contracts.Portable;
 

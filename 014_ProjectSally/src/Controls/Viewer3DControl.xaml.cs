@@ -9,8 +9,6 @@ using System.Windows.Media.Media3D;
 using HelixToolkit.Wpf.SharpDX;
 using Melvovex.Calc;
 using Melvovex.Database;
-using Melvovex.DllHelper;
-using Melvovex.Enum;
 using Melvovex.TotalStation.Calc;
 using ProjectSally;
 using ProjectSally.DatabaseExtensions;
@@ -22,7 +20,9 @@ using Brimeto.Extension;
 using Brimeto.Ssi;
 using Brimeto.Sde;
 using Brimeto.Sde.SdeCommonEnums;
-using Brimeto.Sde.ScanId;
+using static Brimeto.Sde.ScanId;
+using Database = Melvovex.Database.Database;
+using PerspectiveCamera = HelixToolkit.Wpf.SharpDX.PerspectiveCamera;
 
 namespace ProjectSally.Controls
 {
@@ -325,7 +325,7 @@ namespace ProjectSally.Controls
                             }
                             newCloud.SetOrientation(orient);
 
-                            Model m = new Model(newCloud);
+                            Brimeto.Sde.Model m = new Brimeto.Sde.Model(newCloud);
 
                             var regCommon = ProjectManager.GetContainer<RegCommon>();
                             var colorMode = (SdeColorMode)(int)regCommon.ScanColorMode;

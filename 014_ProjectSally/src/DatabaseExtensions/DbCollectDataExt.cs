@@ -4,7 +4,7 @@ using Melvovex.Database;
 namespace ProjectSally.DatabaseExtensions
 {
     /// <summary>
-    /// Point observed from a part's stakeout station (angles in radians); EndFlg marks a finished (result) point.
+    /// Point observed from a part's stakeout station (angles in radians); EndFlg marks a finished (result) point, the Diff columns its stakeout residuals.
     /// </summary>
     public class DbCollectDataExt : DbTableBase
     {
@@ -24,6 +24,12 @@ namespace ProjectSally.DatabaseExtensions
         public double PrismConstant { get; set; }
         [DbColumn(Column = DbColumn.Boolean, IsNotNull = true)]
         public bool EndFlg { get; set; }
+        [DbColumn(Column = DbColumn.Real, IsNotNull = true)]
+        public double LeftRightDiff { get; set; }
+        [DbColumn(Column = DbColumn.Real, IsNotNull = true)]
+        public double HeightDiff { get; set; }
+        [DbColumn(Column = DbColumn.Real, IsNotNull = true)]
+        public double FrontBackDiff { get; set; }
 
         public DbCollectDataExt() { }
 

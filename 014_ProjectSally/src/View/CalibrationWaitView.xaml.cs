@@ -1,13 +1,7 @@
 using ProjectSally.Model;
 using System.Windows;
 using System.Windows.Controls;
-using BL;
-using Achievement;
 using ProjectSally.ViewModel;
-using Message;
-using ProjectSally.EasyMesureManageMents;
-using ProjectSally.ReadFile;
-using ProjectSally.Util;
 
 namespace ProjectSally.View
 {

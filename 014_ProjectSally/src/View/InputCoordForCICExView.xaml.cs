@@ -5,6 +5,7 @@ using System.Windows.Input;
 
 using ProjectSally.Model;
 using ProjectSally.ViewModel;
+using InputType = ProjectSally.ViewModel.InputType;
 
 namespace ProjectSally.View
 {

@@ -5,6 +5,7 @@ using System.Windows.Input;
 
 using ProjectSally.Model;
 using ProjectSally.ViewModel;
+using InputType = ProjectSally.ViewModel.InputType;
 
 namespace ProjectSally.View
 {
@@ -48,7 +49,7 @@ namespace ProjectSally.View
                 {
                     switch (DataContext)
                     {
-                        case InputCoordForCICExViewModel vm:
+                        case InputCoordForCICViewModel vm:
                             vm.No = select.No;
                             vm.Name = select.Name;
                             vm.X = select.X;

@@ -1,11 +1,6 @@
 using ProjectSally.Model;
-using ProjectSally.Popup;
 using System.Windows;
 using System.Windows.Controls;
-using BL;
-using Message;
-using Achievement;
-using ProjectSally.Resource;
 
 namespace ProjectSally.View
 {

@@ -1,11 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using ProjectSally.Resource;
-using Message;
-using ProjectSally.Popup;
 using ProjectSally.Model;
-using ProjectSally.Mate;
-using ProjectSally.Mate.Model;
 
 namespace ProjectSally.View
 {

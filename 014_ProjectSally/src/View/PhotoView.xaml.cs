@@ -2,7 +2,6 @@ using MessageDefine;
 using ProjectSally.Properties;
 using ProjectSally.Ssi;
 using ProjectSally.View.Popup;
-using ProjectSally.ViewModel.Popup;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -13,7 +12,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Melvovex.Shared.Extension;
-using ProjectSally.Util;
 
 namespace ProjectSally.View
 {

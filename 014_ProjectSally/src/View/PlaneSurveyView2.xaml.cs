@@ -3,9 +3,7 @@ using System.Windows.Controls;
 using Melvovex.NET;
 using Melvovex.NET.TotalStation;
 using ProjectSally.Controls;
-using ProjectSally.InfoAccess;
-using ProjectSally.Utility;
-using ProjectSally.ViewModel.MainMenu.Program.PlaneSurvey;
+using static ProjectSally.Utility;
 
 namespace ProjectSally.View
 {

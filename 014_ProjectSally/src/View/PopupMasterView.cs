@@ -2,6 +2,7 @@ using ProjectSally.Model;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using Button = System.Windows.Controls.Button;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
 using MessageDefine;
@@ -9,7 +10,6 @@ using System.Windows.Input;
 using System.Windows.Shapes;
 using ProjectSally.ViewModel;
 using Point = System.Windows.Point;
-using Melvovex.Utility;
 
 namespace ProjectSally.View
 {

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Button = System.Windows.Controls.Button;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;

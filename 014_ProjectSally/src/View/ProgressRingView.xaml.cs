@@ -1,4 +1,3 @@
-using ProjectSally.Resource;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;

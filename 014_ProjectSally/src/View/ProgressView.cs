@@ -199,7 +199,7 @@ namespace ProjectSally.View
                 return;
             }
             _contentLoaded = true;
-            Uri resourceLocater = new Uri("/GUIDER_3D;component/view/popup/main/progressview.xaml", UriKind.Relative);
+            Uri resourceLocater = new Uri("/GUIDER_3D;component/src/view/progressview.xaml", UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
         }
         [DebuggerNonUserCode]

@@ -1,8 +1,5 @@
-using ProjectSally.Popup;
 using System.Windows;
 using System.Windows.Controls;
-using Message;
-using Microsoft.VisualBasic.FileIO;
 using ProjectSally.View;
 
 namespace ProjectSally.View

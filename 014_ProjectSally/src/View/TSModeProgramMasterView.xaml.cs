@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 using System.Windows;
 using System.Windows.Controls;
+using Button = System.Windows.Controls.Button;
 using System.Windows.Data;                  // Binding
 using System.Windows.Media;
 using System.Windows.Controls.Primitives;

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using ViewModel;
+using ProjectSally.ViewModel;
 
 namespace ProjectSally.View
 {

@@ -26,7 +26,7 @@ namespace ProjectSally.View
                 return;
             }
             _contentLoaded = true;
-            Uri resourceLocater = new Uri("/GUIDER_3D;component/view/popup/instrument/targetsdetailview.xaml", UriKind.Relative);
+            Uri resourceLocater = new Uri("/GUIDER_3D;component/src/view/targetsdetailview.xaml", UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
         }
         [DebuggerNonUserCode]

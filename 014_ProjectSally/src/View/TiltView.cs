@@ -26,7 +26,7 @@ namespace ProjectSally.View
                 return;
             }
             _contentLoaded = true;
-            Uri resourceLocater = new Uri("/GUIDER_3D;component/view/popup/main/tiltview.xaml", UriKind.Relative);
+            Uri resourceLocater = new Uri("/GUIDER_3D;component/src/view/tiltview.xaml", UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
         }
         [DebuggerNonUserCode]

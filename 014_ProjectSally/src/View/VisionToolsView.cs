@@ -25,7 +25,7 @@ namespace ProjectSally.View
                 return;
             }
             _contentLoaded = true;
-            Uri resourceLocater = new Uri("/GUIDER_3D;component/view/vision/visiontoolsview.xaml", UriKind.Relative);
+            Uri resourceLocater = new Uri("/GUIDER_3D;component/src/view/visiontoolsview.xaml", UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
         }
         [DebuggerNonUserCode]

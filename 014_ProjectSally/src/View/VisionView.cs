@@ -20,6 +20,12 @@ namespace ProjectSally.View
         public VisionView()
         {
             InitializeComponent();
+            // The markup (src/View/VisionView.xaml) has no x:Class, as this class holds its generated
+            // part, so no Connect call fills the named elements: they are looked up by name.
+            Viewer3D = (Viewer3DControl)FindName("Viewer3D");
+            RectanglePlot = (RectangularPlot)FindName("RectanglePlot");
+            RingPlot = (RingPlot)FindName("RingPlot");
+            DomePlot = (DomePlot)FindName("DomePlot");
             DomePlot.Viewport = Viewer3D.Viewport;
             RectanglePlot.Viewport = Viewer3D.Viewport;
             RingPlot.Viewport = Viewer3D.Viewport;
@@ -33,7 +39,7 @@ namespace ProjectSally.View
                 return;
             }
             _contentLoaded = true;
-            Uri resourceLocater = new Uri("/GUIDER_3D;component/view/vision/visionview.xaml", UriKind.Relative);
+            Uri resourceLocater = new Uri("/GUIDER_3D;component/src/view/visionview.xaml", UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
         }
 

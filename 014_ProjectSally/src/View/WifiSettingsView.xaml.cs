@@ -1,10 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using BL;
-using ProjectSally.Popup;
 using Brimeto.Ssi.DriverManagement.Windows;
-using ProjectSally.Resource;
-using Message;
 using ProjectSally.Model;
 
 namespace ProjectSally.View

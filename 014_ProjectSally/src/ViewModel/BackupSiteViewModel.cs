@@ -329,13 +329,13 @@ namespace ProjectSally.ViewModel
         }
         private bool CheckCapacity()
         {
-            VisibleBackupSizeUnit = Visibility.Visible;
+            VisibleBackupSizeUnit = System.Windows.Visibility.Visible;
             // A leading "\" is taken to be a UNC path, where DriveInfo cannot be used. Free space
             // is not shown and the check always passes.
             if (SelectFolderName.StartsWith(@"\"))
             {
                 BackupDirSizeText = Resources.CanNotGetCapacity;
-                VisibleBackupSizeUnit = Visibility.Hidden;
+                VisibleBackupSizeUnit = System.Windows.Visibility.Hidden;
                 return true;
             }
             // Only the first character is used as the drive letter, so "D:\x" is read as drive D.

@@ -83,7 +83,7 @@ namespace ProjectSally.ViewModel
             if (!TiltManager.IsEnabledCompensator) return false;
             // Any state other than Normal shows the leveling error and opens the tilt popup, and
             // the adjustment does not start.
-            if (TiltManager.CurrentTiltState != Code.CompensatorStatus.Normal)
+            if (TiltManager.CurrentTiltState != Brimeto.Ssi.Interfaces.Tilt.TiltState.InCompensatorRange)
             {
                 await App.Error(
                     Resources.Error,

@@ -40,17 +40,17 @@ namespace ProjectSally.ViewModel
         public void SetVisibility(CalibrationViewType type)
         {
             MenuView.Visibility =
-                (type == CalibrationViewType.Menu) ? Visibility.Visible : Visibility.Hidden;
+                (type == CalibrationViewType.Menu) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
             AutoCameraView.Visibility =
-                (type == CalibrationViewType.AutoCamera) ? Visibility.Visible : Visibility.Hidden;
+                (type == CalibrationViewType.AutoCamera) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
             AutoFocusView.Visibility =
-                (type == CalibrationViewType.AutoFocus) ? Visibility.Visible : Visibility.Hidden;
+                (type == CalibrationViewType.AutoFocus) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
             AutoLockView.Visibility =
-                (type == CalibrationViewType.AutoLock) ? Visibility.Visible : Visibility.Hidden;
+                (type == CalibrationViewType.AutoLock) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
             TiltView.Visibility =
-                (type == CalibrationViewType.Tilt) ? Visibility.Visible : Visibility.Hidden;
+                (type == CalibrationViewType.Tilt) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
             PlummetCameraView.Visibility =
-               (type == CalibrationViewType.Plummet) ? Visibility.Visible : Visibility.Hidden;
+               (type == CalibrationViewType.Plummet) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
         }
     }
 }

@@ -65,7 +65,7 @@ namespace ProjectSally.ViewModel
                 var setup = await App.Confirm(Properties.Resources.Confirm,
                     Properties.Resources.AlertCoordCollect0Set, IconType.Confirm);
                 if (setup)
-                    AngleManager.SetHorizontalAngle(MeasureData.HA);
+                    AngleManager.SetHorizontalAngle(MeasureData.HA, 0d);
             }
             catch
             {

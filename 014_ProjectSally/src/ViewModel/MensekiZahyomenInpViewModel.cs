@@ -407,7 +407,7 @@ namespace ProjectSally.ViewModel
                 {
                     if (_model.CanInsert(SelectedIdx))
                     {
-                        _model.InsZno(SelectedIdx);
+                        _model.InsZno(SelectedIdx, 0);
                         // Passing the index keeps the cursor on the newly opened slot.
                         SetData(SelectedIdx);
                         KakuzuDraw(false);

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using Melvovex.Database;
+using Melvovex.TotalStation.Calc;
 using Melvovex.TotalStation.Calc.Pairwise;
 using Melvovex.TotalStation.Calc.Cls;
 using ProjectSally.Model;
@@ -199,8 +200,8 @@ namespace ProjectSally.ViewModel
                             var collimations = Database.Select<DbCollimationData>(WhereSelector.Gen("TsuikaiStationID", back.Id));
                             //後視指定の前視観測の有無
                             var backDatabaseKeyFlag = collimations.LastOrDefault(x =>
-                                                                                            (x.TsuikaiType == (int)TsuikaiTypes.BackAngleDefine ||
-                                                                                             x.TsuikaiType == (int)TsuikaiTypes.BackCoordDefine) &&
+                                                                                            (x.TsuikaiType == (int)TsuikaiPointType.BackSight ||
+                                                                                             x.TsuikaiType == (int)TsuikaiPointType.BackSightReMeasure) &&
                                                                                              x.TsuikaiNumber == 0);
                             if (backDatabaseKeyFlag != null)
                             {
@@ -212,9 +213,9 @@ namespace ProjectSally.ViewModel
                                     backCountFlag = true;
                                     //多角点取得
                                     var rosenData = collimations
-                                                                .Where(x => x.TsuikaiType == (int)TsuikaiTypes.SlopeDistSetting ||
-                                                                            x.TsuikaiType == (int)TsuikaiTypes.SlopeDistImportSetting)
-                                                                .Where(x => x.DataType == (int)DataTypes.Result)
+                                                                .Where(x => x.TsuikaiType == (int)TsuikaiPointType.Collimation ||
+                                                                            x.TsuikaiType == (int)TsuikaiPointType.CollimationReMeasure)
+                                                                .Where(x => x.DataType == (int)TsuikaiType.Multilateral)
                                                                 .FirstOrDefault();
 
                                     if (rosenData != null)
@@ -227,11 +228,11 @@ namespace ProjectSally.ViewModel
                                             var wkDbQuery = collimations.Where(x => x.TsuikaiNumber == i);
 
                                             //後視
-                                            var backsite = wkDbQuery.Where(x => x.TsuikaiType == (int)TsuikaiTypes.BackAngleDefine ||
-                                                                                 x.TsuikaiType == (int)TsuikaiTypes.BackCoordDefine).LastOrDefault();
+                                            var backsite = wkDbQuery.Where(x => x.TsuikaiType == (int)TsuikaiPointType.BackSight ||
+                                                                                 x.TsuikaiType == (int)TsuikaiPointType.BackSightReMeasure).LastOrDefault();
                                             //多角点
-                                            var rosen = wkDbQuery.Where(x => x.TsuikaiType == (int)TsuikaiTypes.SlopeDistSetting ||
-                                                                                 x.TsuikaiType == (int)TsuikaiTypes.SlopeDistImportSetting)
+                                            var rosen = wkDbQuery.Where(x => x.TsuikaiType == (int)TsuikaiPointType.Collimation ||
+                                                                                 x.TsuikaiType == (int)TsuikaiPointType.CollimationReMeasure)
                                                                                  .Where(x => x.CoordNo == rosenData.CoordNo).LastOrDefault();
                                             if (rosen != null)
                                             {
@@ -244,7 +245,7 @@ namespace ProjectSally.ViewModel
                                             }
                                         }
                                         //計算不可
-                                        if (pair.CanCalculate() != ErrorCode.Success)
+                                        if (pair.CanCalculate() != PairwiseStatus.Ok)
                                         {
                                             // This shows the error on the worker thread and then
                                             // leaves the lambda. The code after Task.Run still

@@ -183,6 +183,24 @@ namespace ProjectSally.ViewModel
         public int jj;
         public int kcnt;
     }
+
+    /// <summary>
+    /// Distance kind that the stakeout's station setup stores in its backsight record
+    /// (DbCollimationData.DataType); only Slope is named, so its number is the declaration order.
+    /// </summary>
+    public enum SDType
+    {
+        Slope,
+    }
+
+    /// <summary>
+    /// Data kind that the coordinate collection's station setup stores in its backsight record
+    /// (DbCollimationData.DataType); only H is named, so its number is the declaration order.
+    /// </summary>
+    public enum MeasureDataType
+    {
+        H,
+    }
 }
 
 namespace ProjectSally.Model

@@ -203,6 +203,18 @@ namespace HelixToolkit.Wpf.SharpDX
         {
             return new Color4(color.R / 255f, color.G / 255f, color.B / 255f, color.A / 255f);
         }
+
+        public static Vector3 Normalized(this Vector3 vector)
+        {
+            vector.Normalize();
+            return vector;
+        }
+
+        public static Matrix3D ToMatrix3D(this Matrix m)
+        {
+            return new Matrix3D(m.M11, m.M12, m.M13, m.M14, m.M21, m.M22, m.M23, m.M24,
+                m.M31, m.M32, m.M33, m.M34, m.M41, m.M42, m.M43, m.M44);
+        }
     }
 }
 

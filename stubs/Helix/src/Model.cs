@@ -70,6 +70,41 @@ namespace HelixToolkit.Wpf.SharpDX
         public int DepthBias { get; set; }
         public CullMode CullMode { get; set; } = CullMode.Back;
         public FillMode FillMode { get; set; } = FillMode.Solid;
+        public bool IsThrowingShadow { get; set; }
+        public bool IsScissorEnabled { get; set; } = true;
+        public Matrix ModelMatrix { get; set; } = Matrix.Identity;
+        protected Matrix modelMatrix => ModelMatrix;
+        public BoundingBox Bounds { get; set; }
+        public bool ReuseVertexArrayBuffer { get; set; } = true;
+
+        // What a device-bound model renders with; without a device they stay empty.
+        protected Geometry3D geometryInternal => Geometry;
+        protected Device Device { get; set; }
+        protected Effect effect = new Effect();
+        protected EffectTechnique effectTechnique = new EffectTechnique();
+        protected InputLayout vertexLayout;
+        protected EffectTransformVariables EffectTransforms = new EffectTransformVariables();
+        protected RasterizerState RasterState { get; set; }
+
+        public virtual IBufferProxy VertexBuffer => null;
+        public virtual IBufferProxy IndexBuffer => null;
+
+        protected virtual RenderTechnique SetRenderTechnique(IRenderHost host) => null;
+        protected virtual bool CheckGeometry() => Geometry != null;
+        protected virtual RasterizerState CreateRasterState() => null;
+        protected virtual void OnCreateGeometryBuffers() { }
+        protected virtual void OnRender(RenderContext renderContext) { }
+        protected virtual bool OnHitTest(IRenderMatrices context, Ray rayWS, ref List<HitTestResult> hits) => false;
+
+        protected void OnRasterStateChanged()
+        {
+            RasterState = CreateRasterState();
+        }
+
+        /// <summary>Asks the host for a new frame (none is drawn here).</summary>
+        public void InvalidateRender()
+        {
+        }
     }
 
     public abstract class MaterialGeometryModel3D : GeometryModel3D
@@ -223,5 +258,6 @@ namespace HelixToolkit.Wpf.SharpDX
     /// <summary>Connection to the device a model renders on.</summary>
     public interface IRenderHost
     {
+        IRenderTechniquesManager RenderTechniquesManager { get; }
     }
 }

@@ -13,13 +13,15 @@ namespace ProjectSally.Controls
     {
         Plot,
         Circle_Empty,
-        Circle_Fill
+        Circle_Fill,
+        full_Square
     }
 
     public enum JudanConnect
     {
         Gun_On,
-        Gun_Off
+        Gun_Off,
+        Main
     }
 
     // JudanVisualData (one point to plot) is in JudanVisualData.cs.
@@ -223,6 +225,7 @@ namespace ProjectSally.Controls
                     switch (VisualData[i].Line)
                     {
                         case JudanConnect.Gun_On:
+                        case JudanConnect.Main:
                             line = new Line()
                             {
                                 StrokeThickness = LINE_STROKE,
@@ -305,6 +308,17 @@ namespace ProjectSally.Controls
                         Fill = new SolidColorBrush(CIRCLE_COLOR)
                     };
                     canvas.Children.Add(fill);
+                    canvas.Width = CIRCLE_SIZE;
+                    canvas.Height = CIRCLE_SIZE;
+                    break;
+                case JudanDesign.full_Square:
+                    Rectangle square = new Rectangle()
+                    {
+                        Width = CIRCLE_SIZE,
+                        Height = CIRCLE_SIZE,
+                        Fill = new SolidColorBrush(CIRCLE_COLOR)
+                    };
+                    canvas.Children.Add(square);
                     canvas.Width = CIRCLE_SIZE;
                     canvas.Height = CIRCLE_SIZE;
                     break;

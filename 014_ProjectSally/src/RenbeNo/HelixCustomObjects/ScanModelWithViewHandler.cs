@@ -14,7 +14,7 @@ using System.Windows.Input;
 using System.Windows.Media.Media3D;
 using System.Windows.Threading;
 using Brimeto.Sde;
-using Brimeto.Sde.Camera;
+using static Brimeto.Sde.Camera;
 using ProjectSally.Sde.ModelObject;
 
 

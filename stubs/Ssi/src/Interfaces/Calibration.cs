@@ -205,6 +205,12 @@ namespace Brimeto.Ssi.Interfaces.Calibration
 
         public bool IsTargetEnvironmentDisturbed { get; }
     }
+
+    /// <summary>Thrown when a calibration ends with a result outside the accepted range.</summary>
+    public class CalibrationResultException : CalibrationException
+    {
+        public CalibrationResultException(string message) : base(message) { }
+    }
 }
 
 namespace Brimeto.Ssi.Interfaces.TotalStation.Calibration

@@ -800,6 +800,12 @@ namespace Brimeto.Sde
         public SdePickerStrategy Strategy { get; set; }
     }
 
+    /// <summary>An error of the engine (rendering, picking).</summary>
+    public class SdeException : Exception
+    {
+        public SdeException(string message) : base(message) { }
+    }
+
     /// <summary>
     /// A rendered image of models. The engine's renderer is not here: rendering clears the buffers to the
     /// background colour and the farthest depth, and picking finds nothing.

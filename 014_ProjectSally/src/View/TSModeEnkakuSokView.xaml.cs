@@ -1,0 +1,13 @@
+namespace ProjectSally.View
+{
+    /// <summary>
+    /// TSModeEnkakuSokView.xaml の相互作用ロジック
+    /// </summary>
+    public partial class TSModeEnkakuSokView : BaseView
+    {
+        public TSModeEnkakuSokView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace ProjectSally.View
+{
+    /// <summary>
+    /// TSModeKisetsuMenuView.xaml の相互作用ロジック
+    /// </summary>
+    public partial class TSModeKisetsuMenuView : BaseView
+    {
+        public TSModeKisetsuMenuView()
+        {
+            InitializeComponent();
+        }
+    }
+}
