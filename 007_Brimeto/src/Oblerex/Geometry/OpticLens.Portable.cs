@@ -1,5 +1,6 @@
 using System;
 using Brimeto.Geodetic.Math;
+using DoubleComparer = Melvovex.TotalStation.Calc.Resection.DoubleComparer;
 
 namespace Brimeto.Oblerex.Geometry
 {

@@ -3,6 +3,7 @@
 using System;
 using System.Diagnostics;
 using Brimeto.Geodetic.Math;
+using DoubleComparer = Melvovex.TotalStation.Calc.Resection.DoubleComparer;
 
 #endregion
 

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Brimeto.Oblerex.Geometry;
+using DoubleComparer = Melvovex.TotalStation.Calc.Resection.DoubleComparer;
 
 namespace Brimeto.Oblerex.Data.RawData
 {
@@ -559,7 +560,7 @@ namespace Brimeto.Oblerex.Data.RawData
                 return false;
             // Pixel size is compared with a tolerance; two NaN pixel sizes, the default, count as
             // equal.
-            if (!Geodetic.Math.DoubleComparer.Equals(m_PixelSize, rhs.m_PixelSize, m_Epsilon))
+            if (!DoubleComparer.Equals(m_PixelSize, rhs.m_PixelSize, m_Epsilon))
                 return false;
             if (m_ColumnPixels != rhs.m_ColumnPixels)
                 return false;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Brimeto.Oblerex.Geometry;
+using DoubleComparer = Melvovex.TotalStation.Calc.Resection.DoubleComparer;
 
 namespace Brimeto.Oblerex.Data.RawData
 {
@@ -358,9 +359,9 @@ namespace Brimeto.Oblerex.Data.RawData
             if (!(obj is RDImage rdImage))
                 return false;
 
-            if (!Geodetic.Math.DoubleComparer.Equals(m_RawHzCircleReading, rdImage.m_RawHzCircleReading, m_Epsilon))
+            if (!DoubleComparer.Equals(m_RawHzCircleReading, rdImage.m_RawHzCircleReading, m_Epsilon))
                 return false;
-            if (!Geodetic.Math.DoubleComparer.Equals(m_RawVtCircleReading, rdImage.m_RawVtCircleReading, m_Epsilon))
+            if (!DoubleComparer.Equals(m_RawVtCircleReading, rdImage.m_RawVtCircleReading, m_Epsilon))
                 return false;
             if (m_HeightPixels != rdImage.m_HeightPixels)
                 return false;

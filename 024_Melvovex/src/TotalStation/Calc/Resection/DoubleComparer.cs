@@ -52,7 +52,7 @@ namespace Melvovex.TotalStation.Calc.Resection
     /// </item>
     /// </list>
     /// </remarks>
-    internal class DoubleComparer
+    public class DoubleComparer
     {
         /// <summary>
         /// Precision as defined in ECW 3.0 specification.
