@@ -1,0 +1,155 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+using Melvovex;
+using Melvovex.Database;
+using ProjectSally;
+using ProjectSally.Common.File;
+using ProjectSally.DatabaseExtensions;
+using ProjectSally.Model;
+using Xunit;
+
+namespace Tests.Guider
+{
+    /// <summary>
+    /// The file exports of GUIDER_3D's send screens, each run on a site database opened as
+    /// ProjectManager.OpenProject opens it. OpenProject itself cannot run under Mono (its state
+    /// machine holds a WPF colour from PresentationCore), so its first two steps are done here:
+    /// open the database and make the site current. App's static members load through the
+    /// Application stand-in.
+    /// </summary>
+    [Collection("Melvovex.Setup")]
+    public class FileExportTests : IAsyncLifetime
+    {
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "guiderexp_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+
+        public Task InitializeAsync()
+        {
+            Directory.CreateDirectory(_root);
+            App.RootDir = _root;
+            ProjectManager.Initialize(_root);
+            Assert.True(Database.Initialize(new global::Melvovex.Support.Database.DatabaseSupport(), "genba1", "database.ntdb"));
+            typeof(ProjectManager).GetProperty(nameof(ProjectManager.CurrentProject))
+                .SetValue(null, new ProjectDataModel("genba1", DateTime.Now, DateTime.Now));
+            return Task.CompletedTask;
+        }
+
+        public Task DisposeAsync()
+        {
+            Database.Dispose();
+            typeof(ProjectManager).GetProperty(nameof(ProjectManager.CurrentProject)).SetValue(null, null);
+            try { Directory.Delete(_root, true); } catch (IOException) { }
+            return Task.CompletedTask;
+        }
+
+        private static string[] Read(string file) => File.ReadAllLines(file, Encoding.GetEncoding("shift_jis"));
+
+        private static int AddPart(string name, ProgramType type)
+        {
+            Assert.True(Database.Insert(new DbPart(name, type)));
+            return Database.SelectFirst<DbPart>(WhereSelector.Gen("Name", name)).Id;
+        }
+
+        [Fact]
+        public async Task Sima_export_writes_the_valid_points_as_A01_records()
+        {
+            Assert.True(Database.Insert(new DbCoordinateExt(1, "BM1", 100.5, 200.25, 12.125)));
+            Assert.True(Database.Insert(new DbCoordinateExt(2, "T2", -3, 4, 1e-37)));
+            // A point without X and Y is not written.
+            Assert.True(Database.Insert(new DbCoordinateExt(3, "NOXY", 1e-37, 1e-37, 5)));
+
+            var file = Path.Combine(_root, "coord.sim");
+            Assert.Equal(SendRecvResult.Success, await SimaHandler.Export(file, RWMode.XYZ));
+            Assert.Equal(new[]
+            {
+                "G00,01,genba1,",
+                "Z00,座標ﾃﾞｰﾀ,",
+                "A00,",
+                "A01,1,BM1,100.5000,200.2500,12.1250,",
+                "A01,2,T2,-3.0000,4.0000,,",
+                "A99,",
+            }, Read(file));
+        }
+
+        [Fact]
+        public async Task Sango_plane_survey_export_writes_the_station_and_its_sightings()
+        {
+            Assert.True(Database.Insert(new DbCoordinateExt(1, "BM1", 100.5, 200.25, 12.125)));
+            Assert.True(Database.Insert(new DbCoordinateExt(2, "BS", 150, 200.25, 1e-37)));
+            Assert.True(Database.Insert(new DbCoordinateExt(3, "P3", 90, 210, 11)));
+            var partId = AddPart("traverse", ProgramType.PlaneSurvey);
+            Assert.True(Database.Insert(new DbTsuikaiInfo(partId, 2, 0, 3, 1, 1, 1, 1, 1, 1)));
+            var infoId = Database.SelectFirst<DbTsuikaiInfo>(WhereSelector.Gen("PartId", partId)).Id;
+            Assert.True(Database.Insert(new DbTsuikaiStation(0, infoId, 1, 1.5, 0.999, 12.0, 20, 1013, 1, 2, 1, DateTime.Now, DateTime.Now)));
+            var stationId = Database.SelectFirst<DbTsuikaiStation>(WhereSelector.Gen("TsuikaiInfoID", infoId)).Id;
+            Assert.True(Database.Insert(new DbCollimationData(0, stationId, 0, 1, 0, 2, 0, 0, Math.PI / 2, 49.5, 49.5, 1.6, 0, 0, 0)));
+            Assert.True(Database.Insert(new DbCollimationData(0, stationId, 0, 2, 0, 3, 0, Math.PI, Math.PI / 2, 123.456, 123.457, 1.7, 0, 0, 1)));
+
+            var file = Path.Combine(_root, "plane.sim");
+            var part = Database.SelectFirst<DbPart>(WhereSelector.Gen("Id", partId));
+            Assert.True(await SangoHandler.Export(file, ProgramType.PlaneSurvey, new[] { part }));
+
+            var lines = Read(file);
+            // Without a route record the header says ROSEN; a tolerance of 0 is written as 0.5.
+            Assert.Equal("/HEAD,ROSEN,3.3", lines[0]);
+            Assert.Equal("多角 ,2.0,3.0,0.5", lines[1]);
+            var kikai = Array.IndexOf(lines, "/KIKAI");
+            Assert.Equal("    1,BM1             ,    100.5000,    200.2500,     12.1250", lines[kikai + 1]);
+            Assert.Equal("    2,BS              ,    150.0000,    200.2500,", lines[kikai + 2]);
+            Assert.Equal("2,  12.000, 1.500,0.999000,,", lines[kikai + 3]);
+            var second = Array.IndexOf(lines, "/SHIJYUN,2");
+            Assert.Equal("    3,P3              ", lines[second + 2]);
+            Assert.Equal("180.0000, 90.0000, 123.456, 123.457,   0.000,   0.000, 1.700", lines[second + 3]);
+            Assert.Equal(new[] { "/END", "/EOP", "/EOF" }, lines.Skip(lines.Length - 3));
+        }
+
+        [Fact]
+        public async Task JOdan_cross_section_result_export_writes_the_stored_connections()
+        {
+            var partId = AddPart("No.1", ProgramType.OdanSurvey);
+            Assert.True(Database.Insert(new DbOdanHeadJoho(partId) { PartName = "No.1", Tuika = 20 }));
+            Assert.True(Database.Insert(new DbOdanKessenJoho { PartId = partId, Kyori = -5, KHyoko = 10, Hyoko = 9.5, Kbn = 1, Syu = 0, Knm = "", Memo = "" }));
+            Assert.True(Database.Insert(new DbOdanKessenJoho { PartId = partId, Kyori = 0, KHyoko = 11, Hyoko = 10, Kbn = 1, Syu = 0, Knm = "", Memo = "" }));
+
+            var file = Path.Combine(_root, "odan.k57");
+            var part = Database.SelectFirst<DbPart>(WhereSelector.Gen("Id", partId));
+            Assert.True(await new JOdanHandler().ExportStandard(file, 1, new[] { part }));
+            Assert.Equal(new[]
+            {
+                "/LS,1,genba1,",
+                // With no reference point, the centre line heights come from the first connection below distance zero.
+                $"/OS,{partId},No.1        ,20.0000,10.0000,9.5000,0.0000,1,",
+                "/OD,-5.0000,10.0000,9.5000,1,",
+                "/OD,0.0000,11.0000,10.0000,1,",
+                "/OE,",
+                "/EF,",
+            }, Read(file));
+        }
+
+        [Fact]
+        public async Task Jxl_export_writes_the_station_points_from_the_site_database()
+        {
+            Assert.True(Database.Insert(new DbCoordinateExt(1, "BM1", 100.5, 200.25, 12.125)));
+            Assert.True(Database.Insert(new DbCoordinateExt(2, "", 150, 200.25, 13)));
+            var inst = Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", 1)).Id;
+            var bs = Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", 2)).Id;
+            Assert.True(Database.Insert(new DbScanStation(inst, 1.5, bs, 0.5, "SX10", "12345678", "S1.86.2")));
+
+            await JxlHandler.Export(Enumerable.Empty<DbScanData>(), "scan");
+
+            // The export writes App.RootDir + site + "\\" + name + ".jxl", i.e. into the site folder.
+            var doc = XDocument.Load(Path.Combine(_root, "genba1", "scan.jxl"));
+            var points = doc.Descendants().Where(x => x.Name.LocalName == "PointRecord" || x.Name.LocalName == "Point")
+                .Where(x => x.Elements().Any(e => e.Name.LocalName == "Name")).ToList();
+            var bm1 = points.First(x => x.Elements().First(e => e.Name.LocalName == "Name").Value == "1(BM1)");
+            Assert.Equal(100.5, (double)bm1.Descendants().First(e => e.Name.LocalName == "North"));
+            Assert.Equal(200.25, (double)bm1.Descendants().First(e => e.Name.LocalName == "East"));
+            Assert.Equal(12.125, (double)bm1.Descendants().First(e => e.Name.LocalName == "Elevation"));
+            // Without name mode a nameless point is written under its number.
+            Assert.Contains(points, x => x.Elements().First(e => e.Name.LocalName == "Name").Value == "2");
+        }
+    }
+}
