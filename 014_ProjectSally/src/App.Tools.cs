@@ -1,4 +1,6 @@
+using System;
 using System.Threading.Tasks;
+using Melvovex;
 using Melvovex.Communicate;
 using MessageDefine;
 
@@ -8,11 +10,41 @@ namespace ProjectSally
     /// The members of the application class that the instrument managers call: events to the
     /// tools palette, the end of the start-up shown by the splash, and the details given to the
     /// driver manager. The palette program, and with it the switch to its server mode (Comm,
-    /// IsZeroComm) and the palette connection, is not part of this repository: the connection
-    /// stays null and the events go nowhere.
+    /// IsZeroComm), is not part of this repository: the start opens the program's own channel,
+    /// whose requests go to ToolsMessageDispatcher, but names no palette channel, so the events
+    /// go nowhere.
     /// </summary>
     public partial class App
     {
+        /// <summary>
+        /// The program's own channel. Nothing in the repository names it: the splash listens as
+        /// "Splash_G3D" and the other tools find this program by its process name, GUIDER_3D, so
+        /// the channel takes that name.
+        /// </summary>
+        private const string ToolsListener = "GUIDER_3D";
+
+        /// <summary>
+        /// The palette's channel: no code names it, so events to the palette are not sent.
+        /// </summary>
+        private const string ToolsTarget = "";
+
+        /// <summary>
+        /// Opens the program's channel and hands the palette's requests to the dispatcher. A
+        /// channel already held (a second GUIDER_3D) is logged and the start goes on without it.
+        /// </summary>
+        private static void StartTools()
+        {
+            try
+            {
+                ToolsConnector = new ConnectorCore(ToolsListener, ToolsTarget);
+                ToolsConnector.PopRequestMessage += req => ToolsMessageDispatcher.Run(req).Result;
+            }
+            catch (Exception exp)
+            {
+                Logger.Error(exp, "Failed to open the tools channel. [" + ToolsListener + "]");
+            }
+        }
+
         /// <summary>
         /// Connection to the tools palette; null while the program does not serve one.
         /// </summary>

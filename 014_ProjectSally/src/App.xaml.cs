@@ -53,6 +53,7 @@ namespace ProjectSally
 
                 StartSplash.Show("Opening the site ...");
                 await ProjectManager.InitProject();
+                StartTools();
 
                 StartSplash.Show("Loading the instrument driver ...");
                 SensorManager.Initialize();

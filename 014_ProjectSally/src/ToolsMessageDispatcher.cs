@@ -1,10 +1,6 @@
 using Melvovex;
 using Melvovex.Communicate;
 using MessageDefine;
-using NpcDialog;
-using ProjectSally.Process.Common.ReqAndRes;
-using ProjectSally.Process.Measure;
-using ProjectSally.Process.OpenFile;
 using System;
 using System.Configuration;
 using System.Net.NetworkInformation;
@@ -26,22 +22,15 @@ using Location = Brimeto.Ssi.Interfaces.TotalStation.Portable.Location;
 using Brimeto.Ssi.Interfaces.Scanner.Portable.AreaScan;
 using ProjectSally.Properties;
 using Melvovex.TotalStation.Calc;
-using NamePlateSetting;
 using Brimeto.Ssi.Interfaces.Vision;
-using ProjectSally.Process.Common;
-using Microsoft.WindowsAPICodePack.Shell;
 using MessageDefine.Message.Vision;
-using NamePlateCapture;
-using ProjectSally.Process.Scan;
 using Brimeto.Ssi.Core.Win32;
 using Brimeto.Sde.Jobsite;
-using static ProjectSally.Process.Scan.ScanMessageDispatcher;
 using Brimeto.Jxl;
 
 namespace ProjectSally
 {
     using CONST = MessageDefine.Message.Connection;
-	using ExceptionCode = OperationCode.ExceptionCode;
 
     /// <summary>
     /// ツールパレット系
@@ -54,9 +43,7 @@ namespace ProjectSally
         /// <param name="reqMessage">Request.</param>
         public async static Task<ResponseMessage> Run(RequestMessage reqMessage)
         {
-            // Only the read codes are routed here; the matching *_SET codes fall to the null
-            // response unless routed elsewhere, even though the handlers below accept them.
-            MessageCode code = reqMessage.Code;
+            MessageCode code = (MessageCode)reqMessage.Code;
             switch (code)
             {
                 #region Set conn info E10 Design
@@ -91,6 +78,9 @@ namespace ProjectSally
                 case MessageDefine.Message.Tools.CODE_CORRECTION_PRESSURE:
                 case MessageDefine.Message.Tools.CODE_CORRECTION_TEMPERATURE:
                 case MessageDefine.Message.Tools.CODE_CORRECTION_WEATHER:
+                case MessageDefine.Message.Tools.CODE_CORRECTION_PRESSURE_SET:
+                case MessageDefine.Message.Tools.CODE_CORRECTION_TEMPERATURE_SET:
+                case MessageDefine.Message.Tools.CODE_CORRECTION_WEATHER_SET:
                     return ResponseCorrectionSetting(reqMessage);
                 #endregion
 
@@ -109,6 +99,19 @@ namespace ProjectSally
                 case MessageDefine.Message.Tools.CODE_SETTING_BS_DATA:
                 case MessageDefine.Message.Tools.CODE_SETTING_STATION_HI:
                 case MessageDefine.Message.Tools.CODE_SETTING_DIRECTION_ANGLE:
+                case MessageDefine.Message.Tools.CODE_GUIDER_COUNT_SET:
+                case MessageDefine.Message.Tools.CODE_JOYSTICK_SPEED_SET:
+                case MessageDefine.Message.Tools.CODE_NONPRISM_MEASUREMENT_RANGE_MAX_SET:
+                case MessageDefine.Message.Tools.CODE_NONPRISM_MEASUREMENT_RANGE_MIN_SET:
+                case MessageDefine.Message.Tools.CODE_GUIDER_LIVEVIEW_LOCATION_SET:
+                case MessageDefine.Message.Tools.CODE_SETTING_STATION_SET:
+                case MessageDefine.Message.Tools.CODE_SETTING_STATION_NAME_SET:
+                case MessageDefine.Message.Tools.CODE_SETTING_STATION_DATA_SET:
+                case MessageDefine.Message.Tools.CODE_SETTING_BS_SET:
+                case MessageDefine.Message.Tools.CODE_SETTING_BS_NAME_SET:
+                case MessageDefine.Message.Tools.CODE_SETTING_BS_DATA_SET:
+                case MessageDefine.Message.Tools.CODE_SETTING_STATION_HI_SET:
+                case MessageDefine.Message.Tools.CODE_SETTING_DIRECTION_ANGLE_SET:
                     return ResponseGzSetting(reqMessage);
                 #endregion
 
@@ -117,6 +120,10 @@ namespace ProjectSally
                 case MessageDefine.Message.Tools.CODE_CROSSHAIR_LENGTH:
                 case MessageDefine.Message.Tools.CODE_CROSSHAIR_SIZE:
                 case MessageDefine.Message.Tools.CODE_VISION_CROSSHAIR_CENTERING: // Rev1.3 To adjust cross hair and laser point.
+                case MessageDefine.Message.Tools.CODE_CROSSHAIR_WEIGHT_SET:
+                case MessageDefine.Message.Tools.CODE_CROSSHAIR_LENGTH_SET:
+                case MessageDefine.Message.Tools.CODE_CROSSHAIR_SIZE_SET:
+                case MessageDefine.Message.Tools.CODE_VISION_CROSSHAIR_CENTERING_SET:
                     return ResponseVisionSetting(reqMessage);
                 #endregion
             }
@@ -131,7 +138,7 @@ namespace ProjectSally
         static ResponseMessage ResponseCommon(RequestMessage reqMessage)
         {
             var common = ProjectManager.GetContainer<RegCommon>();
-            switch (reqMessage.Code)
+            switch ((MessageCode)reqMessage.Code)
             {
                 case CONST.CODE_CONNECT_DEVICE:
                     common.ConnectDevice = reqMessage.DataAs<string>();
@@ -151,7 +158,7 @@ namespace ProjectSally
             // is what marks the request as a write.
             var correction = ProjectManager.GetContainer<RegCorr>();
             object res = null;
-            switch (reqMessage.Code)
+            switch ((MessageCode)reqMessage.Code)
             {
                 case MessageDefine.Message.Tools.CODE_CORRECTION_PRESSURE:
                     res = correction.Pressure;
@@ -202,7 +209,7 @@ namespace ProjectSally
             // and guider settings.
             var sp = ProjectManager.GetContainer<RegGzG3D>();
             object res = null;
-            switch (reqMessage.Code)
+            switch ((MessageCode)reqMessage.Code)
             {
                 case MessageDefine.Message.Tools.CODE_GUIDER_COUNT:
                     res = sp.MeasCnt;
@@ -324,7 +331,7 @@ namespace ProjectSally
             // Crosshair settings follow the same read or write pattern.
             var vision = ProjectManager.GetContainer<RegVision>();
             object res = null;
-            switch (reqMessage.Code)
+            switch ((MessageCode)reqMessage.Code)
             {
                 case MessageDefine.Message.Tools.CODE_CROSSHAIR_WEIGHT:
                     res = vision.CrosshairWeight;

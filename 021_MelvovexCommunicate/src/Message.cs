@@ -130,6 +130,9 @@ namespace Melvovex.Communicate
         /// <param name="status"></param>
         public ResponseMessage(RequestMessage requestMessage, long status) : this(requestMessage, status, requestMessage.Data) { }
 
+        /// <summary>Answers the request-message with success (status 0) and its data.</summary>
+        public ResponseMessage(RequestMessage requestMessage) : this(requestMessage, 0) { }
+
         /// <summary>
         /// Initializes a new instance of the ResponseMessage class 
         /// with the specified request-message and result code.
