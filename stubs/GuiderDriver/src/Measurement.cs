@@ -84,12 +84,12 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
                 throw new SensorBusyException();
             var cancel = Interlocked.Increment(ref _cancel);
             SetState(MeasurementState.Maintained);
-            return AsyncWork.Begin(() => Measure(settings, cancel), callback, state);
+            return AsyncOperation.Begin(() => Measure(settings, cancel), callback, state);
         }
 
         public IObservationContainer EndMeasure(IAsyncResult asyncResult)
         {
-            return AsyncWork.End<IObservationContainer>(asyncResult);
+            return AsyncOperation.End<IObservationContainer>(asyncResult);
         }
 
         public void CancelMeasure()

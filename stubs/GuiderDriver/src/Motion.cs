@@ -176,12 +176,12 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
         public IAsyncResult BeginTurnTo(ITurnToParameter parameter, AsyncCallback callback, object state)
         {
             _sensor.CheckConnected();
-            return AsyncWork.Begin(() => TurnTo(parameter), callback, state);
+            return AsyncOperation.Begin(() => TurnTo(parameter), callback, state);
         }
 
         public void EndTurnTo(IAsyncResult asyncResult)
         {
-            AsyncWork.End(asyncResult);
+            AsyncOperation.End(asyncResult);
         }
 
         public void CancelTurnTo()

@@ -147,12 +147,12 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
             var estimate = scan.EstimateScan();
             var cancel = Interlocked.Increment(ref _cancel);
             SetState(ScanState.Scanning);
-            return AsyncWork.Begin(() => Scan(scan, estimate, cancel), callback, state);
+            return AsyncOperation.Begin(() => Scan(scan, estimate, cancel), callback, state);
         }
 
         public void EndStartScan(IAsyncResult asyncResult)
         {
-            AsyncWork.End(asyncResult);
+            AsyncOperation.End(asyncResult);
         }
 
         public void StopScan()

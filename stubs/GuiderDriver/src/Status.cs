@@ -214,7 +214,7 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
         {
             _sensor.CheckConnected();
             var list = configurations.ToList();
-            return AsyncWork.Begin(() =>
+            return AsyncOperation.Begin(() =>
             {
                 foreach (var configuration in list.Where(c => c.LightType == StatusLightType.StatusLight))
                 {
@@ -226,7 +226,7 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
 
         public void EndSetStatusLightConfiguration(IAsyncResult asyncResult)
         {
-            AsyncWork.End(asyncResult);
+            AsyncOperation.End(asyncResult);
         }
     }
 

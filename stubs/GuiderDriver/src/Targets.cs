@@ -166,12 +166,12 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
                 throw new SensorBusyException();
             var cancel = Interlocked.Increment(ref _cancel);
             SetState(SearchState.Searching);
-            return AsyncWork.Begin(() => Search(window.HorizontalAngle, window.VerticalAngle, cancel), callback, state);
+            return AsyncOperation.Begin(() => Search(window.HorizontalAngle, window.VerticalAngle, cancel), callback, state);
         }
 
         public void EndSearch(IAsyncResult asyncResult)
         {
-            AsyncWork.End(asyncResult);
+            AsyncOperation.End(asyncResult);
         }
 
         public void CancelSearch()

@@ -516,7 +516,7 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
         {
             Camera.Sensor.CheckConnected();
             var settings = Apply(Settings, parameters);
-            return AsyncWork.Begin(() =>
+            return AsyncOperation.Begin(() =>
             {
                 lock (_lock)
                 {
@@ -531,14 +531,14 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
 
         public void EndStartVideo(IAsyncResult asyncResult)
         {
-            AsyncWork.End(asyncResult);
+            AsyncOperation.End(asyncResult);
         }
 
         public IAsyncResult BeginChangeVideo(IEnumerable<IVideoCaptureParameter> parameters, AsyncCallback callback, object state)
         {
             Camera.Sensor.CheckConnected();
             var settings = Apply(Settings, parameters);
-            return AsyncWork.Begin(() =>
+            return AsyncOperation.Begin(() =>
             {
                 lock (_lock)
                 {
@@ -551,17 +551,17 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
 
         public void EndChangeVideo(IAsyncResult asyncResult)
         {
-            AsyncWork.End(asyncResult);
+            AsyncOperation.End(asyncResult);
         }
 
         public IAsyncResult BeginStopVideo(AsyncCallback callback, object state)
         {
-            return AsyncWork.Begin(Stop, callback, state);
+            return AsyncOperation.Begin(Stop, callback, state);
         }
 
         public void EndStopVideo(IAsyncResult asyncResult)
         {
-            AsyncWork.End(asyncResult);
+            AsyncOperation.End(asyncResult);
         }
 
         public void Stop()
@@ -620,12 +620,12 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
         {
             Camera.Sensor.CheckConnected();
             var settings = Apply(Camera.Video.Settings, parameters);
-            return AsyncWork.Begin<ICapture>(() => Camera.Take(CaptureType.Image, settings), callback, state);
+            return AsyncOperation.Begin<ICapture>(() => Camera.Take(CaptureType.Image, settings), callback, state);
         }
 
         public ICapture EndCaptureImage(IAsyncResult asyncResult)
         {
-            return AsyncWork.End<ICapture>(asyncResult);
+            return AsyncOperation.End<ICapture>(asyncResult);
         }
     }
 
@@ -706,12 +706,12 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
             var settings = Apply(new PictureSettings(), list);
             var cancel = Interlocked.Increment(ref _cancel);
             SetState(PanoramaState.Started);
-            return AsyncWork.Begin(() => Run(positions, settings, cancel), callback, state);
+            return AsyncOperation.Begin(() => Run(positions, settings, cancel), callback, state);
         }
 
         public void EndStartPanorama(IAsyncResult asyncResult)
         {
-            AsyncWork.End(asyncResult);
+            AsyncOperation.End(asyncResult);
         }
 
         public void StopPanorama()

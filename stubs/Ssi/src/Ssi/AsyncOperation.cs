@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace Brimeto.Ssi
 {
-    internal static class AsyncOperation
+    public static class AsyncOperation
     {
         /// <summary>Runs the work on the thread pool; the callback gets the task, whose AsyncState is the given state.</summary>
         public static IAsyncResult Begin(Action work, AsyncCallback callback, object state)
