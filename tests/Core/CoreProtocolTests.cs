@@ -9,27 +9,13 @@ using Brimeto.Core.XnpProtocol;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
 using Xunit;
+using static Tests.Wire;
 
 namespace Tests.Core
 {
     public class CoreProtocolTests
     {
         private static readonly Assembly CoreAssembly = typeof(GetDeviceInfo_Request).Assembly;
-
-        private static byte[] Write(params ICalrivoTypeSerialize[] parts)
-        {
-            var stream = new MemoryStream();
-            var writer = new BinaryWriter(stream);
-            foreach (var p in parts)
-                p.ToBinaryStream(writer);
-            writer.Flush();
-            return stream.ToArray();
-        }
-
-        private static BinaryReader Reader(byte[] bytes)
-        {
-            return new BinaryReader(new MemoryStream(bytes));
-        }
 
         [Fact]
         public void SupervisorGetDeviceInfoRequestAndResponseCrossTheWire()

@@ -13,6 +13,7 @@ using Brimeto.Xnp.Wrapper;
 using Brimeto.Xnp.Wrapper.Helpers;
 using Brimeto.Xnp.Wrapper.Reflection;
 using Xunit;
+using static Tests.Wire;
 using SphericalAngle = Brimeto.Sally.InstrumentManager.SphericalAngle;
 using CollimationCalibrationMeasurementComplete_Event = Brimeto.Sally.CameraUserCalibration.CollimationCalibrationMeasurementComplete_Event;
 
@@ -21,21 +22,6 @@ namespace Tests.Sally
     public class SallyProtocolTests
     {
         private static readonly Assembly SallyAssembly = typeof(SallyProtocol).Assembly;
-
-        internal static byte[] Write(params ICalrivoTypeSerialize[] parts)
-        {
-            var stream = new MemoryStream();
-            var writer = new BinaryWriter(stream);
-            foreach (var p in parts)
-                p.ToBinaryStream(writer);
-            writer.Flush();
-            return stream.ToArray();
-        }
-
-        internal static BinaryReader Reader(byte[] bytes)
-        {
-            return new BinaryReader(new MemoryStream(bytes));
-        }
 
         [Fact]
         public void SallyProtocolListsItsDevicesAndTheirInterfaces()
@@ -208,8 +194,8 @@ namespace Tests.Sally
             // An event the instrument sends is decoded into the Sally class its header names.
             var header = new FiHeader(new TU8((byte)InterfaceId.DiagnosticManager), FiMessageType.DeviceEvent, new TU8(BounceFailure_Event.Id),
                 new TU16(0), new TU8(9), RequestStatus.Ok, new TU8(0));
-            byte[] received = SallyProtocolTests.Write(header, new BounceFailure_Event(new TU16(7), FailureCause.ChecksumError, new TU16(16), FailureDirection.Both));
-            var reader = SallyProtocolTests.Reader(received);
+            byte[] received = Write(header, new BounceFailure_Event(new TU16(7), FailureCause.ChecksumError, new TU16(16), FailureDirection.Both));
+            var reader = Reader(received);
             var headerIn = new FiHeader();
             headerIn.ParseBinaryStream(reader, 1);
             DeviceFuncBase message = headerIn.GetDeviceFuncBase();

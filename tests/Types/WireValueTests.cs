@@ -3,6 +3,7 @@ using System.IO;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
 using Xunit;
+using static Tests.Wire;
 
 namespace Tests.Types
 {
@@ -11,16 +12,6 @@ namespace Tests.Types
         private enum ByteCode : byte { A = 1, B = 0xF0 }
 
         private enum WideCode : uint { A = 1, B = 0xA1B2C3D4 }
-
-        private static byte[] Write(params ICalrivoTypeSerialize[] values)
-        {
-            var stream = new MemoryStream();
-            var writer = new BinaryWriter(stream);
-            foreach (var v in values)
-                v.ToBinaryStream(writer);
-            writer.Flush();
-            return stream.ToArray();
-        }
 
         [Fact]
         public void ValuesWrittenInOrderAreReadBackByGlobalsUnPack()
