@@ -12,6 +12,7 @@ using Brimeto.Ssi.Interfaces.TotalStation;
 using Brimeto.Ssi.Interfaces.TotalStation.Observations;
 using ProjectSally.Ssi;
 using Xunit;
+using Tests.GuiderScreens;
 using ConnectionState = Brimeto.Ssi.Connection.ConnectionState;
 
 namespace Tests.GuiderDriver
@@ -25,27 +26,24 @@ namespace Tests.GuiderDriver
     /// </summary>
     public class GuiderDriverTests : IDisposable
     {
-        private const string Ssid = "BRIMETO-SX10-00000001";
         private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
 
-        private readonly InstrumentNetwork _network = new InstrumentNetwork();
+        private readonly GuiderHost.InstrumentNetwork _network = new GuiderHost.InstrumentNetwork();
 
         static GuiderDriverTests()
         {
-            SensorManager.Initialize();
+            GuiderHost.LoadDriver();
             foreach (SensorEventType type in Enum.GetValues(typeof(SensorEventType)))
             {
                 var t = type;
                 SensorManager.Subscribe(t, item => Events.Add(t, item));
             }
-            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Drivers", "Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows.dll");
-            Assert.True(DriverManager.LoadAssembly(path));
         }
 
         public GuiderDriverTests()
         {
             Events.Clear();
-            var connect = ConnectionManager.Connect(new[] { _network }, Ssid);
+            var connect = ConnectionManager.Connect(new[] { _network }, GuiderHost.Ssid);
             Assert.True(connect.Wait(Timeout) && connect.Result);
             Assert.True(WaitUntil(() => ConnectionManager.IsConnected));
         }
@@ -227,32 +225,6 @@ namespace Tests.GuiderDriver
             public static bool WaitFor(SensorEventType type, Func<object, bool> match)
             {
                 return WaitUntil(() => Of(type).Any(match));
-            }
-        }
-
-        /// <summary>The instrument's Wi-Fi network as the computer sees it: joined, the instrument at 127.0.0.1.</summary>
-        private sealed class InstrumentNetwork : IWifiDevice, IConnectionStatus
-        {
-            public string SSID => Ssid;
-
-            public IConnectionStatus ConnectionStatus => this;
-
-            public Brimeto.Csi.IO.ConnectionState ConnectionState => Released ? Brimeto.Csi.IO.ConnectionState.Disconnected : Brimeto.Csi.IO.ConnectionState.Connected;
-
-            public IPAddress IPAddress => IPAddress.Loopback;
-
-            public bool Released { get; private set; }
-
-            public Task ConnectAsync(Func<string> password)
-            {
-                Released = false;
-                return Task.CompletedTask;
-            }
-
-            public Task<bool> DisconnectAsync()
-            {
-                Released = true;
-                return Task.FromResult(true);
             }
         }
     }

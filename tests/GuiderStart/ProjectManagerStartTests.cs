@@ -11,8 +11,6 @@ namespace Tests.GuiderStart
     /// <summary>
     /// What GUIDER_3D's start does to a new root folder before its main screen opens: the settings
     /// containers (ProjectManager.Initialize) and the site database with its migration record.
-    /// The database steps go through the classes ProjectManager.CreateProject and OpenProject call,
-    /// since those two also reach WPF classes, which Mono lacks.
     /// </summary>
     [Collection("Melvovex.Setup")]
     public class ProjectManagerStartTests : IDisposable
@@ -75,20 +73,22 @@ namespace Tests.GuiderStart
         }
 
         [Fact]
-        public void The_site_database_is_made_under_the_root_and_keeps_its_migration_record()
+        public void The_start_opens_the_default_site_with_its_database_and_migration_record()
         {
+            App.RootDir = _root + Path.DirectorySeparatorChar;
             ProjectManager.Initialize(_root);
+            Assert.True(ProjectManager.InitProject().Result);
 
-            // As CreateProject and OpenProject open it.
-            Assert.True(Database.Initialize(new global::Melvovex.Support.Database.DatabaseSupport(), ProjectManager.DefaultJobName, "database.ntdb"));
+            Assert.Equal(ProjectManager.DefaultJobName, ProjectManager.CurrentProject.Name);
             Assert.True(File.Exists(Path.Combine(_root, ProjectManager.DefaultJobName, "database.ntdb")));
-            Assert.DoesNotContain(Database.Select<DbMigration>(), x => x.Version == "1.1.0.0");
-            Database.Insert(new DbMigration("1.1.0.0"));
-            Database.Dispose();
-
-            // Reopened, the record is there, so the migration does not run twice.
-            Assert.True(Database.Initialize(new global::Melvovex.Support.Database.DatabaseSupport(), ProjectManager.DefaultJobName, "database.ntdb"));
             Assert.Equal(new[] { "1.1.0.0" }, Database.Select<DbMigration>().Select(x => x.Version));
+            ProjectManager.CloseProject();
+
+            // A second start opens the stored site again, and the migration does not run twice.
+            ProjectManager.Initialize(_root);
+            Assert.True(ProjectManager.InitProject().Result);
+            Assert.Equal(new[] { "1.1.0.0" }, Database.Select<DbMigration>().Select(x => x.Version));
+            ProjectManager.CloseProject();
         }
     }
 }

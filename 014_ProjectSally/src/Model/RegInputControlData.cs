@@ -9,11 +9,10 @@ namespace ProjectSally.Model
         /// Stored in the common area, not per job.
         /// </summary>
         public SaveTo SaveTo => SaveTo.Common;
-        public List<double> Foresights { get; set; }
+        public List<double> Foresights { get; set; } = new List<double>();
         /// <summary>
-        /// Indexed by ProgramType; InputControlDataModel reads PlaneSurvey and assumes that key is
-        /// present.
+        /// Indexed by ProgramType; InputControlDataModel reads PlaneSurvey, present from the start.
         /// </summary>
-        public DictionaryData<ProgramType, List<double>> FCode { get; set; }
+        public DictionaryData<ProgramType, List<double>> FCode { get; set; } = new DictionaryData<ProgramType, List<double>> { { ProgramType.PlaneSurvey, new List<double>() } };
     }
 }
