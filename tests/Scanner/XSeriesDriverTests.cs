@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using Brimeto.Ssi;
 using Brimeto.Ssi.Connection;
 using Brimeto.Ssi.Core.Portable;
 using Brimeto.Ssi.DriverManagement;
 using Brimeto.Ssi.Interfaces;
+using Brimeto.Ssi.Interfaces.Calibration;
+using Brimeto.Ssi.Interfaces.Diagnostics;
 using Brimeto.Ssi.Interfaces.Files;
 using Brimeto.Ssi.Interfaces.Power;
 using Brimeto.Ssi.Interfaces.Scanner;
@@ -152,6 +155,42 @@ namespace Tests.Scanner
             Assert.Equal("1.tzf", scan.Name);
             Assert.Equal(File.ReadAllBytes(Path.Combine(_folder, "ScanData", "1.tzf")), File.ReadAllBytes(Path.Combine(destination, "1.tzf")));
             Assert.Equal(100, progress.Last());
+        }
+
+        [Fact]
+        public void ShowsThumbnailsRunsTheDiagnosticsAndDeletesAllFiles()
+        {
+            _scanner.Device.Locked(() => _scanner.Device.TakeScan(new Dictionary<string, object>(_scanner.Device.ScanConfiguration) { ["colorMode"] = "normalQuality" }));
+            Connect();
+            var files = _sensor.GetInterface<ISsiInstrumentFiles>();
+            var folder = files.ReadFileList().OfType<IFolderInfo>().Single();
+            files.StepInto(folder);
+            var list = files.ReadFileList().ToList();
+            var scan = list.OfType<IScanFileInfo>().Single();
+            Assert.All(new[] { scan.Thumbnail(), scan.PreviewImage(), folder.ProjectImage(), list.OfType<IPanoramaFileInfo>().Single().Thumbnail(0) }, s => Assert.True(s.Length > 0));
+            var diagnostics = _sensor.GetInterface<ISsiDiagnostics>();
+            diagnostics.SendSetCommand(1025, new byte[0], 0);
+            diagnostics.SendSetCommand(1032, new byte[0], 0);
+            Assert.Contains("\"Value\":\"87 %\"", Encoding.ASCII.GetString(diagnostics.SendGetCommand(1025, new byte[0], 0)));
+            Assert.Contains("\"testName\":\"Compensator index\"", Encoding.ASCII.GetString(diagnostics.SendGetCommand(1032, new byte[0], 0)));
+
+            files.DeleteAllFiles();
+
+            Assert.Empty(Directory.GetFileSystemEntries(_folder));
+        }
+
+        [Fact]
+        public void CalibratesTheCompensatorOnlyWithinItsRange()
+        {
+            Connect();
+            var calibration = _sensor.GetInterface<ISsiCalibration>().GetCalibration(CalibrationType.Compensator);
+
+            calibration.EndRunCalibration(calibration.BeginRunCalibration(new ICalibrationParameter[0], null));
+            Assert.Equal(CalibrationState.Success, calibration.Steps.Single().State);
+
+            _scanner.Device.Trunnion = 0.1;
+            var ex = Assert.Throws<CompensatorCalibrationException>(() => calibration.EndRunCalibration(calibration.BeginRunCalibration(new ICalibrationParameter[0], null)));
+            Assert.True(ex.IsTiltOutOfRange);
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 // Stand-in for the X-Series laser scanner (a device): its REST service under http://host:port/api/v1/, JSON in
-// and out, served from the ScannerDevice state.
+// and out (thumbnails as PNG, previews as RGB bytes), served from the ScannerDevice state.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -192,6 +194,46 @@ namespace ScannerStandIn
                         return null;
                     }
                     return Image(imageScan);
+                case "GET tzfs/#/thumbnail":
+                case "GET tzfs/#/preview":
+                    var pictured = d.ListScans().FirstOrDefault(x => x.Id == int.Parse(s[1]));
+                    if (pictured == null)
+                    {
+                        status = 404;
+                        return null;
+                    }
+                    var picture = d.ScanImage(pictured);
+                    return s[2] == "thumbnail" ? Png(picture, 120, 60) : picture.SelectMany(g => new[] { g, g, g }).ToArray();
+                case "GET images/#/thumbnails/#":
+                    var panorama = d.ListScans().FirstOrDefault(x => x.ImageId == int.Parse(s[1]));
+                    var thumbnail = panorama == null ? null : d.PanoramaImage(panorama, int.Parse(s[3]));
+                    if (thumbnail == null)
+                    {
+                        status = 404;
+                        return null;
+                    }
+                    return Png(thumbnail, 64, 64);
+                case "PUT hardware/storage":
+                case "POST diagnostics":
+                case "POST calibration-reports":
+                    // Each runs as a task: a storage format, a diagnostics run or a calibration report.
+                    var type = s[0] == "diagnostics" ? "diagnostic" : s[0] == "calibration-reports" ? "calibrationReport" : "storageAction";
+                    if (type == "storageAction" && (string)json["requestType"] != "format")
+                    {
+                        status = 400;
+                        return null;
+                    }
+                    var action = d.StartAction(type, json.ToObject<Dictionary<string, object>>());
+                    if (action == null)
+                    {
+                        status = 409;
+                        return null;
+                    }
+                    return new { id = action.Id, type = action.Type, state = action.State, storageRequest = type == "storageAction" ? json : null };
+                case "GET diagnostics":
+                    return d.Diagnostics.Select(r => new[] { Test(r, 1) }).ToArray();
+                case "GET calibration-reports":
+                    return d.CalibrationReports.Select(r => new[] { Test(r, 1) }).ToArray();
                 case "GET tasks":
                     return d.CurrentTask == null ? new object[0] : new object[] { new { id = d.CurrentTask.Id, type = d.CurrentTask.Type, state = d.CurrentTask.State } };
                 case "GET tasks/#":
@@ -366,6 +408,29 @@ namespace ScannerStandIn
                 file = exists ? d.ImageFile(scan) : "", fileSize = exists ? new FileInfo(local).Length : 0,
                 nbImages = scan.ImageCount, whiteBalanceMode = scan.WhiteBalanceMode
             };
+        }
+
+        private static object Test(TestRecord test, int level)
+        {
+            return new
+            {
+                addInfo = test.Info, content = test.Content?.Select(t => Test(t, level + 1)).ToArray(), levelID = level.ToString(),
+                subsystem = test.Subsystem, testKey = test.Key, testName = test.Name, testStatus = test.Status, Value = test.Value
+            };
+        }
+
+        /// <summary>A grey picture, row by row, as PNG.</summary>
+        private static byte[] Png(byte[] grey, int width, int height)
+        {
+            using (var bitmap = new Bitmap(width, height))
+            using (var stream = new MemoryStream())
+            {
+                for (var y = 0; y < height; y++)
+                for (var x = 0; x < width; x++)
+                    bitmap.SetPixel(x, y, Color.FromArgb(grey[y * width + x], grey[y * width + x], grey[y * width + x]));
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
         }
 
         private static object Project(ProjectRecord project)

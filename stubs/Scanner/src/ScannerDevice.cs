@@ -1,6 +1,7 @@
 // Stand-in for the X-Series laser scanner (a device): its state. The scanner stands in a room with open top
 // (walls 3 m high, floor 1.5 m below the head); measurements and scans are rays cast into that room. Scans are
-// written as files into a folder, one subfolder per project.
+// written as files into a folder, one subfolder per project; their thumbnails and previews are drawn from those files.
+// Diagnostics runs and calibration reports test its own status; a storage format empties the folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +19,7 @@ namespace ScannerStandIn
         private readonly DateTime _started = DateTime.UtcNow;
         private DateTime _lastTick = DateTime.UtcNow;
         private int _nextTaskId = 1;
+        /// <summary>Numbers a scan's tzf and its image alike.</summary>
         private int _nextFileId = 1;
         private int _nextMeasurementId = 1;
         private int _nextProjectId = 1;
@@ -35,7 +37,7 @@ namespace ScannerStandIn
                     var tzi = Path.ChangeExtension(file, ".tzi");
                     var scan = new ScanRecord
                     {
-                        Id = _nextFileId++, ImageId = _nextFileId++, Uuid = Guid.NewGuid(), Project = project.Name,
+                        Id = _nextFileId, ImageId = _nextFileId++, Uuid = Guid.NewGuid(), Project = project.Name,
                         Number = number, Leveled = true, ColorMode = File.Exists(tzi) ? "normalQuality" : "disabled",
                         ImageCount = 15, WhiteBalanceMode = "mode_1"
                     };
@@ -72,6 +74,8 @@ namespace ScannerStandIn
         /// <summary>Seconds a scan takes.</summary>
         public double ScanSeconds { get; set; } = 4;
         public double MeasurementSeconds { get; set; } = 0.5;
+        /// <summary>Seconds a diagnostics run, a calibration report or a storage format takes.</summary>
+        public double ActionSeconds { get; set; } = 2;
 
         public double HA { get; private set; }
         public double VA { get; private set; } = Math.PI / 2;
@@ -94,6 +98,8 @@ namespace ScannerStandIn
         public List<ScanRecord> Scans { get; } = new List<ScanRecord>();
         public List<ErrorRecord> Errors { get; } = new List<ErrorRecord>();
         public List<MeasurementRecord> Measurements { get; } = new List<MeasurementRecord>();
+        public List<TestRecord> Diagnostics { get; } = new List<TestRecord>();
+        public List<TestRecord> CalibrationReports { get; } = new List<TestRecord>();
         public TaskRecord CurrentTask { get; private set; }
 
         /// <summary>All access to the state goes through here, after the clock has moved the device on.</summary>
@@ -125,7 +131,7 @@ namespace ScannerStandIn
             var task = CurrentTask;
             if (task == null || task.State != "running")
                 return;
-            var duration = task.Type == "scan" ? ScanSeconds : MeasurementSeconds;
+            var duration = task.Type == "scan" ? ScanSeconds : task.Type == "measurement" ? MeasurementSeconds : ActionSeconds;
             task.Percentage = Math.Min(100.0, task.Percentage + 100.0 * seconds / Math.Max(duration, 0.001));
             if (task.Percentage < 100.0)
                 return;
@@ -133,6 +139,12 @@ namespace ScannerStandIn
                 FinishScan(task);
             else if (task.Type == "measurement")
                 FinishMeasurement(task);
+            else if (task.Type == "diagnostic")
+                Diagnostics.Add(Diagnose(task));
+            else if (task.Type == "calibrationReport")
+                CalibrationReports.Add(CalibrationReport(task));
+            else if (task.Type == "storageAction")
+                Format();
             CurrentTask = null;
         }
 
@@ -201,7 +213,7 @@ namespace ScannerStandIn
             var nbPosition = task.Configuration.TryGetValue("colorNbPosition", out var positions) ? Convert.ToInt32(positions) : 6;
             var scan = new ScanRecord
             {
-                Id = _nextFileId++, ImageId = _nextFileId++, Uuid = Guid.NewGuid(), Project = task.Project, Number = task.ScanNumber,
+                Id = _nextFileId, ImageId = _nextFileId++, Uuid = Guid.NewGuid(), Project = task.Project, Number = task.ScanNumber,
                 Leveled = LevelingStatus() == "ok", ColorMode = colorMode,
                 ImageCount = nbPosition == 12 ? 30 : nbPosition == 8 ? 20 : 15,
                 WhiteBalanceMode = task.Configuration.TryGetValue("whiteBalanceMode", out var wb) ? wb as string ?? "mode_1" : "mode_1"
@@ -259,6 +271,86 @@ namespace ScannerStandIn
                 data[(i * 64 + y) * 64 + x] = (byte)(double.IsNaN(d) ? 0 : Math.Min(255, d * 25));
             }
             return data;
+        }
+
+        /// <summary>A grey picture of the scan file as seen from the head, 3 degrees a pixel (120 x 60), row by row.</summary>
+        public byte[] ScanImage(ScanRecord scan)
+        {
+            var image = new byte[120 * 60];
+            var data = File.ReadAllBytes(LocalPath(ScanFile(scan)));
+            for (var i = 4; i + 12 <= data.Length; i += 12)
+            {
+                double x = BitConverter.ToSingle(data, i), y = BitConverter.ToSingle(data, i + 4), z = BitConverter.ToSingle(data, i + 8);
+                var d = Math.Sqrt(x * x + y * y + z * z);
+                var column = (int)Math.Round(Wrap(Math.Atan2(x, y)) * 60 / Math.PI) % 120;
+                var row = Math.Min(59, (int)Math.Round(Math.Acos(z / d) * 60 / Math.PI));
+                image[row * 120 + column] = (byte)Math.Min(255, d * 25);
+            }
+            return image;
+        }
+
+        /// <summary>Image n of the scan's panorama (64 x 64 grey); null when there is none.</summary>
+        public byte[] PanoramaImage(ScanRecord scan, int n)
+        {
+            var local = LocalPath(ImageFile(scan));
+            if (n < 0 || n >= scan.ImageCount || !File.Exists(local))
+                return null;
+            return File.ReadAllBytes(local).Skip(n * 64 * 64).Take(64 * 64).ToArray();
+        }
+
+        /// <summary>Starts a diagnostics run, a calibration report or a storage format; null when a task runs.</summary>
+        public TaskRecord StartAction(string type, Dictionary<string, object> request)
+        {
+            if (CurrentTask != null)
+                return null;
+            CurrentTask = new TaskRecord { Id = _nextTaskId++, Type = type, State = "running", Configuration = request };
+            return CurrentTask;
+        }
+
+        /// <summary>Empties the card: every file and project.</summary>
+        private void Format()
+        {
+            foreach (var dir in Directory.GetDirectories(Folder))
+                Directory.Delete(dir, true);
+            foreach (var file in Directory.GetFiles(Folder))
+                File.Delete(file);
+            Scans.Clear();
+            Projects.Clear();
+        }
+
+        private TestRecord Diagnose(TaskRecord task)
+        {
+            var free = StorageTotal - UsedBytes();
+            return Report("Diagnostics", task,
+                Test("power", "battery", "Battery", BatteryLevel >= 10 ? "passed" : "failed", BatteryLevel + " %"),
+                Test("storage", "card", "Storage card", StorageReadOnly || free <= 0 ? "failed" : "passed", $"{free} of {StorageTotal} bytes free"),
+                Test("leveling", "tilt", "Tilt", LevelTest(), $"trunnion {Trunnion} sighting {Sighting} rad"),
+                Test("leveling", "compensator", "Compensator", CompensatorOn ? "passed" : "failed", CompensatorOn ? "on" : "off"));
+        }
+
+        private TestRecord CalibrationReport(TaskRecord task)
+        {
+            bool Setting(string name) => ScanConfiguration.TryGetValue(name, out var value) && Convert.ToBoolean(value);
+            return Report("Calibration report", task,
+                Test("calibration", "required", "Field calibration required", LevelingStatus() == "ok" ? "passed" : "failed", (LevelingStatus() != "ok").ToString()),
+                Test("calibration", "angular", "Automatic angular calibration", Setting("autoAngularCalibration") ? "passed" : "warning", Setting("autoAngularCalibration") ? "on" : "off"),
+                Test("calibration", "distance", "Automatic distance calibration", Setting("autoDistanceCalibration") ? "passed" : "warning", Setting("autoDistanceCalibration") ? "on" : "off"),
+                Test("leveling", "compensator", "Compensator index", LevelTest(), $"trunnion {Trunnion} sighting {Sighting} rad"));
+        }
+
+        private string LevelTest() => LevelingStatus() == "ok" ? "passed" : LevelingStatus() == "warning" ? "warning" : "failed";
+
+        private static TestRecord Test(string subsystem, string key, string name, string status, string value)
+        {
+            return new TestRecord { Subsystem = subsystem, Key = key, Name = name, Status = status, Value = value };
+        }
+
+        /// <summary>The tests under one entry named after the run, with the worst of their results.</summary>
+        private static TestRecord Report(string name, TaskRecord task, params TestRecord[] tests)
+        {
+            var status = tests.Any(t => t.Status == "failed") ? "failed" : tests.Any(t => t.Status == "warning") ? "warning" : "passed";
+            var created = task.Configuration != null && task.Configuration.TryGetValue("creationTime", out var time) ? string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:o}", time) : "";
+            return new TestRecord { Subsystem = "system", Key = name.ToLowerInvariant().Replace(' ', '-'), Name = name, Status = status, Info = created, Content = tests };
         }
 
         /// <summary>Turns the head, then measures there after MeasurementSeconds.</summary>
@@ -389,6 +481,18 @@ namespace ScannerStandIn
     {
         public string Type;
         public string Description;
+    }
+
+    /// <summary>A test of a diagnostics run or a calibration report; a run's tests are the Content of its own entry.</summary>
+    public class TestRecord
+    {
+        public string Subsystem;
+        public string Key;
+        public string Name;
+        public string Status;
+        public string Value;
+        public string Info;
+        public TestRecord[] Content;
     }
 
     public class MeasurementRecord

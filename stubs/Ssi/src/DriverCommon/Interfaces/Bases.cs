@@ -1,5 +1,6 @@
 // Stand-in for the maker's SSI SDK (Brimeto.Ssi.DriverCommon.Interfaces.*): base classes of the features a driver's
-// sensor offers. They hold the state and raise the events; what the device does is left to the subclass.
+// sensor offers. They hold the state and raise the events; what the device does is left to the subclass. The
+// compensator calibration runs through the sensor's own servo and tilt interfaces.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,6 +10,7 @@ using Brimeto.Ssi.Interfaces.Calibration;
 using Brimeto.Ssi.Interfaces.Diagnostics;
 using Brimeto.Ssi.Interfaces.Files;
 using Brimeto.Ssi.Interfaces.Power;
+using Brimeto.Ssi.Interfaces.Servo;
 using Brimeto.Ssi.Interfaces.Tilt;
 using Brimeto.Ssi.Interfaces.TotalStation;
 using Brimeto.Ssi.Interfaces.TotalStation.InternalMotionSensor;
@@ -39,11 +41,18 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Calibration
     }
 
     /// <summary>
-    /// The compensator calibration of a sensor. It runs the calibration routine of the SDK's instrument bridge,
-    /// which this stand-in does not have: running it reports that.
+    /// The compensator calibration of a sensor: in one measuring step it turns the sensor with its servo to two
+    /// faces half a turn apart (line of sight level) and reads its tilt there a few times. It fails with
+    /// CompensatorCalibrationException when a turn fails, when a reading is out of the compensator's range, or when
+    /// the readings at one face differ by more than the stable tolerance.
     /// </summary>
     public class CompensatorCalibration : CalibrationContainer
     {
+        private const int Readings = 3;
+        /// <summary>Largest spread of the readings at one face, in radians (about 10 seconds of arc).</summary>
+        private const double StableTolerance = 5e-5;
+        private readonly MeasureStep _step = new MeasureStep();
+
         public CompensatorCalibration(SensorBase sensor, SsiCalibrationBase owner)
         {
             Sensor = sensor;
@@ -56,11 +65,83 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Calibration
 
         public override CalibrationType Type => CalibrationType.Compensator;
 
-        public override IEnumerable<ICalibrationStep> Steps => Enumerable.Empty<ICalibrationStep>();
+        public override IEnumerable<ICalibrationStep> Steps => new ICalibrationStep[] { _step };
 
         public override void RunCalibration(IEnumerable<ICalibrationParameter> parameters)
         {
-            throw new OperationNotSupportedException("The compensator calibration routine is not available.");
+            var servo = Sensor.GetInterface<ISsiServo>();
+            var tilt = Sensor.GetInterface<ISsiTilt>();
+            _step.Canceled = false;
+            OnCalibrationStepChanged(_step);
+            _step.Set(CalibrationState.Running, 0);
+            for (var face = 0; face < 2; face++)
+            {
+                var turn = (ITurnToParameterAngle)servo.CreateTurnToParameter(TurnToParameterType.Angle);
+                turn.Angles = new SphericalAngles(face * Math.PI, Math.PI / 2);
+                try
+                {
+                    servo.TurnTo(turn);
+                }
+                catch (Exception)
+                {
+                    Fail(new CompensatorCalibrationException(true, false, false));
+                }
+                var readings = new List<LevelTilt>();
+                for (var i = 0; i < Readings && !_step.Canceled; i++)
+                {
+                    Thread.Sleep(100);
+                    readings.Add(tilt.GetTilt());
+                }
+                if (_step.Canceled)
+                {
+                    _step.Set(CalibrationState.Canceled, _step.Progress);
+                    return;
+                }
+                if (readings.Any(r => r.State == TiltState.NotLevel || r.State == TiltState.OutOfRange))
+                    Fail(new CompensatorCalibrationException(false, false, true));
+                if (readings.Max(r => r.Sighting) - readings.Min(r => r.Sighting) > StableTolerance ||
+                    readings.Max(r => r.Trunnion) - readings.Min(r => r.Trunnion) > StableTolerance)
+                    Fail(new CompensatorCalibrationException(false, true, false));
+                _step.Set(CalibrationState.Running, 50 * (face + 1));
+            }
+            _step.Set(CalibrationState.Success, 100);
+        }
+
+        private void Fail(CompensatorCalibrationException exception)
+        {
+            _step.Set(CalibrationState.Failed, _step.Progress);
+            throw exception;
+        }
+
+        private sealed class MeasureStep : ICalibrationStep
+        {
+            public CalibrationStepType Type => CalibrationStepType.Measure;
+
+            public CalibrationState State { get; private set; }
+
+            public int Progress { get; private set; }
+
+            public bool Canceled { get; set; }
+
+            public event EventHandler<CalibrationStateChangedEventArgs> StateChanged;
+
+            public void Set(CalibrationState state, int progress)
+            {
+                State = state;
+                Progress = progress;
+                StateChanged?.Invoke(this, new CalibrationStateChangedEventArgs(state, progress));
+            }
+
+            /// <summary>The step never waits for a confirmation.</summary>
+            public void Confirm()
+            {
+            }
+
+            /// <summary>Ends the calibration at the next reading of the tilt.</summary>
+            public void Cancel()
+            {
+                Canceled = true;
+            }
         }
     }
 }
