@@ -1,6 +1,7 @@
 // Example host of the X-Series driver: loads it through the SSI driver manager, connects a sensor to a scanner
-// (the stand-in under stubs/Scanner) and uses each of its interfaces once.
-// Usage: ScannerExample.exe [--host 127.0.0.1] [--port 34567] [--ftp-port 2121] [--out DIR]
+// (the stand-in under stubs/Scanner) and uses each of its interfaces once. Another driver assembly (--driver FILE,
+// e.g. a proxy driver of 008, 012 or 023) is listed through the manager and connected once, then the example stops.
+// Usage: ScannerExample.exe [--driver FILE] [--host 127.0.0.1] [--port 34567] [--ftp-port 2121] [--out DIR]
 using System;
 using System.IO;
 using System.Linq;
@@ -35,6 +36,7 @@ namespace ScannerExample
         {
             string host = "127.0.0.1", output = Path.Combine(Path.GetTempPath(), "ScannerExample");
             int port = 34567, ftpPort = 2121;
+            var driverPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DriverFile);
             for (var i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -43,13 +45,15 @@ namespace ScannerExample
                     case "--port": port = int.Parse(args[i + 1]); break;
                     case "--ftp-port": ftpPort = int.Parse(args[i + 1]); break;
                     case "--out": output = args[i + 1]; break;
+                    case "--driver": driverPath = Path.GetFullPath(args[i + 1]); break;
                 }
             }
             // The driver reaches the scanner's FTP server on this port (21 when not set).
             Environment.SetEnvironmentVariable("XSERIES_FTP_PORT", ftpPort.ToString());
 
-            var driverPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DriverFile);
             var manager = new DriverManager(new ExampleIsv());
+            if (!string.Equals(Path.GetFileName(driverPath), DriverFile, StringComparison.OrdinalIgnoreCase))
+                return ShowDriver(manager, driverPath);
             Console.WriteLine($"Licensed: {manager.IsLicensed(driverPath)} (the licence service refuses; creating the driver does not ask it)");
             manager.RegisterDriverAssembly(Assembly.LoadFrom(driverPath));
             var information = manager.ListAvailableDrivers().First();
@@ -137,6 +141,31 @@ namespace ScannerExample
 
                 sensor.Disconnect();
                 Console.WriteLine($"Connection: {sensor.ConnectionState}");
+            }
+            return 0;
+        }
+
+        /// <summary>Lists the drivers of another assembly as the manager sees them, and what a connect answers.</summary>
+        private static int ShowDriver(DriverManager manager, string driverPath)
+        {
+            var licensed = manager.IsLicensed(driverPath);
+            manager.RegisterDriverAssembly(Assembly.LoadFrom(driverPath));
+            foreach (var information in manager.ListAvailableDrivers())
+            {
+                Console.WriteLine($"Driver: {information.UniqueId} {information.DisplayName} {information.Version} (licence {information.LicenseName}: {(licensed ? "granted" : "refused")})");
+                using (var driver = manager.CreateDriver(information))
+                using (var sensor = driver.CreateSensor())
+                {
+                    try
+                    {
+                        sensor.Connect(new ConnectionSettings(ConnectionType.IP));
+                        Console.WriteLine($"Connect: {sensor.ConnectionState}");
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine($"Connect: {sensor.ConnectionState}, {e.GetType().Name}: {e.Message}");
+                    }
+                }
             }
             return 0;
         }
