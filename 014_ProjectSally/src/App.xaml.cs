@@ -60,6 +60,7 @@ namespace ProjectSally
                 DriverManager.LoadAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Drivers", DriverFile));
 
                 StartSplash.Show("Starting ...");
+                SoundManager.Initialize();
                 ShowMainView();
             }
             catch (Exception exp)

@@ -48,6 +48,7 @@ namespace Tests.GuiderScreens
         public static void Start()
         {
             LoadResources();
+            SoundManager.Initialize();
             LoadDriver();
             Root = Path.Combine(Path.GetTempPath(), "guider_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(Root);

@@ -714,6 +714,7 @@ namespace ProjectSally.Model
             if (CurrentStation == null)
             {
                 tsuikaiStationID = 0;
+                StartDate = DateTime.Now;
             }
             else
             {

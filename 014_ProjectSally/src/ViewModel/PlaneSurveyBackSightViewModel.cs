@@ -733,7 +733,7 @@ namespace ProjectSally.ViewModel
             if (ProgramMaster.CurrentProgram == ProgramType.PlaneSurvey)
             {
                 // Face flips are ignored during automatic measurement and any re-measure.
-                if (_parentModel.AutoMeasureMode != AutoMeasureMode.Stop)
+                if (_parentModel.AutoMeasureMode != AutoMeasureMode.None)
                     return;
 
                 if (!_parentModel.IsReMeasure1 && !_parentModel.IsReMeasure2 && !_parentModel.IsReMeasure3)
@@ -765,7 +765,7 @@ namespace ProjectSally.ViewModel
         {
             if (ProgramMaster.CurrentProgram == ProgramType.PlaneSurvey)
             {
-                if (_parentModel.AutoMeasureMode != AutoMeasureMode.Stop)
+                if (_parentModel.AutoMeasureMode != AutoMeasureMode.None)
                     return;
 
                 if (!_parentModel.IsReMeasure1 && !_parentModel.IsReMeasure2 && !_parentModel.IsReMeasure3)
