@@ -19,6 +19,12 @@ namespace Tests.Melvovex
     /// </summary>
     public class SurveyCalcTests
     {
+        /// <summary>Plane geometry: no distance corrections (an opened site sets its own, process-wide).</summary>
+        public SurveyCalcTests()
+        {
+            CorrectionCalc.EnableWeather = CorrectionCalc.EnableScale = CorrectionCalc.EnableProjection = CorrectionCalc.EnableCurvatureRefraction = false;
+        }
+
         private static double Deg(double d) => d * Math.PI / 180.0;
         private static double Sec(long s) => s * Math.PI / (180.0 * 3600.0);
 
