@@ -11,6 +11,7 @@ namespace ProjectSally.Model.SlideShow { }
 namespace ProjectSally.Service { }
 namespace ProjectSally.Utils { }
 namespace ProjectSally.ViewModel.Define { }
+namespace ProjectSally.Setting { }
 
 namespace Melvovex.C { }
 namespace Melvovex.Database.Portable { }

@@ -268,3 +268,24 @@ namespace ProjectSally.Model
         SIMA,
     }
 }
+
+namespace ProjectSally.Data
+{
+    public static class Data3D
+    {
+        /// <summary>
+        /// Kind of data the survey data sending (SendSurveyDataViewModel) writes: the program whose
+        /// parts it takes, with the stakeout parts as results or as observed coordinates.
+        /// </summary>
+        public enum DataType
+        {
+            PlaneSurvey,
+            KyokaiSurvey,
+            OdanSurvey,
+            OdanKessen,
+            CoordCollect,
+            SokKekka,
+            SokZahyo,
+        }
+    }
+}

@@ -85,7 +85,7 @@ namespace ProjectSally.ViewModel
 		public SyncCommand SelectFolder { get; }
 		private bool cancelImport = false;
 		private bool waitFlag = false;
-		private readonly string RootDir = "C:\\ProgramData\\ExampleVendor\\GUIDER 3D";
+		private readonly string RootDir = App.RootDir.TrimEnd(Path.DirectorySeparatorChar);
 		private bool renameFlag = false;
 		private DirectoryInfo workingSite;
 		public ImportSiteViewModel() : base(PopupType.SelectSite)

@@ -11,6 +11,7 @@ using ProjectSally.DatabaseExtensions;
 using ProjectSally.Model;
 using ProjectSally.Properties;
 using ProjectSally.View;
+using static ProjectSally.Data.Data3D;
 
 namespace ProjectSally.ViewModel
 {
@@ -74,7 +75,7 @@ namespace ProjectSally.ViewModel
 				// Changing the data type reloads the part list from the database and clears
 				// select-all, so no selection carries over between types.
 				PartRecords = new ObservableCollection<PartRecord>((from x in Database.Select<DbPart>()
-					where x.ProgramType == SelectData.Type
+					where x.ProgramType == ProgramType
 					select new PartRecord(x, OnSelectedChanged)).ToList());
 				IsCheckAll = false;
 			}
@@ -115,12 +116,12 @@ namespace ProjectSally.ViewModel
                 string filePath = value;
                 if (!string.IsNullOrEmpty(filePath))
                 {
-                    // Only format 0 forces the ".35" extension; format 1 keeps whatever name the
+                    // Only the standard format forces the ".35" extension; APA keeps whatever name the
                     // dialog returned. SelectFormat must be set before a non-empty path is
                     // assigned.
                     switch (SelectFormat.Format)
                     {
-                    case 0:
+                    case FormatType.Standard:
                         if (!filePath.EndsWith(".35"))
                         {
                             filePath += ".35";
@@ -175,15 +176,15 @@ namespace ProjectSally.ViewModel
 			DoubleClickCommand = new SyncCommand<PartRecord>(DoubleClick);
 			SendData = new List<SendData>
 			{
-				new SendData(ProgramType.PlaneSurvey)
+				new SendData(DataType.PlaneSurvey)
 			};
 			// SelectData is set before Formats, so its setter runs the database query during
 			// construction.
 			SelectData = SendData.First();
 			Formats = new List<SendDataFormat>
 			{
-				new SendDataFormat(0),
-				new SendDataFormat(1)
+				new SendDataFormat(FormatType.Standard),
+				new SendDataFormat(FormatType.APA)
 			};
 			SelectFormat = Formats.First();
 		}
@@ -236,7 +237,7 @@ namespace ProjectSally.ViewModel
 			SaveFileDialog dlg = new SaveFileDialog
 			{
 				InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal),
-				Filter = ((SelectFormat.Format == 0) ? (Resources.FilePlaneData + "(*.35)|*.35") : (Resources.FileAll + "(*.*)|*.*|" + Resources.FileTXT + "(*.txt)|*.txt|" + Resources.FileAPA + "(*.apa)|*.apa")),
+				Filter = ((SelectFormat.Format == FormatType.Standard) ? (Resources.FilePlaneData + "(*.35)|*.35") : (Resources.FileAll + "(*.*)|*.*|" + Resources.FileTXT + "(*.txt)|*.txt|" + Resources.FileAPA + "(*.apa)|*.apa")),
 				FilterIndex = 2,
 				Title = Resources.SaveFile,
 				RestoreDirectory = true
@@ -291,15 +292,15 @@ namespace ProjectSally.ViewModel
 					BaseViewModel.Progress.Show(SelectData.Text + Resources.Data + Resources.Sending);
 					switch (SelectFormat.Format)
 					{
-					case 0:
-						// Any format other than 0 or 1 skips the export but still reports success
+					case FormatType.Standard:
+						// Any format other than Standard or APA skips the export but still reports success
 						// and ends the program.
-						await SangoHandler.Export(FilePath, SelectData.Type, from x in PartRecords
+						await SangoHandler.Export(FilePath, ProgramType, from x in PartRecords
 							where x.IsSelected
 							select x.Part);
 						break;
-					case 1:
-						await ApaHandler.Export(FilePath, SelectData.Type, from x in PartRecords
+					case FormatType.APA:
+						await ApaHandler.Export(FilePath, ProgramType, from x in PartRecords
 							where x.IsSelected
 							select x.Part);
 						break;
@@ -321,7 +322,7 @@ namespace ProjectSally.ViewModel
 			CurrentPage = 0;
 			FilePath = "";
 			PartRecords = new ObservableCollection<PartRecord>((from x in Database.Select<DbPart>()
-				where x.ProgramType == SelectData.Type
+				where x.ProgramType == ProgramType
 				select new PartRecord(x, OnSelectedChanged)).ToList());
 			IsCheckAll = false;
 		}

@@ -94,6 +94,7 @@ namespace ProjectSally.Common.File
                     Logger.Info("*** Start to export 35 file. ***");
                     foreach (var part in parts)
                     {
+                        writeData.Clear();
                         var ti = Database.SelectFirst<DbTsuikaiInfo>(WhereSelector.Gen("PartId", part.Id));
                         var tss = Database.Select<DbTsuikaiStation>(WhereSelector.Gen("TsuikaiInfoID", ti.Id));
                         foreach (var ts in tss)

@@ -521,7 +521,7 @@ namespace ProjectSally.ViewModel
         /// </summary>
         public async override void OnButton0()
         {
-            _ = await ProgramEnd();
+            await ProgramEnd();
         }
 
         /// <summary>
@@ -634,10 +634,10 @@ namespace ProjectSally.ViewModel
                             switch (SelectFormat.Format)
                             {
                                 case FormatType.Standard:
-                                    await SangoHandler.ExportStakeout(FilePath, StakeoutOutputType.ZahyoKansoku, PartRecords.Where(x => x.IsSelected).Select(x => x.Part));
+                                    await SangoHandler.ExportStakeout(FilePath, StakeoutOutputType.Sijun, PartRecords.Where(x => x.IsSelected).Select(x => x.Part));
                                     break;
                                 case FormatType.APA:
-                                    await ApaHandler.ExportStakeout(FilePath, StakeoutOutputType.ZahyoKansoku, PartRecords.Where(x => x.IsSelected).Select(x => x.Part));
+                                    await ApaHandler.ExportStakeout(FilePath, StakeoutOutputType.Sijun, PartRecords.Where(x => x.IsSelected).Select(x => x.Part));
                                     break;
                             }
                             break;
