@@ -330,7 +330,7 @@ namespace ProjectSally.ViewModel
             }
             // A point counts as registered only with a nonzero id, present in the current
             // coordinates and valid.
-            if (Model.InstrumentPoint.Id == 0 || !CoordDataModel.CurrentCoordinates.Contains(Model.InstrumentPoint) || !Model.InstrumentPoint.IsValid)
+            if (Model.InstrumentPoint.Id == 0 || CoordDataModel.GetPointById(Model.InstrumentPoint.Id) == null || !Model.InstrumentPoint.IsValid)
             {
                 await App.Error(Properties.Resources.Error, Properties.Resources.AlertNotRegistInstrumentPoint, IconType.Error);
                 return false;
@@ -340,7 +340,7 @@ namespace ProjectSally.ViewModel
                 await App.Error(Properties.Resources.InputError, Properties.Resources.AlertSelectBacksightPoint, IconType.Error);
                 return false;
             }
-            if (Model.BacksightPoint.Id == 0 || !CoordDataModel.CurrentCoordinates.Contains(Model.BacksightPoint) || !Model.BacksightPoint.IsValid)
+            if (Model.BacksightPoint.Id == 0 || CoordDataModel.GetPointById(Model.BacksightPoint.Id) == null || !Model.BacksightPoint.IsValid)
             {
                 await App.Error(Properties.Resources.Error, Properties.Resources.AlertNotRegistBacksightPoint, IconType.Error);
                 return false;

@@ -1,0 +1,225 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Melvovex.Database;
+using ProjectSally;
+using ProjectSally.DatabaseExtensions;
+using ProjectSally.Model;
+using ProjectSally.Ssi;
+using ProjectSally.ViewModel;
+using Tests.GuiderScreens;
+using Xunit;
+
+namespace Tests.ScreensStation
+{
+    /// <summary>
+    /// GUIDER_3D's station, coordinate collection and stakeout programs, page by page through their view models,
+    /// against the stand-in instrument and a new site. The instrument's trunnion axis stands 1.5 m above the ground
+    /// at the site's origin of the yard (X north, Y east): the north wall 30 m off, the east wall 20 m off, the
+    /// prism 9 m north, 4 m east and 0.3 m above the axis (stubs/GuiderDriver/src/Instrument.cs). The horizontal
+    /// angle reads zero north (no test changes it).
+    /// </summary>
+    public class StationScreensTests : IDisposable
+    {
+        private readonly InstrumentStatusViewModel _status;
+        private ProgramPages _pages;
+
+        public StationScreensTests()
+        {
+            GuiderHost.Start();
+            // The status panel of the main window: it runs the measurements the pages ask for.
+            _status = new InstrumentStatusViewModel();
+        }
+
+        public void Dispose()
+        {
+            _pages?.Close();
+            _status.Dispose();
+            GuiderHost.Stop();
+        }
+
+        [Fact]
+        public void The_station_is_worked_out_from_two_known_points_and_registered()
+        {
+            Connect(prism: false);
+            // The station is X 100, Y 200, ground Z 10; the level line of sight meets the walls at these points.
+            AddPoint(1, "A", 130, 200, 11.5);
+            AddPoint(2, "B", 100, 220, 11.5);
+            _pages = new ProgramPages(new CalcInstrumentCoordMenuViewModel(), new CalcInstrumentCoordViewModel(),
+                                      new CalcInstrumentCoordResultViewModel(), new CalcInstrumentHeightViewModel());
+            var menu = (CalcInstrumentCoordMenuViewModel)_pages.Current;
+            var observe = _pages.Press<CalcInstrumentCoordViewModel>(() => menu.CalcXYPageCommand.Execute(null));
+
+            foreach (var (no, ha) in new[] { (1, 0.0), (2, Math.PI / 2) })
+            {
+                TurnTo(ha, Math.PI / 2);
+                observe.SelectCoord = CoordDataModel.GetPoint(no);
+                observe.H = 0;
+                Record(() => CalcInstrumentCoordModel.Instance().PointInfoList.Count == no);
+            }
+            var result = _pages.Press<CalcInstrumentCoordResultViewModel>(observe.OnButton3);
+            result.H = 1.5;
+            Assert.Equal(100.0, result.X, 3);
+            Assert.Equal(200.0, result.Y, 3);
+            Assert.Equal(10.0, result.Z, 3);
+
+            _pages.Run(result.OnButton5);
+            Assert.True(GuiderHost.WaitUntil(() => Database.SelectFirst<DbCalcInstCoord>(WhereSelector.Gen("InstCoordId", 3)) != null));
+            AssertPoint(3, 100, 200, 10);
+            var header = Database.SelectFirst<DbCalcInstCoord>(WhereSelector.Gen("InstCoordId", 3));
+            Assert.Equal(_pages.Part.Id, header.PartId);
+            Assert.Equal(1.5, header.Hi);
+            Assert.Equal(new[] { 1, 2 }, Database.Select<DbCalcInstData>(WhereSelector.Gen("CalcInstID", header.Id)).Select(d => d.CoordNo));
+            _pages.AssertEnded();
+            // The next programs start from this station.
+            Assert.Equal(3, InstrumentDataModel.Instance().LastInstrumentPoint.No);
+            Assert.Equal(1.5, InstrumentDataModel.Instance().LastInstrumentHeight);
+        }
+
+        [Fact]
+        public void Two_points_are_collected_from_the_station_into_the_site()
+        {
+            Connect(prism: false);
+            AddPoint(1, "ST", 100, 200, 10);
+            AddPoint(2, "BS", 130, 200, 11.5);
+            _pages = new ProgramPages(new CoordCollectViewModel(), new CoordCollectRecodeViewModel(), new CoordCollectOverallViewModel());
+            var setup = (CoordCollectViewModel)_pages.Current;
+            setup.Model.InstSelectCoord = CoordDataModel.GetPoint(1);
+            setup.Model.BackSelectCoord = CoordDataModel.GetPoint(2);
+            setup.Model.Hi = 1.5;
+            // Sighting the backsight due north reads zero.
+            TurnTo(0, Math.PI / 2);
+            var collect = _pages.Press<CoordCollectRecodeViewModel>(setup.OnButton5);
+
+            collect.Model.SelectCoord = new DbCoordinateExt(3, "P1");
+            collect.Model.TH = 0;
+            // The east wall, level; then the ground 6 m south.
+            TurnTo(Math.PI / 2, Math.PI / 2);
+            // Each shot is recorded and the page goes on to the next point number.
+            Record(() => collect.Model.SelectCoord.No == 4);
+            TurnTo(Math.PI, Math.PI - Math.Atan(6 / 1.5));
+            Record(() => collect.Model.SelectCoord.No == 5);
+
+            AssertPoint(3, 100, 220, 11.5);
+            AssertPoint(4, 94, 200, 10);
+            var shots = Database.Select<DbCollectData>(WhereSelector.Gen("CoordCollectID", CoordCollectModel.Instance().ID));
+            Assert.Equal(new[] { 3, 4 }, shots.Select(d => d.CoordNo));
+            Assert.Empty(_pages.Errors);
+        }
+
+        [Fact]
+        public void A_point_is_staked_out_to_the_prism_and_its_differences_are_stored()
+        {
+            Connect(prism: true);
+            AddPoint(1, "ST", 100, 200, 10);
+            AddPoint(2, "BS", 130, 200, 11.5);
+            // The point to stake out: 0.2 m beyond the prism's pole on the line from the station, 0.1 m right of
+            // it and 0.1 m higher (the pole stands 9 m north and 4 m east, its prism 1.8 m above the ground).
+            var d = Math.Sqrt(97);
+            AddPoint(3, "P1", 100 + (9 * (d + 0.2) - 4 * 0.1) / d, 200 + (4 * (d + 0.2) + 9 * 0.1) / d, 10.1);
+            _pages = new ProgramPages(new StakeoutSetupViewModel(), new StakeoutStartViewModel(), new StakeoutHorizontalViewModel(),
+                                      new StakeoutDistanceViewModel(), new StakeoutCoordSurveyViewModel(), new StakeoutHeightSurveyViewModel());
+            var setup = (StakeoutSetupViewModel)_pages.Current;
+            // Typed point numbers: the coordinate input control gives the rows read from the site.
+            setup.Model.InstrumentPoint = Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", 1));
+            setup.Model.BacksightPoint = Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", 2));
+            setup.Model.InstrumentHeight = 1.5;
+            // The conditions popup: measure without switching to tracking.
+            var condition = new StakeoutConditionViewModel();
+            condition.OnShown();
+            condition.ChangeTracking = false;
+            Assert.True(condition.OnAccept());
+            // Point registration stores the setup, then its popup (which Mono cannot show) adds the point.
+            _pages.Run(setup.OnButton1);
+            Assert.True(GuiderHost.WaitUntil(() => _pages.Part != null && Database.SelectFirst<DbStakeoutSetup>(WhereSelector.Gen("PartId", _pages.Part.Id)) != null));
+            var add = new AddStakeoutPointViewModel();
+            add.Attributes(Database.SelectFirst<DbStakeoutSetup>(WhereSelector.Gen("PartId", _pages.Part.Id)));
+            add.OnShown();
+            add.FromNo = add.ToNo = 3;
+            add.AddCommand.Execute(null);
+            Assert.True(add.OnAccept());
+
+            TurnTo(0, Math.PI / 2);
+            var start = _pages.Press<StakeoutStartViewModel>(setup.OnButton5);
+            Assert.Equal(3, start.Model.StakeoutPoint.No);
+            start.Model.StakeoutHeight = 1.8;
+            var turn = _pages.Press<StakeoutHorizontalViewModel>(() => start.StakeoutMainCommand.Execute(null));
+            turn.OnButton2();
+            // The rod is held at the pole: the instrument sights its prism, and the record key starts measuring.
+            TurnTo(Math.Atan2(4, 9), Math.Atan2(d, 0.3));
+            Record(() => (_pages.Current as StakeoutDistanceViewModel)?.UpDown != null);
+            var stake = (StakeoutDistanceViewModel)_pages.Current;
+            _pages.Press<StakeoutStartViewModel>(stake.OnButton5);
+
+            var shot = Database.SelectFirst<DbCollectDataExt>(WhereSelector.Gen("PartId", _pages.Part.Id));
+            Assert.Equal(3, shot.CoordNo);
+            Assert.True(shot.EndFlg);
+            Assert.Equal(Math.Sqrt(97.09), shot.SD, 0.002);
+            Assert.Equal(0.1, shot.LeftRightDiff, 0.002);
+            Assert.Equal(0.2, shot.FrontBackDiff, 0.002);
+            Assert.Equal(0.1, shot.HeightDiff, 0.002);
+            Assert.True(Database.SelectFirst<DbStakeoutData>(WhereSelector.Gen("StakeoutCoordId", CoordDataModel.GetPoint(3).Id)).Complete);
+            Assert.Null(start.Model.StakeoutPoint);
+            _pages.AssertOnlyViewErrors();
+        }
+
+        [Fact]
+        public void The_reference_check_gives_direction_distances_and_slope_between_two_points()
+        {
+            AddPoint(1, "A", 100, 200, 10);
+            AddPoint(2, "B", 130, 240, 12);
+            _pages = new ProgramPages(new CheckReferenceViewModel());
+            var check = (CheckReferenceViewModel)_pages.Current;
+            check.APoint = CoordDataModel.GetPoint(1);
+            check.BPoint = CoordDataModel.GetPoint(2);
+            // Worked out by hand: 30 m north and 40 m east, 2 m up.
+            Assert.Equal(new[] { "53-07-48", "50.000", "50.040", "2.000", "4.00" }, check.CheckData.Select(r => r.Result));
+        }
+
+        private void Connect(bool prism)
+        {
+            var reg = ProjectManager.GetContainer<RegInst>();
+            reg.IsPrism = prism;
+            // The standard deviation (mm) a reflectorless distance may have (settings screen).
+            reg.NonPrismStdDev = 5;
+            ProjectManager.SetContainer(reg, false);
+            _status.IsPrism = prism;
+            GuiderHost.Connect();
+            Assert.True(GuiderHost.WaitUntil(() => TargetsManager.IsPrism == prism));
+        }
+
+        private static void AssertPoint(int no, double x, double y, double z)
+        {
+            var point = CoordDataModel.GetPoint(no);
+            Assert.Equal(x, point.X, 0.002);
+            Assert.Equal(y, point.Y, 0.002);
+            Assert.Equal(z, point.Z, 0.002);
+        }
+
+        private static void AddPoint(int no, string name, double x, double y, double z)
+        {
+            Assert.True(CoordDataModel.Instance().AddCoord(new DbCoordinateExt(no, name, x, y, z)));
+        }
+
+        /// <summary>
+        /// Presses the record key of the status panel and waits until the page has taken the shot. Under Mono the
+        /// panel stops short of telling the page that the shot is in (its sound choice asks the program master,
+        /// whose views Mono cannot build), so this tells it as the panel does.
+        /// </summary>
+        private void Record(Func<bool> taken)
+        {
+            MeasureDataModel.Instance().Clear();
+            _status.RecordCommand.Execute(null);
+            Assert.True(GuiderHost.WaitUntil(() => !double.IsNaN(MeasureDataModel.Instance().SD)));
+            MeasureDataModel.Instance().NotifyMeasure();
+            Assert.True(GuiderHost.WaitUntil(taken), string.Join("; ", _pages.Errors));
+        }
+
+        private static void TurnTo(double ha, double va)
+        {
+            var done = new ManualResetEventSlim();
+            Assert.True(ServoManager.TurnToAngles(ha, va, done.Set));
+            Assert.True(done.Wait(GuiderHost.Timeout));
+        }
+    }
+}
