@@ -129,9 +129,11 @@ namespace ProjectSally.Model
         Kizon,
         Ins_Dat,
         Miteigi,
-        Daka,
-        Sokute,
-        Ki,
+        // The set-up record, under the names the drawing, the accuracy display and the connection
+        // calculation read it by.
+        Daka = Setti,
+        Sokute = Setti,
+        Ki = Setti,
     }
 
     public enum Otbl_Knd
@@ -141,7 +143,8 @@ namespace ProjectSally.Model
         OsijunD,
         OsettiD,
         Oins_Dat,
-        OsetteiD,
+        // The set-up record under the name the JOdan export reads.
+        OsetteiD = OsettiD,
     }
 
     public enum RecodeType
@@ -161,19 +164,21 @@ namespace ProjectSally.Model
     }
 
     /// <summary>
-    /// Kind of a levelling sight; 1 is the start benchmark (the model reads kind 1 as SBM).
+    /// Kind of a levelling sight; 1 is the start benchmark (the model reads kind 1 as SBM), 2 a
+    /// turning point. Sights are SOK and up (the reduction takes every kind from SOK on as a sight):
+    /// 11 and 12 carry a chainage, 14 (the pole) is matched by name alone.
     /// </summary>
     public enum J_SKND
     {
         UNKNOWN,
         SBM,
         TP,
-        EBM,
-        SOK,
-        POLE,
-        O_POLE,
+        SOK = 11,
         HENKA,
         NINNI,
+        POLE,
+        EBM,
+        O_POLE,
         DS,
         DP,
     }
@@ -218,13 +223,14 @@ namespace ProjectSally.Model
     }
 
     /// <summary>
-    /// Side of a cross-section point; 0 is the base (centre) point.
+    /// Side of a cross-section point, stored as 0 left and 1 right (the connection calculation, the memo
+    /// and the JOdan file read it so); BK is the base (centre) point.
     /// </summary>
     public enum SayuType
     {
-        BK,
         L,
         R,
+        BK,
     }
 
     public enum CalibrationViewType

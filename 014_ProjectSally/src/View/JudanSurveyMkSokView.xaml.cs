@@ -32,6 +32,7 @@ namespace ProjectSally.View
             // The number box is handed over on Loaded, not in the constructor, so the view model
             // always gets the named control once it is in the visual tree.
             _model.NbxTuika = nbxTuika;
+            _model.GridMkSok = gridMkSok;
         }
 
         /// <summary>

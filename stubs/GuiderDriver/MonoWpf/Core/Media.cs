@@ -86,7 +86,8 @@ namespace System.Windows.Media
         }
     }
 
-    public abstract class Brush : DependencyObject
+    /// <summary>Not a DependencyObject here: Mono's DependencyObject.Equals, which the view models' Set calls, throws.</summary>
+    public abstract class Brush
     {
     }
 
