@@ -135,7 +135,13 @@ namespace ProjectSally.ViewModel
         public DbCoordinateExt KnownPoint
         {
             get => _knownPoint;
-            set => Set(ref _knownPoint, value);
+            set
+            {
+                Set(ref _knownPoint, value);
+                RaisePropertyChanged(nameof(KnownPointX));
+                RaisePropertyChanged(nameof(KnownPointY));
+                RaisePropertyChanged(nameof(KnownPointZ));
+            }
         }
 
         /// <summary>

@@ -196,19 +196,14 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
             switch (frameType)
             {
                 case FrameType.Rectangular:
-                case FrameType.RectangularFrame:
                     return new FrameRectangular();
                 case FrameType.Polygonal:
-                case FrameType.PolygonalFrame:
                     return new FramePolygonal();
                 case FrameType.Ring:
-                case FrameType.RingFrame:
                     return new FrameRing();
                 case FrameType.Dome:
-                case FrameType.DomeFrame:
                     return new FrameDome();
                 case FrameType.Planar:
-                case FrameType.PlanarFrame:
                     return new FramePlanar(instrument.Angles);
                 default:
                     throw new OperationNotSupportedException($"Frame {frameType} is not supported.");

@@ -210,7 +210,7 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
             }
             var angles = instrument.Angles;
             var slopeDistance = LooksDown ? Instrument.InstrumentHeight : instrument.MeasureDistance(angles.HorizontalAngle, angles.VerticalAngle);
-            return new CameraCapture(type, Bitmap(pixels), Width, Height, Properties(focal, slopeDistance, instrument.IsFace2));
+            return new CameraCapture(type, Bitmap(pixels), Width, Height, Properties(focal, slopeDistance, instrument.IsFace2, Instrument.Normalize(hz + instrument.HorizontalOffset), va));
         }
 
         private static byte Adjust(byte value, PictureSettings settings)
@@ -218,7 +218,7 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
             return (byte)Math.Max(0, Math.Min(255, value + settings.Brightness * 8));
         }
 
-        private List<IImagingProperty> Properties(double focal, double slopeDistance, bool face2)
+        private List<IImagingProperty> Properties(double focal, double slopeDistance, bool face2, double ha, double va)
         {
             var properties = new List<IImagingProperty>
             {
@@ -226,7 +226,7 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
                 new ImagePropertyDistortion(),
                 new ImagePropertyImage(Width, Height),
                 new ImagePropertyCameraToTelescope(),
-                new ImagePropertyTelescopeToInstrument(),
+                new ImagePropertyTelescopeToInstrument(ha, va),
                 new ImagePropertyEdmToTelescope(),
                 new ImagePropertyCameraSpecs(0.0000028),
                 new ImagePropertyCameraId(_id),
@@ -864,15 +864,39 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
         public ImagingPropertyType Type => ImagingPropertyType.IntrinsicImage;
     }
 
+    /// <summary>
+    /// The camera looks along the telescope: its picture rows run down and its columns right of the line of sight,
+    /// which it looks along its -Z axis (a third of a turn about (1, 1, -1) from the telescope's axes).
+    /// </summary>
     internal sealed class ImagePropertyCameraToTelescope : Brimeto.Sil.Interfaces.ExtrinsicCameraRelativeToTelescopeProperty, IImagePropertyExtrinsicCameraRelativeToTelescope
     {
-        public ImagePropertyCameraToTelescope() : base(0, 0, 0, 0, 0, 0, 0, 0) { }
+        private const double Turn = 2 * Math.PI / 3 / 1.7320508075688772;
+
+        public ImagePropertyCameraToTelescope() : base(0, 0, 0, Turn, Turn, -Turn, 0, 0) { }
 
         public ImagingPropertyType Type => ImagingPropertyType.CameraRelativeToTelescope;
     }
 
+    /// <summary>
+    /// Where the telescope pointed when the picture was taken (its read angles): the spatial imaging rotation vector
+    /// of a tilt of pi/2 - va about X after a turn of -ha about Z, composed as unit quaternions (scalar, x, y, z).
+    /// </summary>
     internal sealed class ImagePropertyTelescopeToInstrument : Brimeto.Sil.Interfaces.ExtrinsicTelescopeRelativeToInstrumentProperty, IImagePropertyExtrinsicTelescopeRelativeToInstrument
     {
+        public ImagePropertyTelescopeToInstrument(double ha, double va) : this(Rotation(ha, va)) { }
+
+        private ImagePropertyTelescopeToInstrument(double[] rotation) : base(0, 0, 0, rotation[0], rotation[1], rotation[2], 0) { }
+
+        private static double[] Rotation(double ha, double va)
+        {
+            double sx = Math.Cos((Math.PI / 2 - va) / 2), x = Math.Sin((Math.PI / 2 - va) / 2);
+            double sz = Math.Cos(-ha / 2), z = Math.Sin(-ha / 2);
+            var v = new[] { x * sz, x * z, sx * z };
+            var n = Math.Sqrt(v[0] * v[0] + v[1] * v[1] + v[2] * v[2]);
+            var k = n < 1e-15 ? 0 : 2 * Math.Atan2(n, sx * sz) / n;
+            return new[] { v[0] * k, v[1] * k, v[2] * k };
+        }
+
         public ImagingPropertyType Type => ImagingPropertyType.TelescopeRelativeToInstrument;
     }
 

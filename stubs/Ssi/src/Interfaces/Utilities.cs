@@ -89,15 +89,16 @@ namespace Brimeto.Ssi.Interfaces.Utilities.Types
         Spherical3D,
         Cartesian3D_T,
         Dome,
-        DomeFrame,
         Planar,
-        PlanarFrame,
         Polygonal,
-        PolygonalFrame,
         Rectangular,
-        RectangularFrame,
         Ring,
-        RingFrame,
+        // The scan frames under their other names (the program reads both).
+        DomeFrame = Dome,
+        PlanarFrame = Planar,
+        PolygonalFrame = Polygonal,
+        RectangularFrame = Rectangular,
+        RingFrame = Ring,
     }
 }
 

@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using ProjectSally.DatabaseExtensions;
+using ProjectSally.Model;
+using ProjectSally.ViewModel;
+using Tests.GuiderScreens;
+using Xunit;
+
+namespace Tests.ScreensCalc
+{
+    /// <summary>
+    /// The traverse program (main, reference and input pages, result popup) on a site the test makes: a closed
+    /// 100 m square from point 1, with 4 cm too much measured on its second leg.
+    /// </summary>
+    [Collection("Melvovex.Setup")]
+    public class TraverseTests : IDisposable
+    {
+        private readonly ProgramPages _pages;
+
+        public TraverseTests()
+        {
+            GuiderHost.Start();
+            _pages = new ProgramPages();
+        }
+
+        public void Dispose()
+        {
+            GuiderHost.Stop();
+        }
+
+        [Fact]
+        public void A_closed_traverse_shows_its_closure_and_stores_the_adjusted_points()
+        {
+            // Square 1 (100,100) - 2 (200,100) - 3 (200,200) - 4 (100,200), X north, Y east: every angle from the
+            // backsight to the next point is 270 degrees, every leg 100 m, the leg 2-3 measured as 100.04 m.
+            var start = ProgramPages.Point(1, 100, 100);
+            var end = ProgramPages.Point(4);
+            foreach (var leg in new[] { new[] { 1, 4, 2 }, new[] { 2, 1, 3 }, new[] { 3, 2, 4 }, new[] { 4, 3, 1 } })
+                Assert.True(FieldBookDataModel.Instance().AddFieldBookData(Pt(leg[0]), Pt(leg[1]), Pt(leg[2]), 270.0, 90.0, leg[0] == 2 ? 100.04 : 100.0));
+
+            var main = _pages.Show(new TrvCalcMainViewModel());
+            main.PartName = "T1";
+            main.HeigoCommand.Execute(null);
+            _pages.WaitForJump<TrvCalcReferenceViewModel>();
+
+            var reference = _pages.Show(new TrvCalcReferenceViewModel());
+            reference.SPt = start;
+            reference.EPt = end;
+            reference.InAngle1 = false;
+            reference.Angle1 = 90.0; // from 1 to 4: east
+            reference.OnButton5();
+            _pages.WaitForJump<TrvCalcInputViewModel>();
+
+            var input = _pages.Show(new TrvCalcInputViewModel());
+            foreach (var no in new[] { 2, 3, 4, 1 })
+            {
+                input.SPt = Pt(no);
+                input.AddCommand.Execute(null);
+            }
+            Assert.Equal(new[] { "〇", "〇", "〇", "〇" }, input.SokItems.Select(x => x.Yacho));
+
+            // Calculate: after its confirmation the input page runs the model's calculation, then shows the result.
+            Assert.True(TrvCalcModel.Instance().CalcTrv().Result);
+            var result = new TrvCalcResultViewModel();
+            result.OnShown();
+            Assert.Equal("400.040m", result.LenSum);
+            Assert.Equal("0.040m", result.LenGosa);
+            Assert.Equal("0.000", result.ExGosa);
+            Assert.Equal("0.040", result.EyGosa);
+            Assert.Equal("1/ 10001", result.Seido);
+            Assert.Equal("1080.0000", result.AngSum);
+
+            // The 4 cm are spread along the legs in proportion to the distance run (compass rule).
+            Assert.Equal(new[] { 200.0, 99.990, 200.0, 200.020, 100.0, 200.010 },
+                new[] { 2, 3, 4 }.SelectMany(no => new[] { Math.Round(Pt(no).X, 3), Math.Round(Pt(no).Y, 3) }));
+            Assert.Equal(5, result.VData.Count);
+        }
+
+        private static DbCoordinateExt Pt(int no) => CoordDataModel.GetPoint(no) ?? ProgramPages.Point(no);
+    }
+}
