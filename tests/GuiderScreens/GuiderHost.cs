@@ -32,6 +32,9 @@ namespace Tests.GuiderScreens
 
         private static readonly InstrumentNetwork _network = new InstrumentNetwork();
 
+        /// <summary>The instrument's network as the computer sees it.</summary>
+        public static InstrumentNetwork Network => _network;
+
         /// <summary>The data folder of the last Start.</summary>
         public static string Root { get; private set; }
 
@@ -122,9 +125,13 @@ namespace Tests.GuiderScreens
 
             public bool Released { get; private set; }
 
+            /// <summary>The password the computer last joined with.</summary>
+            public string Password { get; private set; }
+
             public Task ConnectAsync(Func<string> password)
             {
                 Released = false;
+                Password = password();
                 return Task.CompletedTask;
             }
 

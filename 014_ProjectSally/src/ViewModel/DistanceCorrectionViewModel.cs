@@ -291,7 +291,7 @@ namespace ProjectSally.ViewModel
         public DistanceCorrectionViewModel() : base(PopupType.DistanceCorrection)
         {
             InstPressureCommand = new SyncCommand(InstrumentPressure);
-            SubscribeSensorEvent(SensorEventType.Connection); //センサーイベント：接続状態
+            SubscribeSensorEvent(SensorEventType.ConnectionState); //センサーイベント：接続状態
         }
 
         /// <summary>
@@ -308,9 +308,9 @@ namespace ProjectSally.ViewModel
         /// <param name="e">接続状態</param>
         protected override void FacadeConnectionState(Brimeto.Ssi.Connection.ConnectionState e)
         {
-            // Only the Online state counts as connected; every other state disables the pressure
+            // Only the Connected state counts as connected; every other state disables the pressure
             // controls.
-            _isConnected = e == Brimeto.Ssi.Connection.ConnectionState.Online;
+            _isConnected = e == Brimeto.Ssi.Connection.ConnectionState.Connected;
             // IsEnablePressure depends on both the connection and UseWeather, so a change in
             // either must raise it.
             RaisePropertyChanged("IsEnablePressure");

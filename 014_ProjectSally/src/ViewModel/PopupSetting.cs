@@ -143,7 +143,7 @@ namespace ProjectSally.ViewModel
             set { Set(ref _angleDecimalType, value); }
         }
 
-        private Digit _antilogarithmDigitType = ProjectManager.GetContainer<RegCalc>().AntilogarithmDigit == Digit.Digit6 ? Digit.Digit6 : Digit.Digit0;
+        private Digit _antilogarithmDigitType = ProjectManager.GetContainer<RegCalc>().AntilogarithmDigit == Digit.Digit6 ? Digit.Digit1 : Digit.Digit0;
         /// <summary>
         /// 対数表桁数
         /// </summary>
@@ -355,7 +355,7 @@ namespace ProjectSally.ViewModel
             SdDecimalType = ProjectManager.GetContainer<RegCalc>().SlopeDistanceDecimal;
             AngleDigitType = ProjectManager.GetContainer<RegCalc>().AngleDigit;
             AngleDecimalType = ProjectManager.GetContainer<RegCalc>().AngleDecimal;
-            AntilogarithmDigitType = ProjectManager.GetContainer<RegCalc>().AntilogarithmDigit == Digit.Digit6 ? Digit.Digit6 : Digit.Digit0;
+            AntilogarithmDigitType = ProjectManager.GetContainer<RegCalc>().AntilogarithmDigit == Digit.Digit6 ? Digit.Digit1 : Digit.Digit0;
             // Must apply the same Digit2 shift as the field initializer, or the value shown would
             // not match what OnAccept writes back.
             FoldAreaDigitType = (Digit)(ProjectManager.GetContainer<RegCalc>().FoldAreaDigit - Digit.Digit2);
@@ -586,7 +586,7 @@ namespace ProjectSally.ViewModel
         {
             // センサーイベント購読
             SubscribeSensorEvent(
-                SensorEventType.ClientEvent);
+                SensorEventType.ConnectionState);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for the maker's instrument driver: the simulated instrument its sensor stands for. It keeps the pointing
-// (mechanical angles and the horizontal offset), the face, the levelling, the target, the lights and the Wi-Fi
-// channel, and it answers measurements from a fixed site around it: a walled yard with a prism on a pole.
+// (mechanical angles and the horizontal offset), the face, the levelling and the compensator's zero error, the
+// target, the lights and the Wi-Fi channel, and it answers measurements from a fixed site around it: a walled yard
+// with a prism on a pole.
 using System;
 using System.Threading;
 using Brimeto.Ssi.Interfaces.TotalStation.Targets;
@@ -289,13 +290,19 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
             return DistanceToSite(d, out isGround);
         }
 
-        /// <summary>Tilt of the instrument along the line of sight and along the trunnion axis.</summary>
+        /// <summary>
+        /// Zero error of the compensator (sighting, trunnion) in radians: it turns with the alidade, so it reads the same
+        /// on both faces while the plate's tilt changes sign; its calibration measures and removes it.
+        /// </summary>
+        public double[] CompensatorIndex { get; } = { 0.00005, -0.00003 };
+
+        /// <summary>Tilt of the instrument along the line of sight and along the trunnion axis, as the compensator reads it.</summary>
         public void GetTilt(out double sighting, out double trunnion)
         {
             double hz, va;
             GetMechanical(out hz, out va);
-            sighting = PlateTiltX * Math.Sin(hz) + PlateTiltY * Math.Cos(hz);
-            trunnion = PlateTiltX * Math.Cos(hz) - PlateTiltY * Math.Sin(hz);
+            sighting = PlateTiltX * Math.Sin(hz) + PlateTiltY * Math.Cos(hz) + CompensatorIndex[0];
+            trunnion = PlateTiltX * Math.Cos(hz) - PlateTiltY * Math.Sin(hz) + CompensatorIndex[1];
         }
 
         /// <summary>Battery level in percent: full at the connection, one percent less each minute.</summary>

@@ -39,7 +39,7 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
                 new SXSensorProperties(this), IdleAngles, new SXHorizontalAngleAdjustment(this), new SXFace(this),
                 new SXServo(this), Joystick, new SXMeasurement(this), Tracking, Targets, new SXSearch(this),
                 new SXTargetAiming(this), Tilt, new SXTiltCompensator(this), new SXStatusLight(this), Power,
-                weather, new SXWifiConfiguration(this), new SXScanner(this), Vision,
+                weather, new SXWifiConfiguration(this), new SXScanner(this), Vision, new SXCalibration(this),
             };
         }
 
