@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
 using System.Threading;
-using System.Threading.Tasks;
-using Brimeto.Csi.IO;
 using Brimeto.Ssi;
 using Brimeto.Ssi.Interfaces.Tilt;
 using Brimeto.Ssi.Interfaces.TotalStation;
@@ -24,12 +20,9 @@ namespace Tests.GuiderDriver
     /// disconnects at the end. What the managers give is compared with what the instrument reports through the
     /// SDK interfaces.
     /// </summary>
+    [Collection("Melvovex.Setup")]
     public class GuiderDriverTests : IDisposable
     {
-        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
-
-        private readonly GuiderHost.InstrumentNetwork _network = new GuiderHost.InstrumentNetwork();
-
         static GuiderDriverTests()
         {
             GuiderHost.LoadDriver();
@@ -43,18 +36,12 @@ namespace Tests.GuiderDriver
         public GuiderDriverTests()
         {
             Events.Clear();
-            var connect = ConnectionManager.Connect(new[] { _network }, GuiderHost.Ssid);
-            Assert.True(connect.Wait(Timeout) && connect.Result);
-            Assert.True(WaitUntil(() => ConnectionManager.IsConnected));
+            GuiderHost.Connect();
         }
 
         public void Dispose()
         {
-            if (ConnectionManager.IsConnected)
-            {
-                ConnectionManager.Disconnect().Wait(Timeout);
-                WaitUntil(() => SensorManager.ConnectionState == ConnectionState.Disconnected && _network.Released);
-            }
+            GuiderHost.Stop();
         }
 
         [Fact]
@@ -67,14 +54,14 @@ namespace Tests.GuiderDriver
 
             var called = new ManualResetEventSlim();
             var disconnect = ConnectionManager.Disconnect(DisconnectMode.KeepSurvey, called.Set);
-            Assert.True(disconnect.Wait(Timeout) && disconnect.Result);
-            Assert.True(called.Wait(Timeout));
+            Assert.True(disconnect.Wait(GuiderHost.Timeout) && disconnect.Result);
+            Assert.True(called.Wait(GuiderHost.Timeout));
 
             Assert.Equal(ConnectionState.Disconnected, SensorManager.ConnectionState);
             Assert.False(ConnectionManager.IsConnected);
             Assert.True(Events.WaitFor(SensorEventType.ConnectionState, s => (ConnectionState)s == ConnectionState.Disconnected));
             // A connection that was made releases the instrument's network afterwards.
-            Assert.True(WaitUntil(() => _network.Released));
+            Assert.True(GuiderHost.WaitUntil(() => GuiderHost.Network.Released));
             // The managers refuse work without a connection.
             Assert.False(MeasurementManager.StartMeasurement());
             Assert.False(ServoManager.TurnToAngles(1.0, 1.5));
@@ -83,7 +70,7 @@ namespace Tests.GuiderDriver
         [Fact]
         public void A_measurement_gives_the_angles_and_distance_the_instrument_reports()
         {
-            TurnTo(0.4, 1.62);
+            GuiderHost.TurnTo(0.4, 1.62);
 
             Assert.True(MeasurementManager.StartMeasurement());
             object observation = null;
@@ -95,7 +82,7 @@ namespace Tests.GuiderDriver
             Assert.Equal(reported.HorizontalAngle, angles.HorizontalAngle, 9);
             Assert.Equal(reported.VerticalAngle, angles.VerticalAngle, 9);
 
-            Assert.True(WaitUntil(() => !MeasurementManager.IsMeasuring && SensorManager.IsQueueEmpty));
+            Assert.True(GuiderHost.WaitUntil(() => !MeasurementManager.IsMeasuring && SensorManager.IsQueueEmpty));
             var measurement = SensorManager.GetInterface<ISsiMeasurement>();
             var direct = measurement.EndMeasure(measurement.BeginMeasure(new MeasurementSettings(MeasurementType.Slope, null), null));
             Assert.Equal(direct.GetObservation<IDistanceObservation>().SlopeDistance, observations.GetObservation<IDistanceObservation>().SlopeDistance, 9);
@@ -104,15 +91,15 @@ namespace Tests.GuiderDriver
         [Fact]
         public void A_shot_at_the_open_sky_gives_no_observation_and_frees_the_queue()
         {
-            TurnTo(1.0, 0.5);
+            GuiderHost.TurnTo(1.0, 0.5);
 
             Assert.True(MeasurementManager.StartMeasurement());
             Assert.True(Events.WaitFor(SensorEventType.MeasurementObservation, o => o == null));
             Assert.DoesNotContain(Events.Of(SensorEventType.MeasurementObservation), o => o != null);
-            Assert.True(WaitUntil(() => !MeasurementManager.IsMeasuring));
+            Assert.True(GuiderHost.WaitUntil(() => !MeasurementManager.IsMeasuring));
 
             // The failed shot released the queue, so the next measurement runs.
-            TurnTo(1.0, 1.7);
+            GuiderHost.TurnTo(1.0, 1.7);
             Assert.True(MeasurementManager.StartMeasurement());
             Assert.True(Events.WaitFor(SensorEventType.MeasurementObservation, o => o is IObservationContainer));
         }
@@ -120,7 +107,7 @@ namespace Tests.GuiderDriver
         [Fact]
         public void Turn_to_moves_the_instrument_to_the_angles()
         {
-            TurnTo(2.0, 1.4);
+            GuiderHost.TurnTo(2.0, 1.4);
 
             var angles = SensorManager.GetInterface<ISsiIdleAngles>().GetIdleAngles();
             Assert.Equal(2.0, angles.HorizontalAngle, 9);
@@ -132,28 +119,28 @@ namespace Tests.GuiderDriver
         [Fact]
         public void A_turn_beyond_the_vertical_limit_fails_but_releases_the_queue()
         {
-            TurnTo(0.5, 1.5);
+            GuiderHost.TurnTo(0.5, 1.5);
             var limit = ServoManager.GetMaxVertical();
             Assert.False(double.IsNaN(limit));
 
             var done = new ManualResetEventSlim();
             Assert.True(ServoManager.TurnToVertical(limit + 0.1, done.Set));
-            Assert.True(done.Wait(Timeout));
+            Assert.True(done.Wait(GuiderHost.Timeout));
             Assert.Equal(Brimeto.Ssi.Interfaces.Servo.TurnToState.Failed, ServoManager.ServoState);
             Assert.Equal(1.5, SensorManager.GetInterface<ISsiIdleAngles>().GetIdleAngles().VerticalAngle, 9);
 
-            TurnTo(0.5, 1.3);
+            GuiderHost.TurnTo(0.5, 1.3);
             Assert.Equal(1.3, SensorManager.GetInterface<ISsiIdleAngles>().GetIdleAngles().VerticalAngle, 9);
         }
 
         [Fact]
         public void Setting_the_horizontal_angle_makes_the_instrument_read_it_there()
         {
-            TurnTo(1.2, 1.5);
+            GuiderHost.TurnTo(1.2, 1.5);
             var current = SensorManager.GetInterface<ISsiIdleAngles>().GetIdleAngles().HorizontalAngle;
 
             Assert.True(AngleManager.SetHorizontalAngle(current, 3.0));
-            Assert.True(WaitUntil(() => Math.Abs(SensorManager.GetInterface<ISsiIdleAngles>().GetIdleAngles().HorizontalAngle - 3.0) < 1e-9));
+            Assert.True(GuiderHost.WaitUntil(() => Math.Abs(SensorManager.GetInterface<ISsiIdleAngles>().GetIdleAngles().HorizontalAngle - 3.0) < 1e-9));
             // Only the reading changed: the next measurement sees the new horizontal angle.
             Assert.True(MeasurementManager.StartMeasurement());
             object observation = null;
@@ -161,7 +148,7 @@ namespace Tests.GuiderDriver
             Assert.Equal(3.0, ((IObservationContainer)observation).GetObservation<IAngleObservation>().Angles.HorizontalAngle, 9);
 
             Assert.True(AngleManager.SetHorizontalAngle(3.0, current));
-            Assert.True(WaitUntil(() => Math.Abs(SensorManager.GetInterface<ISsiIdleAngles>().GetIdleAngles().HorizontalAngle - current) < 1e-9));
+            Assert.True(GuiderHost.WaitUntil(() => Math.Abs(SensorManager.GetInterface<ISsiIdleAngles>().GetIdleAngles().HorizontalAngle - current) < 1e-9));
         }
 
         [Fact]
@@ -175,29 +162,10 @@ namespace Tests.GuiderDriver
             var reading = (TiltValue)value;
             Assert.Equal(tilt.Sighting, reading.Sighting, 12);
             Assert.Equal(tilt.Trunnion, reading.Trunnion, 12);
-            Assert.True(WaitUntil(() => TiltManager.CurrentTiltState == tilt.State));
+            Assert.True(GuiderHost.WaitUntil(() => TiltManager.CurrentTiltState == tilt.State));
             Assert.Equal(tilt.Sighting, TiltManager.CurrentTiltValue.Sighting, 12);
         }
 
-        /// <summary>Turns through ServoManager and waits for the turn to end.</summary>
-        private static void TurnTo(double ha, double va)
-        {
-            var done = new ManualResetEventSlim();
-            Assert.True(ServoManager.TurnToAngles(ha, va, done.Set));
-            Assert.True(done.Wait(Timeout));
-        }
-
-        private static bool WaitUntil(Func<bool> condition)
-        {
-            var end = DateTime.UtcNow + Timeout;
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end)
-                    return false;
-                Thread.Sleep(10);
-            }
-            return true;
-        }
 
         /// <summary>What the managers notified, in order.</summary>
         private static class Events
@@ -224,7 +192,7 @@ namespace Tests.GuiderDriver
 
             public static bool WaitFor(SensorEventType type, Func<object, bool> match)
             {
-                return WaitUntil(() => Of(type).Any(match));
+                return GuiderHost.WaitUntil(() => Of(type).Any(match));
             }
         }
     }

@@ -12,36 +12,35 @@ namespace Tests.ScreensCalc
     [Collection("Melvovex.Setup")]
     public class IntersectionTests : IDisposable
     {
-        private readonly ProgramPages _pages;
+        private ProgramFrame _pages;
 
         public IntersectionTests()
         {
             GuiderHost.Start();
-            _pages = new ProgramPages();
         }
 
         public void Dispose()
         {
+            _pages?.Dispose();
             GuiderHost.Stop();
         }
 
         [Fact]
         public void Four_points_give_the_crossing_of_the_two_lines_one_moved_aside()
         {
-            var main = _pages.Show(new KoutenMainViewModel());
+            _pages = new ProgramFrame(new KoutenMainViewModel(), new KoutenReferenceViewModel());
+            var main = (KoutenMainViewModel)_pages.Shown;
             main.PartName = "K1";
-            main.Ten4Command.Execute(null);
-            _pages.WaitForJump<KoutenReferenceViewModel>();
 
             // Line A-B runs north along Y = 20 and is moved 5 m to its left (west, to Y = 15); line C-D runs east
             // along X = 50: they cross at (50, 15).
-            var reference = _pages.Show(new KoutenReferenceViewModel());
-            reference.APt = ProgramPages.Point(1, 10, 20);
-            reference.BPt = ProgramPages.Point(2, 110, 20);
+            var reference = _pages.Press<KoutenReferenceViewModel>(() => main.Ten4Command.Execute(null));
+            reference.APt = GuiderHost.Point(1, 10, 20);
+            reference.BPt = GuiderHost.Point(2, 110, 20);
             reference.L1Sayu = SayuType.L;
             reference.L1Width = 5;
-            reference.CPt = ProgramPages.Point(3, 50, 0);
-            reference.DPt = ProgramPages.Point(4, 50, 100);
+            reference.CPt = GuiderHost.Point(3, 50, 0);
+            reference.DPt = GuiderHost.Point(4, 50, 100);
             Assert.True(reference.NextCheck().Result);
 
             // Calculate: the page computes the crossing and hands it to the result popup through the model.

@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using Brimeto.Ssi.Interfaces.TotalStation;
-using Brimeto.Ssi.Interfaces.TotalStation.Observations;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Melvovex.Calc;
 using ProjectSally;
@@ -24,40 +23,19 @@ namespace Tests.ScreensCalc
     [Collection("Melvovex.Setup")]
     public class PointSurveyTests : IDisposable
     {
-        private static PointSurveyBaseViewModel _shown;
-        private Type _jumped;
-        private double _turned;
-
-        static PointSurveyTests()
-        {
-            // What the status bar does with a measurement (InstrumentStatusViewModel reads the program master,
-            // which Mono cannot build): it keeps the reading and tells the page shown, as PointSurveyManageView does.
-            GuiderHost.LoadDriver();
-            SensorManager.Subscribe(SensorEventType.MeasurementObservation, o =>
-            {
-                if (o is IObservationContainer observation && MeasureDataModel.Instance().Set(observation))
-                    MeasureDataModel.Instance().NotifyMeasure();
-            });
-            MeasureDataModel.Instance().SubscribeMeasureEvent(() => _shown?.OnMeasure());
-        }
+        private ProgramFrame _pages;
 
         public PointSurveyTests()
         {
             GuiderHost.Start();
-            new ProgramPages().Status.IsPrism = false;
-            GuiderHost.Connect();
+            GuiderHost.Connect(prism: false);
             Assert.True(VisionManager.StartVideo(CameraInformation.Low, 1));
             Assert.True(GuiderHost.WaitUntil(() => VisionManager.Container != null && SensorManager.IsQueueEmpty));
         }
 
         public void Dispose()
         {
-            _shown = null;
-            // The instrument as it was: its readings, and the direct reflex target (the scan's end puts back the
-            // prism target, not having seen the scan's start).
-            AngleManager.SetHorizontalAngle(Ha(), Ha() - _turned);
-            TargetsManager.SetDirectReflexTarget(false);
-            GuiderHost.WaitUntil(() => SensorManager.IsQueueEmpty);
+            _pages?.Dispose();
             GuiderHost.Stop();
         }
 
@@ -66,17 +44,18 @@ namespace Tests.ScreensCalc
         {
             // The station is at (1000, 2000, 50), X north, Y east; the instrument reads its angles 1 rad off north.
             // The targets are marks on the walls at the height of the instrument's axis (target height 0).
-            TurnTo(0, Math.PI / 2);
+            GuiderHost.TurnTo(0, Math.PI / 2);
             Orient(() => AngleManager.SetHorizontalAngle(Ha(), 1.0));
-            var known = new[] { ProgramPages.Point(1, 1030, 2000, 51.5), ProgramPages.Point(2, 1000, 2020, 51.5), ProgramPages.Point(3, 988, 2000, 51.5) };
+            var known = new[] { GuiderHost.Point(1, 1030, 2000, 51.5), GuiderHost.Point(2, 1000, 2020, 51.5), GuiderHost.Point(3, 988, 2000, 51.5) };
 
-            var page = Start(new PointSurveyResectionViewModel());
+            _pages = new ProgramFrame(new PointSurveyResectionViewModel());
+            var page = (PointSurveyResectionViewModel)_pages.Shown;
             page.Model.InstrumentHeight = 1.5;
             for (var i = 0; i < known.Length; i++)
             {
-                TurnTo(1.0 + i * Math.PI / 2, Math.PI / 2);
+                GuiderHost.TurnTo(1.0 + i * Math.PI / 2, Math.PI / 2);
                 page.KnownPoint = known[i];
-                page.OnRecord();
+                GuiderHost.Record();
                 Assert.True(GuiderHost.WaitUntil(() => page.MeasuredPoints.Count == i + 1));
             }
 
@@ -87,7 +66,7 @@ namespace Tests.ScreensCalc
             Assert.Equal(50.0, page.CalcData.Result.Z, 3);
 
             Orient(() => page.SetupCommand.Execute(null));
-            Assert.Equal(typeof(PointSurveyMainViewModel), _jumped);
+            Assert.Equal(typeof(PointSurveyMainViewModel), _pages.Jumped);
             var station = CoordDataModel.GetPoint(page.InstrumentPoint.No);
             Assert.Equal(1000.0, station.X, 3);
             Assert.Equal(2000.0, station.Y, 3);
@@ -99,25 +78,26 @@ namespace Tests.ScreensCalc
         [Fact]
         public void Known_point_setup_then_a_scan_of_the_ground_below()
         {
-            var setup = Start(new PointSurveySetupViewModel());
-            setup.Model.InstrumentPoint = ProgramPages.Point(10, 1000, 2000, 50);
+            _pages = new ProgramFrame(new PointSurveySetupViewModel(), new PointSurveyCollectViewModel(), new PointSurveyScanViewModel());
+            var setup = (PointSurveySetupViewModel)_pages.Shown;
+            setup.Model.InstrumentPoint = GuiderHost.Point(10, 1000, 2000, 50);
             setup.Model.InstrumentHeight = 1.5;
-            setup.Model.BacksightPoint = ProgramPages.Point(11, 1000, 2100, 50);
-            TurnTo(0.3, Math.PI / 2);
+            setup.Model.BacksightPoint = GuiderHost.Point(11, 1000, 2100, 50);
+            GuiderHost.TurnTo(0.3, Math.PI / 2);
             Measure(0.3);
             // The backsight is east of the station: the instrument reads 90 degrees towards it from now on.
             Orient(() => setup.SetAngleCommand.Execute(null));
             Measure(Math.PI / 2);
-            setup.OnRecord();
-            Assert.True(GuiderHost.WaitUntil(() => _jumped == typeof(PointSurveyMainViewModel)));
+            GuiderHost.Status.RecordCommand.Execute(null);
+            Assert.True(GuiderHost.WaitUntil(() => _pages.Jumped == typeof(PointSurveyMainViewModel)));
             Assert.Equal(CoordDataModel.GetPoint(10).Id, setup.Model.Station.InstCoordId);
 
             // Collect: the instrument now reads direction angles; 1.2708 rad (its zero before) looks at the wall 30 m
             // away, level with its axis.
-            var collect = Start(new PointSurveyCollectViewModel());
+            var collect = _pages.Show<PointSurveyCollectViewModel>();
             collect.RegistPoint = new DbCoordinateExt(12, "W");
-            TurnTo(Math.PI / 2 - 0.3, Math.PI / 2);
-            collect.OnRecord();
+            GuiderHost.TurnTo(Math.PI / 2 - 0.3, Math.PI / 2);
+            GuiderHost.Record();
             Assert.True(GuiderHost.WaitUntil(() => collect.TotalCount == 2));
             var wall = CoordDataModel.GetPoint(12);
             Assert.Equal(1000 + 30 * Math.Cos(Math.PI / 2 - 0.3), wall.X, 3);
@@ -125,10 +105,10 @@ namespace Tests.ScreensCalc
             Assert.Equal(51.5, wall.Z, 3);
 
             // A frame tapped on the overview picture while looking 50 degrees down, scanned coarse, without pictures.
-            TurnTo(1.0, Math.PI * 140 / 180);
+            GuiderHost.TurnTo(1.0, Math.PI * 140 / 180);
             var picture = VisionManager.Container;
             Assert.True(GuiderHost.WaitUntil(() => VisionManager.Container != picture));
-            var scan = Start(new PointSurveyScanViewModel());
+            var scan = _pages.Show<PointSurveyScanViewModel>();
             scan.Model.AreaEditCommand.Execute(0);
             scan.Model.Plot(new Xyz(300, 220, 0));
             scan.Model.Plot(new Xyz(340, 260, 0));
@@ -158,21 +138,11 @@ namespace Tests.ScreensCalc
                 Assert.Equal(-1.5, BitConverter.ToDouble(bytes, i * 32 + 16), 9);
         }
 
-        private T Start<T>(T page) where T : PointSurveyBaseViewModel
+        /// <summary>Changes the instrument's readings (where it points stays).</summary>
+        private static void Orient(Action change)
         {
-            page.Jump = type => _jumped = type;
-            page.OnStart();
-            _shown = page;
-            return page;
-        }
-
-        /// <summary>Changes the instrument's readings (where it points stays), keeping count to put them back.</summary>
-        private void Orient(Action change)
-        {
-            var before = Ha();
             change();
             Assert.True(GuiderHost.WaitUntil(() => SensorManager.IsQueueEmpty));
-            _turned += Ha() - before;
         }
 
         private static double Ha() => SensorManager.GetInterface<ISsiIdleAngles>().GetIdleAngles().HorizontalAngle;
@@ -182,13 +152,7 @@ namespace Tests.ScreensCalc
         {
             Assert.True(MeasurementManager.StartMeasurement());
             Assert.True(GuiderHost.WaitUntil(() => Math.Abs(MeasureDataModel.Instance().HA - ha) < 1e-4 && SensorManager.IsQueueEmpty));
-        }
-
-        private static void TurnTo(double ha, double va)
-        {
-            var done = new ManualResetEventSlim();
-            Assert.True(ServoManager.TurnToAngles(ha, va, done.Set));
-            Assert.True(done.Wait(GuiderHost.Timeout));
+            MeasureDataModel.Instance().NotifyMeasure();
         }
     }
 }

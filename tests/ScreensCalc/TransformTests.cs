@@ -12,16 +12,16 @@ namespace Tests.ScreensCalc
     [Collection("Melvovex.Setup")]
     public class TransformTests : IDisposable
     {
-        private readonly ProgramPages _pages;
+        private ProgramFrame _pages;
 
         public TransformTests()
         {
             GuiderHost.Start();
-            _pages = new ProgramPages();
         }
 
         public void Dispose()
         {
+            _pages?.Dispose();
             GuiderHost.Stop();
         }
 
@@ -30,19 +30,17 @@ namespace Tests.ScreensCalc
         {
             // A (0,0) goes to (1000,2000) and B (100,0), north of A, to (1000,2100), east of it: moved and turned a
             // quarter right, unscaled. So (50,0) goes to (1000,2050) and (0,10) to (990,2000).
-            var input = _pages.Show(new ZhenkanInpViewModel());
+            _pages = new ProgramFrame(new ZhenkanInpViewModel(), new ZhenkanSelectViewModel());
+            var input = (ZhenkanInpViewModel)_pages.Shown;
             input.PartName = "Z1";
             input.HenkanTypeIndex = 1;
-            input.APoint = ProgramPages.Point(10, 0, 0);
-            input.BPoint = ProgramPages.Point(11, 100, 0);
-            input.AdPoint = ProgramPages.Point(20, 1000, 2000);
-            input.BdPoint = ProgramPages.Point(21, 1000, 2100);
-            ProgramPages.Point(30, 50, 0);
-            ProgramPages.Point(31, 0, 10);
-            input.OnButton5();
-            _pages.WaitForJump<ZhenkanSelectViewModel>();
-
-            var select = _pages.Show(new ZhenkanSelectViewModel());
+            input.APoint = GuiderHost.Point(10, 0, 0);
+            input.BPoint = GuiderHost.Point(11, 100, 0);
+            input.AdPoint = GuiderHost.Point(20, 1000, 2000);
+            input.BdPoint = GuiderHost.Point(21, 1000, 2100);
+            GuiderHost.Point(30, 50, 0);
+            GuiderHost.Point(31, 0, 10);
+            var select = _pages.Press<ZhenkanSelectViewModel>(input.OnButton5);
             select.Save = SaveType.Register;
             select.StartNo = 100;
             select.FromNo = 30;

@@ -15,16 +15,16 @@ namespace Tests.ScreensCalc
     [Collection("Melvovex.Setup")]
     public class TraverseTests : IDisposable
     {
-        private readonly ProgramPages _pages;
+        private ProgramFrame _pages;
 
         public TraverseTests()
         {
             GuiderHost.Start();
-            _pages = new ProgramPages();
         }
 
         public void Dispose()
         {
+            _pages?.Dispose();
             GuiderHost.Stop();
         }
 
@@ -33,25 +33,20 @@ namespace Tests.ScreensCalc
         {
             // Square 1 (100,100) - 2 (200,100) - 3 (200,200) - 4 (100,200), X north, Y east: every angle from the
             // backsight to the next point is 270 degrees, every leg 100 m, the leg 2-3 measured as 100.04 m.
-            var start = ProgramPages.Point(1, 100, 100);
-            var end = ProgramPages.Point(4);
+            var start = GuiderHost.Point(1, 100, 100);
+            var end = GuiderHost.Point(4);
             foreach (var leg in new[] { new[] { 1, 4, 2 }, new[] { 2, 1, 3 }, new[] { 3, 2, 4 }, new[] { 4, 3, 1 } })
                 Assert.True(FieldBookDataModel.Instance().AddFieldBookData(Pt(leg[0]), Pt(leg[1]), Pt(leg[2]), 270.0, 90.0, leg[0] == 2 ? 100.04 : 100.0));
 
-            var main = _pages.Show(new TrvCalcMainViewModel());
+            _pages = new ProgramFrame(new TrvCalcMainViewModel(), new TrvCalcReferenceViewModel(), new TrvCalcInputViewModel());
+            var main = (TrvCalcMainViewModel)_pages.Shown;
             main.PartName = "T1";
-            main.HeigoCommand.Execute(null);
-            _pages.WaitForJump<TrvCalcReferenceViewModel>();
-
-            var reference = _pages.Show(new TrvCalcReferenceViewModel());
+            var reference = _pages.Press<TrvCalcReferenceViewModel>(() => main.HeigoCommand.Execute(null));
             reference.SPt = start;
             reference.EPt = end;
             reference.InAngle1 = false;
             reference.Angle1 = 90.0; // from 1 to 4: east
-            reference.OnButton5();
-            _pages.WaitForJump<TrvCalcInputViewModel>();
-
-            var input = _pages.Show(new TrvCalcInputViewModel());
+            var input = _pages.Press<TrvCalcInputViewModel>(reference.OnButton5);
             foreach (var no in new[] { 2, 3, 4, 1 })
             {
                 input.SPt = Pt(no);
@@ -76,6 +71,6 @@ namespace Tests.ScreensCalc
             Assert.Equal(5, result.VData.Count);
         }
 
-        private static DbCoordinateExt Pt(int no) => CoordDataModel.GetPoint(no) ?? ProgramPages.Point(no);
+        private static DbCoordinateExt Pt(int no) => CoordDataModel.GetPoint(no) ?? GuiderHost.Point(no);
     }
 }

@@ -1,12 +1,7 @@
 using System;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Input;
 using Brimeto.Ssi;
 using Brimeto.Ssi.Interfaces.TotalStation;
-using Melvovex.Calc;
-using Melvovex.TotalStation.Calc;
-using ProjectSally;
 using ProjectSally.Model;
 using ProjectSally.Ssi;
 using ProjectSally.ViewModel;
@@ -16,33 +11,22 @@ using Xunit;
 namespace Tests.ScreensInstrument
 {
     /// <summary>
-    /// GUIDER_3D with a site open and its instrument status panel, which the main screen always shows: on connecting
-    /// it sets the target and starts the stream of angles that the screens read. Connect joins the stand-in instrument.
+    /// GUIDER_3D with a site open and its instrument status panel (GuiderHost.Status), which the main screen always
+    /// shows: on connecting it sets the target and starts the stream of angles that the screens read.
     /// </summary>
+    [Collection("Melvovex.Setup")]
     public abstract class Screens : IDisposable
     {
-        protected readonly InstrumentStatusViewModel Status;
-
-        /// <summary>The program's calculation settings, which the settings popups set process-wide: put back afterwards.</summary>
-        private readonly Tuple<PropertyInfo, object>[] _settings = new[] { typeof(CorrectionCalc), typeof(RoundUtility), typeof(AngUtil) }
-            .SelectMany(t => t.GetProperties(BindingFlags.Public | BindingFlags.Static)).Where(p => p.CanWrite)
-            .Select(p => Tuple.Create(p, p.GetValue(null))).ToArray();
+        protected static InstrumentStatusViewModel Status => GuiderHost.Status;
 
         protected Screens()
         {
             GuiderHost.Start();
-            Status = new InstrumentStatusViewModel();
         }
 
         public virtual void Dispose()
         {
-            // The stand-in instrument is one for the whole run: it is left measuring without a prism, as it starts.
-            if (ConnectionManager.IsConnected && TargetsManager.SetDirectReflexTarget(false))
-                GuiderHost.WaitUntil(() => SensorManager.IsQueueEmpty && TargetsManager.IsDirectReflex);
-            Status.Dispose();
             GuiderHost.Stop();
-            foreach (var setting in _settings)
-                setting.Item1.SetValue(null, setting.Item2);
         }
 
         protected static MeasureDataModel MeasureData => MeasureDataModel.Instance();

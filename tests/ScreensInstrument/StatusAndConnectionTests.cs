@@ -36,9 +36,10 @@ namespace Tests.ScreensInstrument
             nonPrism.OnShown();
             nonPrism.DV = 5;
             Assert.True(nonPrism.OnAccept());
+            MeasureData.Clear();
             Status.IsMeasuring = true;
             Status.MeasureCommand.Execute(null);
-            Assert.True(GuiderHost.WaitUntil(() => MeasureData.RawSD > 0));
+            Assert.True(GuiderHost.WaitUntil(() => MeasureData.RawSD > 0 && !double.IsNaN(MeasureData.SD)));
             Status.IsMeasuring = false;
             Status.MeasureCommand.Execute(null);
             Assert.True(GuiderHost.WaitUntil(() => SensorManager.IsQueueEmpty && !MeasurementManager.IsMeasuring));

@@ -135,8 +135,8 @@ namespace Tests.ScreensMenus
         [Fact]
         public async Task Sent_coordinates_reach_the_receiving_site()
         {
-            Assert.True(CoordDataModel.Instance().AddCoord(new DbCoordinateExt(1, "BM1", 100.5, 200.25, 12.125)));
-            Assert.True(CoordDataModel.Instance().AddCoord(new DbCoordinateExt(2, "T2", -3, 4, 1e-37)));
+            GuiderHost.Point(1, 100.5, 200.25, 12.125, "BM1");
+            GuiderHost.Point(2, -3, 4, 1e-37, "T2");
             var send = new SendRecvCoordViewModel(SendRecvMode.Send) { Format = 1, FilePath = Path.Combine(GuiderHost.Root, "coord.apa") };
             // What SendCommand runs for the APA format once confirmed.
             Assert.Equal(SendRecvResult.Success, await ApaHandler.Export(send.FilePath, send.CoordMode));

@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
-using System.Threading;
 using Melvovex.Calc;
 using Melvovex.Database;
 using ProjectSally;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.Model;
-using ProjectSally.Ssi;
 using ProjectSally.ViewModel;
 using Tests.GuiderScreens;
 using Xunit;
@@ -21,100 +19,81 @@ namespace Tests.ScreensPlaneSurvey
     [Collection("Melvovex.Setup")]
     public class PlaneSurveyTests : IDisposable
     {
-        private readonly InstrumentStatusViewModel _status;
+        private ProgramFrame _pages;
 
         public PlaneSurveyTests()
         {
             GuiderHost.Start();
             // Direct reflex shots, taken when their precision is within 5 mm (the instrument's target settings).
-            var inst = ProjectManager.GetContainer<RegInst>();
-            inst.IsPrism = false;
-            inst.NonPrismStdDev = 5;
-            ProjectManager.SetContainer(inst, false);
-            // The instrument bar of the main screen, which the program's pages ask to measure.
-            _status = new InstrumentStatusViewModel();
-            GuiderHost.Connect();
-            CoordDataModel.Instance().AddCoord(new DbCoordinateExt(1, "IP", 0, 0, 0));
-            CoordDataModel.Instance().AddCoord(new DbCoordinateExt(2, "BS", 9, 4, 0));
+            GuiderHost.Connect(prism: false);
+            GuiderHost.Point(1, 0, 0, 0, "IP");
+            GuiderHost.Point(2, 9, 4, 0, "BS");
         }
 
         public void Dispose()
         {
+            _pages?.Dispose();
             PlaneSurveyInstPointModel.Instance().PartDataClear();
-            _status.Dispose();
             GuiderHost.Stop();
         }
 
         [Fact]
         public void Sets_up_the_station_measures_two_coded_points_and_calculates_the_field_book()
         {
-            using (var handlers = new Handlers())
-            using (var pages = new ProgramPages("P1", new PlaneSurveyViewModel(), new PlaneSurveyInstPointViewModel(), new PlaneSurveyBackSightViewModel(),
-                new PlaneSurveyViewModel2(), new PlaneSurveyF2ViewModel(), new PlaneSurveyReMeasureViewModel(), new PlaneSurveyAutoMeasureViewModel()))
+            _pages = new ProgramFrame(new PlaneSurveyViewModel(), new PlaneSurveyInstPointViewModel(), new PlaneSurveyBackSightViewModel(),
+                new PlaneSurveyViewModel2(), new PlaneSurveyF2ViewModel(), new PlaneSurveyReMeasureViewModel(), new PlaneSurveyAutoMeasureViewModel()) { PartName = "P1" };
+            var first = (PlaneSurveyViewModel)_pages.Shown;
+            var setup = _pages.Press<PlaneSurveyInstPointViewModel>(() => first.NextPageCommand.Execute(null));
+            setup.Model.SelectCoord = CoordDataModel.GetPointFormFull(1);
+            setup.Model.Hi = 1.45;
+            var backSight = _pages.Press<PlaneSurveyBackSightViewModel>(setup.OnButton5);
+
+            // The back sight: angles only, recorded with the instrument bar's record button.
+            TurnTo(0.4, 1.55);
+            backSight.Model.SelectCoord = CoordDataModel.GetPointFormFull(2);
+            GuiderHost.Status.RecordCommand.Execute(null);
+            var points = _pages.WaitFor<PlaneSurveyViewModel2>();
+
+            var measured = new double[5];
+            foreach (var p in new[] { new { No = 3, Code = 9998.0, Ha = 1.0 }, new { No = 4, Code = 9999.0, Ha = 5.5 } })
             {
-                pages.Shown.NextPageCommand.Execute(null);
-                Assert.True(GuiderHost.WaitUntil(() => pages.Shown is PlaneSurveyInstPointViewModel));
-                var setup = (PlaneSurveyInstPointViewModel)pages.Shown;
-                setup.Model.SelectCoord = CoordDataModel.GetPointFormFull(1);
-                setup.Model.Hi = 1.45;
-                setup.OnButton5();
-                Assert.True(GuiderHost.WaitUntil(() => pages.Shown.GetType() == typeof(PlaneSurveyBackSightViewModel)));
-
-                // The back sight: angles only, recorded with the instrument bar's record button.
-                TurnTo(0.4, 1.55);
-                ((PlaneSurveyBackSightViewModel)pages.Shown).Model.SelectCoord = CoordDataModel.GetPointFormFull(2);
-                _status.RecordCommand.Execute(null);
-                Assert.True(GuiderHost.WaitUntil(() => pages.Shown is PlaneSurveyViewModel2));
-
-                var points = (PlaneSurveyViewModel2)pages.Shown;
-                var measured = new double[5];
-                foreach (var p in new[] { new { No = 3, Code = 9998.0, Ha = 1.0 }, new { No = 4, Code = 9999.0, Ha = 5.5 } })
-                {
-                    TurnTo(p.Ha, 1.62);
-                    points.Model.SelectCoord = new DbCoordinateExt(p.No, "P" + p.No);
-                    points.Model.FCode = p.Code;
-                    var sd = MeasureDataModel.Instance().SD;
-                    _status.RecordCommand.Execute(null);
-                    // The instrument bar's measure notice asks ProgramMasterModel for the program, which Mono cannot
-                    // make: the test hands the measurement to the page as the program frame does.
-                    Assert.True(GuiderHost.WaitUntil(() => !MeasureDataModel.Instance().SD.Equals(sd)));
-                    measured[p.No] = MeasureDataModel.Instance().SD;
-                    pages.Shown.OnMeasure();
-                    Assert.True(GuiderHost.WaitUntil(() => Database.Select<DbCollimationData>(WhereSelector.Gen("CoordNo", p.No)).Any()));
-                }
-
-                var station = Database.Select<DbTsuikaiStation>().Single();
-                Assert.Equal(1, station.InstCoordNo);
-                Assert.Equal(1.45, station.Hi);
-                Assert.Equal(DateTime.Today, station.StartDate.Date);
-                Assert.Equal("P1", pages.Part.Name);
-                var rows = Database.Select<DbCollimationData>(WhereSelector.Gen("TsuikaiStationID", station.Id)).OrderBy(x => x.CoordNo).ToList();
-                Assert.Equal(new[] { 2, 3, 4 }, rows.Select(x => x.CoordNo));
-                Assert.Equal(new[] { (int)TsuikaiPointType.BackSight, (int)TsuikaiPointType.Collimation, (int)TsuikaiPointType.Collimation }, rows.Select(x => x.TsuikaiType));
-                Assert.Equal(new[] { 9998.0, 9999.0 }, rows.Skip(1).Select(x => x.FCode));
-                Assert.Equal(new[] { 0.4, 1.0, 5.5 }, rows.Select(x => Math.Round(x.HA, 5)));
-                Assert.Equal(new[] { measured[3], measured[4] }, rows.Skip(1).Select(x => x.SD1));
-
-                // The field book of the part (the plane survey's "calculate field book" popup, as its OK shows it).
-                var calc = new PlaneSurveyCalcFieldBookViewModel();
-                calc.Attributes(pages.Part);
-                calc.OnShown();
-                Assert.Single(calc.DataList);
-                calc.CalculateCommand.Execute(null);
-                Assert.True(GuiderHost.WaitUntil(() => Database.Select<DbFieldBook>().Count() == 2));
-                foreach (var row in rows.Skip(1))
-                {
-                    var book = Database.Select<DbFieldBook>().Single(x => x.CollimationId == CoordDataModel.GetPoint(row.CoordNo).Id);
-                    Assert.Equal(CoordDataModel.GetPoint(2).Id, book.BacksightId);
-                    // The angle from the back sight, and the horizontal distance of the slope distance.
-                    Assert.Equal(AngUtil.Normalize(row.HA - 0.4), book.HorizontalAngle, 4);
-                    Assert.Equal(row.SD1 * Math.Sin(row.VA), book.SlopeDistance, 2);
-                }
-
-                // Under Mono only the master models' views (ProgramMasterModel, PopupMasterModel) fail.
-                Thread.Sleep(200);
-                Assert.All(handlers.Thrown, e => Assert.IsType<TypeInitializationException>(e));
+                TurnTo(p.Ha, 1.62);
+                points.Model.SelectCoord = new DbCoordinateExt(p.No, "P" + p.No);
+                points.Model.FCode = p.Code;
+                GuiderHost.Record();
+                measured[p.No] = MeasureDataModel.Instance().SD;
+                Assert.True(GuiderHost.WaitUntil(() => Database.Select<DbCollimationData>(WhereSelector.Gen("CoordNo", p.No)).Any()));
             }
+
+            var station = Database.Select<DbTsuikaiStation>().Single();
+            Assert.Equal(1, station.InstCoordNo);
+            Assert.Equal(1.45, station.Hi);
+            Assert.Equal(DateTime.Today, station.StartDate.Date);
+            Assert.Equal("P1", _pages.Part.Name);
+            var rows = Database.Select<DbCollimationData>(WhereSelector.Gen("TsuikaiStationID", station.Id)).OrderBy(x => x.CoordNo).ToList();
+            Assert.Equal(new[] { 2, 3, 4 }, rows.Select(x => x.CoordNo));
+            Assert.Equal(new[] { (int)TsuikaiPointType.BackSight, (int)TsuikaiPointType.Collimation, (int)TsuikaiPointType.Collimation }, rows.Select(x => x.TsuikaiType));
+            Assert.Equal(new[] { 9998.0, 9999.0 }, rows.Skip(1).Select(x => x.FCode));
+            Assert.Equal(new[] { 0.4, 1.0, 5.5 }, rows.Select(x => Math.Round(x.HA, 5)));
+            Assert.Equal(new[] { measured[3], measured[4] }, rows.Skip(1).Select(x => x.SD1));
+
+            // The field book of the part (the plane survey's "calculate field book" popup, as its OK shows it).
+            var calc = new PlaneSurveyCalcFieldBookViewModel();
+            calc.Attributes(_pages.Part);
+            calc.OnShown();
+            Assert.Single(calc.DataList);
+            _pages.Run(() => calc.CalculateCommand.Execute(null));
+            Assert.True(GuiderHost.WaitUntil(() => Database.Select<DbFieldBook>().Count() == 2));
+            foreach (var row in rows.Skip(1))
+            {
+                var book = Database.Select<DbFieldBook>().Single(x => x.CollimationId == CoordDataModel.GetPoint(row.CoordNo).Id);
+                Assert.Equal(CoordDataModel.GetPoint(2).Id, book.BacksightId);
+                // The angle from the back sight, and the horizontal distance of the slope distance.
+                Assert.Equal(AngUtil.Normalize(row.HA - 0.4), book.HorizontalAngle, 4);
+                Assert.Equal(row.SD1 * Math.Sin(row.VA), book.SlopeDistance, 2);
+            }
+            // Under Mono only the master models' views (ProgramMasterModel, PopupMasterModel) fail.
+            _pages.AssertNoFault();
         }
 
         [Fact]
@@ -173,9 +152,7 @@ namespace Tests.ScreensPlaneSurvey
 
         private static void TurnTo(double ha, double va)
         {
-            var done = new ManualResetEventSlim();
-            Assert.True(ServoManager.TurnToAngles(ha, va, done.Set));
-            Assert.True(done.Wait(GuiderHost.Timeout));
+            GuiderHost.TurnTo(ha, va);
             // The instrument bar shows the angles once the idle angles reach it.
             Assert.True(GuiderHost.WaitUntil(() => Math.Abs(MeasureDataModel.Instance().HA - ha) < 1e-5));
         }

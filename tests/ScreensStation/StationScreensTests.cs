@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
-using System.Threading;
 using Melvovex.Database;
-using ProjectSally;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.Model;
-using ProjectSally.Ssi;
 using ProjectSally.ViewModel;
 using Tests.GuiderScreens;
 using Xunit;
@@ -19,40 +16,37 @@ namespace Tests.ScreensStation
     /// prism 9 m north, 4 m east and 0.3 m above the axis (stubs/GuiderDriver/src/Instrument.cs). The horizontal
     /// angle reads zero north (no test changes it).
     /// </summary>
+    [Collection("Melvovex.Setup")]
     public class StationScreensTests : IDisposable
     {
-        private readonly InstrumentStatusViewModel _status;
-        private ProgramPages _pages;
+        private ProgramFrame _pages;
 
         public StationScreensTests()
         {
             GuiderHost.Start();
-            // The status panel of the main window: it runs the measurements the pages ask for.
-            _status = new InstrumentStatusViewModel();
         }
 
         public void Dispose()
         {
-            _pages?.Close();
-            _status.Dispose();
+            _pages?.Dispose();
             GuiderHost.Stop();
         }
 
         [Fact]
         public void The_station_is_worked_out_from_two_known_points_and_registered()
         {
-            Connect(prism: false);
+            GuiderHost.Connect(prism: false);
             // The station is X 100, Y 200, ground Z 10; the level line of sight meets the walls at these points.
-            AddPoint(1, "A", 130, 200, 11.5);
-            AddPoint(2, "B", 100, 220, 11.5);
-            _pages = new ProgramPages(new CalcInstrumentCoordMenuViewModel(), new CalcInstrumentCoordViewModel(),
+            GuiderHost.Point(1, 130, 200, 11.5, "A");
+            GuiderHost.Point(2, 100, 220, 11.5, "B");
+            _pages = new ProgramFrame(new CalcInstrumentCoordMenuViewModel(), new CalcInstrumentCoordViewModel(),
                                       new CalcInstrumentCoordResultViewModel(), new CalcInstrumentHeightViewModel());
-            var menu = (CalcInstrumentCoordMenuViewModel)_pages.Current;
+            var menu = (CalcInstrumentCoordMenuViewModel)_pages.Shown;
             var observe = _pages.Press<CalcInstrumentCoordViewModel>(() => menu.CalcXYPageCommand.Execute(null));
 
             foreach (var (no, ha) in new[] { (1, 0.0), (2, Math.PI / 2) })
             {
-                TurnTo(ha, Math.PI / 2);
+                GuiderHost.TurnTo(ha, Math.PI / 2);
                 observe.SelectCoord = CoordDataModel.GetPoint(no);
                 observe.H = 0;
                 Record(() => CalcInstrumentCoordModel.Instance().PointInfoList.Count == no);
@@ -79,47 +73,47 @@ namespace Tests.ScreensStation
         [Fact]
         public void Two_points_are_collected_from_the_station_into_the_site()
         {
-            Connect(prism: false);
-            AddPoint(1, "ST", 100, 200, 10);
-            AddPoint(2, "BS", 130, 200, 11.5);
-            _pages = new ProgramPages(new CoordCollectViewModel(), new CoordCollectRecodeViewModel(), new CoordCollectOverallViewModel());
-            var setup = (CoordCollectViewModel)_pages.Current;
+            GuiderHost.Connect(prism: false);
+            GuiderHost.Point(1, 100, 200, 10, "ST");
+            GuiderHost.Point(2, 130, 200, 11.5, "BS");
+            _pages = new ProgramFrame(new CoordCollectViewModel(), new CoordCollectRecodeViewModel(), new CoordCollectOverallViewModel());
+            var setup = (CoordCollectViewModel)_pages.Shown;
             setup.Model.InstSelectCoord = CoordDataModel.GetPoint(1);
             setup.Model.BackSelectCoord = CoordDataModel.GetPoint(2);
             setup.Model.Hi = 1.5;
             // Sighting the backsight due north reads zero.
-            TurnTo(0, Math.PI / 2);
+            GuiderHost.TurnTo(0, Math.PI / 2);
             var collect = _pages.Press<CoordCollectRecodeViewModel>(setup.OnButton5);
 
             collect.Model.SelectCoord = new DbCoordinateExt(3, "P1");
             collect.Model.TH = 0;
             // The east wall, level; then the ground 6 m south.
-            TurnTo(Math.PI / 2, Math.PI / 2);
+            GuiderHost.TurnTo(Math.PI / 2, Math.PI / 2);
             // Each shot is recorded and the page goes on to the next point number.
             Record(() => collect.Model.SelectCoord.No == 4);
-            TurnTo(Math.PI, Math.PI - Math.Atan(6 / 1.5));
+            GuiderHost.TurnTo(Math.PI, Math.PI - Math.Atan(6 / 1.5));
             Record(() => collect.Model.SelectCoord.No == 5);
 
             AssertPoint(3, 100, 220, 11.5);
             AssertPoint(4, 94, 200, 10);
             var shots = Database.Select<DbCollectData>(WhereSelector.Gen("CoordCollectID", CoordCollectModel.Instance().ID));
             Assert.Equal(new[] { 3, 4 }, shots.Select(d => d.CoordNo));
-            Assert.Empty(_pages.Errors);
+            _pages.AssertNoFault();
         }
 
         [Fact]
         public void A_point_is_staked_out_to_the_prism_and_its_differences_are_stored()
         {
-            Connect(prism: true);
-            AddPoint(1, "ST", 100, 200, 10);
-            AddPoint(2, "BS", 130, 200, 11.5);
+            GuiderHost.Connect();
+            GuiderHost.Point(1, 100, 200, 10, "ST");
+            GuiderHost.Point(2, 130, 200, 11.5, "BS");
             // The point to stake out: 0.2 m beyond the prism's pole on the line from the station, 0.1 m right of
             // it and 0.1 m higher (the pole stands 9 m north and 4 m east, its prism 1.8 m above the ground).
             var d = Math.Sqrt(97);
-            AddPoint(3, "P1", 100 + (9 * (d + 0.2) - 4 * 0.1) / d, 200 + (4 * (d + 0.2) + 9 * 0.1) / d, 10.1);
-            _pages = new ProgramPages(new StakeoutSetupViewModel(), new StakeoutStartViewModel(), new StakeoutHorizontalViewModel(),
+            GuiderHost.Point(3, 100 + (9 * (d + 0.2) - 4 * 0.1) / d, 200 + (4 * (d + 0.2) + 9 * 0.1) / d, 10.1, "P1");
+            _pages = new ProgramFrame(new StakeoutSetupViewModel(), new StakeoutStartViewModel(), new StakeoutHorizontalViewModel(),
                                       new StakeoutDistanceViewModel(), new StakeoutCoordSurveyViewModel(), new StakeoutHeightSurveyViewModel());
-            var setup = (StakeoutSetupViewModel)_pages.Current;
+            var setup = (StakeoutSetupViewModel)_pages.Shown;
             // Typed point numbers: the coordinate input control gives the rows read from the site.
             setup.Model.InstrumentPoint = Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", 1));
             setup.Model.BacksightPoint = Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", 2));
@@ -139,16 +133,16 @@ namespace Tests.ScreensStation
             add.AddCommand.Execute(null);
             Assert.True(add.OnAccept());
 
-            TurnTo(0, Math.PI / 2);
+            GuiderHost.TurnTo(0, Math.PI / 2);
             var start = _pages.Press<StakeoutStartViewModel>(setup.OnButton5);
             Assert.Equal(3, start.Model.StakeoutPoint.No);
             start.Model.StakeoutHeight = 1.8;
             var turn = _pages.Press<StakeoutHorizontalViewModel>(() => start.StakeoutMainCommand.Execute(null));
             turn.OnButton2();
             // The rod is held at the pole: the instrument sights its prism, and the record key starts measuring.
-            TurnTo(Math.Atan2(4, 9), Math.Atan2(d, 0.3));
-            Record(() => (_pages.Current as StakeoutDistanceViewModel)?.UpDown != null);
-            var stake = (StakeoutDistanceViewModel)_pages.Current;
+            GuiderHost.TurnTo(Math.Atan2(4, 9), Math.Atan2(d, 0.3));
+            Record(() => (_pages.Shown as StakeoutDistanceViewModel)?.UpDown != null);
+            var stake = (StakeoutDistanceViewModel)_pages.Shown;
             _pages.Press<StakeoutStartViewModel>(stake.OnButton5);
 
             var shot = Database.SelectFirst<DbCollectDataExt>(WhereSelector.Gen("PartId", _pages.Part.Id));
@@ -160,32 +154,20 @@ namespace Tests.ScreensStation
             Assert.Equal(0.1, shot.HeightDiff, 0.002);
             Assert.True(Database.SelectFirst<DbStakeoutData>(WhereSelector.Gen("StakeoutCoordId", CoordDataModel.GetPoint(3).Id)).Complete);
             Assert.Null(start.Model.StakeoutPoint);
-            _pages.AssertOnlyViewErrors();
+            _pages.AssertNoFault();
         }
 
         [Fact]
         public void The_reference_check_gives_direction_distances_and_slope_between_two_points()
         {
-            AddPoint(1, "A", 100, 200, 10);
-            AddPoint(2, "B", 130, 240, 12);
-            _pages = new ProgramPages(new CheckReferenceViewModel());
-            var check = (CheckReferenceViewModel)_pages.Current;
+            GuiderHost.Point(1, 100, 200, 10, "A");
+            GuiderHost.Point(2, 130, 240, 12, "B");
+            _pages = new ProgramFrame(new CheckReferenceViewModel());
+            var check = (CheckReferenceViewModel)_pages.Shown;
             check.APoint = CoordDataModel.GetPoint(1);
             check.BPoint = CoordDataModel.GetPoint(2);
             // Worked out by hand: 30 m north and 40 m east, 2 m up.
             Assert.Equal(new[] { "53-07-48", "50.000", "50.040", "2.000", "4.00" }, check.CheckData.Select(r => r.Result));
-        }
-
-        private void Connect(bool prism)
-        {
-            var reg = ProjectManager.GetContainer<RegInst>();
-            reg.IsPrism = prism;
-            // The standard deviation (mm) a reflectorless distance may have (settings screen).
-            reg.NonPrismStdDev = 5;
-            ProjectManager.SetContainer(reg, false);
-            _status.IsPrism = prism;
-            GuiderHost.Connect();
-            Assert.True(GuiderHost.WaitUntil(() => TargetsManager.IsPrism == prism));
         }
 
         private static void AssertPoint(int no, double x, double y, double z)
@@ -196,30 +178,11 @@ namespace Tests.ScreensStation
             Assert.Equal(z, point.Z, 0.002);
         }
 
-        private static void AddPoint(int no, string name, double x, double y, double z)
-        {
-            Assert.True(CoordDataModel.Instance().AddCoord(new DbCoordinateExt(no, name, x, y, z)));
-        }
-
-        /// <summary>
-        /// Presses the record key of the status panel and waits until the page has taken the shot. Under Mono the
-        /// panel stops short of telling the page that the shot is in (its sound choice asks the program master,
-        /// whose views Mono cannot build), so this tells it as the panel does.
-        /// </summary>
+        /// <summary>Presses the record key of the status panel and waits until the page has taken the shot.</summary>
         private void Record(Func<bool> taken)
         {
-            MeasureDataModel.Instance().Clear();
-            _status.RecordCommand.Execute(null);
-            Assert.True(GuiderHost.WaitUntil(() => !double.IsNaN(MeasureDataModel.Instance().SD)));
-            MeasureDataModel.Instance().NotifyMeasure();
+            GuiderHost.Record();
             Assert.True(GuiderHost.WaitUntil(taken), string.Join("; ", _pages.Errors));
-        }
-
-        private static void TurnTo(double ha, double va)
-        {
-            var done = new ManualResetEventSlim();
-            Assert.True(ServoManager.TurnToAngles(ha, va, done.Set));
-            Assert.True(done.Wait(GuiderHost.Timeout));
         }
     }
 }

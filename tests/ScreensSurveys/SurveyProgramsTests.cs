@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Input;
 using Melvovex.Calc;
 using Melvovex.Database;
 using ProjectSally;
@@ -22,16 +23,17 @@ namespace Tests.ScreensSurveys
     [Collection("Melvovex.Setup")]
     public class SurveyProgramsTests : IDisposable
     {
+        private ProgramFrame _pages;
+
         public SurveyProgramsTests()
         {
             GuiderHost.Start();
-            Pages.Start();
             GuiderHost.Connect();
         }
 
         public void Dispose()
         {
-            Pages.Stop();
+            _pages?.Dispose();
             GuiderHost.Stop();
         }
 
@@ -42,24 +44,24 @@ namespace Tests.ScreensSurveys
             var reg = ProjectManager.GetContainer<RegOdan>();
             reg.TrkContinue = false;
             ProjectManager.SetContainer(reg, false);
-            var pages = new Pages("OdanSurveySagyoViewModel", "OdanSurveySettiSelViewModel", "OdanSurveySettiInpViewModel", "OdanSurveyKansokuViewModel");
-            var sagyo = pages.Show(0);
-            Pages.Set(sagyo, "Tuika", 40.0);
-            Pages.Set(sagyo, "Snm", "No.2");
-            Pages.Run(sagyo, "SettiSelCommand");
-            Pages.Run(pages.WaitFor("OdanSurveySettiSelViewModel"), "SettiInpDirectlyCommand");
+            _pages = new ProgramFrame(Make("OdanSurveySagyoViewModel"), Make("OdanSurveySettiSelViewModel"), Make("OdanSurveySettiInpViewModel"), Make("OdanSurveyKansokuViewModel"));
+            var sagyo = _pages.Shown;
+            Set(sagyo, "Tuika", 40.0);
+            Set(sagyo, "Snm", "No.2");
+            Run(sagyo, "SettiSelCommand");
+            Run(WaitFor("OdanSurveySettiSelViewModel"), "SettiInpDirectlyCommand");
             // The instrument stands on the centre point CL (height 0) with an instrument height of 1.6 m.
-            var inp = pages.WaitFor("OdanSurveySettiInpViewModel");
-            Pages.Set(inp, "Snm", "CL");
-            Pages.Set(inp, "Ih", 1.6);
-            inp.OnButton5();
+            var inp = WaitFor("OdanSurveySettiInpViewModel");
+            Set(inp, "Snm", "CL");
+            Set(inp, "Ih", 1.6);
+            _pages.Run(inp.OnButton5);
             // The prism on its 1.8 m pole, recorded once as a point on the left and once on the right.
-            var kansoku = pages.WaitFor("OdanSurveyKansokuViewModel");
-            Pages.Set(kansoku, "Fs", 1.8);
-            Pages.Record();
-            Assert.True(GuiderHost.WaitUntil(() => Pages.Get<string>(kansoku, "Count") == "002 / 001"));
-            Pages.Set(kansoku, "Sayu", SayuType.R);
-            Pages.Record();
+            var kansoku = WaitFor("OdanSurveyKansokuViewModel");
+            Set(kansoku, "Fs", 1.8);
+            Record();
+            Assert.True(GuiderHost.WaitUntil(() => Get<string>(kansoku, "Count") == "002 / 001"));
+            Set(kansoku, "Sayu", SayuType.R);
+            Record();
             Assert.True(GuiderHost.WaitUntil(() => Database.Select<DbOdanSijunJoho>().Count() == 2));
 
             Assert.Equal("No.2", Database.Select<DbOdanHeadJoho>().Single().PartName);
@@ -70,7 +72,7 @@ namespace Tests.ScreensSurveys
             // The confirmation popup's drawing: offset across the line and height, 1.6 + 0.3 - 1.8 above CL.
             var kakuzu = (BasePopupViewModel)Activator.CreateInstance(typeof(OdanSurveyModel).Assembly.GetType("ProjectSally.ViewModel.OdanSurveyKakuzuViewModel"), true);
             kakuzu.OnShown();
-            var main = Pages.Get<System.Collections.Generic.List<OdanVisualData>>(kakuzu, "Data").Where(x => x.Line == OdanConnect.Main);
+            var main = Get<System.Collections.Generic.List<OdanVisualData>>(kakuzu, "Data").Where(x => x.Line == OdanConnect.Main);
             Assert.Equal(new[] { (-9.848, 0.1), (0.0, 0.0), (9.848, 0.1) }, main.Select(x => (Math.Round(x.Coordinate.X, 3), Math.Round(x.Coordinate.Y, 3))));
 
             // The JOdan observation file: the set-up and both sights, sides written 1 left and 2 right.
@@ -86,36 +88,35 @@ namespace Tests.ScreensSurveys
         [Fact]
         public void Longitudinal_survey_records_a_point_and_the_end_benchmark_and_works_out_heights_and_closure()
         {
-            var pages = new Pages("JudanSurveySelectViewModel", "JudanSurveySetteiViewModel", "JudanSurveyOufukuViewModel", "JudanSurveySettiSelViewModel", "JudanSurveySettiInpViewModel", "JudanSurveyKansokuViewModel");
-            var select = (JudanSurveySelectViewModel)pages.Show(0);
+            _pages = new ProgramFrame(new JudanSurveySelectViewModel(), new JudanSurveySetteiViewModel(), new JudanSurveyOufukuViewModel(),
+                new JudanSurveySettiSelViewModel(), new JudanSurveySettiInpViewModel(), new JudanSurveyKansokuViewModel());
+            var select = (JudanSurveySelectViewModel)_pages.Shown;
             select.PartName = "Line A";
-            select.KansokuSetteiCommand.Execute(null);
-            var settei = (JudanSurveySetteiViewModel)pages.WaitFor("JudanSurveySetteiViewModel");
+            var settei = _pages.Press<JudanSurveySetteiViewModel>(() => select.KansokuSetteiCommand.Execute(null));
             settei.SName = "BM1";
             settei.SHyo = 10.0;
             settei.EName = "BM2";
             settei.EHyo = 10.31;
-            settei.OnButton5();
-            ((JudanSurveyOufukuViewModel)pages.WaitFor("JudanSurveyOufukuViewModel")).SettiSelOuroCommand.Execute(null);
-            ((JudanSurveySettiSelViewModel)pages.WaitFor("JudanSurveySettiSelViewModel")).SettiInpTSCommand.Execute(null);
+            var oufuku = _pages.Press<JudanSurveyOufukuViewModel>(settei.OnButton5);
+            var settiSel = _pages.Press<JudanSurveySettiSelViewModel>(() => oufuku.SettiSelOuroCommand.Execute(null));
             // Backsight: the prism on a 1.8 m pole on BM1, so the trunnion axis is at 10 + 1.8 - 0.3.
-            var settiInp = (JudanSurveySettiInpViewModel)pages.WaitFor("JudanSurveySettiInpViewModel");
+            var settiInp = _pages.Press<JudanSurveySettiInpViewModel>(() => settiSel.SettiInpTSCommand.Execute(null));
             Assert.Equal("BM1", settiInp.BmName);
             settiInp.Kyo = 0;
             settiInp.Fs = 1.8;
-            Pages.Record();
+            Record();
             // Foresight: the prism on a 1.5 m pole at chainage 20.
-            var kansoku = (JudanSurveyKansokuViewModel)pages.WaitFor("JudanSurveyKansokuViewModel");
+            var kansoku = _pages.WaitFor<JudanSurveyKansokuViewModel>();
             kansoku.Name = "No.1";
             kansoku.Tui = 20;
             kansoku.Fs = 1.5;
-            Pages.Record();
+            Record();
             Assert.True(GuiderHost.WaitUntil(() => kansoku.SokCnt == "  2/  1"));
             // The closing sight: the same prism taken as the end benchmark BM2.
             kansoku.Knd = 3;
             kansoku.Tui = 40;
             kansoku.Fs = 1.5;
-            Pages.Record();
+            Record();
             Assert.True(GuiderHost.WaitUntil(() => Database.Select<DbJudanSijunJoho>().Count() == 2));
             Assert.Equal(9.853, Database.Select<DbJudanSettiJoho>().Single().Sd, 3);
             var seido = new JudanSurveySeidoDspViewModel();
@@ -134,34 +135,34 @@ namespace Tests.ScreensSurveys
         public void Boundary_survey_measures_a_line_and_compares_it_with_the_coordinates()
         {
             // A is the instrument's point, B the prism's (X north, Y east).
-            Assert.True(CoordDataModel.Instance().AddCoord(new DbCoordinateExt(1, "A", 0, 0, 0)));
-            Assert.True(CoordDataModel.Instance().AddCoord(new DbCoordinateExt(2, "B", 9, 4, 0)));
-            var pages = new Pages("KyokaiMainViewModel", "KyokaiSurveyViewModel", "KyokaiSelectViewModel");
-            var main = (KyokaiMainViewModel)pages.Show(0);
+            var a = GuiderHost.Point(1, 0, 0, 0, "A");
+            var b = GuiderHost.Point(2, 9, 4, 0, "B");
+            _pages = new ProgramFrame(new KyokaiMainViewModel(), Make("KyokaiSurveyViewModel"), Make("KyokaiSelectViewModel"));
+            var main = (KyokaiMainViewModel)_pages.Shown;
             main.SetSantiCommand.Execute(null);
-            main.OnButton5();
-            var select = pages.WaitFor("KyokaiSelectViewModel");
+            _pages.Run(main.OnButton5);
+            var select = WaitFor("KyokaiSelectViewModel");
             var asm = typeof(KyokaiMainViewModel).Assembly;
-            Pages.Run(select, "ChokusetsuObservationCommand", asm.GetType("ProjectSally.ViewModel.KyokaiSurveyViewModel"));
-            var survey = pages.WaitFor("KyokaiSurveyViewModel");
-            Pages.Set(survey, "ACoord", CoordDataModel.GetPoint(1));
-            Pages.Set(survey, "BCoord", CoordDataModel.GetPoint(2));
+            Run(select, "ChokusetsuObservationCommand", asm.GetType("ProjectSally.ViewModel.KyokaiSurveyViewModel"));
+            var survey = WaitFor("KyokaiSurveyViewModel");
+            Set(survey, "ACoord", a);
+            Set(survey, "BCoord", b);
             // The first shot of the recorded pair gives the first distance.
-            Pages.Record();
-            Assert.True(GuiderHost.WaitUntil(() => !double.IsNaN(Pages.Get<double>(survey, "Sd1"))));
-            var sd = Pages.Get<double>(survey, "Sd1");
+            Record();
+            Assert.True(GuiderHost.WaitUntil(() => !double.IsNaN(Get<double>(survey, "Sd1"))));
+            var sd = Get<double>(survey, "Sd1");
             Assert.Equal(9.853, sd, 3);
 
             // The last page's Next shows the result popup (a view) before it writes: the popup's view model and the
             // model it reads are driven here with the line as measured, the second distance as typed.
             var model = asm.GetType("ProjectSally.Model.KyokaiSurveyDataModel").GetMethod("Instance").Invoke(null, null);
             var line = new DbKyokaiChokusetsuJoho { ANo = 1, BNo = 2, BHa = 0, BVa = AngUtil.RadToDms(MeasureDataModel.Instance().VA), BSd1 = sd, BSd2 = sd + 0.002 };
-            Pages.Set(model, "TargetType", ObserveType.Chokusetsu);
-            Pages.Set(model, "TargetJoho", line);
+            Set(model, "TargetType", ObserveType.Chokusetsu);
+            Set(model, "TargetJoho", line);
             var result = (BasePopupViewModel)Activator.CreateInstance(asm.GetType("ProjectSally.ViewModel.KyokaiResultViewModel"), true);
             result.OnShown();
             // Mountain land: 20 m / 1000 gives 20 mm as the limit.
-            Assert.Equal(new[] { "9.849", "9.849", "0", "20", "OK" }, new[] { "DspCalcResult", "DspDistance", "DspKakusa", "DspSeigen", "DspHantei" }.Select(p => Pages.Get<string>(result, p)));
+            Assert.Equal(new[] { "9.849", "9.849", "0", "20", "OK" }, new[] { "DspCalcResult", "DspDistance", "DspKakusa", "DspSeigen", "DspHantei" }.Select(p => Get<string>(result, p)));
             var write = (System.Threading.Tasks.Task<int>)model.GetType().GetMethod("KansokuWrite").Invoke(model, new object[] { 0, ObserveType.Chokusetsu, line });
             Assert.Equal(1, write.Result);
 
@@ -169,7 +170,32 @@ namespace Tests.ScreensSurveys
             Assert.Equal(1000, conditions.Tolerance);
             Assert.Equal(conditions.Id, Database.Select<DbKyokaiChokusetsuJoho>().Single().JokenId);
             select.OnShown();
-            Assert.Equal(1, Pages.Get<int>(select, "EdgeCount"));
+            Assert.Equal(1, Get<int>(select, "EdgeCount"));
         }
+
+        private BaseProgramViewModel WaitFor(string viewModel) => _pages.WaitFor<BaseProgramViewModel>(viewModel);
+
+        /// <summary>
+        /// Aims the instrument at the stand-in's prism (4 m east, 9 m north, 0.3 m above the trunnion axis) and presses
+        /// the record key: the page starts a measurement, which the status panel takes from the instrument.
+        /// </summary>
+        private static void Record()
+        {
+            GuiderHost.TurnTo(Math.Atan2(4, 9), Math.Atan2(Math.Sqrt(97), 0.3));
+            GuiderHost.Record();
+        }
+
+        /// <summary>Makes a page's view model by name (several are internal to the program).</summary>
+        private static BaseProgramViewModel Make(string name)
+        {
+            return (BaseProgramViewModel)Activator.CreateInstance(typeof(BaseProgramViewModel).Assembly.GetType("ProjectSally.ViewModel." + name), true);
+        }
+
+        private static void Set(object vm, string property, object value) => vm.GetType().GetProperty(property).SetValue(vm, value);
+
+        private static T Get<T>(object vm, string property) => (T)vm.GetType().GetProperty(property).GetValue(vm);
+
+        /// <summary>Executes a bound command as its button does.</summary>
+        private void Run(object vm, string command, object parameter = null) => _pages.Run(() => Get<ICommand>(vm, command).Execute(parameter));
     }
 }

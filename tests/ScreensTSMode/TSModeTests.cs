@@ -1,9 +1,7 @@
 using System;
-using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Threading;
 using Brimeto.Ssi.Interfaces.TotalStation;
 using Melvovex.Calc;
 using Melvovex.Database;
@@ -18,15 +16,16 @@ using Xunit;
 namespace Tests.ScreensTSMode
 {
     /// <summary>
-    /// GUIDER_3D's total station mode, one page group a test, through its view models on a page master of the test's
-    /// own (TSModeMaster) against the stand-in instrument. The instrument stands at the yard's origin, its circle
+    /// GUIDER_3D's total station mode, one page group a test, through its view models on the program frame
+    /// (ProgramFrame, as TSModeProgramMasterView) against the stand-in instrument. The instrument stands at the yard's origin, its circle
     /// reading from the yard's north (X), east is Y; the prism is 9 m north, 4 m east and 0.3 m above the axis, the
     /// yard's north wall 30 m away, its east wall 20 m. The site's station is (100, 200, 50), instrument height
     /// 1.5 m, target height 1.2 m, unless a test sets them. The status panel (InstrumentStatusViewModel) starts and
     /// stops the measurements the pages ask for and stores each (MeasureDataModel); it then asks ProgramMasterModel
-    /// which program runs, which under Mono cannot load (it builds every view), so the test hands the stored
+    /// which program runs, which under Mono cannot load (it builds every view), so GuiderHost.Record hands the stored
     /// measurement on (NotifyMeasure) for it.
     /// </summary>
+    [Collection("Melvovex.Setup")]
     public class TSModeTests : IDisposable
     {
         private static readonly double PrismHa = Math.Atan2(4, 9), PrismVa = Math.Atan2(Math.Sqrt(97), 0.3);
@@ -34,16 +33,14 @@ namespace Tests.ScreensTSMode
         private readonly InstrumentStatusViewModel _status;
         private readonly TSModeDataModel _model = TSModeDataModel.Instance();
         private readonly MeasureDataModel _data = MeasureDataModel.Instance();
-        private TSModeMaster _master;
+        private ProgramFrame _master;
 
         public TSModeTests()
         {
             GuiderHost.Start();
-            _status = new InstrumentStatusViewModel();
+            _status = GuiderHost.Status;
             GuiderHost.Connect();
-            SensorManager.GetInterface<ISsiHorizontalAngleAdjustment>().SetHorizontalAngleOffset(0);
             _data.Clear();
-            _data.PropertyChanged += HandOn;
             _model.SetInstInfo(new Xyz(100, 200, 50), 1.5);
             _model.SetBackSightInfo(new Xyz(130, 200, 0));
             _model.SetCommonFs(1.2);
@@ -52,10 +49,6 @@ namespace Tests.ScreensTSMode
         public void Dispose()
         {
             _master?.Dispose();
-            _data.PropertyChanged -= HandOn;
-            TargetsManager.SetDirectReflexTarget(false);
-            GuiderHost.WaitUntil(() => SensorManager.IsQueueEmpty);
-            _status.Dispose();
             GuiderHost.Stop();
         }
 
@@ -64,9 +57,9 @@ namespace Tests.ScreensTSMode
         {
             var known = new TSModeKnownSetupViewModel();
             Show(new TSModeKisetsuMenuViewModel(), known);
-            _master.Run(() => ((TSModeKisetsuMenuViewModel)_master.Page).KisetsuCommand.Execute(typeof(TSModeKnownSetupViewModel)));
-            TurnTo(1, Math.PI / 2);
-            Until(() => _master.Page == known && Math.Abs(_data.HA - 1) < 1e-5);
+            _master.Run(() => ((TSModeKisetsuMenuViewModel)_master.Shown).KisetsuCommand.Execute(typeof(TSModeKnownSetupViewModel)));
+            GuiderHost.TurnTo(1, Math.PI / 2);
+            Until(() => _master.Shown == known && Math.Abs(_data.HA - 1) < 1e-5);
 
             _master.Run(() => (known.Height, known.X, known.Y, known.Z) = (1.45, 10, 20, 5));
             _master.Run(() => known.OnButton3());
@@ -79,7 +72,7 @@ namespace Tests.ScreensTSMode
             _master.Run(() => known.OnButton3());
 
             Until(() => Math.Abs(Angles().HorizontalAngle - Math.PI / 4) < 1e-5 && _master.Ended);
-            Assert.Empty(_master.Faults);
+            _master.AssertNoFault();
             var station = ProjectManager.GetContainer<RegTS>().Kisetsu;
             Assert.Equal(new[] { 10, 20, 5, 1.45, 40, 50 }, new[] { station.X, station.Y, station.Z, station.Height, station.BackX, station.BackY });
         }
@@ -97,11 +90,11 @@ namespace Tests.ScreensTSMode
             Until(() => _model.RegistCoordId == 7);
             Assert.Equal(("P7", 1.3), (_model.RegistCoordName, _model.GetCommonFs()));
             Assert.Contains(1.3, _model.GetFsList());
-            Assert.Empty(_master.Faults);
+            _master.AssertNoFault();
 
             // The main page's reading in XYZ mode (its OnMeasure asks ProgramMasterModel first, so the test makes the
             // model calls it makes): the prism 9 m north, 4 m east, 0.3 m up.
-            TurnTo(PrismHa, PrismVa);
+            GuiderHost.TurnTo(PrismHa, PrismVa);
             _status.IsMeasuring = true;
             _status.MeasureCommand.Execute(null);
             Until(() => Math.Abs(_data.SD - Math.Sqrt(97.09)) < 0.001);
@@ -118,25 +111,26 @@ namespace Tests.ScreensTSMode
         {
             var result = new TSModeKadodashiResultViewModel();
             Show(new TSModeKadodashiMenuViewModel(), new TSModeKadodashi1PointViewModel(), new TSModeKadodashi2PointViewModel(), result);
-            _master.Run(() => ((TSModeKadodashiMenuViewModel)_master.Page).KadodashiCommand.Execute(typeof(TSModeKadodashi1PointViewModel)));
-            Until(() => _master.Index == 1);
-            TurnTo(PrismHa, PrismVa);
-            Record();
-            Until(() => _master.Page == result);
+            _master.Run(() => ((TSModeKadodashiMenuViewModel)_master.Shown).KadodashiCommand.Execute(typeof(TSModeKadodashi1PointViewModel)));
+            _master.WaitFor<TSModeKadodashi1PointViewModel>();
+            GuiderHost.TurnTo(PrismHa, PrismVa);
+            GuiderHost.Record();
+            Until(() => _master.Shown == result);
 
             // 10° to the right, level: the plane across the first sight is met 9.849 m·tan 10° east of the prism's
             // sight, square to it, at the axis' height.
-            TurnTo(PrismHa + Math.PI / 18, Math.PI / 2);
+            GuiderHost.TurnTo(PrismHa + Math.PI / 18, Math.PI / 2);
             var across = Math.Sqrt(97) * Math.Tan(Math.PI / 18);
             var expected = new[] { 109 - across * 4 / Math.Sqrt(97), 204 + across * 9 / Math.Sqrt(97), 50 + 1.5 - 1.2 };
             Until(() => Near(expected, Shown(result.StrX, result.StrY, result.StrZ)));
 
             _master.Run(() => (_model.RegistCoordId, _model.RegistCoordName) = (3, "K3"));
-            Record();
+            // The record key stores the point shown.
+            _status.RecordCommand.Execute(null);
             Until(() => _model.RegistCoordId != 3);
             var row = Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", 3));
             AssertNear(expected, new[] { row.X, row.Y, row.Z });
-            Assert.Empty(_master.Faults);
+            _master.AssertNoFault();
         }
 
         [Fact]
@@ -144,18 +138,18 @@ namespace Tests.ScreensTSMode
         {
             var result = new TSModeShindashiResultViewModel();
             Show(new TSModeShindashiMenuViewModel(), new TSModeShindashi1PointViewModel(), new TSModeShindashi2PointViewModel(), result);
-            _master.Run(() => ((TSModeShindashiMenuViewModel)_master.Page).ShindashiCommand.Execute(typeof(TSModeShindashi1PointViewModel)));
-            Until(() => _master.Index == 1);
-            TurnTo(PrismHa, PrismVa);
-            Record();
-            Until(() => _master.Page == result);
+            _master.Run(() => ((TSModeShindashiMenuViewModel)_master.Shown).ShindashiCommand.Execute(typeof(TSModeShindashi1PointViewModel)));
+            _master.WaitFor<TSModeShindashi1PointViewModel>();
+            GuiderHost.TurnTo(PrismHa, PrismVa);
+            GuiderHost.Record();
+            Until(() => _master.Shown == result);
 
             // Sighting 45° up in the face's direction: as high above the axis as the face is far, 9.849 m.
-            TurnTo(PrismHa, Math.PI / 4);
+            GuiderHost.TurnTo(PrismHa, Math.PI / 4);
             var expected = new[] { 109, 204, 50 + Math.Sqrt(97) + 1.5 - 1.2 };
             Until(() => Near(expected, Shown(result.StrX, result.StrY, result.StrZ)));
             Assert.Equal("0.000m", result.R);
-            Assert.Empty(_master.Faults);
+            _master.AssertNoFault();
         }
 
         [Fact]
@@ -169,19 +163,19 @@ namespace Tests.ScreensTSMode
 
             var radial = new TSModeTaihenHoushaViewModel();
             Show(new TSModeTaihenMenuViewModel(), new TSModeTaihenRenzokuViewModel(), radial);
-            _master.Run(() => ((TSModeTaihenMenuViewModel)_master.Page).TaihenCommand.Execute(typeof(TSModeTaihenHoushaViewModel)));
-            Until(() => _master.Page == radial);
+            _master.Run(() => ((TSModeTaihenMenuViewModel)_master.Shown).TaihenCommand.Execute(typeof(TSModeTaihenHoushaViewModel)));
+            Until(() => _master.Shown == radial);
             // A on the north wall 10 m east, level (30, 10, 0); B on the east wall 2 m up (0, 20, 2).
-            TurnTo(Math.Atan2(10, 30), Math.PI / 2);
-            Record();
+            GuiderHost.TurnTo(Math.Atan2(10, 30), Math.PI / 2);
+            GuiderHost.Record();
             Until(() => radial.IsVisiblePoint2);
-            TurnTo(Math.PI / 2, Math.Atan2(20, 2));
-            Record();
+            GuiderHost.TurnTo(Math.PI / 2, Math.Atan2(20, 2));
+            GuiderHost.Record();
             Until(() => radial.IsVisiblePointResult && radial.VP != null);
 
             AssertNear(new[] { Math.Sqrt(1004), Math.Sqrt(1000), 2, Math.Round(2 / Math.Sqrt(1000) * 100, 2) },
                 new[] { radial.SD, radial.HD, radial.VD, radial.VP }.Select(Number).ToArray());
-            Assert.Empty(_master.Faults);
+            _master.AssertNoFault();
         }
 
         [Fact]
@@ -194,14 +188,14 @@ namespace Tests.ScreensTSMode
             _master.Run(() => remote.GH = 1.2);
             _master.Run(() => remote.OnButton3());
             Until(() => remote.IsPage2);
-            TurnTo(PrismHa, PrismVa);
-            Record();
+            GuiderHost.TurnTo(PrismHa, PrismVa);
+            GuiderHost.Record();
             Until(() => remote.IsPage4);
 
             // 45° up over the prism: 9.849 m above the axis, 9.549 m above the prism, plus the 1.2 m given.
-            TurnTo(PrismHa, Math.PI / 4);
+            GuiderHost.TurnTo(PrismHa, Math.PI / 4);
             Until(() => Near(new[] { Math.Sqrt(97) - 0.3 + 1.2, 0 }, Shown(remote.PZVal, remote.PXVal)));
-            Assert.Empty(_master.Faults);
+            _master.AssertNoFault();
         }
 
         [Fact]
@@ -215,43 +209,28 @@ namespace Tests.ScreensTSMode
             _master.Run(() => conditions.OnAcceptAsync());
             Until(() => !ProjectManager.GetContainer<RegStakeout>().ChangeTracking);
 
-            _master.Run(() => ((TSModeSokusetsuViewModel)_master.Page).SokusetsuZahyoCommand.Execute(typeof(TSModeSokInputViewModel)));
-            Until(() => _master.Index == 3);
-            var input = (TSModeSokInputViewModel)_master.Page;
+            _master.Run(() => ((TSModeSokusetsuViewModel)_master.Shown).SokusetsuZahyoCommand.Execute(typeof(TSModeSokInputViewModel)));
+            var input = _master.WaitFor<TSModeSokInputViewModel>();
             // The point 1.5 m north of the prism: 10.5 m north and 4 m east of the station.
             _master.Run(() => (input.X, input.Y, input.CheckZ) = (110.5, 204, false));
             _master.Run(() => input.OnButton3());
-            Until(() => _master.Index == 1);
-            var turning = (TSModeSokSuiheiViewModel)_master.Page;
+            var turning = _master.WaitFor<TSModeSokSuiheiViewModel>();
             AssertNear(new[] { Math.Sqrt(126.25) }, Shown(turning.HdVal));
 
-            TurnTo(PrismHa, PrismVa);
-            Record();
-            Until(() => _master.Index == 2 && !double.IsNaN(Number(((TSModeSokKousaViewModel)_master.Page).Hd_Fr_Val)));
-            var staking = (TSModeSokKousaViewModel)_master.Page;
+            GuiderHost.TurnTo(PrismHa, PrismVa);
+            GuiderHost.Record();
+            Until(() => _master.Shown is TSModeSokKousaViewModel k && !double.IsNaN(Number(k.Hd_Fr_Val)));
+            var staking = (TSModeSokKousaViewModel)_master.Shown;
             // The angle still to turn is the point's bearing less the prism's; across and along its line.
             var rest = Math.Atan2(4, 10.5) - PrismHa;
             AssertNear(new[] { Math.Abs(Math.Sqrt(126.25) * Math.Sin(rest)), Math.Sqrt(126.25) - Math.Sqrt(97) * Math.Cos(rest) },
                 Shown(staking.Ha_Lr_Val, staking.Hd_Fr_Val));
-            Assert.Empty(_master.Faults);
+            _master.AssertNoFault();
         }
 
         private void Show(params BaseTSModeProgramViewModel[] pages)
         {
-            _master = new TSModeMaster(pages);
-        }
-
-        /// <summary>The status panel's Record button.</summary>
-        private void Record()
-        {
-            _status.RecordCommand.Execute(null);
-        }
-
-        /// <summary>What the status panel does after storing a measurement: tells the program's pages.</summary>
-        private void HandOn(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == nameof(MeasureDataModel.RawSD))
-                _data.NotifyMeasure();
+            _master = new ProgramFrame(pages);
         }
 
         private static Brimeto.Ssi.SphericalAngles Angles()
@@ -259,12 +238,6 @@ namespace Tests.ScreensTSMode
             return SensorManager.GetInterface<ISsiIdleAngles>().GetIdleAngles();
         }
 
-        private static void TurnTo(double ha, double va)
-        {
-            var done = new ManualResetEventSlim();
-            Assert.True(ServoManager.TurnToAngles(ha, va, done.Set));
-            Assert.True(done.Wait(GuiderHost.Timeout));
-        }
 
         private static void Until(Func<bool> condition, [CallerLineNumber] int line = 0)
         {
