@@ -412,7 +412,7 @@ namespace ProjectSally.Common.File
         /// 3D-valid points. An invalid point writes empty coordinate fields. With writeCoord false,
         /// only the number and name are written.
         /// </summary>
-        private static async Task WriteSokuten(DbCoordinateExt coord, StreamWriter sw, bool writeCoord = true)
+        internal static async Task WriteSokuten(DbCoordinateExt coord, StreamWriter sw, bool writeCoord = true)
         {
             StringBuilder write = new StringBuilder($"{coord.No,5},{coord.Name,-16}");
             if (writeCoord)

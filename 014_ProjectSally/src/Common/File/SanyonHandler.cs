@@ -103,27 +103,20 @@ namespace ProjectSally.Common.File
         }
 
         /// <summary>
-        /// The point as the .35 file writes it: number, name and, for a valid point, X, Y (and Z in
-        /// 3D). A number with no stored point writes the number alone.
+        /// The point as the .35 file writes it (SangoHandler.WriteSokuten). A number with no stored
+        /// point writes the number alone.
         /// </summary>
         private static async Task WriteSokuten(int no, StreamWriter sw)
         {
             var coord = Database.Select<DbCoordinateExt>(WhereSelector.Gen("No", no)).FirstOrDefault();
-            var write = new StringBuilder($"{no,5},{coord?.Name,-16}");
-            if (coord != null && coord.IsValid)
+            if (coord != null)
             {
-                write.Append($",{coord.X,12:F4},{coord.Y,12:F4},");
-                if (coord.IsValid3D)
-                {
-                    write.Append($"{coord.Z,12:F4}");
-                }
+                await SangoHandler.WriteSokuten(coord, sw);
             }
             else
             {
-                write.Append(",,,");
+                await sw.WriteLineAndLogAsync($"{no,5},{"",-16},,,");
             }
-
-            await sw.WriteLineAndLogAsync(write.ToString());
         }
     }
 }
