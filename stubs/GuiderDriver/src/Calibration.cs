@@ -77,10 +77,9 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
             _confirm.Start();
             OnCalibrationStepChanged(_measure);
             _measure.Set(CalibrationState.Running, 0);
-            Action keep;
             try
             {
-                keep = Measure(camera);
+                Measure(camera);
             }
             catch (Exception)
             {
@@ -101,23 +100,24 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
                     _confirm.Set(CalibrationState.Canceled, 100);
                     throw new OperationCanceledException("The calibration was cancelled.");
                 }
-            }
-            keep();
-            if (_type != CalibrationType.Compensator)
                 _confirm.Set(CalibrationState.Success, 100);
+            }
         }
 
-        /// <summary>Measures; returns what keeps the result.</summary>
-        private Action Measure(CameraInformation camera)
+        /// <summary>Measures; the compensator keeps its result at once.</summary>
+        private void Measure(CameraInformation camera)
         {
             var instrument = _sensor.Instrument;
             if (_type == CalibrationType.Compensator)
-                return MeasureCompensator(instrument);
+            {
+                MeasureCompensator(instrument);
+                return;
+            }
             if (_type == CalibrationType.CameraAutomatic && (camera == CameraInformation.PlummetCamera || camera == CameraInformation.Plummet))
             {
                 // The plummet camera's line deviates from the plumb line by the tilt of the stand.
                 _confirm.Result = new CollimationError(Instrument.PlateTiltX, Instrument.PlateTiltY);
-                return () => { };
+                return;
             }
             if (_type == CalibrationType.AutolockAutomatic && !(instrument.Target is PrismTarget))
                 throw new WorkingModeException("The auto lock is calibrated on a prism target.");
@@ -136,11 +136,13 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
             var distance = instrument.MeasureDistance(d.HorizontalAngle, d.VerticalAngle);
             if (_type != CalibrationType.AutolockAutomatic && !(distance >= NearestTarget && distance <= FarthestTarget))
                 throw new InvalidCalibrationPositionException(true, false, false, false, false);
-            return () => { };
         }
 
-        /// <summary>The tilt level on one face and on the other: the plate's tilt changes sign, the zero error stays.</summary>
-        private Action MeasureCompensator(Instrument instrument)
+        /// <summary>
+        /// The tilt level on one face and on the other: the plate's tilt changes sign, the zero error stays and is
+        /// removed.
+        /// </summary>
+        private void MeasureCompensator(Instrument instrument)
         {
             var ha = instrument.Angles.HorizontalAngle;
             var sum = new double[2];
@@ -162,11 +164,8 @@ namespace Brimeto.Ssi.Driver.XNPSharp.SXSeries.Windows
                 sum[1] += trunnion;
                 _measure.Set(CalibrationState.Running, 50 * (face + 1));
             }
-            return () =>
-            {
-                instrument.CompensatorIndex[0] -= sum[0] / 2;
-                instrument.CompensatorIndex[1] -= sum[1] / 2;
-            };
+            instrument.CompensatorIndex[0] -= sum[0] / 2;
+            instrument.CompensatorIndex[1] -= sum[1] / 2;
         }
 
         private sealed class Step : ICalibrationStep, ICalibrationStepResult
