@@ -174,10 +174,16 @@ namespace Brimeto.Types
             /// <returns></returns>
             public override object GetValue(object component)
             {
-                // Only byte, int, uint, long and ulong are covered here; for short or ushort enums
-                // the method returns null.
+                // Byte, short, ushort, int, uint, long and ulong are covered here; for any other
+                // type the method returns null.
                 if (enumBaseType == typeof(byte))
                     return (((byte)component & GetEnumFlagValue<byte>()) != 0);
+
+                if (enumBaseType == typeof(short))
+                    return (((short)component & GetEnumFlagValue<short>()) != 0);
+
+                if (enumBaseType == typeof(ushort))
+                    return (((ushort)component & GetEnumFlagValue<ushort>()) != 0);
 
                 if (enumBaseType == typeof(int))
                     return (((int)component & GetEnumFlagValue<int>()) != 0);
@@ -269,7 +275,7 @@ namespace Brimeto.Types
                     field.SetValue(component, BitwizeOp(bActive, (byte)component));
 
                 if (enumBaseType == typeof(short))
-                    field.SetValue(component, BitwizeOp(bActive, (short)component));
+                    field.SetValue(component, (short)BitwizeOp(bActive, (short)component));
 
                 if (enumBaseType == typeof(ushort))
                     field.SetValue(component, BitwizeOp(bActive, (ushort)component));
@@ -325,7 +331,7 @@ namespace Brimeto.Types
                 if (ValueAttribute != null) {defaultValue = ValueAttribute.Value;}
 
                 // Test default value and return
-                return ((defaultValue != null) && (((int)defaultValue & (int)Enum.Parse(ComponentType, Name)) != 0));
+                return ((defaultValue != null) && (bool)GetValue(Enum.ToObject(ComponentType, defaultValue)));
             }
 
 
