@@ -164,16 +164,16 @@ namespace Brimeto.Types
       string[] bytes = StringHelper.Split(input, new string[] { " ", "0x", ",", "-", "_" });
       if (bytes != null && bytes.Length > 0)
       {
-        // A first piece longer than 2 chars is read as continuous hex digits. This uses the whole
-        // original input, so it must contain no separators. An odd trailing char is dropped.
+        // A first piece longer than 2 chars is read as continuous hex digits. Only that first
+        // piece is used, without its prefix. An odd trailing char is dropped.
         if (bytes[0].Length > 2)
         {
           // we have a straight string with no sperators
-          int count = input.Length / 2;
+          int count = bytes[0].Length / 2;
           byte[] retval = new byte[count];
           for (int i = 0; i < count; i++)
           {
-            string hex = input.Substring(i * 2, 2);
+            string hex = bytes[0].Substring(i * 2, 2);
             retval[i] = System.Convert.ToByte(hex, 16);
           }
           return retval;

@@ -109,5 +109,11 @@ namespace Tests.Types
             Assert.Equal(0x12345678u, (uint)value);
             Assert.True(value.ParsedOk);
         }
+
+        [Fact]
+        public void HexWithPrefixAndContinuousDigitsIsRead()
+        {
+            Assert.Equal(new byte[] { 0x0A, 0x0B, 0x0C }, HexConverter.GetBytes("0x0A0B0C"));
+        }
     }
 }
