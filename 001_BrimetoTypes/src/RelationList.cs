@@ -194,7 +194,11 @@ namespace Brimeto.Types
 
         public void Clear()
         {
-            // Items that are cleared keep their Parent reference.
+            // Items that are cleared have their Parent reference cleared.
+            foreach (T item in theList)
+            {
+                ClearParent(item);
+            }
             theList.Clear();
         }
 
@@ -246,8 +250,10 @@ namespace Brimeto.Types
             }
             set
             {
-                // The item being replaced keeps its old Parent.
+                // The item being replaced has its Parent cleared.
+                T old = theList[index];
                 theList[index] = value;
+                ClearParent(old);
                 SetParent(value);
             }
         }
