@@ -244,9 +244,11 @@ namespace Brimeto.Types
 
         public override int GetHashCode()
         {
-            // Hashes the array reference, so blobs that are equal by content usually hash
-            // differently.
-            return data.GetHashCode();
+            // Hashes the buffer content, so blobs that are equal by content hash the same.
+            if (data == null) return 0;
+            int hash = 17;
+            unchecked { foreach (byte b in data) hash = hash * 31 + b; }
+            return hash;
         }
         #endregion
 

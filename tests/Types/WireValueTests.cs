@@ -115,5 +115,12 @@ namespace Tests.Types
         {
             Assert.Equal(new byte[] { 0x0A, 0x0B, 0x0C }, HexConverter.GetBytes("0x0A0B0C"));
         }
+
+        [Fact]
+        public void BlobsWithTheSameBytesHashAlike()
+        {
+            Assert.Equal(new TBlob(new byte[] { 1, 2, 3 }).GetHashCode(), new TBlob(new byte[] { 1, 2, 3 }).GetHashCode());
+            new TBlob().GetHashCode();
+        }
     }
 }
