@@ -28,14 +28,14 @@ namespace Brimeto.Types
         }
 
         /// <summary>
-        /// TBool and string destinations are supported.
+        /// Bool and string destinations are supported.
         /// </summary>
         /// <param name="context"></param>
         /// <param name="destinationType"></param>
         /// <returns></returns>
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
         {
-            if (destinationType == typeof(TBool))
+            if (destinationType == typeof(bool))
                 return true;
 
             if (destinationType == typeof(string))
