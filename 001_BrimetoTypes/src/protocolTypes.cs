@@ -652,9 +652,9 @@ namespace Brimeto.Types
         {
             try
             {
-                // Assigns the field directly and skips Value. MaxLength truncation and
-                // CalculateSize do not run here, so the size can fall out of step with the text.
-                m_value = sValue;
+                // Goes through Value, so MaxLength truncation and the size recalculation
+                // apply here too.
+                Value = sValue;
             }
             catch (Exception e)
             {
