@@ -169,14 +169,14 @@ namespace LogCollector
 
             // Collecting and clearing are possible only while the instrument is in
             // DefaultInstrumentState. With auto save on, reaching that state starts a download
-            // straight away, here on the UI thread.
+            // straight away, on a worker thread as the collect button does.
             if (_xnpClientModel.SupervisorState == DefaultInstrumentState)
             {
                 panelSettings.Enabled = true;
 
                 if (cbAutoSave.Checked)
                 {
-                    DoCollectLogs();
+                    btnCollectLogs_Click(this, EventArgs.Empty);
                 }
 
             }
