@@ -120,10 +120,10 @@ namespace LogCollector
             if (CollectLocallyStoredTraceRequested != null)
             {
                 // For example "Unit7_" plus the timestamp plus "_collected_trace.zip"; the prefix
-                // is omitted when InstrumentName is null or empty. Only the bare file name is
-                // stored, not joined with the trace directory.
-                string name = string.Format("{0}{1}_collected_trace.zip", 
-                    string.IsNullOrEmpty(InstrumentName)?"":InstrumentName + "_", FileHelper.TimeStampAsString(DateTime.Now));
+                // is omitted when InstrumentName is null or empty. The file name is joined with
+                // the trace directory.
+                string name = Path.Combine(_defaultTraceFileDirectory, string.Format("{0}{1}_collected_trace.zip", 
+                    string.IsNullOrEmpty(InstrumentName)?"":InstrumentName + "_", FileHelper.TimeStampAsString(DateTime.Now)));
                 _fileName = name;
                 if (!Directory.Exists(_defaultTraceFileDirectory))
                 {
