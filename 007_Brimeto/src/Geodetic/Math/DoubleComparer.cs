@@ -176,6 +176,10 @@ namespace Brimeto.Geodetic.Math
             MantissaExponent(rhs, out mRhs, out exRhs);
             MantissaExponent(lhs, out mLhs, out exLhs);
 
+            // Zero equals only zero.
+            if (mLhs == 0 || mRhs == 0)
+                return mLhs == mRhs;
+
             // The mantissa with the smaller exponent is scaled down to the larger exponent, so the
             // precision applies relative to the larger value. For example, 6.0006E2 against
             // 3.00034E5 scales 6.0006 to 0.0060006.

@@ -373,6 +373,10 @@ namespace Melvovex.TotalStation.Calc.Resection
             DoubleComparer.MantissaExponent(rhs, out rhsMantissa, out rhsExponent);
             DoubleComparer.MantissaExponent(lhs, out lhsMantissa, out lhsExponent);
 
+            // Zero equals only zero.
+            if (lhsMantissa == 0 || rhsMantissa == 0)
+                return lhsMantissa == rhsMantissa;
+
             // The mantissa with the smaller exponent is scaled down so both share the larger
             // exponent. For example, 1.23E5 and 9.9E4 compare 1.23 with 0.99.
             if (lhsExponent < rhsExponent)
