@@ -105,7 +105,11 @@ namespace Brimeto.Oblerex.Data.RawData
         public int MaxColumns
         {
             get => m_ColumnPixels;
-            set => m_ColumnPixels = value;
+            set
+            {
+                m_ColumnPixels = value;
+                UpdateCache();
+            }
         }
 
         /// <summary>
@@ -115,7 +119,11 @@ namespace Brimeto.Oblerex.Data.RawData
         public int MaxRows
         {
             get => m_RowPixels;
-            set => m_RowPixels = value;
+            set
+            {
+                m_RowPixels = value;
+                UpdateCache();
+            }
         }
 
         /// <summary>
@@ -135,7 +143,11 @@ namespace Brimeto.Oblerex.Data.RawData
         public Vector3D PrincipalCenterPixels
         {
             get => m_PrincipalCenter;
-            set => m_PrincipalCenter = value;
+            set
+            {
+                m_PrincipalCenter = value;
+                UpdateCache();
+            }
         }
 
         /// <summary>
@@ -460,8 +472,8 @@ namespace Brimeto.Oblerex.Data.RawData
         protected void UpdateCache()
         {
             // Both the mounting transform and the field of view depend on the rotation and offset,
-            // so every setter of either must call this method. Pixel counts and optics are read
-            // here but changing them does not refresh the cache.
+            // so every setter of either must call this method. Pixel counts and the principal center
+            // also refresh it; optics are read here but changing them does not refresh the cache.
             m_InstToOpt = new Matrix4D(Matrix4D.TransformType.ForwardFC, m_BiVectorAngle, m_VectorOffset);
             // The corners are pushed 1% beyond the sensor edges so the field of view is slightly
             // generous. AngleToPixel then does not reject rays at the very edge because of
@@ -573,17 +585,15 @@ namespace Brimeto.Oblerex.Data.RawData
             if (!m_BiVectorAngle.Equals(rhs.m_BiVectorAngle))
                 return false;
 
-            // base.Equals is reference equality, so two distinct cameras never compare equal even
-            // when every field matches.
-            return base.Equals(obj);
+            // Every field matches, so the cameras are equal.
+            return true;
         }
 
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            // m_CameraPosition is null unless set, and then GetHashCode throws.
-            return base.GetHashCode()
-                + m_CameraPosition.GetHashCode()
+            // m_CameraPosition is null unless set, so it hashes to zero then.
+            return (m_CameraPosition?.GetHashCode() ?? 0)
                 + m_Optics.GetHashCode()
                 + m_PixelSize.GetHashCode()
                 + m_ColumnPixels.GetHashCode()
