@@ -143,10 +143,10 @@ namespace Brimeto.Oblerex.Geometry
             
             // For this we take the trignometric angles wrt the angular magnitude
             Vector3D term1 = Math.Cos(magnitude) * fromVec;
-            // Only the cosine and the cross term appear, so the result matches a true rotation
-            // only when fromVec lies in the plane of the rotation.
+            // The cosine, cross and axial terms together give a true rotation about the normal.
             Vector3D term2 = Math.Sin(magnitude) * (normal ^ fromVec);
-            return term1 + term2;
+            Vector3D term3 = (1.0 - Math.Cos(magnitude)) * (fromVec + (normal ^ (normal ^ fromVec)));
+            return term1 + term2 + term3;
         }
 
         /// <summary>
@@ -370,10 +370,9 @@ namespace Brimeto.Oblerex.Geometry
 
         public override int GetHashCode()
         {
-            // base.GetHashCode and the array hash depend on the instance, so two equal lenses can
-            // give different hash codes.
-            return base.GetHashCode() + this.m_AngularMagnification.GetHashCode()
-                + this.m_DecenteringAngle.GetHashCode() + this.m_LensDistortion.GetHashCode()
+            // Only fields that Equals compares exactly by value are used, so equal lenses give the
+            // same hash code.
+            return this.m_LensDistortion.Length
                 + this.m_LensType.GetHashCode();
         }
         #endregion
