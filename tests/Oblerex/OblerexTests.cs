@@ -97,5 +97,13 @@ namespace Tests.Oblerex
 
             AssertClose(new Vector3D(0, 1, 1), OpticLens.RotateVector(new Vector3D(1, 0, 1), quarterTurnAboutZ), 1e-12);
         }
+
+        [Fact]
+        public void SqrtOfTheIdentitySpinorIsTheIdentity()
+        {
+            Spinor3D root = new Spinor3D(1.0, BiVector3D.Zero).Sqrt();
+
+            Assert.Equal(1.0, root.Scalar, 12);
+        }
     }
 }

@@ -383,7 +383,7 @@ namespace Brimeto.Oblerex.Geometry
       {
         if (scalar < 0 && !forcePiRotationsToZero)
           return new Spinor3D(Double.NaN, BiVector3D.Invalid);
-        return new Spinor3D(1.0, BiVector3D.Zero);
+        return new Spinor3D(Math.Log(Magnitude), BiVector3D.Zero);
       }
 
       // Atan2 keeps the half angle in the range 0 to pi, so the full angle is at most 2 pi.
