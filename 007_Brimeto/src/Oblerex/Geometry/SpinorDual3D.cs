@@ -104,10 +104,9 @@ namespace Brimeto.Oblerex.Geometry
 
     public override int GetHashCode()
     {
-      // Like Spinor3D, this is consistent with Equals only for bitwise-identical values. As this
-      // is a class, base.GetHashCode is the reference hash, so two equal instances can hash
-      // differently.
-      return base.GetHashCode() + f.GetHashCode() + g.GetHashCode() + (h).GetHashCode() + triVector.GetHashCode();
+      // Like Spinor3D, this is consistent with Equals only for bitwise-identical values. The hash
+      // is built from the components alone, so copies with identical values hash alike.
+      return f.GetHashCode() + g.GetHashCode() + (h).GetHashCode() + triVector.GetHashCode();
     }
     //********************************************************************
 
