@@ -105,5 +105,35 @@ namespace Tests.Oblerex
 
             Assert.Equal(1.0, root.Scalar, 12);
         }
+
+        private static RDCamera MakeCamera()
+        {
+            // The mounting is set before the sensor and principal center.
+            return new RDCamera
+            {
+                Optics = new OpticLens(OpticLens.LensType.Rectilinear, new double[] { 0, 0, 0, 0 }, BiVector3D.Zero, 1.0),
+                VectorOffset = Vector3D.Zero,
+                BiVectorAngle = BiVector3D.Zero,
+                MaxRows = 1000,
+                MaxColumns = 800,
+                PrincipalCenterPixels = new Vector3D(500, 400, -2000),
+            };
+        }
+
+        [Fact]
+        public void FieldOfViewFollowsASensorSetAfterTheMounting()
+        {
+            // About 84 degrees off the optical axis, far outside the sensor's field of view.
+            Assert.False(MakeCamera().AngleToPixel(new Vector3D(1, 0, -0.1)).IsValid);
+        }
+
+        [Fact]
+        public void CamerasWithTheSameFieldsAreEqualAndHashAlike()
+        {
+            RDCamera a = MakeCamera(), b = MakeCamera();
+
+            Assert.True(a.Equals(b));
+            Assert.Equal(a.GetHashCode(), b.GetHashCode());
+        }
     }
 }

@@ -242,11 +242,13 @@ namespace Brimeto.Oblerex.Geometry
       double crossMag = cross.Magnitude;
 
       // This is the zero-angle case for parallel inputs. For opposite inputs the cross product is
-      // also near 0, but the product is -1. The code then goes on, and Direction of a zero vector
-      // gives a NaN bivector.
-      if (Math.Abs(crossMag) < 2.220446049250313e-16 && Math.Abs(product - 1.0) < 2.220446049250313e-16)
+      // also near 0, but the product is -1, so a half turn about any axis at right angles is used.
+      if (Math.Abs(crossMag) < 2.220446049250313e-16)
       {
-        return BiVector3D.Zero;
+        if (product > 0.0)
+          return BiVector3D.Zero;
+        Vector3D axis = fromNorm ^ (Math.Abs(fromNorm.f) < 0.9 ? new Vector3D(1.0, 0.0, 0.0) : new Vector3D(0.0, 1.0, 0.0));
+        return Math.PI * axis.Dual.Direction;
       }
 
       double radians = Math.Atan2(crossMag, product);
