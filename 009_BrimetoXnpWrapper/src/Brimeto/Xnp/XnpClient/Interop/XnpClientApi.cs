@@ -115,7 +115,7 @@ namespace Brimeto.Xnp.XnpClient.Interop
 
         [DllImport("XnpClient.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int XnpSendEvent(uint linkHandle, uint deviceAddress, int eventLength,
-			    [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)]
+			    [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)]
                     byte[] eventBuffer,
                 int useXnpCounter);
 
