@@ -223,6 +223,8 @@ namespace Brimeto.Xnp.Wrapper
       // Record the reception of this particular handle id, so events bound to this handle are not enqueued.
       ReserveHandleId(handleId);
 
+      try
+      {
       while (true)
       {
         lock (_eventsReceived)
@@ -237,11 +239,12 @@ namespace Brimeto.Xnp.Wrapper
               retVal = new RequestInfo(RequestStatus.Error, new GenericError((Byte)0, "eventHolder.Count is corrupt"));
               break;
             }
+            Boolean newEventsArrived = holder.Count > eventCountReceived;
             eventCountReceived = holder.Count;
 
             // Notify the upper layer so that it can reset the timeout
             // if events are still being received.
-            if (eventReceivedCallback != null && holder.Count < count)
+            if (eventReceivedCallback != null && newEventsArrived && holder.Count < count)
             {
               eventReceivedCallback(holder.Count, holder.Data, out callbackIndicatesDone);
               if (callbackIndicatesDone)
@@ -276,9 +279,13 @@ namespace Brimeto.Xnp.Wrapper
         _eventEvent.Reset();
       }
 
-      // Not reached if ReserveHandleId threw; any exception inside the loop would leave the handle
-      // reserved.
-      FreeHandleId(handleId);
+      }
+      finally
+      {
+        // Not reached if ReserveHandleId threw; otherwise the handle is freed even if the loop
+        // throws.
+        FreeHandleId(handleId);
+      }
       return retVal;
     }
 

@@ -141,5 +141,27 @@ namespace Tests.Xnp
                 Assert.Contains("link is not connected", sent.ErrorInfo.ErrorString.ToString());
             }
         }
+
+        private sealed class EventDevice : GenericDeviceHandler
+        {
+            public void Receive(FiHeader header)
+            {
+                OnHandleDeviceEvent(Address, header, new StateChange_Event());
+            }
+        }
+
+        [Fact]
+        public void HandleIsFreedWhenTheEventCallbackOfAWaitThrows()
+        {
+            var device = new EventDevice();
+            device.Receive(Header(FiMessageType.DeviceEvent, 255, (byte)EventId.StateChange, RequestStatus.Ok));
+            IEventData data;
+            Assert.Throws<System.InvalidOperationException>(() => device.WaitForEvent(9, 2, 1000, out data,
+                (int count, IEventData received, out bool done) => { throw new System.InvalidOperationException(); }));
+
+            // A later wait on the handle runs to its timeout instead of failing to reserve it.
+            IRequestInfo waited = device.WaitForEvent(9, 2, 100, out data);
+            Assert.Equal(RequestStatus.ProtocolError, waited.Status);
+        }
     }
 }
