@@ -52,11 +52,12 @@ namespace Brimeto.Xnp.Wrapper
 
     public override String ToString()
     {
+      Object status = (EventFiHeader != null) ? (Object)EventFiHeader.RequestStatus : null;
       if (ErrorInfo != null)
-        return String.Format("[{0}, {1}] {2}", EventFiHeader.RequestStatus, 
+        return String.Format("[{0}, {1}] {2}", status, 
             (UInt16)(Byte)ErrorInfo.ErrorCode, ErrorInfo.ErrorString);
       else
-        return String.Format("[{0}] No additional info.", EventFiHeader.RequestStatus);
+        return String.Format("[{0}] No additional info.", status);
     }
 
       #region Member overrides
