@@ -445,9 +445,8 @@ namespace Brimeto.Xnp.Wrapper.Reflection
                 var pi = attr as ProtocolInterfaceAttribute;
                 if (pi != null)
                 {
-                    // The id is cut to a byte, so only interface ids from 0 to 255 keep their
-                    // value.
-                    var interfaceId = (byte)pi.Id;
+                    // The id is kept at 16 bits, matching the interface part of a function key.
+                    var interfaceId = (ushort)pi.Id;
                     FindFunctions<RequestAttribute>(assembly, interfaceId, RequestFunctions);
                     FindFunctions<ResponseAttribute>(assembly, interfaceId, ResponseFunctions);
                     FindFunctions<DeviceEventAttribute>(assembly, interfaceId, DeviceEventFunctions);
