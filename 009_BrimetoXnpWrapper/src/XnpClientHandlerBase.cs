@@ -267,7 +267,7 @@ namespace Brimeto.Xnp.Wrapper
             if (requestInfo.IsOk)
             {
                 //A reconnect has been called, but the instrument is restarted or a different comport is used
-                if (reconnect == true && ((int)res.Result & 7) != 7)
+                if (reconnect == true && res != null && ((int)res.Result & 7) != 7)
                 {
                     return new RequestInfo(RequestStatus.Fail, new GenericError(0, "Attempting to reconnect, but instrument is restarted or different"));
                 }
@@ -438,7 +438,14 @@ namespace Brimeto.Xnp.Wrapper
 						_isRegisteredToSupervisor = false;
 					}
 
-					DeleteXnpConnection(SupervisorHandler.Address);
+					try
+					{
+						DeleteXnpConnection(SupervisorHandler.Address);
+					}
+					catch (Exception e)
+					{
+						Console.WriteLine("XnpClientApi.XnpDeleteConnection failed! " + e.Message);
+					}
 				}
 
 				// Registration is cleared even when the link is already down, so later sends are
@@ -1201,7 +1208,7 @@ namespace Brimeto.Xnp.Wrapper
 				}
 
 				//Parse the function data
-				if (reader.BaseStream.Position != reader.BaseStream.Length)
+				if (funcData != null && reader.BaseStream.Position != reader.BaseStream.Length)
 				{
 					funcData.ParseBinaryStream(reader);
 				}
