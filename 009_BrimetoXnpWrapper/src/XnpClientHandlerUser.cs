@@ -211,7 +211,10 @@ namespace Brimeto.Xnp.Wrapper
                         GenericDeviceHandler handler;
                         info = SupervisorHandler.RegisterClientToDevice(deviceType, 0, serialNumber, out handler);
                         deviceHandler = handler;
-                        _deviceHandlers.Add(handler);
+                        lock (_deviceHandlers)
+                        {
+                            _deviceHandlers.Add(handler);
+                        }
                     }
                     else
                     {
