@@ -20,7 +20,8 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
         /// </summary>
         private readonly List<Tuple<IFileInfo,CancellationTokenSource>> _cancellationTokenSourceDownloadList = new List<Tuple<IFileInfo, CancellationTokenSource>>();
         private IFolderInfo _currentFolder;
-        private bool _running;
+        private volatile bool _running;
+        private volatile bool _runStarted;
 
         public SsiInstrumentFiles([NotNull] XSeriesSensorImpl sensor)
         {
@@ -173,9 +174,10 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
             try
             {
                 _sensor.CheckSensorBusy(true);
+                _runStarted = false;
                 command?.Invoke();
 
-                while (!_running)
+                while (!_runStarted)
                     // Wait for start
                     Task.Delay(500).Wait();
                 while (_running)
@@ -307,6 +309,8 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
         public void UpdateRunState(bool running)
         {
             _running = running;
+            if (running)
+                _runStarted = true;
         }
     }
 }
