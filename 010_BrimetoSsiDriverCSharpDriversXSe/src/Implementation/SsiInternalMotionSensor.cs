@@ -55,7 +55,8 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
             }
             catch
             {
-                StreamingState = Interfaces.StreamingState.Started;
+                if (StreamingState == Interfaces.StreamingState.Stopping)
+                    StreamingState = Interfaces.StreamingState.Started;
                 throw;
             }
         }
