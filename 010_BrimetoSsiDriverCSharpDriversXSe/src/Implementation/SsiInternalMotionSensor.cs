@@ -34,7 +34,8 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
             }
             catch
             {
-                StreamingState = Interfaces.StreamingState.NotAvailable;
+                if (StreamingState == Interfaces.StreamingState.Starting)
+                    StreamingState = Interfaces.StreamingState.NotAvailable;
                 throw;
             }
         }

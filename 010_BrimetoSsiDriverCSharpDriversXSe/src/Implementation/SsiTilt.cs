@@ -59,7 +59,8 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
             catch
             {
                 // A failed start goes back to NotAvailable so that a later start can try again.
-                StreamingState = Interfaces.StreamingState.NotAvailable;
+                if (StreamingState == Interfaces.StreamingState.Starting)
+                    StreamingState = Interfaces.StreamingState.NotAvailable;
                 throw;
             }
         }
@@ -78,7 +79,8 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
             catch
             {
                 // A failed stop keeps Started, because the handler may still be attached.
-                StreamingState = Interfaces.StreamingState.Started;
+                if (StreamingState == Interfaces.StreamingState.Stopping)
+                    StreamingState = Interfaces.StreamingState.Started;
                 throw;
             }
         }
