@@ -19,9 +19,15 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
         public bool IsWifiChannelListSupported => IsSupported(new Version(2, 1, 0, 0));
         public bool IsUpdateRecommended => !IsSupported(new Version(2, 1, 0, 0));
 
+        /// <summary>
+        /// A version read without a build or revision number, such as 2.0.0, counts them as 0, so
+        /// it equals the minimum 2.0.0.0.
+        /// </summary>
         private bool IsSupported(Version minimumVersion)
         {
-            return InstrumentVersion.CompareTo(minimumVersion) == 1;
+            var version = new Version(InstrumentVersion.Major, InstrumentVersion.Minor,
+                Math.Max(InstrumentVersion.Build, 0), Math.Max(InstrumentVersion.Revision, 0));
+            return version.CompareTo(minimumVersion) >= 0;
         }
     }
 }

@@ -90,6 +90,16 @@ namespace Tests.Scanner
         }
 
         [Fact]
+        public void FirmwareAtTheMinimumVersionOffersTheDiagnostics()
+        {
+            _scanner.Device.PackageVersion = "2.0.0";
+
+            Connect();
+
+            Assert.NotNull(_sensor.GetInterface<ISsiDiagnostics>());
+        }
+
+        [Fact]
         public void ConnectingWithoutAScannerFails()
         {
             _scanner.Dispose();
