@@ -423,21 +423,21 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries {
     }
 
     public ulong TotalSize() {
-      var storageInfo = _statusInfo.StorageInfo;
+      var storageInfo = _statusInfo?.StorageInfo;
       if (storageInfo == null) return 0;
       return (ulong)storageInfo.TotalSize;
     }
 
     public FileSystem FileSystem() {
-      return (_statusInfo.StorageInfo?.Filesystem ?? Data.FileSystem.undefined);
+      return (_statusInfo?.StorageInfo?.Filesystem ?? Data.FileSystem.undefined);
     }
 
     public bool StorageIsPresent() {
-      return _statusInfo.StorageInfo?.IsPresent ?? false;
+      return _statusInfo?.StorageInfo?.IsPresent ?? false;
     }
 
     public bool StorageIsWritable() {
-      return !(_statusInfo.StorageInfo?.IsReadOnly ?? true);
+      return !(_statusInfo?.StorageInfo?.IsReadOnly ?? true);
     }
 
     public bool InitHardwareInfo() {
