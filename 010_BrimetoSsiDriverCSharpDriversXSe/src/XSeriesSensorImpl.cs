@@ -238,7 +238,7 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
                 catch (Exception exc)
                 {
                     ErrorLog(Logger.GetMethodName("CmdWorkThread"), exc, "");
-                    throw;
+                    reset.WaitOne(1000);
                 }
             }
             _areCmdThreadTerminated.Set();
@@ -537,7 +537,7 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
         {
             ScanInfo scanInfo = FindScanInfoFromTask(fileName);
 
-            return Instrument.ReadPanoramaFile(scanInfo.ImageId);
+            return scanInfo == null ? null : Instrument.ReadPanoramaFile(scanInfo.ImageId);
         }
 
         /// <summary>
@@ -559,7 +559,7 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
 
         internal XSeriesPanoramaFileInfo XSeriesFileInfoFromImageInfo(ImageInfo panoramaFileInfo)
         {
-            if (string.IsNullOrEmpty(panoramaFileInfo.File)) return null;
+            if (panoramaFileInfo == null || string.IsNullOrEmpty(panoramaFileInfo.File)) return null;
             CameraDefault dfltCam = new CameraDefault(this, CameraInformation.CameraSensor);
             List<ICaptureParameter> panoramaParams = new List<ICaptureParameter>();
             var hdr = panoramaFileInfo.ColorMode == ColorMode.HDR;
