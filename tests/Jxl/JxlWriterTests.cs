@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Serialization;
 using Brimeto.Jxl;
 using Brimeto.Jxl.CoordinateSystem;
@@ -246,6 +248,31 @@ namespace Tests.Jxl
             var noTarget = Assert.ThrowsAny<Exception>(() => jxl.Add(new JXLTotalStationMeasurementRecord { Target = new JXLTargetRecord() }));
             Assert.Equal("JXLException", noTarget.GetType().Name);
             Assert.Contains("(2002)", noTarget.Message);
+        }
+
+        [Fact]
+        public void JobTimeStampIsReadAndWrittenAgainUnchangedUnderAnotherCultureAndTimeZone()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            var tz = System.Environment.GetEnvironmentVariable("TZ");
+            try
+            {
+                // Finnish writes times as 03.04.05; Tokyo is UTC+9.
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("fi-FI");
+                System.Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+                TimeZoneInfo.ClearCachedData();
+                var serializer = new XmlSerializer(typeof(JOBFile));
+                var job = (JOBFile)serializer.Deserialize(new StringReader("<JOBFile TimeStamp=\"2020-01-02T03:04:05\" />"));
+                var written = new StringWriter();
+                serializer.Serialize(written, job);
+                Assert.Contains("TimeStamp=\"2020-01-02T03:04:05\"", written.ToString());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                System.Environment.SetEnvironmentVariable("TZ", tz);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
     }
 }

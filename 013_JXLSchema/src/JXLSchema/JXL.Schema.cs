@@ -272,10 +272,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", global::System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", global::System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", global::System.Globalization.CultureInfo.InvariantCulture, global::System.Globalization.DateTimeStyles.AssumeUniversal | global::System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
