@@ -343,11 +343,11 @@ namespace JXLSchema
         {
             get
             {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -515,11 +515,11 @@ namespace JXLSchema
         {
             get
             {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -642,11 +642,11 @@ namespace JXLSchema
         {
             get
             {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -844,11 +844,11 @@ namespace JXLSchema
         {
             get
             {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -971,11 +971,11 @@ namespace JXLSchema
         {
             get
             {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -1188,11 +1188,11 @@ namespace JXLSchema
         {
             get
             {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -1570,11 +1570,11 @@ namespace JXLSchema
         {
             get
             {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }

@@ -67,10 +67,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -343,10 +343,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -403,10 +403,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -463,10 +463,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -990,10 +990,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -1069,10 +1069,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
