@@ -155,10 +155,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal);
             }
         }
     }
@@ -341,10 +341,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -465,10 +465,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -603,10 +603,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
@@ -857,10 +857,10 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
-                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
+                this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
