@@ -203,11 +203,12 @@ namespace JXLSchema {
         [System.Xml.Serialization.XmlAttributeAttribute("TimeStamp")]
         public string SerializedTimeStamp {
             get {
-                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss");
+                return this.timeStampField.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set {
                 this.timeStampField = System.DateTime.ParseExact(value, "yyyy-MM-ddTHH:mm:ss",
-                    System.Globalization.CultureInfo.CurrentCulture);
+                    System.Globalization.CultureInfo.InvariantCulture,
+                    System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
             }
         }
     }
