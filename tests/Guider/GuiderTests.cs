@@ -88,6 +88,15 @@ namespace Tests.Guider
             Assert.Equal("Z,&,", File.ReadAllLines(xy).Last());
         }
 
+        [Fact]
+        public void Apa_coordinate_import_skips_a_blank_line()
+        {
+            var file = Path.Combine(_root, "blank.apa");
+            File.WriteAllLines(file, new[] { WithCheckSum("A,01,"), "", WithCheckSum("G,BM1,100.5000,200.2500,12.1250,"), WithCheckSum("Z,") });
+            Assert.Equal(SendRecvResult.Success, ProjectSally.Common.File.ApaHandler.Import(file, RWMode.XYZ).Result);
+            Assert.Equal("BM1", Database.Select<DbCoordinateExt>().Single().Name);
+        }
+
         /// <summary>The record followed by its check character: the byte sum modulo 64, plus 32.</summary>
         private static string WithCheckSum(string record)
         {

@@ -518,7 +518,7 @@ namespace ProjectSally.Common.File
                     // Split never returns an empty array, so the first field always exists. A
                     // non-G line with fewer fields passes safely because only G indexes further.
                     var array = line.Split(new char[] { ',' }, StringSplitOptions.None);
-                    if (array.Length == 0) continue;
+                    if (array.Length == 0 || line.Length < 2) continue;
 
                     // チェックサム確認
                     var data = line.Substring(0, line.Length - 2);  // 改行分カットして、チェックサム分もカット
