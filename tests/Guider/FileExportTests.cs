@@ -120,13 +120,39 @@ namespace Tests.Guider
             Assert.Equal(new[]
             {
                 "/LS,1,genba1,",
-                // With no reference point, the centre line heights come from the first connection below distance zero.
-                $"/OS,{partId},No.1        ,20.0000,10.0000,9.5000,0.0000,1,",
+                // With no reference point, the centre line heights come from the connection at distance zero.
+                $"/OS,{partId},No.1        ,20.0000,11.0000,10.0000,0.0000,1,",
                 "/OD,-5.0000,10.0000,9.5000,1,",
                 "/OD,0.0000,11.0000,10.0000,1,",
                 "/OE,",
                 "/EF,",
             }, Read(file));
+        }
+
+        [Fact]
+        public async Task JOdan_observation_export_of_a_section_without_reference_points_writes_the_placeholder()
+        {
+            var partId = AddPart("No.2", ProgramType.OdanSurvey);
+            Assert.True(Database.Insert(new DbOdanHeadJoho(partId) { PartName = "No.2", Tuika = 40 }));
+
+            var file = Path.Combine(_root, "odan.k56");
+            var part = Database.SelectFirst<DbPart>(WhereSelector.Gen("Id", partId));
+            Assert.True(await new JOdanHandler().ExportStandard(file, 0, new[] { part }));
+            Assert.Equal(new[] { "ERROR,0.0000,0.0000,0.0000", "/END", "/EOP", "/EOF" }, Read(file).Skip(2));
+        }
+
+        [Fact]
+        public async Task JOdan_sima_observation_export_writes_a_fixed_set_up_on_the_centre_line_as_kind_1()
+        {
+            var partId = AddPart("No.3", ProgramType.OdanSurvey);
+            Assert.True(Database.Insert(new DbOdanHeadJoho(partId) { PartName = "No.3", Tuika = 60 }));
+            Assert.True(Database.Insert(new DbOdanKichiJoho { PartId = partId, Knm = "CL", Kyori = 0, Hyoko = 10, KHyoko = 10 }));
+            Assert.True(Database.Insert(new DbOdanSettiJoho { PartId = partId, Hoho = 2, Snm = "CL", Fs = 1.5 }));
+
+            var file = Path.Combine(_root, "odan.sim");
+            var part = Database.SelectFirst<DbPart>(WhereSelector.Gen("Id", partId));
+            Assert.True(await new JOdanHandler().ExportSIMA(file, 0, new[] { part }));
+            Assert.StartsWith("L07,1,CL,", Read(file).Single(x => x.StartsWith("L07,")));
         }
 
         [Fact]

@@ -351,13 +351,14 @@ namespace ProjectSally.Common.File
 
                 //　基準
                 var cnt = _odnDatSub.GetKichiCnt();
-                // With no reference points, an ERROR line is written as a placeholder. The code
-                // below still calls KichiRead(0) for the fallback.
+                // With no reference points, an ERROR line is written as a placeholder for the
+                // reference line, and the header ends there.
                 if (0 == cnt)
                 {
                     // ERROR
                     line = "ERROR,0.0000,0.0000,0.0000";
                     await sw.WriteLineAndLogAsync(line);
+                    return 0;
                 }
                 DbOdanKichiJoho kichiJoho = null;
                 for (int i = 0; i < cnt; i++)
@@ -858,8 +859,7 @@ namespace ProjectSally.Common.File
                 {
                     var kichi = _odnDatSub.KichiRead(ii);
                     // The centre line height is taken first from a reference point at distance 0.
-                    // If there is none, it comes from the first connection point whose distance is
-                    // below ZERO. Negative distances also match that test, not only zero.
+                    // If there is none, it comes from the first connection point at distance 0.
                     if (Math.Abs(kichi.Kyori) < ZERO)
                     {
                         hyoko = kichi.KHyoko;
@@ -873,7 +873,7 @@ namespace ProjectSally.Common.File
                     for (ii = 0; ii < cnt; ii++)
                     {
                         var ksn = _odnDatSub.KessenRead(ii);
-                        if (ksn.Kyori < ZERO)
+                        if (Math.Abs(ksn.Kyori) < ZERO)
                         {
                             hyoko = ksn.KHyoko;
                             jiban = ksn.Hyoko;
@@ -1326,10 +1326,10 @@ namespace ProjectSally.Common.File
                 var msg2 = string.Empty;
                 var msg3 = string.Empty;
                 var msg4 = string.Empty;
-                // For the centre line point this record keeps syu at 21 and writes it as it is. It
-                // does not take a link number, and it does not write 1 as L13 and L14 do.
+                // The centre line point is written with the fixed kind 1, as in L13 and L14.
                 if (setti.Snm.Equals(_CLName)) // 509 added
                 {
+                    syu = 1;
                     msg2 = string.Format($"{_CLKHyoko + ZERO:0.0000}");
                     msg3 = string.Format($"{_CLKh + ZERO:0.0000}");
                     msg4 = string.Format($"{_CLKyori + ZERO:0.0000}");
