@@ -177,5 +177,28 @@ namespace Tests.Guider
             // Without name mode a nameless point is written under its number.
             Assert.Contains(points, x => x.Elements().First(e => e.Name.LocalName == "Name").Value == "2");
         }
+
+        [Fact]
+        public async Task Jxl_export_reduces_a_station_after_a_resection_with_its_own_coordinates()
+        {
+            for (var no = 1; no <= 4; no++)
+            {
+                Assert.True(Database.Insert(new DbCoordinateExt(no, "P" + no, no * 100, no * 10, no)));
+            }
+            int Id(int no) => Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", no)).Id;
+            Assert.True(Database.Insert(new DbScanStation(Id(1), 1.5, Id(2), 0, "SX10", "12345678", "S1.86.2")));
+            Assert.True(Database.Insert(new DbScanResection(Database.Select<DbScanStation>().Single().Id, Id(1), 1.5)));
+            Assert.True(Database.Insert(new DbScanResectionMeasurement(Database.Select<DbScanResection>().Single().Id, Id(2), true, 0, 0, Math.PI / 2, 10, 1.5)));
+            // The next station is set up on P3 with its backsight on P4.
+            Assert.True(Database.Insert(new DbScanStation(Id(3), 1.5, Id(4), 0, "SX10", "12345678", "S1.86.2")));
+
+            await JxlHandler.Export(Enumerable.Empty<DbScanData>(), "scan");
+
+            var doc = XDocument.Load(Path.Combine(_root, "genba1", "scan.jxl"));
+            // The backsight's reduction, the last one, carries its station's coordinates.
+            var reduction = doc.Descendants().Single(x => x.Name.LocalName == "Reductions").Elements().Last();
+            Assert.Equal("4(P4)", reduction.Elements().First(e => e.Name.LocalName == "Name").Value);
+            Assert.Equal(300.0, (double)reduction.Descendants().First(e => e.Name.LocalName == "North"));
+        }
     }
 }

@@ -605,10 +605,6 @@ namespace ProjectSally.Common.File
                 AddPointKeyinRecord(jxl, instPntName, 0);
             }
             instPnt = FindPointRecord(jxl, x => x.Name == instPntName);
-            if (instPnt != null)
-            {
-                _instruments.Add(instPnt);
-            }
 
             // レコード ステーションを追加
             var ks = new JXLFreeStationSinglePointAdjustmentRecord
