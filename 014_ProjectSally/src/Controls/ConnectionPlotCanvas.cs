@@ -81,6 +81,7 @@ namespace ProjectSally.Controls
             if (!this.IsVisible) { return; }
 
             var imageContainer = ImageContainer;
+            if (imageContainer == null) { return; }
 
             foreach (var coord in plots)
             {

@@ -18,7 +18,7 @@ namespace ProjectSally.Controls
 		/// </summary>
 		protected override void InternalUpdateImageContainer()
 		{
-			if (PlotList == null)
+			if (PlotList == null || ImageContainer == null)
 			{
 				return;
 			}

@@ -12,7 +12,7 @@ namespace ProjectSally.Controls
     {
         protected override void InternalUpdateImageContainer()
         {
-            if (PlotList == null)
+            if (PlotList == null || ImageContainer == null)
                 return;
 
             Avd[] localPlotList = null;
