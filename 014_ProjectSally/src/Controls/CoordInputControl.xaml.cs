@@ -253,7 +253,8 @@ namespace ProjectSally.Controls
 			{
 				// 入力されている場合は、既存の座標を選択するか、新規に入力したものを表示する
 				var coords = Database.Select<DbCoordinateExt>();
-				var exist = coords.FirstOrDefault(x => x.No == NoTextBox.Value);
+				int no = NoTextBox.Value == 0 ? 1 : (int)NoTextBox.Value;
+				var exist = coords.FirstOrDefault(x => x.No == no);
 				if (exist != null)
 				{
 					// 既存の座標を表示
@@ -266,7 +267,7 @@ namespace ProjectSally.Controls
 				{
 					// 新規入力を既存の座標であるように見せる
 					if (NoTextBox.Value == 0) NoTextBox.Value = 1;
-					var input = new DbCoordinateExt((int)NoTextBox.Value);
+					var input = new DbCoordinateExt(no);
 					Value = input;
 					NameTextBox.Value = "";
 				}
