@@ -208,9 +208,9 @@ namespace ProjectSally.Controls
         }
         private void NameTextBox_LostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
         {
-            // This hands off to the number handler, not the name handler, so leaving the name box
-            // with keyboard focus re-resolves the point by its number.
-            NoTextBox_LostFocus(NameTextBox, new RoutedEventArgs());
+            // This hands off to the name handler, so leaving the name box with keyboard focus
+            // applies the typed name.
+            NameTextBox_LostFocus(NameTextBox, new RoutedEventArgs());
         }
 
 
