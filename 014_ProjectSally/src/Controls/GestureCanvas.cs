@@ -62,7 +62,7 @@ namespace ProjectSally.Controls
         /// </summary>
         private double _zoomThreashold = 0.7;
 
-        private double _zoomIncrement;
+        private double _zoomIncrement = 1;
 
         private Xyz _downPoint;
 
