@@ -200,6 +200,7 @@ namespace ProjectSally.Controls
             // 画素座標に射影し、先頭の画面外の点を読み飛ばす
             var point3Ds = calculableValPlots.Select(a => ImageContainer.AnglesToPixel(a))
                 .SkipWhile(x => double.IsNaN(x.X) && double.IsNaN(x.Y)).ToArray();
+            calculableValPlots.RemoveRange(0, calculableValPlots.Count - point3Ds.Length);
 
             // Path描画用のデータ生成
             StringBuilder strData = new StringBuilder("F0");
