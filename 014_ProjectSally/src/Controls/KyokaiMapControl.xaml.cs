@@ -374,6 +374,9 @@ namespace ProjectSally.Controls
                     {
                         _zoomRect1.Width = pos.X - _diffX;
                         _zoomRect2.Width = pos.X - _diffX;
+
+                        Canvas.SetLeft(_zoomRect1, _diffX);
+                        Canvas.SetLeft(_zoomRect2, _diffX);
                     }
                 }
 
@@ -392,6 +395,9 @@ namespace ProjectSally.Controls
                     {
                         _zoomRect1.Height = pos.Y - _diffY;
                         _zoomRect2.Height = pos.Y - _diffY;
+
+                        Canvas.SetTop(_zoomRect1, _diffY);
+                        Canvas.SetTop(_zoomRect2, _diffY);
                     }
                 }
             }
@@ -662,11 +668,11 @@ namespace ProjectSally.Controls
                 Canvas.SetLeft(_zoomRect2, x - (_zoomRect2.Width * 0.1) / 2);
                 Canvas.SetTop(_zoomRect2, y - (_zoomRect2.Height * 0.1) / 2);
 
-                _zoomRect1.Width += (_zoomRect1.Width * 0.1) / 2;
-                _zoomRect1.Height += (_zoomRect1.Height * 0.1) / 2;
+                _zoomRect1.Width += _zoomRect1.Width * 0.1;
+                _zoomRect1.Height += _zoomRect1.Height * 0.1;
 
-                _zoomRect2.Width += (_zoomRect2.Width * 0.1) / 2;
-                _zoomRect2.Height += (_zoomRect2.Height * 0.1) / 2;
+                _zoomRect2.Width += _zoomRect2.Width * 0.1;
+                _zoomRect2.Height += _zoomRect2.Height * 0.1;
 
                 Zoom(ZoomMode.In, new Point(ActualWidth / 2, ActualHeight / 2), 0.1);
             }

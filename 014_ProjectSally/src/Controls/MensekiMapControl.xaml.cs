@@ -588,6 +588,8 @@ namespace ProjectSally.Controls
                     {
                         _zoomRect1.Width = position.X - _diffX;
                         _zoomRect2.Width = position.X - _diffX;
+                        Canvas.SetLeft(_zoomRect1, _diffX);
+                        Canvas.SetLeft(_zoomRect2, _diffX);
                     }
                 }
                 if (0 <= position.Y && this.ActualHeight >= position.Y)
@@ -603,6 +605,8 @@ namespace ProjectSally.Controls
                     {
                         _zoomRect1.Height = position.Y - _diffY;
                         _zoomRect2.Height = position.Y - _diffY;
+                        Canvas.SetTop(_zoomRect1, _diffY);
+                        Canvas.SetTop(_zoomRect2, _diffY);
                     }
                 }
             }

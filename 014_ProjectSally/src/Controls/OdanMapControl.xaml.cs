@@ -450,6 +450,8 @@ namespace ProjectSally.Controls
                         {
                             _zoomRect1.Width = mpos.X - _diffX;
                             _zoomRect2.Width = mpos.X - _diffX;
+                            Canvas.SetLeft(_zoomRect1, _diffX);
+                            Canvas.SetLeft(_zoomRect2, _diffX);
                         }
                     }
                     if (mpos.Y >= 0 && mpos.Y <= ActualHeight)
@@ -466,6 +468,8 @@ namespace ProjectSally.Controls
                         {
                             _zoomRect1.Height = mpos.Y - _diffY;
                             _zoomRect2.Height = mpos.Y - _diffY;
+                            Canvas.SetTop(_zoomRect1, _diffY);
+                            Canvas.SetTop(_zoomRect2, _diffY);
                         }
                     }
                 }

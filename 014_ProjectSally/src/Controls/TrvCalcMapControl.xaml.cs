@@ -440,6 +440,8 @@ namespace ProjectSally.Controls
                     {
                         _zoomRect1.Width = pos.X - _diffX;
                         _zoomRect2.Width = pos.X - _diffX;
+                        Canvas.SetLeft(_zoomRect1, _diffX);
+                        Canvas.SetLeft(_zoomRect2, _diffX);
                     }
                 }
 
@@ -456,6 +458,8 @@ namespace ProjectSally.Controls
                     {
                         _zoomRect1.Height = pos.Y - _diffY;
                         _zoomRect2.Height = pos.Y - _diffY;
+                        Canvas.SetTop(_zoomRect1, _diffY);
+                        Canvas.SetTop(_zoomRect2, _diffY);
                     }
                 }
             }

@@ -440,6 +440,8 @@ namespace ProjectSally.Controls
                     {
                         _zoomRect1.Width = curentPoint.X - _diffX;
                         _zoomRect2.Width = curentPoint.X - _diffX;
+                        Canvas.SetLeft(_zoomRect1, _diffX);
+                        Canvas.SetLeft(_zoomRect2, _diffX);
                     }
                 }
 
@@ -456,6 +458,8 @@ namespace ProjectSally.Controls
                     {
                         _zoomRect1.Height = curentPoint.Y - _diffY;
                         _zoomRect2.Height = curentPoint.Y - _diffY;
+                        Canvas.SetTop(_zoomRect1, _diffY);
+                        Canvas.SetTop(_zoomRect2, _diffY);
                     }
                 }
             }
@@ -697,6 +701,10 @@ namespace ProjectSally.Controls
 
         private void ZoomTo()
         {
+            if (_zoomRect1.Width == 0 && _zoomRect1.Height == 0)
+            {
+                return;
+            }
             double l1 = Canvas.GetLeft(_zoomRect1);
             double r1 = l1 + _zoomRect1.Width;
             double t1 = Canvas.GetTop(_zoomRect1);
