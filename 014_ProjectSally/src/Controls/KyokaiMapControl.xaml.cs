@@ -619,6 +619,9 @@ namespace ProjectSally.Controls
 
         private void ZoomTo()
         {
+            if (_zoomRect1.Width == 0 && _zoomRect1.Height == 0)
+                return;
+
             double x = Canvas.GetLeft(_zoomRect1);
             double x_ = x + _zoomRect1.Width;
 

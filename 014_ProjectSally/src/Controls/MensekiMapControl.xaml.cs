@@ -904,6 +904,10 @@ namespace ProjectSally.Controls
         // ズーム処理
         private void ZoomTo()
         {
+            if (0 == _zoomRect1.Width && 0 == _zoomRect1.Height)
+            {
+                return;
+            }
             double left = Canvas.GetLeft(_zoomRect1);
             double right = left + _zoomRect1.Width;
             double top = Canvas.GetTop(_zoomRect1);
@@ -943,7 +947,7 @@ namespace ProjectSally.Controls
             Canvas.SetTop(_zoomRect2, (this.ActualHeight - _zoomRect2.Height) / 2);
 
             // The rectangles are not in _elements, so Zoom does not scale them. Instead each step
-            // widens them by 5% of their size, keeping the top-left shift at 5% as well. When the
+            // widens them by 10% of their size, shifting the top-left corner by 5% so they stay centred. When the
             // rectangle no longer fits strictly inside the control, zooming stops.
             while (_zoomlevel != MAX_ZOOM)
             {
@@ -961,10 +965,10 @@ namespace ProjectSally.Controls
                     Canvas.SetLeft(_zoomRect2, left - (_zoomRect2.Width * 0.1) / 2);
                     Canvas.SetTop(_zoomRect2, top - (_zoomRect2.Height * 0.1) / 2);
 
-                    _zoomRect1.Width += _zoomRect1.Width * 0.1 / 2;
-                    _zoomRect1.Height += _zoomRect1.Height * 0.1 / 2;
-                    _zoomRect2.Width += _zoomRect2.Width * 0.1 / 2;
-                    _zoomRect2.Height += _zoomRect2.Height * 0.1 / 2;
+                    _zoomRect1.Width += _zoomRect1.Width * 0.1;
+                    _zoomRect1.Height += _zoomRect1.Height * 0.1;
+                    _zoomRect2.Width += _zoomRect2.Width * 0.1;
+                    _zoomRect2.Height += _zoomRect2.Height * 0.1;
 
                     // ズーム（イン）
                     Zoom(ZoomMode.In, new Point(this.ActualWidth / 2, this.ActualHeight / 2), 0.1);

@@ -677,6 +677,10 @@ namespace ProjectSally.Controls
         // 縮放至框線範圍
         private void ZoomTo()
         {
+            if (_zoomRect1.Width == 0 && _zoomRect1.Height == 0)
+            {
+                return;
+            }
             double l = Canvas.GetLeft(_zoomRect1);
             double r = l + _zoomRect1.Width;
             double t = Canvas.GetTop(_zoomRect1);
@@ -716,15 +720,15 @@ namespace ProjectSally.Controls
                 if (l > 0 && r < this.ActualWidth && t > 0 && b < this.ActualHeight)
                 {
                     // Each step moves the box's corner out by 5% of its size and grows its size by
-                    // 5%.
+                    // 10%, so it stays centred.
                     Canvas.SetLeft(_zoomRect1, l - _zoomRect1.Width * 0.1 / 2);
                     Canvas.SetTop(_zoomRect1, t - _zoomRect1.Height * 0.1 / 2);
                     Canvas.SetLeft(_zoomRect2, l - _zoomRect2.Width * 0.1 / 2);
                     Canvas.SetTop(_zoomRect2, t - _zoomRect2.Height * 0.1 / 2);
-                    _zoomRect1.Width += _zoomRect1.Width * 0.1 / 2;
-                    _zoomRect1.Height += _zoomRect1.Height * 0.1 / 2;
-                    _zoomRect2.Width += _zoomRect2.Width * 0.1 / 2;
-                    _zoomRect2.Height += _zoomRect2.Height * 0.1 / 2;
+                    _zoomRect1.Width += _zoomRect1.Width * 0.1;
+                    _zoomRect1.Height += _zoomRect1.Height * 0.1;
+                    _zoomRect2.Width += _zoomRect2.Width * 0.1;
+                    _zoomRect2.Height += _zoomRect2.Height * 0.1;
                     Zoom(ZoomMode.In, new Point(this.ActualWidth / 2, this.ActualHeight / 2), 0.1);
                 }
                 else
