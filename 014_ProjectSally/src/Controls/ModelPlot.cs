@@ -412,7 +412,7 @@ namespace ProjectSally.Controls
                 if (i > t1t2Steps)
                 {
                     double pointHa2 = ((i - t1t2Steps) * _stepAngleRad) + t2Ha;
-                    if (pointHa2 > t3Ha) { pointHa1 = t3Ha; }
+                    if (pointHa2 > t3Ha) { pointHa2 = t3Ha; }
                     heldVa.Add(GetVaFromHa(a2, a3, pointHa2));
                     heldHa.Add(pointHa2);
                 }
