@@ -344,11 +344,8 @@ namespace ProjectSally.Controls
                     if (this.DispMode == DispMode.DmsAngle)
                     {
                         double rad = AngUtil.DmsToRad(next);
-                        while (rad >= Math.PI * 2)
-                        {
-                            rad -= Math.PI * 2;
-                        }
-                        while (rad < 0)
+                        rad %= Math.PI * 2;
+                        if (rad < 0)
                         {
                             rad += Math.PI * 2;
                         }
@@ -357,11 +354,8 @@ namespace ProjectSally.Controls
                     else if (this.DispMode == DispMode.HyphenDmsAngle)
                     {
                         double rad = AngUtil.DmsToRad(next);
-                        while (rad >= Math.PI * 2)
-                        {
-                            rad -= Math.PI * 2;
-                        }
-                        while (rad < 0)
+                        rad %= Math.PI * 2;
+                        if (rad < 0)
                         {
                             rad += Math.PI * 2;
                         }
