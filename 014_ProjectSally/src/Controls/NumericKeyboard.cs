@@ -417,8 +417,8 @@ namespace ProjectSally.Controls
                 }
             }
             // The window hook runs outside the element check; Window.GetWindow is given the
-            // element as cast, and if the element is not yet in a window no LocationChanged hook
-            // is added.
+            // element as cast, and if the element is not yet in a window the LocationChanged hook
+            // is added once the element has loaded.
             var parentWindow = Window.GetWindow(element);
             if (parentWindow != null)
             {
@@ -432,6 +432,28 @@ namespace ProjectSally.Controls
                 {
                     parentWindow.LocationChanged -= OnLocationChanged;
                 }
+            }
+            else if ((bool)e.NewValue && !(bool)e.OldValue)
+            {
+                element.Loaded += OnLoadedAttachWindow;
+            }
+            else if (!(bool)e.NewValue && (bool)e.OldValue)
+            {
+                element.Loaded -= OnLoadedAttachWindow;
+            }
+        }
+
+        private static void OnLoadedAttachWindow(object sender, RoutedEventArgs e)
+        {
+            FrameworkElement element = sender as FrameworkElement;
+            if (element == null)
+                return;
+
+            element.Loaded -= OnLoadedAttachWindow;
+            var parentWindow = Window.GetWindow(element);
+            if (parentWindow != null && GetIsEnabled(element))
+            {
+                parentWindow.LocationChanged += OnLocationChanged;
             }
         }
 

@@ -582,8 +582,7 @@ namespace ProjectSally.Controls
             }
 
             // The window is looked up when the property changes. If the element is not yet in a
-            // window at that moment, no LocationChanged subscription is made, so the keyboard will
-            // not follow window moves for that box.
+            // window at that moment, the LocationChanged subscription is made once it has loaded.
             Window window = Window.GetWindow(feUIElement);
             if (window != null)
             {
@@ -600,6 +599,28 @@ namespace ProjectSally.Controls
                     // based on the target and the method, not on the instance.
                     window.LocationChanged -= new EventHandler(OnLocationChanged);
                 }
+            }
+            else if ((bool)e.NewValue && !((bool)e.OldValue))
+            {
+                feUIElement.Loaded += OnLoadedAttachWindow;
+            }
+            else if (!((bool)e.NewValue) && ((bool)e.OldValue))
+            {
+                feUIElement.Loaded -= OnLoadedAttachWindow;
+            }
+        }
+
+        private static void OnLoadedAttachWindow(object sender, RoutedEventArgs e)
+        {
+            var feUIElement = sender as FrameworkElement;
+            if (feUIElement == null)
+                return;
+
+            feUIElement.Loaded -= OnLoadedAttachWindow;
+            Window window = Window.GetWindow(feUIElement);
+            if (window != null && GetIsEnabled(feUIElement))
+            {
+                window.LocationChanged += new EventHandler(OnLocationChanged);
             }
         }
 
