@@ -3,6 +3,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Documents;
 using System.Windows.Input;
 
 namespace ProjectSally.Controls
@@ -287,8 +288,8 @@ namespace ProjectSally.Controls
 
         /// <summary>
         /// Lets only digits, '-' and '.' through. A sign or point is also rejected when inserting
-        /// it at the caret would give text that fails to parse, except for a lone "-", which is
-        /// allowed as the start of a negative number.
+        /// it at the caret, in place of any selected text, would give text that fails to parse,
+        /// except for a lone "-", which is allowed as the start of a negative number.
         /// </summary>
         private void TextBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
@@ -306,7 +307,9 @@ namespace ProjectSally.Controls
                 {
                     try
                     {
-                        string newValue = textBox.CurrentText.Insert(textBox.CaretIndex, e.Text);
+                        var selection = textBox.richTextBox.Selection;
+                        int start = new TextRange(textBox.richTextBox.Document.ContentStart, selection.Start).Text.Length;
+                        string newValue = textBox.CurrentText.Remove(start, selection.Text.Replace(Environment.NewLine, "").Length).Insert(start, e.Text);
                         double result = 0;
 
                         if (newValue != "-")

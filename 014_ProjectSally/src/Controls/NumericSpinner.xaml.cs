@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Documents;
 using System.Windows.Input;
 
 namespace ProjectSally.Controls
@@ -170,8 +171,8 @@ namespace ProjectSally.Controls
 
                     // Equality test on doubles: a step that lands just below Maximum through
                     // rounding error leaves the up button enabled.
-                    numericSpinner.upButton.IsEnabled = !(dValue == numericSpinner.Maximum);
-                    numericSpinner.downButton.IsEnabled = !(dValue == numericSpinner.Minimum);
+                    numericSpinner.upButton.IsEnabled = !(dValue == numericSpinner.Maximum) && !numericSpinner.IsReadOnly;
+                    numericSpinner.downButton.IsEnabled = !(dValue == numericSpinner.Minimum) && !numericSpinner.IsReadOnly;
                 }
             }
         }
@@ -269,12 +270,15 @@ namespace ProjectSally.Controls
                 {
                     try
                     {
-                        // Tests the text as it would be after the insert, so "-" is accepted only
-                        // where the result still parses, for example "-5" but not "5-".
-                        string temp = this.textBox.CurrentText.Insert(this.textBox.CaretIndex, e.Text);
+                        // Tests the text as it would be after the insert, which replaces any
+                        // selected text, so "-" is accepted only where the result still parses or
+                        // is the lone sign, for example "-5" but not "5-".
+                        var selection = this.textBox.richTextBox.Selection;
+                        int start = new TextRange(this.textBox.richTextBox.Document.ContentStart, selection.Start).Text.Length;
+                        string temp = this.textBox.CurrentText.Remove(start, selection.Text.Replace(Environment.NewLine, "").Length).Insert(start, e.Text);
 
                         double dTry;
-                        if (!double.TryParse(temp, out dTry))
+                        if (temp != "-" && !double.TryParse(temp, out dTry))
                         {
                             e.Handled = true;
                         }
