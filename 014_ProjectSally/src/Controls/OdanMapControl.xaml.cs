@@ -738,6 +738,9 @@ namespace ProjectSally.Controls
         /// </summary>
         private void ZoomTo()
         {
+            if (_zoomRect1.Width == 0 && _zoomRect1.Height == 0)
+                return;
+
             double lleft = Canvas.GetLeft(_zoomRect1);
             double lright = lleft + _zoomRect1.Width;
 
@@ -781,7 +784,7 @@ namespace ProjectSally.Controls
                 if (lleft <= 0 || lright >= ActualWidth || ltop <= 0 || lbottom >= ActualHeight)
                     return;
 
-                // The box is grown by 5% each round and moved up and left by half of that so it
+                // The box is grown by 10% each round and moved up and left by half of that so it
                 // stays centred. The points are zoomed by 10% each round.
                 Canvas.SetLeft(_zoomRect1, lleft - _zoomRect1.Width * 0.1 / 2);
                 Canvas.SetTop(_zoomRect1, ltop - _zoomRect1.Height * 0.1 / 2);
@@ -789,11 +792,11 @@ namespace ProjectSally.Controls
                 Canvas.SetLeft(_zoomRect2, lleft - _zoomRect2.Width * 0.1 / 2);
                 Canvas.SetTop(_zoomRect2, ltop - _zoomRect2.Height * 0.1 / 2);
 
-                _zoomRect1.Width += _zoomRect1.Width * 0.1 / 2;
-                _zoomRect1.Height += _zoomRect1.Height * 0.1 / 2;
+                _zoomRect1.Width += _zoomRect1.Width * 0.1;
+                _zoomRect1.Height += _zoomRect1.Height * 0.1;
 
-                _zoomRect2.Width += _zoomRect2.Width * 0.1 / 2;
-                _zoomRect2.Height += _zoomRect2.Height * 0.1 / 2;
+                _zoomRect2.Width += _zoomRect2.Width * 0.1;
+                _zoomRect2.Height += _zoomRect2.Height * 0.1;
 
                 Zoom(ZoomMode.In, new Point(ActualWidth / 2, ActualHeight / 2), 0.1);
             }
