@@ -96,8 +96,8 @@ namespace ProjectSally.Controls
             _lineCenterCross2 = new Line {Stroke = Brushes.White};
             Children.Add(_lineCenterCross2);
 
-            // Thickness, geometry and square size are applied only here, so they use the property
-            // values present at construction.
+            // Thickness, geometry and square size are applied here and again whenever a property
+            // changes.
             InternalUpdateAppearance();
 
             SnapsToDevicePixels = false;
@@ -116,11 +116,12 @@ namespace ProjectSally.Controls
         }
 
         /// <summary>
-        /// Shared by all three properties; it only reapplies the white strokes.
+        /// Shared by all three properties; it reapplies the white strokes, thickness, geometry and square size.
         /// </summary>
         private static void AppearanceChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ((PlummetRectAngle)d).InternalUpdateRectAngle();
+            ((PlummetRectAngle)d).InternalUpdateAppearance();
         }
 
         private void InternalUpdateAppearance()
