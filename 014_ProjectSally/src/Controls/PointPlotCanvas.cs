@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -82,6 +83,7 @@ namespace ProjectSally.Controls
             if (!this.IsVisible) { return; }
 
             var imageContainer = ImageContainer;
+            if (imageContainer == null) { return; }
 
             foreach (var coord in plots)
             {
@@ -97,7 +99,7 @@ namespace ProjectSally.Controls
                 
                 // Two arc segments join two points 0.1 px apart, giving an almost full circle of
                 // radius 4 centred on the point.
-                var pathString = $"M {pointCoord.X - 4.0},{pointCoord.Y} A 4,4 45 1 1 {pointCoord.X - 4.0},{pointCoord.Y + 0.1}";
+                var pathString = string.Format(CultureInfo.InvariantCulture, "M {0},{1} A 4,4 45 1 1 {0},{2}", pointCoord.X - 4.0, pointCoord.Y, pointCoord.Y + 0.1);
 
                 var path = new Path
                 {
