@@ -113,9 +113,9 @@ namespace ProjectSally.Controls
                 var ellipse = (Ellipse)sender;
                 var point = e.GetPosition(ellipse);
                 // Atan2 of the offset from the centre gives the direction measured from straight
-                // up; a click at the top centre with Angle 0 gives 0. The Angle term is scaled by
-                // PI/180 here, unlike the callback, so it is read as degrees in this formula.
-                var angle = -(Math.Atan2(ellipse.Width / 2 - point.X, ellipse.Height / 2 - point.Y) - Angle * Math.PI / 180);
+                // up; a click at the top centre with Angle 0 gives 0. The Angle term is taken as
+                // radians here, as in the callback.
+                var angle = -(Math.Atan2(ellipse.Width / 2 - point.X, ellipse.Height / 2 - point.Y) - Angle);
 
                 angleText.Text = AngUtil.RadToDmsHyphen(AngUtil.Normalize(angle));
 
@@ -137,7 +137,7 @@ namespace ProjectSally.Controls
                 var ellipse = (Ellipse)sender;
                 var point = e.GetPosition(ellipse);
 
-                var angle = -(Math.Atan2(ellipse.Width / 2 - point.X, ellipse.Height / 2 - point.Y) - Angle * Math.PI / 180);
+                var angle = -(Math.Atan2(ellipse.Width / 2 - point.X, ellipse.Height / 2 - point.Y) - Angle);
 
                 angleText.Text = AngUtil.RadToDmsHyphen(AngUtil.Normalize(angle));
 
@@ -173,7 +173,7 @@ namespace ProjectSally.Controls
             {
                 var ellipse = (Ellipse)sender;
                 var point = e.GetPosition(ellipse);
-                var angle = -(Math.Atan2(ellipse.Width / 2 - point.X, ellipse.Height / 2 - point.Y) - Angle * Math.PI / 180);
+                var angle = -(Math.Atan2(ellipse.Width / 2 - point.X, ellipse.Height / 2 - point.Y) - Angle);
 
                 angleText.Text = AngUtil.RadToDmsHyphen(AngUtil.Normalize(angle));
                 ellipseRotateTo.Angle = AngUtil.RadToDeg(angle);

@@ -139,10 +139,10 @@ namespace ProjectSally.Controls
 
                 // Pointer bearing is taken about the canvas point (Width/2 - 20, Height/2), which
                 // is (100,100) for the 240x200 path, the same centre every RotateTransform uses.
-                // The current Angle is subtracted after being converted as degrees, and the outer
+                // The current Angle (radians, as in the callback) is subtracted, and the outer
                 // minus makes the result positive clockwise from straight up, as RotateTransform
                 // is.
-                double angle = -( Math.Atan2((src.Width / 2) - 20 -  point.X , (src.Height / 2) - point.Y) - this.Angle * Math.PI / 180 );
+                double angle = -( Math.Atan2((src.Width / 2) - 20 -  point.X , (src.Height / 2) - point.Y) - this.Angle );
                 // The reverse face measures the other way round the circle, hence 2PI minus the
                 // screen angle.
                 var newAngle = _isReverse?Math.PI*2-angle:angle;
@@ -171,7 +171,7 @@ namespace ProjectSally.Controls
             {
                 var src = (Path)sender;
                 var point = e.GetPosition(src);
-                double angle = -( Math.Atan2((src.Width / 2) -  20 - point.X , (src.Height / 2) - point.Y) - this.Angle * Math.PI / 180 );
+                double angle = -( Math.Atan2((src.Width / 2) -  20 - point.X , (src.Height / 2) - point.Y) - this.Angle );
                 var newAngle = _isReverse ? Math.PI * 2 - angle : angle;
 
                 var regInst = ProjectManager.GetContainer<RegInst>();
@@ -218,7 +218,7 @@ namespace ProjectSally.Controls
             {
                 var src = (Path)sender;
                 var point = e.GetPosition(src);
-                double angle = -( Math.Atan2((src.Width / 2) - 20 -  point.X , (src.Height / 2) - point.Y) - this.Angle * Math.PI / 180 );
+                double angle = -( Math.Atan2((src.Width / 2) - 20 -  point.X , (src.Height / 2) - point.Y) - this.Angle );
                 var newAngle = _isReverse ? Math.PI * 2 - angle : angle;
                 var regInst = ProjectManager.GetContainer<RegInst>();
 
