@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows;
@@ -274,7 +275,7 @@ namespace ProjectSally.Controls
 
                         double beginPlotX = point3Ds[i - 1].X * _captureImageWidth;
                         double beginPlotY = point3Ds[i - 1].Y * _captureImageHeight;
-                        strData.Append($" M{beginPlotX},{beginPlotY}");
+                        strData.Append(string.Format(CultureInfo.InvariantCulture, " M{0},{1}", beginPlotX, beginPlotY));
                     }
 
                     // Off-image vertices are clamped to the nearest image edge in the same way, so
@@ -332,7 +333,7 @@ namespace ProjectSally.Controls
                     var currentPlotX = point3Ds[i].X * _captureImageWidth;
                     var currentPlotY = point3Ds[i].Y * _captureImageHeight;
 
-                    strData.Append($" L{currentPlotX},{currentPlotY}");
+                    strData.Append(string.Format(CultureInfo.InvariantCulture, " L{0},{1}", currentPlotX, currentPlotY));
                 }
             }
 

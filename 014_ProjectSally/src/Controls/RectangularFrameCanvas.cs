@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
@@ -173,7 +174,7 @@ namespace ProjectSally.Controls
 						// pixels.
 						double startX2 = points[j - 1].X * _captureImageWidth;
 						double startY2 = points[j - 1].Y * _captureImageHeight;
-						data += $" M{startX2},{startY2}";
+						data += string.Format(CultureInfo.InvariantCulture, " M{0},{1}", startX2, startY2);
 					}
 					if (double.IsNaN(points[j].X))
 					{
@@ -213,7 +214,7 @@ namespace ProjectSally.Controls
 					}
 					double endX2 = points[j].X * _captureImageWidth;
 					double endY2 = points[j].Y * _captureImageHeight;
-					data += $" L{endX2},{endY2}";
+					data += string.Format(CultureInfo.InvariantCulture, " L{0},{1}", endX2, endY2);
 				}
 				// "F0" alone means no segment was written and no path is added.
 				if (!(data == "F0"))

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Media;
@@ -47,7 +48,7 @@ namespace ProjectSally.Controls
 				}
 				// A 4-pixel arc whose end is 0.1 pixel from its start, so it draws an almost
 				// closed circle.
-				string data = $"M {p.X - 4.0},{p.Y} A 4,4 45 1 1 {p.X - 4.0},{p.Y + 0.1}";
+				string data = string.Format(CultureInfo.InvariantCulture, "M {0},{1} A 4,4 45 1 1 {2},{3}", p.X - 4.0, p.Y, p.X - 4.0, p.Y + 0.1);
 				Path path = new Path
 				{
 					StrokeThickness = 2.0,
@@ -121,7 +122,7 @@ namespace ProjectSally.Controls
 					double startY = points[j - 1].Y * _captureImageHeight;
 					double endX = points[j].X * _captureImageWidth;
 					double endY = points[j].Y * _captureImageHeight;
-					data.Append(string.Format("{0},{1} L{2},{3}", startX, startY, endX, endY));
+					data.Append(string.Format(CultureInfo.InvariantCulture, "{0},{1} L{2},{3}", startX, startY, endX, endY));
 					count++;
 				}
 			}
