@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 
@@ -224,8 +225,10 @@ namespace ProjectSally.Controls
                 {
                     try
                     {
-                        string newText = textBox.CurrentText.Insert(textBox.CaretIndex, e.Text);
-                        if (!double.TryParse(newText, out var newValue))
+                        var selection = textBox.richTextBox.Selection;
+                        int start = new TextRange(textBox.richTextBox.Document.ContentStart, selection.Start).Text.Length;
+                        string newText = textBox.CurrentText.Remove(start, selection.Text.Replace(Environment.NewLine, "").Length).Insert(start, e.Text);
+                        if (newText != "-" && !double.TryParse(newText, out var newValue))
                         {
                             e.Handled = true;
                         }
@@ -335,6 +338,7 @@ namespace ProjectSally.Controls
                     newValue = newValue <= Maximum && newValue >= Minimum ? newValue : (newValue > Maximum ? Maximum : Minimum);
 
                     // Note: 既存と重複したものを削除したい
+                    if (StackItems == null) StackItems = new List<double>();
                     if (StackItems.Contains(newValue))
                     {
                         // Remove drops only the first match, but the list keeps no duplicates
