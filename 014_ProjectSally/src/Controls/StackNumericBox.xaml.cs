@@ -99,8 +99,8 @@ namespace ProjectSally.Controls
             DataObject.AddPastingHandler(textBox, OnPaste);
 
             // Note: ListBox 初期設定
-            StackItems = new List<double>();
             InitializeStackItems();
+            StackItems = new List<double>();
 
             // Note: Value 初期設定
             textBox.Text = Value.ToString(string.Format("F{0}", Round));

@@ -32,7 +32,7 @@ namespace ProjectSally.Controls
             }
         }
         public static readonly DependencyProperty MaxLengthProperty = DependencyProperty.Register("MaxLength", typeof(int), typeof(StackStringBox),
-        new PropertyMetadata(255));
+        new PropertyMetadata(255, new PropertyChangedCallback(OnMaxLengthPropertyChangedCallback)));
 
         public static readonly DependencyProperty StackItemsProperty = DependencyProperty.Register("StackItems", typeof(IList<string>), typeof(StackStringBox),
             new FrameworkPropertyMetadata(new List<string>(), FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, new PropertyChangedCallback(OnStackItemsPropertyChangedCallback)));
@@ -79,11 +79,11 @@ namespace ProjectSally.Controls
         {
             InitializeComponent();
             textBox.IsEnableInputMethod = false;            
+            InitializeStackItems();
 
             // Each instance gets its own list, so edits never land in the default list registered
             // in the property metadata, which every instance would otherwise share.
             StackItems = new List<string>();
-            InitializeStackItems();
             // Text is copied once here. Later Value changes reach the text box only through the
             // Value callback.
             textBox.Text = Value;            
