@@ -189,6 +189,8 @@ namespace ProjectSally.Controls
                     stakeoutLnieVisual.Y1 = Canvas.GetTop(instrumentVisual) + 5;
                     stakeoutLnieVisual.X2 = Canvas.GetLeft(stakeoutVisual) + 5;
                     stakeoutLnieVisual.Y2 = Canvas.GetTop(stakeoutVisual) + 5;
+
+                    InternalUpdatePosition();
                 }
             }
         }
