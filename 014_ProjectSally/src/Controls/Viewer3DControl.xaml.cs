@@ -187,6 +187,14 @@ namespace ProjectSally.Controls
             pCam.FarPlaneDistance = FarPlane;
 
             Helix.ShowViewCube = false;
+            if (_scanModel?.ClientDisplayList != null)
+            {
+                foreach (var oldModel in _scanModel.ClientDisplayList)
+                {
+                    oldModel.Dispose();
+                }
+                _scanModel.ClientDisplayList.Clear();
+            }
             _scanModel = new ScanModelWithViewHandler(Helix)
             {
                 Geometry = new ScanGeometry((int)_width, (int)_height)
@@ -202,6 +210,11 @@ namespace ProjectSally.Controls
 
             Viewport.AddDefaultLights(true);
             Viewport.ReAttach();
+
+            if (this.ScanData != null)
+            {
+                InternalUpdateScanData();
+            }
         }
 
         public Viewport3DX Viewport
@@ -233,9 +246,12 @@ namespace ProjectSally.Controls
         /// </summary>
         private async void InternalUpdateScanData()
         {
+            if (this._scanModel == null) return;
             // Blocks camera updates from InternalUpdateHaVa while the display list is being
             // rebuilt.
             this._isDataSetting = true;
+            try
+            {
             // Disposes and clears the old models before the new list exists, so the view is empty
             // until loading finishes.
             foreach (var oldModel in this._scanModel.ClientDisplayList)
@@ -258,10 +274,10 @@ namespace ProjectSally.Controls
                 var table = Database.Select<DbScanData>();
                 var clouds = SdeManager.GetClouds();
 
-                // Held while clouds and models are built; it is released only at the end, so an
-                // exception in the loop leaves it taken.
+                // Held while clouds and models are built; it is released once the loop ends.
                 await SdeManager.DataLoadingSemaphore.WaitAsync();
-
+                try
+                {
                 Dictionary<int, Color> colorMap = new Dictionary<int, Color>();
                 foreach (var scan in this.ScanData)
                 {
@@ -384,8 +400,11 @@ namespace ProjectSally.Controls
                     }
                     newCloud = null;
                 }
-
-                SdeManager.DataLoadingSemaphore.Release();
+                }
+                finally
+                {
+                    SdeManager.DataLoadingSemaphore.Release();
+                }
             }
 
             this._scanModel.ClientDisplayList = newClientModelList;
@@ -395,7 +414,11 @@ namespace ProjectSally.Controls
             this._scanModel.ForceRender = true;
             this._scanModel.InvalidateRender();
 
-            this._isDataSetting = false;
+            }
+            finally
+            {
+                this._isDataSetting = false;
+            }
         }
 
         private static void OnFieldOfViewPropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
