@@ -15,9 +15,8 @@ namespace ProjectSally.Converter
 		protected override bool Convert(long value, object parameter)
 		{
 			long param = System.Convert.ToInt64(((string)parameter).Replace("0x", ""), 16);
-			// Also true when value exceeds the mask: for mask 0x4, value 8 gives true though bit 2
-			// is clear.
-			return (value & param) > 0 || value > param;
+			// True only when a bit of the mask is set in value.
+			return (value & param) > 0;
 		}
 
 		/// <summary>
