@@ -307,6 +307,7 @@ namespace ProjectSally.Model
                     }
                     PointInfoList.Clear();
                     SelectCoordList.Clear();
+                    ResectionResult = null;
                     var data = Database.Select<DbCalcInstData>(WhereSelector.Gen("CalcInstID", header.Id, Comparison.Equal));
                     if (data.Count() > 0)
                     {
