@@ -102,6 +102,25 @@ namespace Tests.ScreensStation
         }
 
         [Fact]
+        public void A_part_without_a_setup_of_its_own_gets_a_new_setup_row()
+        {
+            GuiderHost.Point(1, 100, 200, 10, "ST");
+            GuiderHost.Point(2, 130, 200, 11.5, "BS");
+            var model = CoordCollectModel.Instance();
+            model.ClearData();
+            model.InstSelectCoord = CoordDataModel.GetPoint(1);
+            model.BackSelectCoord = CoordDataModel.GetPoint(2);
+            var first = ProjectSally.PartManager.InsertPart("C1", ProjectSally.ProgramType.CoordCollect);
+            Assert.True(model.RecodeData(first));
+            // The second part starts from the first one's setup, in a row of its own.
+            var second = ProjectSally.PartManager.InsertPart("C2", ProjectSally.ProgramType.CoordCollect);
+            model.Init(second);
+            Assert.True(model.RecodeData(second));
+
+            Assert.Equal(new[] { first, second }, Database.Select<DbCoordCollect>().OrderBy(x => x.Id).Select(x => x.PartId));
+        }
+
+        [Fact]
         public void A_point_is_staked_out_to_the_prism_and_its_differences_are_stored()
         {
             GuiderHost.Connect();

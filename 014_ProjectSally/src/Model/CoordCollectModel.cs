@@ -138,17 +138,20 @@ namespace ProjectSally.Model
             else
             {
                 var collect = Database.Select<DbCoordCollect>(WhereSelector.Gen("PartId", partid, Comparison.Eq)).FirstOrDefault();
+                bool otherPart = false;
                 if (collect == null)
                 {
-                    // If no row exists for the requested part, it falls back to the part already
-                    // loaded; if that also has none, the previous setup values stay untouched.
+                    // If no row exists for the requested part, it takes the setup values of the part
+                    // already loaded (not its row ID or shots); if that also has none, the previous
+                    // setup values stay untouched.
                     collect = Database.Select<DbCoordCollect>(WhereSelector.Gen("PartId", PartID, Comparison.Eq)).FirstOrDefault();
                     if (collect == null)
                         return;
+                    otherPart = partid != 0;
                 }
 
-                ID = collect.Id;
-                PartID = collect.PartId;
+                ID = otherPart ? 0 : collect.Id;
+                PartID = otherPart ? partid : collect.PartId;
                 _hi = collect.Hi;
                 _calc3D = collect.Calc3D;
 
@@ -164,7 +167,8 @@ namespace ProjectSally.Model
                 _backSelectCoord = back ?? new DbCoordinateExt(collect.BackCoordNo);
 
                 // 記録データ取得登録
-                InitRecodeList(ID);
+                if (!otherPart)
+                    InitRecodeList(ID);
             }
         }
 
