@@ -123,6 +123,20 @@ namespace Tests.Guider
             Assert.Equal(84.0, model.GetHeron(1).Menseki, 9);
             Assert.False(model.OpenData(partId + 100));
         }
+
+        [Fact]
+        public void A_3d_area_job_that_does_not_exist_keeps_no_rows_of_the_job_opened_before()
+        {
+            var part = new DbPart("d3", ProgramType.Menseki3D);
+            Assert.True(Database.Insert(part));
+            Assert.True(Database.Insert(new DbD3menData { PartId = part.Id, Order = 1, ANo = 1, BNo = 2, CNo = 3 }));
+
+            var model = D3MenModel.Instance();
+            Assert.True(model.OpenData(part.Id));
+            Assert.Equal(1, model.GetD3Cnt());
+            Assert.False(model.OpenData(part.Id + 100));
+            Assert.Equal(0, model.GetD3Cnt());
+        }
     }
 }
 

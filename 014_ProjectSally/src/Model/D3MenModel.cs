@@ -71,6 +71,7 @@ namespace ProjectSally.Model
             // name behind.
             _partNo = 0;
             PartName = string.Empty;
+            _d3Data.Clear();
             if (partNo > 0)
             {
                 _partNo = partNo;
@@ -85,7 +86,7 @@ namespace ProjectSally.Model
                 IOrderedEnumerable<DbD3menData> regs = Database.Select<DbD3menData>(
                     WhereSelector.Gen("PartId", part.Id)).
                     OrderBy(r => r.Order);
-                // On this early return the rows of the previously opened job stay in the list.
+                // On this early return the list stays empty.
                 if (regs == null) return false;
                 _d3Data = regs.ToList();
 

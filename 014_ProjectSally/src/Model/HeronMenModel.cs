@@ -54,6 +54,7 @@ namespace ProjectSally.Model
             // Unlike D3MenModel, PartName is cleared only in the else branch, so a failed lookup
             // keeps the old name.
             _partNo = 0;
+            _triData.Clear();
             if (partNo > 0)
             {
                 _partNo = partNo;
