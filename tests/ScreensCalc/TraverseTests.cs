@@ -71,6 +71,19 @@ namespace Tests.ScreensCalc
             Assert.Equal(5, result.VData.Count);
         }
 
+        [Fact]
+        public void The_same_observation_entered_twice_updates_its_record()
+        {
+            GuiderHost.Point(1, 100, 100);
+            GuiderHost.Point(2, 200, 100);
+            GuiderHost.Point(3, 200, 200);
+            var book = FieldBookDataModel.Instance();
+            Assert.True(book.AddFieldBookData(Pt(1), Pt(2), Pt(3), 90.0, 90.0, 100.0));
+            Assert.True(book.AddFieldBookData(Pt(1), Pt(2), Pt(3), 90.0, 90.0, 100.02));
+
+            Assert.Equal(100.02, global::Melvovex.Database.Database.Select<DbFieldBook>().Single().SlopeDistance);
+        }
+
         private static DbCoordinateExt Pt(int no) => CoordDataModel.GetPoint(no) ?? GuiderHost.Point(no);
     }
 }

@@ -76,9 +76,10 @@ namespace ProjectSally.Model
             var fb = GetExistData(instId, backsightId, collimationId);
             if (fb == null)
             {
-                // A new record is not added to CurrentFieldBooks, so another call with the same
-                // triple before a reload inserts again.
+                // A new record is added to CurrentFieldBooks, so another call with the same
+                // triple before a reload finds and updates it.
                 fb = new DbFieldBook(instId, backsightId, collimationId);
+                CurrentFieldBooks.Add(fb);
             }
 
             // Angles arrive in DMS form and are stored in radians; the display rows convert them
