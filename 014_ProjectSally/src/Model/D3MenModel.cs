@@ -224,15 +224,16 @@ namespace ProjectSally.Model
                     // Order is renumbered from list position, so any Order passed in through PutD3
                     // is overwritten here.
                     row.Order = order++;
-                    Database.InsertOrUpdate(row);
+                    // A failed write comes back as false, not as an exception.
+                    if (!Database.InsertOrUpdate(row)) return false;
                 }
                 ret = true;
             }
             finally
             {
-                // Commit runs even when an insert throws, so rows written before the failure stay
-                // saved while the exception propagates.
-                Database.Commit();
+                // Commit only when every row was written; otherwise roll back.
+                if (ret) Database.Commit();
+                else Database.Rollback();
             }
             return ret;
         }

@@ -115,14 +115,16 @@ namespace ProjectSally.Model
                     // Order is rewritten as 1..n from list position, overriding any incoming
                     // value.
                     row.Order = order++;
-                    Database.InsertOrUpdate(row);
+                    // A failed write comes back as false, not as an exception.
+                    if (!Database.InsertOrUpdate(row)) return false;
                 }
                 ret = true;
             }
             finally
             {
-                // Commit runs even if an insert throws, so partial writes persist.
-                Database.Commit();
+                // Commit only when every row was written; otherwise roll back.
+                if (ret) Database.Commit();
+                else Database.Rollback();
             }
 
             return ret;
