@@ -132,6 +132,17 @@ namespace Tests.ScreensSurveys
         }
 
         [Fact]
+        public void Longitudinal_survey_reads_the_chainage_of_a_point_name_with_a_two_digit_station()
+        {
+            // Stations every 20 m (the default) named "No.": No.12+5.25 lies 12 * 20 + 5.25 from the start.
+            var model = JudanSurveyModel.Instance();
+            model.InitKanJokyo();
+            double tuika = 0;
+            model.MakTuika("No.12+5.25", ref tuika);
+            Assert.Equal(245.25, tuika, 6);
+        }
+
+        [Fact]
         public void Boundary_survey_measures_a_line_and_compares_it_with_the_coordinates()
         {
             // A is the instrument's point, B the prism's (X north, Y east).

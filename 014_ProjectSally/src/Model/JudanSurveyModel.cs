@@ -263,7 +263,7 @@ namespace ProjectSally.Model
                     foreach (var a_tuple in sjTbl)
                     {
                         var name_rec = new JdnNameRec();
-                        name_rec.TpIdx = _oTpIdx;
+                        name_rec.TpIdx = _fTpIdx;
                         name_rec.Kan_Knd = a_tuple.Kan_Knd;
                         name_rec.Sok_Knd = a_tuple.Sok_Knd;
                         name_rec.Sok_Name = a_tuple.Sok_Name;
@@ -903,7 +903,7 @@ namespace ProjectSally.Model
 
                 if (dat.SijunJoho.Sok_Knd != (int)J_SKND.POLE)
                 {
-                    if (dat.SettiJoho.Kan_Knd == 1)
+                    if (dat.SijunJoho.Kan_Knd == 1)
                     {
                         _comFs = dat.SijunJoho.Fs;
                     }
@@ -1297,7 +1297,7 @@ namespace ProjectSally.Model
                     {
                         // 往復の追加観測済
                         DatabaseExtensions.DbJudanJsokuJoho ouroSok = _fSkTbl[i];
-                        if (ouroSok.Sok_Name.Equals(sijunFukuTp.Sok_Name) &&
+                        if (string.Equals(ouroSok.Sok_Name, sijunFukuTp.Sok_Name) &&
                             Math.Abs(ouroSok.Tuika - sijunFukuTp.Tuika) < JudanSyubo.ZERO)
                         {
                             _fSkTbl[i].Got = true;
@@ -1476,7 +1476,9 @@ namespace ProjectSally.Model
                 }
                 if (iP == konLen)
                 {
-                    string wrd = new string(name[konLen], 1);
+                    int iE = konLen;
+                    while (iE < name.Length && Char.IsDigit(name[iE])) iE++;
+                    string wrd = name.Substring(konLen, iE - konLen);
                     int staNo;
                     if (Int32.TryParse(wrd, out staNo))
                     {
@@ -1485,7 +1487,7 @@ namespace ProjectSally.Model
                         {
                             if (name[i] == '+')
                             {
-                                wrd = new string(name[i + 1], 1);
+                                wrd = name.Substring(i + 1);
                                 Double.TryParse(wrd, out plus);
                                 if (plus < 0) plus = 0;
                                 break;
