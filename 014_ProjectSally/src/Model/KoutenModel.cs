@@ -583,6 +583,8 @@ namespace ProjectSally.Model
             KoutenPartInfo pInfo = _pInfoList[idx];
 
             // 基本情報を削除
+            if (pInfo.Data != null)
+            {
             WhereSelector ws = WhereSelector.Gen("Id", pInfo.Data.Id);
             switch (pInfo.Type)
             {
@@ -644,6 +646,7 @@ namespace ProjectSally.Model
                     break;
                 default:
                     break;
+            }
             }
 
             // 工程情報を削除
