@@ -414,6 +414,7 @@ namespace ProjectSally.Model
         private List<int> GetLnkPno(int kno, int bno, int eno, List<KBSNo> kbsNoList)
         {
             List<int> lnkPno = new List<int>();
+            HashSet<KBSNo> usedKbs = new HashSet<KBSNo>();
             for (int i = 0; i < kbsNoList.Count; i++)
             {
                 var item = kbsNoList[i];
@@ -422,6 +423,11 @@ namespace ProjectSally.Model
                 // 5, and the search then looks for (5,1,x).
                 if (item.kno == kno && item.bno == bno)
                 {
+                    // A station record reached a second time means the route loops back on itself.
+                    if (!usedKbs.Add(item))
+                    {
+                        break;
+                    }
                     // The end point is not added here. The caller appends it itself, so the list
                     // never holds it twice. For an open route eno is 0, and MakeKBSLst never keeps
                     // a record whose sighted point is 0, so the walk runs until no station
@@ -436,8 +442,8 @@ namespace ProjectSally.Model
                     bno = kno;
                     kno = item.sno;
                     // IsMaxCount always returns false, so this exit never happens. If the stations
-                    // form a loop that never reaches eno, the walk only stops if AddPno or a later
-                    // step finds nothing new, so the scan itself can repeat without end.
+                    // form a loop that never reaches eno, the walk stops when a station record
+                    // is reached a second time.
                     if (IsMaxCount(lnkPno.Count))
                     {
                         // 最大数上限のため終了
