@@ -170,9 +170,9 @@ namespace ProjectSally.Model
 					//r < 0：右回り（時計回り）
 					//---------------------------------------------------------------
 					double gx, gy;
-					// The side of the centre depends on both the turn direction and the inner or
-					// outer choice; the wrong sign puts the centre on the other side of the chord.
-					if (r > 0.0 && ir1 == IN_R || r < 0.0 && ir1 == OUT_R)
+					// The side of the centre depends on the turn direction; the wrong sign puts
+					// the centre on the other side of the chord.
+					if (r > 0.0)
 					{
 						cross = Calc_cm2en(xa, ya, +absr, xb, yb, absr, out gx, out gy) == 0 ? true : false;
 					}

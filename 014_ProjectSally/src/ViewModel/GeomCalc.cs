@@ -371,9 +371,9 @@ namespace ProjectSally.ViewModel
                     else { r1 = Math.Abs(r + w); }
 
                     double cx, cy;
-                    // Pick the arc centre on the side matching the sign of r and the inner/outer
-                    // flag. The -r0 call selects the mirrored intersection of the two circles.
-                    if ((r > 0 && ir1 == IN_R) || r < 0 && ir1 == OUT_R)
+                    // Pick the arc centre on the side matching the sign of r. The -r0 call selects
+                    // the mirrored intersection of the two circles.
+                    if (r > 0)
                     {
                         cross = (GeomCalc.Cm2en(ax, ay, r0, bx, by, r0, out cx, out cy) == 0);
                     }
