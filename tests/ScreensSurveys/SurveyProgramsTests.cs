@@ -143,6 +143,19 @@ namespace Tests.ScreensSurveys
         }
 
         [Fact]
+        public void Cross_section_survey_keeps_the_last_base_point_when_an_earlier_one_is_deleted()
+        {
+            // A new section starts with its base point CL; a second one is added, then CL is deleted.
+            var model = OdanSurveyModel.Instance();
+            Assert.True(model.OdanDataLoad(PartManager.InsertPart("S1", ProgramType.OdanSurvey)).Result);
+            Assert.True(model.KichiWrite(1, new DbOdanKichiJoho { PartId = model.PartId, Knm = "P1" }).Result);
+            Assert.True(model.KichiDel(0));
+
+            Assert.Equal(1, model.GetKichiCnt());
+            Assert.Equal("P1", model.KichiRead(0).Knm);
+        }
+
+        [Fact]
         public void Boundary_survey_measures_a_line_and_compares_it_with_the_coordinates()
         {
             // A is the instrument's point, B the prism's (X north, Y east).

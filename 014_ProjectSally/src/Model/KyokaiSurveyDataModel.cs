@@ -523,6 +523,7 @@ namespace ProjectSally.Model
 				{
 					_HenTbl[i] = _HenTbl[i + 1];
 				}
+				_HenTbl[_HenCnt - 1] = new HenRec();
 				_HenTbl[_HenCnt - 1].Knd = ObserveType.Miteigi;
 				_HenTbl[_HenCnt - 1].Joho = null;
 				_HenCnt--;

@@ -256,11 +256,11 @@ namespace ProjectSally.Model
                             }
                             _AllCnt++;
                             //最初に見つけた前回FS/番線平均値を設定する
-                            if (_ComHoho == KansokuType.TS)
+                            if ((KansokuType)sjRow.Hoho == KansokuType.TS)
                             {
                                 _ComFs = sjRow.Fs;
                             }
-                            else if (_ComHoho == KansokuType.LV)
+                            else if ((KansokuType)sjRow.Hoho == KansokuType.LV)
                             {
                                 _ComLvFs = sjRow.Fs;
                             }
@@ -462,7 +462,7 @@ namespace ProjectSally.Model
                         _KichiTbl[i] = _KichiTbl[i + 1];
                     }
                     _KichiCnt--;
-                    _KichiTbl[_KichiCnt].Knd = Otbl_Knd.OMiteigi;
+                    _KichiTbl[_KichiCnt] = new KichiRec() { Knd = Otbl_Knd.OMiteigi };
                     return true;
                 }
             }
@@ -606,7 +606,7 @@ namespace ProjectSally.Model
                         _TpTbl[i] = _TpTbl[i + 1];
                     }
                     _TpCnt--;
-                    _TpTbl[_TpCnt].Knd = Otbl_Knd.OMiteigi;
+                    _TpTbl[_TpCnt] = new TpRec() { Knd = Otbl_Knd.OMiteigi, Snm = "" };
                     // Subtracts the lines loaded for the current setup, so this is only right when
                     // idx is the setup last passed to TpDataSet.
                     _AllCnt -= _SijunCnt;
