@@ -66,7 +66,11 @@ namespace ProjectSally.Model
         public double StationHeight
         {
             get => _stationHeight;
-            private set => Set(ref _stationHeight, value);
+            private set
+            {
+                Set(ref _stationHeight, value);
+                RaisePropertyChanged("ScanPosition");
+            }
         }
 
         /// <summary>
