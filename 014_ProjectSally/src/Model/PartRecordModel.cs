@@ -140,13 +140,14 @@ namespace ProjectSally.Model
             // This list is loaded before the filter is set, and the FilterProgramSet setter then
             // reloads it once more.
             PartRecords = new ObservableCollection<PartRecord>(GetPartRecordList());
-            if (tmpFilterProgramSet == null || !ExistProgramSets.Contains(tmpFilterProgramSet))
+            ProgramSet matchedProgramSet = tmpFilterProgramSet == null ? null : ExistProgramSets.FirstOrDefault(x => x.Type == tmpFilterProgramSet.Type);
+            if (matchedProgramSet == null)
             {
                 FilterProgramSet = ExistProgramSets.FirstOrDefault(x => x.Type == ProgramType.None);
             }
             else
             {
-                FilterProgramSet = tmpFilterProgramSet;
+                FilterProgramSet = matchedProgramSet;
             }
         }
 
