@@ -138,6 +138,18 @@ namespace Tests.ScreensPlaneSurvey
             Assert.True(check.IsButtonEnable1);
         }
 
+        [Fact]
+        public void A_recorded_sighting_read_twice_gives_its_angles_both_times()
+        {
+            var station = PlaneSurveyInstPointModel.Instance();
+            station.SelectCoord = CoordDataModel.GetPointFormFull(1);
+            Assert.True(station.RecodeData(PartManager.InsertPart("P3", ProgramType.PlaneSurvey)));
+            Record(new PlaneSurveyPointInfoCollimationModel(), 3, 0, 45.3000, 89.5950, 30.002, 30.004);
+
+            Assert.Equal(45.3, station.GetDataCollimation().HA, 6);
+            Assert.Equal(45.3, station.GetDataCollimation().HA, 6);
+        }
+
         private static void Record(PlaneSurveyPointInfoBaseModel point, int no, int pair, double ha, double va, double sd1, double sd2)
         {
             point.SelectCoord = CoordDataModel.GetPointFormFull(no) ?? new DbCoordinateExt(no, "P" + no);

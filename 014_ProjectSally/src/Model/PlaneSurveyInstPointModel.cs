@@ -387,13 +387,12 @@ namespace ProjectSally.Model
             _scale = ProjectManager.GetContainer<RegCorr>().ScaleFactor;
             _elevation = ProjectManager.GetContainer<RegCorr>().ProjectionHeight;
             _temperature = ProjectManager.GetContainer<RegCorr>().Temperature;
+            _useWeather = ProjectManager.GetContainer<RegCorr>().Weather;
             // Pressure is set through its property last, after temperature, so PPM is worked out
-            // from both new values. The _useWeather value loaded further down is not used in that
-            // calculation.
+            // from both new values and the weather flag loaded above.
             Pressure = ProjectManager.GetContainer<RegCorr>().Pressure;
             _weather = (int)ProjectManager.GetContainer<RegEnv>().Weather;
             _wind = (int)ProjectManager.GetContainer<RegEnv>().Wind;
-            _useWeather = ProjectManager.GetContainer<RegCorr>().Weather;
             StartTime = DateTime.Now.ToString("HH:mm:ss");
             EndTime = DEFAULTTIME;
 
@@ -603,14 +602,29 @@ namespace ProjectSally.Model
 
             if (observePointList.Count > 0)
             {
-                // Angles are converted from radians to DMS on the list object itself, not on a
-                // copy, so each call converts the stored values again and a second call returns
-                // values that were already converted.
-                var ret = observePointList[0] as PlaneSurveyPointInfoCollimationModel;
-                if (ret != null)
+                // Angles are converted from radians to DMS on a copy, so the stored values in the
+                // list stay in radians.
+                var src = observePointList[0] as PlaneSurveyPointInfoCollimationModel;
+                PlaneSurveyPointInfoCollimationModel ret = null;
+                if (src != null)
                 {
-                    ret.HA = AngUtil.RadToDms(ret.HA);
-                    ret.VA = AngUtil.RadToDms(ret.VA);
+                    ret = new PlaneSurveyPointInfoCollimationModel();
+                    ret.ID = src.ID;
+                    ret.TsuikaiStationID = src.TsuikaiStationID;
+                    ret.DataType = src.DataType;
+                    ret.TsuikaiType = src.TsuikaiType;
+                    ret.TsuikaiNumber = src.TsuikaiNumber;
+                    ret.SD1 = src.SD1;
+                    ret.SD2 = src.SD2;
+                    ret.TH = src.TH;
+                    ret.FCode = src.FCode;
+                    ret.SelectCoord = src.SelectCoord;
+                    ret.PrismConstant = src.PrismConstant;
+                    ret.Order = src.Order;
+                    ret.InputType = src.InputType;
+                    ret.InteriorAngle = src.InteriorAngle;
+                    ret.HA = AngUtil.RadToDms(src.HA);
+                    ret.VA = AngUtil.RadToDms(src.VA);
 
                 }
                 return ret;
