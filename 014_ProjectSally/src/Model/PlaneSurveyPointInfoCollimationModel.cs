@@ -489,6 +489,7 @@ namespace ProjectSally.Model
 
             // The saved angles are cleared even if the turn fails, so a return is possible only
             // once per TrunToBack.
+            _isTrunFinsh = false;
             bool result = ServoManager.TurnToAngles(_turnHA, _turnVA, TrunFinish);
             _turnHA = double.NaN;
             _turnVA = double.NaN;
