@@ -257,13 +257,13 @@ namespace ProjectSally.Model
         /// <returns>true:データあり false:データなし</returns>
         public bool UpdateData()
         {
-            if (_reMeasureList.Count == 0 || _deleteList.Count == 0)
+            if (_deleteList.Count == 0)
             {
                 return false;
             }
 
-            // Stepping back needs a current point as well; with an empty queue nothing is
-            // restored, even if the deleted list still holds entries.
+            // Stepping back restores the most recently deleted point to the head of the queue,
+            // even if the queue is empty.
             _reMeasureList.Insert(0, _deleteList[_deleteList.Count - 1]);
             _deleteList.RemoveAt(_deleteList.Count - 1);
             SetNextData();
