@@ -105,6 +105,7 @@ namespace ProjectSally.Model
             // dropped, so no settings object outlives its program.
             CurrentProgram = ProgramType.None;
             Attribute = null;
+            RaisePropertyChanged(nameof(ProgramTitle));
         }
 
         /// <summary>
