@@ -138,6 +138,19 @@ namespace Tests.ScreensCalc
                 Assert.Equal(-1.5, BitConverter.ToDouble(bytes, i * 32 + 16), 9);
         }
 
+        [Fact]
+        public void A_planar_frame_with_its_two_plotted_points_is_ready_and_estimated()
+        {
+            // The scan page's area, as its frame buttons and taps on the picture set it.
+            var area = ScanParameterModel.Instance();
+            area.AreaEditCommand.Execute(4);
+            area.Plot(new Xyz(300, 220, 0));
+            area.Plot(new Xyz(340, 260, 0));
+            area.FinishAreaEditCommand.Execute(null);
+            area.IsNone = true;
+            Assert.True(GuiderHost.WaitUntil(() => area.IsPlanarReady && area.ScanCount1 != ""));
+        }
+
         /// <summary>Changes the instrument's readings (where it points stays).</summary>
         private static void Orient(Action change)
         {

@@ -1010,9 +1010,9 @@ namespace  ProjectSally.Model
         /// </summary>
         public void Estimate()
         {
-            // The estimate runs on a worker thread and reads the live _angleList and FrameType
-            // without taking a copy. A Plot or Undo that runs meanwhile can change the list while
-            // the estimate is in progress.
+            // The estimate runs on a worker thread on a copy of _angleList, so a Plot or Undo that
+            // runs meanwhile does not change the points being estimated.
+            var angles = new List<Avd>(_angleList);
             Task.Run(() =>
             {
                 int scanCount = 0;
@@ -1023,18 +1023,18 @@ namespace  ProjectSally.Model
                 // 算出結果.
                 var isReady = false;
                 // The area counts as ready only when the point count fits the frame: rectangle and
-                // ring need exactly 2, polygon at least 3, dome 1 or 2. A planar frame never
-                // becomes ready here, however many points it has.
-                isReady = (FrameType == FrameType.RectangularFrame && _angleList.Count == 2) ||
-                    (FrameType == FrameType.PolygonalFrame && _angleList.Count >= 3) ||
-                    (FrameType == FrameType.RingFrame && _angleList.Count == 2) ||
-                    (FrameType == FrameType.DomeFrame && (_angleList.Count == 1 || _angleList.Count == 2));
+                // ring and planar need exactly 2, polygon at least 3, dome 1 or 2.
+                isReady = (FrameType == FrameType.RectangularFrame && angles.Count == 2) ||
+                    (FrameType == FrameType.PolygonalFrame && angles.Count >= 3) ||
+                    (FrameType == FrameType.RingFrame && angles.Count == 2) ||
+                    (FrameType == FrameType.PlanarFrame && angles.Count == 2) ||
+                    (FrameType == FrameType.DomeFrame && (angles.Count == 1 || angles.Count == 2));
 
                 if (isReady)
                 {
                     // A zero point count is treated as failure even when the estimator itself
                     // returns true.
-                    isReady = ScanManager.Estimate(FrameType, _angleList, GetDensityValue(), out scanCount, out scanTime);
+                    isReady = ScanManager.Estimate(FrameType, angles, GetDensityValue(), out scanCount, out scanTime);
                     if (scanCount == 0)
                     {
                         isReady = false;
@@ -1043,7 +1043,7 @@ namespace  ProjectSally.Model
                     // panorama count of zero also marks the area as not ready.
                     if (isReady && !IsNone) // 撮影しないにします.
                     {
-                        isReady = VisionManager.Estimate(FrameType, _angleList, ProjectManager.GetContainer<RegScan>().Overlap, ProjectManager.GetContainer<RegScan>().FixExposure, CameraInformation.WideAngle, out panoCount, out panoTime);
+                        isReady = VisionManager.Estimate(FrameType, angles, ProjectManager.GetContainer<RegScan>().Overlap, ProjectManager.GetContainer<RegScan>().FixExposure, CameraInformation.WideAngle, out panoCount, out panoTime);
                         if (panoCount == 0)
                         {
                             isReady = false;
@@ -1058,29 +1058,29 @@ namespace  ProjectSally.Model
                 if (IsAreaReady)
                 {
                     // 密度でループ.
-                    ScanManager.Estimate(FrameType, _angleList, DENSITY_COARSE, out scanCount, out scanTime);
+                    ScanManager.Estimate(FrameType, angles, DENSITY_COARSE, out scanCount, out scanTime);
                     ScanCount1 = $"{scanCount:#,0}";
                     ScanTime1 = scanTime.ToString(@"hh\:mm\:ss") ?? "";
-                    ScanManager.Estimate(FrameType, _angleList, DENSITY_STANDARD, out scanCount, out scanTime);
+                    ScanManager.Estimate(FrameType, angles, DENSITY_STANDARD, out scanCount, out scanTime);
                     ScanCount2 = $"{scanCount:#,0}";
                     ScanTime2 = scanTime.ToString(@"hh\:mm\:ss") ?? "";
-                    ScanManager.Estimate(FrameType, _angleList, DENSITY_FINE, out scanCount, out scanTime);
+                    ScanManager.Estimate(FrameType, angles, DENSITY_FINE, out scanCount, out scanTime);
                     ScanCount3 = $"{scanCount:#,0}";
                     ScanTime3 = scanTime.ToString(@"hh\:mm\:ss") ?? "";
-                    ScanManager.Estimate(FrameType, _angleList, DENSITY_SUPER_FINE, out scanCount, out scanTime);
+                    ScanManager.Estimate(FrameType, angles, DENSITY_SUPER_FINE, out scanCount, out scanTime);
                     ScanCount4 = $"{scanCount:#,0}";
                     ScanTime4 = scanTime.ToString(@"hh\:mm\:ss") ?? "";
 
                     // パノラマ.
-                    IFrame frame = ScanManager.CreateFrame(FrameType, _angleList);
+                    IFrame frame = ScanManager.CreateFrame(FrameType, angles);
                     int overlap = ProjectManager.GetContainer<RegScan>().Overlap;
                     bool fixedExposure = ProjectManager.GetContainer<RegScan>().FixExposure;
                     // Two panorama estimates are always made, one per camera, whatever is
                     // selected, so that both columns are filled in.
-                    VisionManager.Estimate(FrameType, _angleList, overlap, fixedExposure, CameraInformation.WideAngle, out panoCount, out panoTime);
+                    VisionManager.Estimate(FrameType, angles, overlap, fixedExposure, CameraInformation.WideAngle, out panoCount, out panoTime);
                     PanoramaCount1 = $"{panoCount:#,0}";
                     PanoramaTime1 = panoTime.ToString(@"hh\:mm\:ss") ?? "";
-                    VisionManager.Estimate(FrameType, _angleList, overlap, fixedExposure, CameraInformation.Telephoto, out panoCount, out panoTime);
+                    VisionManager.Estimate(FrameType, angles, overlap, fixedExposure, CameraInformation.Telephoto, out panoCount, out panoTime);
                     PanoramaCount2 = $"{panoCount:#,0}";
                     PanoramaTime2 = panoTime.ToString(@"hh\:mm\:ss") ?? "";
                 }
