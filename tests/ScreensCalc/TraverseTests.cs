@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Melvovex.Database;
 using ProjectSally.DatabaseExtensions;
 using ProjectSally.Model;
 using ProjectSally.ViewModel;
@@ -81,7 +82,18 @@ namespace Tests.ScreensCalc
             Assert.True(book.AddFieldBookData(Pt(1), Pt(2), Pt(3), 90.0, 90.0, 100.0));
             Assert.True(book.AddFieldBookData(Pt(1), Pt(2), Pt(3), 90.0, 90.0, 100.02));
 
-            Assert.Equal(100.02, global::Melvovex.Database.Database.Select<DbFieldBook>().Single().SlopeDistance);
+            Assert.Equal(100.02, Database.Select<DbFieldBook>().Single().SlopeDistance);
+        }
+
+        [Fact]
+        public void The_automatic_point_search_passes_over_a_field_book_record_whose_sighted_point_is_gone()
+        {
+            foreach (var no in new[] { 2, 3 })
+                Assert.True(FieldBookDataModel.Instance().AddFieldBookData(Pt(1), Pt(4), Pt(no), 270.0, 90.0, 100.0));
+            // Point 2's row leaves the coordinate table; its field book record stays.
+            Assert.True(Database.Delete(CoordDataModel.GetPoint(2)));
+
+            Assert.Equal(new[] { 3 }, TrvCalcModel.Instance().AutoGetPno(1, 4));
         }
 
         private static DbCoordinateExt Pt(int no) => CoordDataModel.GetPoint(no) ?? GuiderHost.Point(no);

@@ -1088,7 +1088,8 @@ namespace ProjectSally.Model
                     if (fb.CollimationId == e_sid)
                         break;
                     DbCoordinateExt coord = new DbCoordinateExt();
-                    GetPntById(fb.CollimationId, ref coord);
+                    if (!GetPntById(fb.CollimationId, ref coord))
+                        continue;
                     pnoList.Add(coord.No);
 
                     s_bid = s_kid;
@@ -1113,7 +1114,7 @@ namespace ProjectSally.Model
                 if (fb.InstrumentId == s_kid && fb.BacksightId == s_bid)
                 {
                     DbCoordinateExt coord = new DbCoordinateExt();
-                    GetPntById(fb.CollimationId, ref coord);
+                    if (!GetPntById(fb.CollimationId, ref coord)) continue;
                     pnoList.Add(coord.No);
                     if (pnoList.Count == MAX_PNT) return pnoList;
                 }
