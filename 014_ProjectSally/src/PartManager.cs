@@ -51,7 +51,7 @@ namespace ProjectSally
 				Database.Update<DbPart>(part);
 				PartRecordModel.Instance().Update();
 			}
-			return part.Id;
+			return partId;
 		}
 
 		/// <summary>
@@ -423,6 +423,8 @@ namespace ProjectSally
 		private static Task CalculatePlaneSurveyPart(int id)
 		{
 			var info = Database.SelectFirst<DbTsuikaiInfo>(WhereSelector.Gen("PartId", id, Comparison.Eq));
+			if (info == null)
+				return Task.CompletedTask;
 			var stations = Database.Select<DbTsuikaiStation>(WhereSelector.Gen("TsuikaiInfoID", info.Id, Comparison.Eq)).OrderBy(x => x.Order);
 			foreach (var station in stations) {
 				var instCoord = Database.Select<DbCoordinateExt>(WhereSelector.Gen("No", station.InstCoordNo, Comparison.Eq)).FirstOrDefault();

@@ -209,6 +209,16 @@ namespace Tests.ScreensMenus
         }
 
         [Fact]
+        public async Task Calculating_a_plane_survey_part_that_has_no_survey_data_yet_is_done_without_a_fault()
+        {
+            Assert.True(Database.Insert(new DbPart("new", ProgramType.PlaneSurvey)));
+            PartRecordModel.Instance().Update();
+            var vm = new RecordViewModel();
+            vm.Model.PartRecords.Single(x => x.Name == "new").IsSelected = true;
+            Assert.True(await vm.Model.Calculate());
+        }
+
+        [Fact]
         public async Task A_plane_survey_part_and_a_boundary_survey_part_are_sent_to_files_and_read_back()
         {
             Assert.True(Database.Insert(new DbCoordinateExt(1, "BM1", 100.5, 200.25, 12.125)));
