@@ -603,7 +603,7 @@ namespace ProjectSally
             bool minus = f1 < 0;
             // The sign is removed before splitting and restored at the end.
             f1 = Math.Abs(f1);
-            var s1 = double.Parse($"{f1 / 3600 }.{f1 / 60 % 60}{f1 % 60}");
+            var s1 = double.Parse($"{f1 / 3600 }.{f1 / 60 % 60:00}{f1 % 60:00}");
             // プラスマイナス戻す
             return s1 * (minus ? -1 : 1);
         }

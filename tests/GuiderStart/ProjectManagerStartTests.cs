@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Melvovex.Calc;
 using Melvovex.Database;
 using ProjectSally;
 using ProjectSally.DatabaseExtensions;
@@ -89,6 +90,12 @@ namespace Tests.GuiderStart
             Assert.True(ProjectManager.InitProject().Result);
             Assert.Equal(new[] { "1.1.0.0" }, Database.Select<DbMigration>().Select(x => x.Version));
             ProjectManager.CloseProject();
+        }
+
+        [Fact]
+        public void The_migration_turns_a_stored_angle_into_degrees_minutes_and_seconds_with_two_digits_each()
+        {
+            Assert.Equal(12.0503, ProjectManager.avg(AngUtil.DmsToRad(12.0503)), 9);
         }
     }
 }
