@@ -1,5 +1,6 @@
 using Melvovex.Calc;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
@@ -38,7 +39,7 @@ namespace ProjectSally.Controls
                 }
                 // The arc starts and ends 0.1 apart, so the large-arc flag draws an almost full
                 // circle of radius 4 px.
-                string pathdata = string.Format("M {0},{1} A 4,4 45 1 1 {2},{3}",
+                string pathdata = string.Format(CultureInfo.InvariantCulture, "M {0},{1} A 4,4 45 1 1 {2},{3}",
                     pt.X - 4, pt.Y, pt.X - 4, pt.Y + .1);
 
                 Path _pathAverageLocation = new Path()
@@ -137,7 +138,7 @@ namespace ProjectSally.Controls
                 double fromY = pixels[ii - 1].Y * _captureImageHeight;
                 double toX = pixels[ii].X * _captureImageWidth;
                 double toY = pixels[ii].Y * _captureImageHeight;
-                polyData += string.Format("{0},{1} L{2},{3}",
+                polyData += string.Format(CultureInfo.InvariantCulture, "{0},{1} L{2},{3}",
                     fromX, fromY, toX, toY);
 
                 nPoints++;
