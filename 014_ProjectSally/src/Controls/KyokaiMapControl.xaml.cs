@@ -271,10 +271,10 @@ namespace ProjectSally.Controls
 
             Point pos = e.GetPosition(Canvas);
 
-            // Stored relative to the control margin. It is used as the drag's previous point and
-            // as the fixed corner of the zoom rectangle.
-            _diffX = pos.X - Margin.Left;
-            _diffY = pos.Y - Margin.Top;         
+            // Stored as the press position on the canvas. It is used as the drag's previous point
+            // and as the fixed corner of the zoom rectangle.
+            _diffX = pos.X;
+            _diffY = pos.Y;         
             
             if (zoom.IsChecked == true)
             {

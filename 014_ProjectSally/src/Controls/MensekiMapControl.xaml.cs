@@ -476,10 +476,9 @@ namespace ProjectSally.Controls
             }
 
             Point position = e.GetPosition(Canvas);
-            // The start position is stored with the control's margin taken off. Later mouse moves
-            // store the raw position, so only the first drag step includes this offset.
-            _diffX = position.X - Margin.Left;
-            _diffY = position.Y - Margin.Top;
+            // The start position is stored as it is on the canvas, as later mouse moves store it.
+            _diffX = position.X;
+            _diffY = position.Y;
 
             // ズーム機能判定
             if (zoom.IsChecked == true)

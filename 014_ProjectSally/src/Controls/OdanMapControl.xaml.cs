@@ -339,10 +339,10 @@ namespace ProjectSally.Controls
                 return;
 
             Point mpos = e.GetPosition(Canvas);
-            // Subtracting the margin gives the start corner of the zoom box and the reference
-            // point for drag movement.
-            _diffX = mpos.X - Margin.Left;
-            _diffY = mpos.Y - Margin.Top;
+            // The press position on the canvas is the start corner of the zoom box and the
+            // reference point for drag movement.
+            _diffX = mpos.X;
+            _diffY = mpos.Y;
 
             if (zoom.IsChecked.GetValueOrDefault())
             {

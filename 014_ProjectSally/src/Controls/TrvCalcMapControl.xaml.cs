@@ -334,8 +334,8 @@ namespace ProjectSally.Controls
 
             // The press position is kept as the anchor. The zoom box grows from it, and a drag
             // measures each step from it.
-            _diffX = pos.X - this.Margin.Left;
-            _diffY = pos.Y - this.Margin.Top;
+            _diffX = pos.X;
+            _diffY = pos.Y;
 
             if (zoom.IsChecked.GetValueOrDefault())
             {

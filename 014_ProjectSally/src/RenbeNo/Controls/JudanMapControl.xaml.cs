@@ -334,10 +334,10 @@ namespace ProjectSally.Controls
             if (!EnableControl) return;
 
             Point curentPoint = e.GetPosition(Canvas);
-            // This is the press position less the control's own Margin. It is the anchor both for
+            // This is the press position on the canvas. It is the anchor both for
             // a drag and for the corners of the zoom rectangle.
-            _diffX = curentPoint.X - Margin.Left;
-            _diffY = curentPoint.Y - Margin.Top;
+            _diffX = curentPoint.X;
+            _diffY = curentPoint.Y;
 
             if (zoom.IsChecked == true)
             {
@@ -749,10 +749,10 @@ namespace ProjectSally.Controls
                 Canvas.SetTop(_zoomRect1, t1 - _zoomRect1.Height * 0.1 / 2);
                 Canvas.SetLeft(_zoomRect2, l1 - _zoomRect2.Width * 0.1 / 2);
                 Canvas.SetTop(_zoomRect2, t1 - _zoomRect2.Height * 0.1 / 2);
-                _zoomRect1.Width = _zoomRect1.Width + _zoomRect1.Width * 0.1 / 2;
-                _zoomRect1.Height = _zoomRect1.Height + _zoomRect1.Height * 0.1 / 2;
-                _zoomRect2.Width = _zoomRect2.Width + _zoomRect2.Width * 0.1 / 2;
-                _zoomRect2.Height = _zoomRect2.Height + _zoomRect2.Height * 0.1 / 2;
+                _zoomRect1.Width = _zoomRect1.Width + _zoomRect1.Width * 0.1;
+                _zoomRect1.Height = _zoomRect1.Height + _zoomRect1.Height * 0.1;
+                _zoomRect2.Width = _zoomRect2.Width + _zoomRect2.Width * 0.1;
+                _zoomRect2.Height = _zoomRect2.Height + _zoomRect2.Height * 0.1;
 
                 Zoom(ZoomMode.In, new Point(ActualWidth / 2, ActualHeight / 2), 0.1);
             }
