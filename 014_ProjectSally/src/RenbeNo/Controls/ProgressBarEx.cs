@@ -142,35 +142,35 @@ namespace ProjectSally.Controls
         }
 
         /// <summary>
-        /// Block k is lit when Value is at least k twentieths of (Maximum - Minimum). With Minimum
+        /// Block k is lit when Value - Minimum is at least k twentieths of (Maximum - Minimum). With Minimum
         /// 0, Maximum 100 and Value 75, the step is 5, so blocks 1 to 15 are lit (15 * 5 = 75 &lt;=
         /// 75) and block 16 needs 80.
         /// </summary>
         private void ProgressBarEx_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            // Each threshold is measured from zero, not from Minimum, because only the width of
-            // the range is used.
-            Block1Visible = (this.Maximum - this.Minimum) / 20 * 1.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block2Visible = (this.Maximum - this.Minimum) / 20 * 2.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block3Visible = (this.Maximum - this.Minimum) / 20 * 3.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block4Visible = (this.Maximum - this.Minimum) / 20 * 4.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block5Visible = (this.Maximum - this.Minimum) / 20 * 5.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block6Visible = (this.Maximum - this.Minimum) / 20 * 6.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block7Visible = (this.Maximum - this.Minimum) / 20 * 7.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block8Visible = (this.Maximum - this.Minimum) / 20 * 8.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block9Visible = (this.Maximum - this.Minimum) / 20 * 9.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block10Visible = (this.Maximum - this.Minimum) / 20 * 10.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block11Visible = (this.Maximum - this.Minimum) / 20 * 11.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block12Visible = (this.Maximum - this.Minimum) / 20 * 12.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block13Visible = (this.Maximum - this.Minimum) / 20 * 13.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block14Visible = (this.Maximum - this.Minimum) / 20 * 14.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block15Visible = (this.Maximum - this.Minimum) / 20 * 15.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block16Visible = (this.Maximum - this.Minimum) / 20 * 16.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block17Visible = (this.Maximum - this.Minimum) / 20 * 17.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block18Visible = (this.Maximum - this.Minimum) / 20 * 18.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            Block19Visible = (this.Maximum - this.Minimum) / 20 * 19.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
-            // Block 20 lights only when Value reaches the full width (Maximum - Minimum).
-            Block20Visible = (this.Maximum - this.Minimum) / 20 * 20.0d <= this.Value ? Visibility.Visible : Visibility.Hidden;
+            // Each threshold is measured from Minimum, so only the distance of Value above
+            // Minimum is compared with the width of the range.
+            Block1Visible = (this.Maximum - this.Minimum) / 20 * 1.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block2Visible = (this.Maximum - this.Minimum) / 20 * 2.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block3Visible = (this.Maximum - this.Minimum) / 20 * 3.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block4Visible = (this.Maximum - this.Minimum) / 20 * 4.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block5Visible = (this.Maximum - this.Minimum) / 20 * 5.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block6Visible = (this.Maximum - this.Minimum) / 20 * 6.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block7Visible = (this.Maximum - this.Minimum) / 20 * 7.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block8Visible = (this.Maximum - this.Minimum) / 20 * 8.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block9Visible = (this.Maximum - this.Minimum) / 20 * 9.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block10Visible = (this.Maximum - this.Minimum) / 20 * 10.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block11Visible = (this.Maximum - this.Minimum) / 20 * 11.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block12Visible = (this.Maximum - this.Minimum) / 20 * 12.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block13Visible = (this.Maximum - this.Minimum) / 20 * 13.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block14Visible = (this.Maximum - this.Minimum) / 20 * 14.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block15Visible = (this.Maximum - this.Minimum) / 20 * 15.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block16Visible = (this.Maximum - this.Minimum) / 20 * 16.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block17Visible = (this.Maximum - this.Minimum) / 20 * 17.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block18Visible = (this.Maximum - this.Minimum) / 20 * 18.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            Block19Visible = (this.Maximum - this.Minimum) / 20 * 19.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
+            // Block 20 lights only when Value reaches Maximum.
+            Block20Visible = (this.Maximum - this.Minimum) / 20 * 20.0d <= this.Value - this.Minimum ? Visibility.Visible : Visibility.Hidden;
             // The thresholds rise with k, so the lit blocks always form an unbroken run from block
             // 1. If block 1 is unlit, none is.
             if (Block1Visible == Visibility.Hidden)
