@@ -145,8 +145,8 @@ namespace ProjectSally.Controls
         {
             string value = new TextRange(richTextBox.Document.ContentStart, richTextBox.Document.ContentEnd).Text.Replace(Environment.NewLine, "");
             // With MaxLength 5 and "abcdefg" the document becomes "abcde". At exactly MaxLength
-            // the text is rebuilt unchanged.
-            if (value.Length >= MaxLength)
+            // the text is left as it is.
+            if (value.Length > MaxLength)
             {
                 richTextBox.Document.Blocks.Clear();
                 richTextBox.Document.Blocks.Add(new Paragraph(new Run(value.Substring(0, MaxLength))) { TextAlignment = TextAlignment });
@@ -172,7 +172,7 @@ namespace ProjectSally.Controls
 
         private void InternalUpdateBackground()
         {
-            var brush = Brushes.White;
+            Brush brush = Brushes.White;
             // Priority: disabled grey over read-only brush over the required-field yellow over
             // white.
             if (IsNecessary)
@@ -181,7 +181,7 @@ namespace ProjectSally.Controls
             if (IsEnabled)
             {
                 if (IsReadOnly)
-                    brush = (SolidColorBrush)ReadOnlyBackground;
+                    brush = ReadOnlyBackground;
             }
             else
             {
