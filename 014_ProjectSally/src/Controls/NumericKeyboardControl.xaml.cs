@@ -299,6 +299,8 @@ namespace ProjectSally.Controls
         private void Storyboard_Completed(object sender, System.EventArgs e)
         {
             this.IsOpen = false;
+            if (_parentPopup != null)
+                _parentPopup.Child = null;
             _parentPopup = null;
         }
 

@@ -419,6 +419,8 @@ namespace ProjectSally.Controls
         {
             IsOpen = false;
 
+            if (_parentPopup != null)
+                _parentPopup.Child = null;
             _parentPopup = null;
         }
 
