@@ -217,11 +217,10 @@ public class ScanModelWithViewHandler : MaterialGeometryModel3D
                 Distance = (rayWS.Position.ToPoint3D() - ModelMatrix.ToMatrix3D().Transform(pr.Point3D)).Length,
                 IsValid = true
             });
-            // hits[0] is read even though hits may have held results before this add. That earlier
-            // result may not be this pick.
-            HitX = hits[0].PointHit.X;
-            HitY = hits[0].PointHit.Y;
-            HitZ = hits[0].PointHit.Z;
+            // The hit just added is the last entry; hits may already hold results of other models.
+            HitX = hits[hits.Count - 1].PointHit.X;
+            HitY = hits[hits.Count - 1].PointHit.Y;
+            HitZ = hits[hits.Count - 1].PointHit.Z;
             _hit = true;
 
             return true;
@@ -273,7 +272,7 @@ public class ScanModelWithViewHandler : MaterialGeometryModel3D
         _height = (int)SdeViewHandler.Height;
 
         // 如果 Scan Image 大小改變，則創建一個新的 GeometryModel3D
-        if (Geometry is ScanGeometry scan && _width != scan.Width && _height != scan.Height)
+        if (Geometry is ScanGeometry scan && (_width != scan.Width || _height != scan.Height))
         {
             var newGeometry = new ScanGeometry(_width, _height);
             newGeometry.Center = (Geometry as ScanGeometry).Center;
@@ -634,7 +633,7 @@ public class ScanModelWithViewHandler : MaterialGeometryModel3D
 
         // Neither texture is mapped when there is no colour buffer or its size does not match the
         // current view. The retry loop can leave a buffer with a null colour buffer here.
-        if (sdeViewBuffer.ColorBuffer == null || sdeViewBuffer.ColorBuffer.Length != _width * _height)
+        if (sdeViewBuffer == null || sdeViewBuffer.ColorBuffer == null || sdeViewBuffer.ColorBuffer.Length != _width * _height)
         {
             return;
         }
@@ -732,10 +731,12 @@ public class ScanModelWithViewHandler : MaterialGeometryModel3D
 
     private void SdeViewHandler_ViewResized(object sender, EventArgs e)
     {
-        // A non-positive view size detaches the model, but the buffers are still rebuilt
-        // afterwards.
+        // A non-positive view size detaches the model, and the buffers are not rebuilt.
         if (SdeViewHandler.Width <= 0 || SdeViewHandler.Height <= 0)
+        {
             Detach();
+            return;
+        }
 
         OnCreateGeometryBuffers();
         OnCreateScanBuffers();
