@@ -109,6 +109,7 @@ namespace ProjectSally.Model
             set
             {
                 Set(ref _is3DStakeout, value);
+                RaisePropertyChanged(nameof(RelativeHeight));
 
                 // 2Dが選択された場合は器械高と対空高を0にする
                 if (!_is3DStakeout)
