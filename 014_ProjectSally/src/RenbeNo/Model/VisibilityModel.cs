@@ -50,12 +50,16 @@ namespace ProjectSally.Model
             get => _scanProgramVisible;
             set
             {
+                var wasScan = _scanProgramVisible;
                 _totalStationProgramVisible = false;
                 _scanProgramVisible = value;
                 ProgramManageVisible = false;
 
                 // 鉛直角は仰角表示に固定する
-                TempVO = AngUtil.VerticalOffset;
+                if (!wasScan)
+                {
+                    TempVO = AngUtil.VerticalOffset;
+                }
                 AngUtil.VerticalOffset = VerticalOffset.H0;
 
                 //すでに切り替わってるならメッセージを出さない。
