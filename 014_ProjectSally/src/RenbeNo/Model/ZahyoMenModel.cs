@@ -122,12 +122,13 @@ namespace ProjectSally.Model
             try
             {
                 // All existing rows for the part are deleted and then written again with Order
-                // values 1, 2, 3 and so on. The finally block commits even when an exception is
-                // thrown.
+                // values 1, 2, 3 and so on. The finally block commits only when every row was
+                // written, and rolls back otherwise.
                 Database.BeginTransaction();
                 // 材料・天弓が紐づくデータを削除します
                 var delList = Database.Select<DbZahyoMenData>(WhereSelector.Gen("PartId", _partNo, Comparison.Equal));
-                Database.Delete(delList);
+                if (!Database.Delete(delList))
+                    return result;
                 // 対象データをデータベースに書き込みます。
                 int ord = 1;
                 foreach (var tenNo in _znoList)
@@ -137,14 +138,22 @@ namespace ProjectSally.Model
                     insData.Order = ord++;
                     insData.TenNo = tenNo;
 
-                    Database.Insert(insData);
+                    if (!Database.Insert(insData))
+                        return result;
                 }
                 _modified = false;
                 result = true;
             }
             finally
             {
-                Database.Commit();
+                if (result)
+                {
+                    Database.Commit();
+                }
+                else
+                {
+                    Database.Rollback();
+                }
             }
 
             return result;
