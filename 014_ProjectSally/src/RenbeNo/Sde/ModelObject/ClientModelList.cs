@@ -67,14 +67,24 @@ namespace ProjectSally.Sde.ModelObject
         }
 
         /// <summary>
-        /// TryTake overwrites model with whichever item it takes, so that item, not the one passed
-        /// in, leaves both collections.
+        /// Takes every item out of the bag and puts back all but the first one equal to model, so
+        /// the model passed in leaves both collections.
         /// </summary>
         public void Remove(Model model)
         {
             _mutexListAccess.WaitOne();
 
-            TryTake(out model);
+            var kept = new List<Model>();
+            bool removed = false;
+            while (TryTake(out Model taken))
+            {
+                if (!removed && Equals(taken, model))
+                    removed = true;
+                else
+                    kept.Add(taken);
+            }
+            foreach (var k in kept)
+                base.Add(k);
             _sdeList.Remove(model);
 
             _mutexListAccess.ReleaseMutex();
