@@ -271,8 +271,8 @@ namespace ProjectSally.Sde
         }
 
         /// <summary>
-        /// Accepts several paths joined by ";", as FinishScan returns them. It returns after the
-        /// first path that matches, so later paths are left in place.
+        /// Accepts several paths joined by ";", as FinishScan returns them. Every path that
+        /// matches is removed.
         /// </summary>
         public static bool DeleteScan(string fileName)
         {
@@ -284,6 +284,7 @@ namespace ProjectSally.Sde
                 }
 
                 string[] files = fileName.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                bool deleted = false;
 
                 foreach (string file in files)
                 {
@@ -294,9 +295,11 @@ namespace ProjectSally.Sde
                         Logger.Trace("Sde: Delete scan. [" + Scan.FilePath + "]");
                         Database.RemoveId(Scan);
                         _database.Save();
-                        return true;
+                        deleted = true;
                     }
                 }
+
+                return deleted;
             }
             catch (Exception ex)
             {
