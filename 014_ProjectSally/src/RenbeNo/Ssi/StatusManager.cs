@@ -127,6 +127,7 @@ namespace ProjectSally.Ssi
                     // 註冊事件處理
                     SensorManager.CountUp("CurrentPowerSourceChanged");
                     _ssiPower.CurrentPowerSourceChanged += OnCurrentPowerSourceChanged;
+                    return true;
                 }
             }
             catch (Exception ex)
@@ -148,7 +149,7 @@ namespace ProjectSally.Ssi
         /// </summary>
         private static bool StopLoggingSensorPowerSource(bool isDispose)
         {
-            if (!Initialize()) return false;
+            if (_ssiPower == null && !Initialize()) return false;
             try
             {
                 if (_ssiPower != null)
