@@ -12,6 +12,7 @@ namespace ProjectSally.Ssi
         /// </summary>
         private static ISsiTracking _ssiTracking = null;
         private static bool _isInitialized = false;                                            // 클래스 초기화 여부 [20200123: 완료]
+        private static bool _isSubscribed = false;
         public static bool IsTracking { get; private set; } = false;                           // 트래킹 시작 여부 [20200123: 완료]
 
         public static bool Initialize()
@@ -53,16 +54,20 @@ namespace ProjectSally.Ssi
 
                         try
                         {
-                            // The counters go up before the handlers are attached, and every stop
-                            // path counts them down again, so each start is matched by exactly one
-                            // CountDown pair.
-                            SensorManager.CountUp("TrackingStateChanged");
-                            SensorManager.CountUp("NewTrackingObservations");
+                            if (!_isSubscribed)
+                            {
+                                // The counters go up before the handlers are attached, and every stop
+                                // path counts them down again, so each subscription is matched by exactly one
+                                // CountDown pair.
+                                SensorManager.CountUp("TrackingStateChanged");
+                                SensorManager.CountUp("NewTrackingObservations");
 
-                            // Handlers are attached before StartTracking so the first state change
-                            // and observation from the device are not missed.
-                            _ssiTracking.TrackingStateChanged += OnTrackingStateChanged;
-                            _ssiTracking.NewTrackingObservations += OnNewTrackingObservations;
+                                // Handlers are attached before StartTracking so the first state change
+                                // and observation from the device are not missed.
+                                _ssiTracking.TrackingStateChanged += OnTrackingStateChanged;
+                                _ssiTracking.NewTrackingObservations += OnNewTrackingObservations;
+                                _isSubscribed = true;
+                            }
                             Melvovex.Logger.Info(string.Format("StartTracking() : TrackingMode=[{0}]", mode));
                             _ssiTracking.StartTracking(mode);
                         } 
@@ -72,6 +77,7 @@ namespace ProjectSally.Ssi
 
                             // On failure the counters and handlers are rolled back so a later
                             // start begins from a clean subscription state.
+                            _isSubscribed = false;
                             SensorManager.CountDown("TrackingStateChanged");
                             SensorManager.CountDown("NewTrackingObservations");
 
@@ -135,6 +141,7 @@ namespace ProjectSally.Ssi
 
                                 _ssiTracking.TrackingStateChanged -= OnTrackingStateChanged;
                                 _ssiTracking.NewTrackingObservations -= OnNewTrackingObservations;
+                                _isSubscribed = false;
                             }
 
                             // Only cleared after the handlers are detached, since the detach needs
@@ -188,6 +195,7 @@ namespace ProjectSally.Ssi
 
                                     _ssiTracking.TrackingStateChanged -= OnTrackingStateChanged;
                                     _ssiTracking.NewTrackingObservations -= OnNewTrackingObservations;
+                                    _isSubscribed = false;
                                 }
                             }
                         }, false, true);
