@@ -86,6 +86,16 @@ namespace Tests.ScreensSurveys
         }
 
         [Fact]
+        public void Cross_section_survey_opens_with_the_stored_auto_naming_choice()
+        {
+            var reg = ProjectManager.GetContainer<RegOdan>();
+            reg.AutoFlg = true;
+            ProjectManager.SetContainer(reg, false);
+            _pages = new ProgramFrame(Make("OdanSurveySagyoViewModel"));
+            Assert.True(GuiderHost.WaitUntil(() => _pages.Shown != null && Get<bool>(_pages.Shown, "MakeSnm")));
+        }
+
+        [Fact]
         public void Longitudinal_survey_records_a_point_and_the_end_benchmark_and_works_out_heights_and_closure()
         {
             _pages = new ProgramFrame(new JudanSurveySelectViewModel(), new JudanSurveySetteiViewModel(), new JudanSurveyOufukuViewModel(),

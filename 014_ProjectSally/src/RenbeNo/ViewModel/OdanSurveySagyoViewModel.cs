@@ -39,8 +39,8 @@ namespace ProjectSally.ViewModel
       get { return _makeSnm; }
       set
       {
-        // The auto-naming choice is written to the registry on every change, including the false
-        // set in the constructor. SetData later replaces it with the stored value.
+        // The auto-naming choice is written to the registry on every change made through this
+        // property. SetData later replaces it with the stored value.
         Set(ref _makeSnm, value);
         // レジストリに保存
         var reg = ProjectManager.GetContainer<RegOdan>();
@@ -62,7 +62,7 @@ namespace ProjectSally.ViewModel
 
       Tuika = 0;
       Snm = string.Empty;
-      MakeSnm = false;
+      _makeSnm = false;
     }
 
     /// <summary>
