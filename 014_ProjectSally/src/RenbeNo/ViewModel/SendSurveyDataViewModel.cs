@@ -561,6 +561,8 @@ namespace ProjectSally.ViewModel
                     // kind of data is being written.
                     BaseViewModel.Progress.Show(SelectData.Text + Resources.Data + Resources.Sending, null, false, false);
                     var pgType = GetSelectedProgramType();
+                    try
+                    {
                     switch (SelectData.Type)
                     {
                         case DataType.PlaneSurvey:
@@ -642,9 +644,15 @@ namespace ProjectSally.ViewModel
                             }
                             break;
                     }
+                    }
+                    catch (Exception ex)
+                    {
+                        BaseViewModel.Progress.Hide();
+                        _ = await App.Error(Resources.SaveFile, ex.Message, IconType.Error, true);
+                        return;
+                    }
                     // Hide and the final message are reached only if the export completes; if an
-                    // export throws, this async void handler propagates the exception and the
-                    // progress display stays open.
+                    // export throws, the progress display is hidden and the error is shown instead.
                     BaseViewModel.Progress.Hide();
                     _ = await App.Information(Resources.EndSend, Resources.AlertFinishSendData, IconType.Information, true);
                     // After a successful send the whole program ends instead of going back to page
