@@ -86,9 +86,9 @@ namespace ProjectSally.Ssi
         /// </summary>
         static void StopIdleAnglesStream(bool isDispose)
         {
-            // Initialize can subscribe again if the interface was already cleared. So a dispose
-            // while still connected may attach and then detach the handler in the same call.
-            if (!Initialize())
+            // Dispose does not call Initialize, so it only detaches a handler that is already
+            // attached, even after the connection has been lost.
+            if (!isDispose && !Initialize())
                 return;
 
             if (isDispose && _ssiIdleAngles != null)
@@ -128,6 +128,8 @@ namespace ProjectSally.Ssi
             catch (Exception exp)
             {
                 SensorManager.ErrorExt(exp);
+                if (isDispose)
+                    _ssiIdleAngles = null;
             }
         }
 
