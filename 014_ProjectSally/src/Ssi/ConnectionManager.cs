@@ -475,6 +475,13 @@ namespace ProjectSally.Ssi
             finally
             {
                 // The worker is released on every outcome, and before any retry is queued.
+                var forceCancelTimer = _forceCancelTimer;
+                _forceCancelTimer = null;
+                if (forceCancelTimer != null)
+                {
+                    forceCancelTimer.Stop();
+                    forceCancelTimer.Tick -= ForceCancelTimer_Tick;
+                }
                 SensorManager.CompleteWorker();
             }
 
