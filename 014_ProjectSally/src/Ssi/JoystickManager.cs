@@ -132,7 +132,7 @@ namespace ProjectSally.Ssi
                     if (_joystick == null || _joystick.TurningState == TurningState.RotationFinished)
                         return;
 
-                    while (_joystick != null && _joystick.TurningState != TurningState.RotationInProgress)
+                    while (_joystick != null && _joystick.TurningState != TurningState.RotationInProgress && _joystick.TurningState != TurningState.RotationFinished)
                         await System.Threading.Tasks.Task.Delay(1);
 
                     try
@@ -180,7 +180,9 @@ namespace ProjectSally.Ssi
             if (e.TurningState == TurningState.RotationFinished)
             {
                 SensorManager.CountDown(nameof(ISsiJoystick.TurningStateChanged));
-                _joystick.TurningStateChanged -= OnTurningStateChanged;
+                var joystick = _joystick ?? sender as ISsiJoystick;
+                if (joystick != null)
+                    joystick.TurningStateChanged -= OnTurningStateChanged;
             }
         }
     }
