@@ -78,9 +78,10 @@ namespace ProjectSally.Ssi
                         }
                         catch (Exception exp)
                         {
-                            // If setup fails before the asynchronous call starts, this path does
-                            // not call CompleteWorker itself.
+                            // If setup fails before the asynchronous call starts, this path
+                            // calls CompleteWorker itself.
                             SensorManager.ErrorExt(exp, "BeginSetStatusLightConfiguration()");
+                            SensorManager.CompleteWorker();
                         }
                     }, true);
                     return true;
@@ -137,6 +138,7 @@ namespace ProjectSally.Ssi
                         catch (Exception exp)
                         {
                             SensorManager.ErrorExt(exp, "BeginSetStatusLightConfiguration()");
+                            SensorManager.CompleteWorker();
                         }
                     }, true);
                     return true;
@@ -194,6 +196,7 @@ namespace ProjectSally.Ssi
                         catch (Exception exp)
                         {
                             SensorManager.ErrorExt(exp, "BeginSetStatusLightConfiguration()");
+                            SensorManager.CompleteWorker();
                         }
                     }, true);
                     return true;
