@@ -105,6 +105,17 @@ namespace Tests.GuiderDriver
         }
 
         [Fact]
+        public void A_measurement_the_busy_instrument_refuses_frees_the_queue()
+        {
+            // The instrument is still taking a shot of its own, so it refuses the manager's start.
+            var measurement = SensorManager.GetInterface<ISsiMeasurement>();
+            measurement.BeginMeasure(new MeasurementSettings(MeasurementType.Slope, null), null);
+            Assert.True(MeasurementManager.StartMeasurement());
+            Assert.True(GuiderHost.WaitUntil(() => SensorManager.IsQueueEmpty));
+            Assert.True(MeasurementManager.StartMeasurement());
+        }
+
+        [Fact]
         public void Turn_to_moves_the_instrument_to_the_angles()
         {
             GuiderHost.TurnTo(2.0, 1.4);

@@ -112,6 +112,14 @@ namespace ProjectSally.Ssi
                         catch (Exception e)
                         {
                             SensorManager.ErrorExt(e, "BeginMeasure()");
+
+                            // OnMeasureCompleted will not run, so release what it would release.
+                            SensorManager.CompleteWorker();
+
+                            _lastQueueId = string.Empty;
+
+                            _measurementCancelTimer.Stop();
+                            _measurementCancelTimer.Tick -= OnMeasurementCancelTimerTick;
                         }
                     }, true, false);
                     return true;
