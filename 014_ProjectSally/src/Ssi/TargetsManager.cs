@@ -71,6 +71,11 @@ namespace ProjectSally.Ssi
                 // The TargetChanged subscription is counted through SensorManager.CountUp before
                 // it is attached, and Dispose undoes both, so each += must stay paired with one
                 // CountDown and one -=.
+                if (_ssiTargets != null)
+                {
+                    SensorManager.CountDown("TargetChanged");
+                    _ssiTargets.TargetChanged -= OnTargetChanged;
+                }
                 _ssiTargets = SensorManager.GetInterface<ISsiTargets>();
                 if (_ssiTargets != null)
                 {
@@ -375,6 +380,7 @@ namespace ProjectSally.Ssi
                             _ssiSearch.SearchStateChanged -= OnSearchStateChanged;
                             App.SendToolsEvent(MessageCode.WARNING_TARGET_SEACH_FAILED);
                             SensorManager.ErrorExt(ex, "BeginSearch()");
+                            SensorManager.CompleteWorker();
                         }
                     }, sync: true, add:false);
                     return true;
@@ -435,6 +441,7 @@ namespace ProjectSally.Ssi
             {
                 SensorManager.CountDown("TargetChanged");
                 _ssiTargets.TargetChanged -= OnTargetChanged;
+                _ssiTargets = null;
             }
             if (_ssiSearch != null)
             {
