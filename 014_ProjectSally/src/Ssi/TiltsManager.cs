@@ -156,9 +156,6 @@ namespace ProjectSally.Ssi
         public static bool StopStreaming() => StopStreaming(false);
         private static bool StopStreaming(bool isDispose)
         {
-            if (!SensorManager.IsValidSensor || !ConnectionManager.IsConnected)
-                return false;
-
             // Handlers are detached only on dispose and before any queued stop, so no tilt events
             // arrive after Dispose even while the stop is still pending.
             if (isDispose && _ssiTilt != null)
@@ -167,6 +164,12 @@ namespace ProjectSally.Ssi
                 SensorManager.CountDown("TiltChanged");
                 _ssiTilt.TiltChanged -= OnTiltChanged;
                 _ssiTilt.TiltStateChanged -= OnTiltStateChanged;
+            }
+            if (!SensorManager.IsValidSensor || !ConnectionManager.IsConnected)
+            {
+                if (isDispose)
+                    _ssiTilt = null;
+                return false;
             }
             try
             {
