@@ -402,6 +402,8 @@ namespace ProjectSally.Ssi
                                 catch (Exception exp)
                                 {
                                     SensorManager.ErrorExt(exp, $"BeginChangeVideo()");
+                                    SensorManager.CompleteWorker();
+                                    changedCallback?.Invoke(false);
                                 }
                             }
                             else if (_featureVideo.VideoStreamingState == StreamingState.Stopped)
@@ -414,6 +416,8 @@ namespace ProjectSally.Ssi
                                 catch (Exception exp)
                                 {
                                     SensorManager.ErrorExt(exp, $"BeginStartVideo()");
+                                    SensorManager.CompleteWorker();
+                                    changedCallback?.Invoke(false);
                                 }
                             }
                             else
@@ -559,6 +563,7 @@ namespace ProjectSally.Ssi
                                 _featurePanorama.PanoramaStatusUpdate -= OnPanoramaStatusChanged;
 
                                 SensorManager.ErrorExt(exp, $"BeginStartPanorama()");
+                                SensorManager.CompleteWorker();
                             }
                         },true, false);
                         return true;
@@ -990,9 +995,19 @@ namespace ProjectSally.Ssi
                     }
                     await Task.Delay(10);
 
-                    Logger.Info($"BeginStartVideo() : Retry");
-                    _featureVideo.BeginStartVideo(_startVideoParameters, OnBeginStartVideoCompleted, callback);
-                    _retryCount++;
+                    try
+                    {
+                        Logger.Info($"BeginStartVideo() : Retry");
+                        _featureVideo.BeginStartVideo(_startVideoParameters, OnBeginStartVideoCompleted, callback);
+                        _retryCount++;
+                    }
+                    catch (Exception retryExp)
+                    {
+                        SensorManager.ErrorExt(retryExp, $"BeginStartVideo()");
+                        SensorManager.CompleteWorker();
+                        _retryCount = 0;
+                        callback?.Invoke(false);
+                    }
                 }
             }
 
