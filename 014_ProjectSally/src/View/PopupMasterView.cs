@@ -291,7 +291,7 @@ namespace ProjectSally.View
             var view = d as PopupMasterView;
             if (view != null)
             {
-                view._title.Text = e.NewValue.ToString();
+                view._title.Text = e.NewValue?.ToString();
             }
         }
 
