@@ -35,18 +35,18 @@ namespace ProjectSally.View
         {
             // Returns at once if an overlay is already held, so nested calls do not open a second
             // one.
-            if (!_mutex.WaitOne(0)) return;
+            if (_window != null || !_mutex.WaitOne(0)) return;
 
-            _window = new ProgressRingView();
+            var window = _window = new ProgressRingView();
             if (owner != null)
             {
                 _window.Owner = owner;
                 // ShowDialog is queued on the dispatcher so this method returns without blocking.
-                owner.Dispatcher.InvokeAsync(() => _window.ShowDialog());
+                owner.Dispatcher.InvokeAsync(() => { if (_window == window) window.ShowDialog(); });
             }
             else
             {
-                Application.Current.Dispatcher.InvokeAsync(() => _window.ShowDialog());
+                Application.Current.Dispatcher.InvokeAsync(() => { if (_window == window) window.ShowDialog(); });
             }
         }
 
