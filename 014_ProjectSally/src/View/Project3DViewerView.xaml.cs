@@ -960,6 +960,7 @@ namespace ProjectSally.View
             // transformed to view space.
             var boundingBox = item.StationIncludedBoundingBoxes[0];
             Point3D initialLocation = item.StationItem != null ? item.StationItem.StationPosition : boundingBox.Location;
+            Point3D displayLocation = initialLocation;
             TransformToScanSpace(ref initialLocation);
 
             Point3D target = boundingBox.Location + new Vector3D(boundingBox.SizeX / 2, boundingBox.SizeY / 2, boundingBox.SizeZ / 2);
@@ -998,11 +999,11 @@ namespace ProjectSally.View
                 animationTime);
             ScanNameTextBlock.Text = item.ScanIndex;
             StationNameTextBlock.Text = "【器械点】" + item.StationName;
-            // Shown in survey axes: X is the station Y, Y is the station X. StationItem is read
-            // here without the null check used above.
-            XCoordTextBlock.Text = string.Format("X：{0:F3} m", item.StationItem.StationPosition.Y);
-            YCoordTextBlock.Text = string.Format("Y：{0:F3} m", item.StationItem.StationPosition.X);
-            ZCoordTextBlock.Text = string.Format("Z：{0:F3} m", item.StationItem.StationPosition.Z);
+            // Shown in survey axes: X is the station Y, Y is the station X. The same location
+            // chosen above is used, including its fallback when StationItem is null.
+            XCoordTextBlock.Text = string.Format("X：{0:F3} m", displayLocation.Y);
+            YCoordTextBlock.Text = string.Format("Y：{0:F3} m", displayLocation.X);
+            ZCoordTextBlock.Text = string.Format("Z：{0:F3} m", displayLocation.Z);
             StationControlGrid.Visibility = Visibility.Visible;
             _displayingText = true;
 
@@ -1245,7 +1246,7 @@ namespace ProjectSally.View
             endLoc = new Vector3D(total.SizeX, total.SizeY, total.SizeZ);
 
             var scan = GetScanModelWithViewHandlerFromViewport();
-            if (scan != null)
+            if (scan != null && !total.IsEmpty)
             {
                 // The corner is transformed as a point and the size as a vector. With the scan
                 // matrix this maps (sx, sy, sz) to (sx, sz, -sy), so a size component can come out
@@ -1253,8 +1254,8 @@ namespace ProjectSally.View
                 var mat = scan.ModelMatrix.ToMatrix3D();
                 startLoc = mat.Transform(startLoc);
                 endLoc = mat.Transform(endLoc);
-                // True whenever the scan model exists, even if the extent is empty. The empty case
-                // then falls through to the radius check in ZoomToExtents.
+                // True whenever the scan model exists and the extent is not empty. An empty
+                // extent falls through and returns false.
                 return true;
             }
 
@@ -1308,7 +1309,7 @@ namespace ProjectSally.View
                     var vfov = pcam.FieldOfView / Viewport.ActualWidth * Viewport.ActualHeight;
                     var distv = radius / Math.Tan(0.5 * vfov * Math.PI / 180.0);
                     // Distance required is the max of these..
-                    var dist = Math.Min(disth, distv);
+                    var dist = Math.Max(disth, distv);
 
                     var dir = new Vector3D(0, -1, 0);
                     // Only the direction of this vector matters; it keeps up close to +X (east)
@@ -1508,8 +1509,8 @@ namespace ProjectSally.View
                 var center = startLoc + endLoc * 0.5;
                 // Grid size is the larger of the X and Z spans, with Z as the horizontal
                 // north-south axis in view space.
-                var distX = endLoc.X - startLoc.X;
-                var distZ = endLoc.Z - startLoc.Z;
+                var distX = Math.Abs(endLoc.X);
+                var distZ = Math.Abs(endLoc.Z);
                 _stationModelHandler.AddGridItemModel(center, distX > distZ ? distX : distZ);
             }
         }
