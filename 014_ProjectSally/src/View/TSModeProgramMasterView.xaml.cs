@@ -257,7 +257,7 @@ namespace ProjectSally.View
                     var vm = this.GetPage(_currentPageIndex).DataContext as BaseTSModeProgramViewModel;
                     if (vm != null)
                     {
-                        if (!string.IsNullOrEmpty(vm.ButtonTexts[0]))
+                        if (!string.IsNullOrEmpty(vm.LeftButtonTexts[0]))
                             vm.OnLeftButton0();
                     }
                 }
@@ -310,7 +310,7 @@ namespace ProjectSally.View
                     var vm = this.GetPage(_currentPageIndex).DataContext as BaseTSModeProgramViewModel;
                     if (vm != null)
                     {
-                        if (!string.IsNullOrEmpty(vm.ButtonTexts[0]))
+                        if (!string.IsNullOrEmpty(vm.LeftButtonTexts[1]))
                             vm.OnLeftButton1();
                     }
                 }
@@ -363,7 +363,7 @@ namespace ProjectSally.View
                     var vm = this.GetPage(_currentPageIndex).DataContext as BaseTSModeProgramViewModel;
                     if (vm != null)
                     {
-                        if (!string.IsNullOrEmpty(vm.ButtonTexts[0]))
+                        if (!string.IsNullOrEmpty(vm.LeftButtonTexts[2]))
                             vm.OnLeftButton2();
                     }
                 }
@@ -416,7 +416,7 @@ namespace ProjectSally.View
                     var vm = this.GetPage(_currentPageIndex).DataContext as BaseTSModeProgramViewModel;
                     if (vm != null)
                     {
-                        if (!string.IsNullOrEmpty(vm.ButtonTexts[0]))
+                        if (!string.IsNullOrEmpty(vm.LeftButtonTexts[3]))
                             vm.OnLeftButton3();
                     }
                 }
@@ -468,7 +468,11 @@ namespace ProjectSally.View
                     // first page's view model gets OnShown.
                     var vm = this.GetPage(0).DataContext as BaseTSModeProgramViewModel;
                     if (vm != null)
+                    {
+                        if (vm.EnableLeftButton)
+                            _leftGrid.Visibility = Visibility.Visible;
                         vm.OnShown();
+                    }
                 }
             });
 
