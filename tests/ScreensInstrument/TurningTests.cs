@@ -61,6 +61,24 @@ namespace Tests.ScreensInstrument
         }
 
         [Fact]
+        public void Angle_offset_hold_then_direct_set_keeps_the_held_angle()
+        {
+            var turn = new TurnToolsViewModel();
+            turn.OnShown();
+            turn.HorizontalAngle = 10.3;
+            turn.VerticalAngle = 90;
+            turn.TurnToCommand.Execute(null);
+            AssertAngles(Deg(10.5), Deg(90));
+
+            // Hold puts 10°30' into the entry, which Direct Set reads as degrees, minutes and seconds.
+            var offset = new AngleOffsetViewModel();
+            offset.OnShown();
+            Press(offset.HoldCommand);
+            Press(offset.DirectSetCommand);
+            AssertAngles(Deg(10.5), Deg(90));
+        }
+
+        [Fact]
         public void Joystick_turns_to_angles_moves_until_stopped_and_by_a_pixel()
         {
             var joystick = new JoystickViewModel();

@@ -94,8 +94,8 @@ namespace ProjectSally.ViewModel
 				MeasureData.HoldStart();
 				// Kept in radians so it can be written back unchanged when the hold is released.
 				_tmpHorizontalAngle = MeasureData.HA;
-				// Shown in degrees: for example, π/2 rad × 180/π = 90.
-				HorizontalAngle = _tmpHorizontalAngle * 180d / Math.PI;
+				// Shown in DMS form, the same form that DirectSet reads from the entry field.
+				HorizontalAngle = AngUtil.RadToDms(_tmpHorizontalAngle);
 			}
 			else
 			{
