@@ -217,19 +217,20 @@ namespace ProjectSally.ViewModel
                             // work starts.
                             await Task.Delay(1);
                             string newOutputDir = Path.Combine(outputDir.FullName, dirsItem.Name);
-                            workingSite = new DirectoryInfo(newOutputDir);
-                            if (System.IO.Directory.Exists(workingSite.FullName))
+                            workingSite = null;
+                            if (System.IO.Directory.Exists(newOutputDir))
                             {
                                 // An existing copy at the destination is moved aside to
                                 // "_(Backup)" rather than deleted, so RollBackSite can restore it.
                                 // Any older "_(Backup)" is removed first so the move cannot fail.
-                                if (System.IO.Directory.Exists(workingSite.FullName + "_(Backup)"))
+                                if (System.IO.Directory.Exists(newOutputDir + "_(Backup)"))
                                 {
-                                    System.IO.Directory.Delete(workingSite.FullName + "_(Backup)", recursive: true);
+                                    System.IO.Directory.Delete(newOutputDir + "_(Backup)", recursive: true);
                                 }
-                                System.IO.Directory.Move(workingSite.FullName, workingSite.FullName + "_(Backup)");
-                                tempSite.Add(workingSite.FullName + "_(Backup)");
+                                System.IO.Directory.Move(newOutputDir, newOutputDir + "_(Backup)");
+                                tempSite.Add(newOutputDir + "_(Backup)");
                             }
+                            workingSite = new DirectoryInfo(newOutputDir);
                             // workingSite names the site copy in progress, so a cancel or failure
                             // deletes only that partial folder.
                             await CopySubDirectory(dirsItem.FullName, newOutputDir);
@@ -513,14 +514,14 @@ namespace ProjectSally.ViewModel
             try
             {
 
-                // Errors are ignored, so a failed cleanup never hides the original failure
-                // message.
+                // Errors are not rethrown, so a failed cleanup never hides the original failure
+                // message; the saved copy of this site is then kept out of the rollback.
                 Directory.Delete(workingSite.FullName, true);
 
             }
             catch
             {
-
+                tempSite.Remove(workingSite.FullName + "_(Backup)");
             }
         }
 
