@@ -1330,8 +1330,14 @@ namespace ProjectSally.ViewModel
             // single (UI) thread.
             if (_executing) return;
             _executing = true;
-            await _execute();
-            _executing = false;
+            try
+            {
+                await _execute();
+            }
+            finally
+            {
+                _executing = false;
+            }
         }
 
         public void RaiseCanExecuteChanged()
@@ -1382,8 +1388,14 @@ namespace ProjectSally.ViewModel
             _executing = true;
             // Unlike CanExecute, Execute does not special-case null. For a value-type T, a null
             // parameter throws on the cast.
-            await _execute((T)parameter);
-            _executing = false;
+            try
+            {
+                await _execute((T)parameter);
+            }
+            finally
+            {
+                _executing = false;
+            }
         }
 
         public void RaiseCanExecuteChanged()
