@@ -77,6 +77,7 @@ namespace ProjectSally.ViewModel
         public void SetCalibrationType(CalibrationViewType viewType)
         {
             _currentViewType = viewType;
+            _IsPlummet = false;
             var calibtype = Brimeto.Ssi.Interfaces.Calibration.CalibrationType.None;
             switch (viewType)
             {
@@ -151,6 +152,7 @@ namespace ProjectSally.ViewModel
 
         public void StartCalibration()
         {
+            _IsSucsess = false;
             var parameter = GetParameter().ToArray();
             // Completion arrives on OnCalibrateCompleted; progress and step changes arrive through
             // the handlers added in Init.
