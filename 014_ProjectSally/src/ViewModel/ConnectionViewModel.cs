@@ -145,7 +145,7 @@ namespace ProjectSally.ViewModel
 					EnableCableConnect = ConnectionManager.CheckCableConnect();
 
 					string currentWifi = string.Empty;
-					if (ConnectWifiIndex != -1)
+					if (ConnectWifiIndex != -1 && WifiDeviceList != null && ConnectWifiIndex < WifiDeviceList.Count)
 					{
 						// The selected SSID is saved by name because the list gets rebuilt and its
 						// indices may shift.
@@ -171,6 +171,10 @@ namespace ProjectSally.ViewModel
 						{
 							// Restores the earlier selection by name after the list is rebuilt.
 							ConnectWifiIndex = WifiDeviceList.LastIndexOf(currentWifi);
+						}
+						else
+						{
+							ConnectWifiIndex = -1;
 						}
 					}
 					catch
