@@ -177,6 +177,18 @@ namespace Tests.ScreensStation
         }
 
         [Fact]
+        public void A_stakeout_point_whose_backsight_was_deleted_is_listed_as_lacking_a_coordinate()
+        {
+            var station = GuiderHost.Point(1, 100, 200, 10, "ST");
+            var backsight = GuiderHost.Point(2, 130, 200, 11.5, "BS");
+            var point = GuiderHost.Point(3, 110, 200, 10, "P1");
+            Assert.True(CoordDataModel.Instance().DeleteCoord(backsight));
+            var setup = new DbStakeoutSetup(0, station.Id, backsight.Id, 1.5, true);
+            var row = new DbStakeoutDataProvider(new DbStakeoutData(setup.Id, point.Id, 0), setup);
+            Assert.Equal(ProjectSally.Properties.Resources.NullCoordinate, row.Remarks);
+        }
+
+        [Fact]
         public void The_reference_check_gives_direction_distances_and_slope_between_two_points()
         {
             GuiderHost.Point(1, 100, 200, 10, "A");

@@ -68,9 +68,8 @@ namespace ProjectSally.ViewModel
             DbCoordinateExt bsCoord   = CoordDataModel.Instance().CurrentCoordinates.FirstOrDefault(x => x.Id == ss.BacksightCoordId);
             DbCoordinateExt coord     = CoordDataModel.Instance().CurrentCoordinates.FirstOrDefault(x => x.Id == Data.StakeoutCoordId);
 
-            // Only a missing stakeout point is reported. A missing station or backsight is not
-            // checked here.
-            if (coord == null) return Properties.Resources.NullCoordinate;
+            // A missing stakeout point, station or backsight is reported as a missing coordinate.
+            if (coord == null || insCoord == null || bsCoord == null) return Properties.Resources.NullCoordinate;
 
             double bs; // backsight
             double ss1; // stakeoutを指す
