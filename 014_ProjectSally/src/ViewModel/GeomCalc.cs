@@ -759,7 +759,7 @@ namespace ProjectSally.ViewModel
                             double eay, ebx, eby;
                             eay = 0;
                             ebx = hax;
-                            eby = 0;
+                            eby = 1;
 
                             // A perpendicular of unit length is placed at hax and mapped to world
                             // coordinates, giving the radical line for CrsSub against arc 1.
