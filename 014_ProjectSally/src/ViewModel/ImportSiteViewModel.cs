@@ -301,13 +301,13 @@ namespace ProjectSally.ViewModel
 				foreach (DirectoryInfo subDir in dir.GetDirectories())
 				{
 					string newDestinationDir;
-					// A folder name containing "Files" is renamed to "<destination folder name>
+					// A folder named "<parent name> Files" is renamed to "<destination folder name>
 					// Files" when its parent's name differs from the destination's. This keeps
 					// companion folders matched to a site that was renamed to " (n)".
 					if (subDir.Name.Contains("Files"))
 					{
 						var replaceDirName = subDir.Name.Replace(" Files", "");
-						if (subDir.Parent.Name != newDir.Name)
+						if (subDir.Parent.Name != newDir.Name && replaceDirName == subDir.Parent.Name)
 						{
 							newDestinationDir = Path.Combine(destinationDir, newDir.Name + " Files");
 						}
@@ -325,10 +325,10 @@ namespace ProjectSally.ViewModel
 
 					if (!cancelImport)
 					{
-						// The copied-from source subfolder gets its parent's timestamps. The
-						// destination folder is left untouched.
-						subDir.CreationTime = dir.CreationTime;
-						subDir.LastWriteTime = dir.LastWriteTime;
+						// The copied destination folder gets the source subfolder's timestamps.
+						// The source folder is left untouched.
+						Directory.SetCreationTime(newDestinationDir, subDir.CreationTime);
+						Directory.SetLastWriteTime(newDestinationDir, subDir.LastWriteTime);
 					}
 				}
 			}
