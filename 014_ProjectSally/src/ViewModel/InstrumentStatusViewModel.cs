@@ -537,15 +537,26 @@ namespace ProjectSally.ViewModel
 
                 if (!IsTracking && _isContinuas)
                 {
-                    // Retries until the next distance measurement starts, blocking the caller
-                    // until then. This is what keeps continuous mode running.
-                    while (!MeasurementManager.StartMeasurement(MeasurementType.Distance))
-                    {
-                    }
+                    // Retries until the next distance measurement starts, yielding to the
+                    // application's dispatcher between attempts (results arrive on a pool
+                    // thread). This is what keeps continuous mode running.
+                    StartNextContinuousMeasurement();
                 }
               
             }
 
+        }
+
+        private void StartNextContinuousMeasurement()
+        {
+            if (IsTracking || !_isContinuas)
+            {
+                return;
+            }
+            if (!MeasurementManager.StartMeasurement(MeasurementType.Distance))
+            {
+                App.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(StartNextContinuousMeasurement));
+            }
         }
 
         protected override void FacadeSearchState(SearchState e)
