@@ -344,16 +344,32 @@ namespace ProjectSally.ViewModel
                     // Parts are passed in list order, restricted to the ticked records.
                     var parts = PartRecords.Where(x => x.IsSelected).Select(x => x.Part);
 
-                    switch (SelectJOdanFormat.Format)
+                    System.Exception error = null;
+                    try
                     {
-                        case 0:
-                            await handler.ExportStandard(FilePath, SelectJOdanData.Type, parts);
-                            break;
-                        case 1:
-                            await handler.ExportSIMA(FilePath, SelectJOdanData.Type, parts);
-                            break;
+                        switch (SelectJOdanFormat.Format)
+                        {
+                            case 0:
+                                await handler.ExportStandard(FilePath, SelectJOdanData.Type, parts);
+                                break;
+                            case 1:
+                                await handler.ExportSIMA(FilePath, SelectJOdanData.Type, parts);
+                                break;
+                        }
                     }
-                    Progress.Hide();
+                    catch (System.Exception ex)
+                    {
+                        error = ex;
+                    }
+                    finally
+                    {
+                        Progress.Hide();
+                    }
+                    if (error != null)
+                    {
+                        await App.Error(SelectJOdanData.Text + Properties.Resources.Data + Properties.Resources.Sending, error.Message, IconType.Error, true);
+                        return;
+                    }
 
                     await App.Information(Properties.Resources.EndSend, Properties.Resources.AlertFinishSendData, IconType.Information);
                     // The program ends only after a confirmed export; declining the prompt stays
