@@ -18,6 +18,7 @@ namespace ProjectSally.ViewModel
         private int _stage;
         private EventIdx _event = new EventIdx();
         private CancellationTokenSource _tokenSource;
+        private Task<bool> _calcTask;
 
         public SyncCommand CancelCommand { get; }
 
@@ -65,7 +66,8 @@ namespace ProjectSally.ViewModel
             JudanServiceModel.Jdn_OpnLib(bm.Hoho, bm.Sbm_Name, bm.Sbm_Hyo, bm.Ebm_Name, bm.Ebm_Hyo);
 
             _tokenSource = new CancellationTokenSource();
-            return await CompIngAsync(_tokenSource.Token);
+            _calcTask = CompIngAsync(_tokenSource.Token);
+            return await _calcTask;
         }
 
         private void CalcCancel()
@@ -74,13 +76,14 @@ namespace ProjectSally.ViewModel
         }
 
         /// <summary>
-        /// Cancels the worker first; the computed results are cleared only if the worker got past
-        /// stage 0.
+        /// Cancels the worker first and waits for it to stop; the computed results are cleared only
+        /// if the worker got past stage 0.
         /// </summary>
         public override bool OnClose()
         {
             if (_tokenSource != null)
                 _tokenSource.Cancel();
+            _calcTask?.Wait();
             if (_stage > 0)
             {
                 JudanSyubo.Jdn_InitSyubo();
@@ -98,6 +101,8 @@ namespace ProjectSally.ViewModel
         /// </summary>
         private async Task<bool> CompIngAsync(CancellationToken token)
         {
+            // Not resumed on the UI thread (ConfigureAwait below), so OnClose can wait for this
+            // task there.
             return await Task.Factory.StartNew(() =>
             {
                 while (!token.IsCancellationRequested)
@@ -224,7 +229,7 @@ namespace ProjectSally.ViewModel
                 _tokenSource.Dispose();
                 _tokenSource = null;
                 return ok;
-            });
+            }).ConfigureAwait(false);
         }
     }
 }
