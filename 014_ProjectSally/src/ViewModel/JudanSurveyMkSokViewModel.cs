@@ -278,8 +278,9 @@ namespace ProjectSally.ViewModel
                 {
                     Progress.UpdateProgressValue(e.Percent);
                 };
-                // The token comes from a single source made with the view model; after a cancel it
-                // stays cancelled for later reads.
+                // The token source is renewed after a cancel so that later reads can run.
+                if (_cts.IsCancellationRequested)
+                    _cts = new CancellationTokenSource();
                 bool ret = _simReader.Read(FilePath, _cts.Token);
                 if (ret)
                 {
@@ -336,12 +337,11 @@ namespace ProjectSally.ViewModel
                     await App.Error(Resources.InputError, Resources.AlertInputAddingDistance, IconType.Error);
                     return;
                 }
-                // The new row copies the selected row, not the input fields, and goes in before
-                // it, so the selected index now points at the copy.
-                var baseRow = MkSokGridData[SelectedIndex];
+                // The new row takes the input fields and goes in before the selected row, so the
+                // selected index now points at the new row.
                 var row = new MkSokGridRow();
-                row.Name = baseRow.Name;
-                row.Tuika = baseRow.Tuika;
+                row.Name = Name;
+                row.Tuika = $"{Tuika + JudanSyubo.ZERO:0.0000}";
                 var data = new List<MkSokGridRow>(MkSokGridData);
                 data.Insert(SelectedIndex, row);
                 MkSokGridData = data;
