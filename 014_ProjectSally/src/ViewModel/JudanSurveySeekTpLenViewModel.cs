@@ -122,6 +122,7 @@ namespace ProjectSally.ViewModel
                     await App.Error(Properties.Resources.InputError, Properties.Resources.AlertInputAddingDistance, View.IconType.Error);
                     return false;
                 }
+                tuika = Tui;
             }
             else
             {
