@@ -168,7 +168,10 @@ namespace ProjectSally.ViewModel
                             }
                             break;
                         case 2:
-                            JudanSyubo.Jdn_CalcSyubo(true, true);
+                            // A negative code means the observations could not be reduced, so the
+                            // worker ends as failed.
+                            if (JudanSyubo.Jdn_CalcSyubo(true, true) < 0)
+                                return false;
                             _stage = 3;
                             break;
                         case 3:

@@ -1557,7 +1557,12 @@ namespace ProjectSally.ViewModel
             // The outbound reduction must run before the return reduction. The return's TP start
             // looks up rows in _oList, and its last_hyoko comes from this run.
             JudanServiceModel.Jdn_OpnSokDat(true); // 往路のデータ
-            Jdn_CalcOuro(bm_lst, ref last_hyoko); // 往路集計
+            int ret = Jdn_CalcOuro(bm_lst, ref last_hyoko); // 往路集計
+            if (ret < 0)
+            {
+                if (JudanServiceModel.Jdn_CurOuro() != oldOuro) JudanServiceModel.Jdn_OpnSokDat(oldOuro);
+                return (ret);
+            }
             // Without a known end elevation, the outbound close is its own computed last
             // elevation, so its misclosure becomes zero.
             if (IsNull(_oInf.Hei_Hyo))
@@ -1605,7 +1610,12 @@ namespace ProjectSally.ViewModel
 
             // last_hyoko goes in holding the outbound close and comes back holding the return
             // close.
-            Jdn_CalcFukuro(bm_lst, kui_lst, ref last_hyoko); // 復路集計
+            ret = Jdn_CalcFukuro(bm_lst, kui_lst, ref last_hyoko); // 復路集計
+            if (ret < 0)
+            {
+                if (JudanServiceModel.Jdn_CurOuro() != oldOuro) JudanServiceModel.Jdn_OpnSokDat(oldOuro);
+                return (ret);
+            }
             _initValue(kui_lst);
 
             // 復路情報集計
