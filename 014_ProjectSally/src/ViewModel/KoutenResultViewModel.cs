@@ -293,6 +293,11 @@ namespace ProjectSally.ViewModel
                 });
                 ind++;
             }
+            else
+            {
+                //円の交点が存在しない
+                Pt1 = null;
+            }
             if (2 <= tmp.Cnt)
             {
                 vdata.Add(new KoutenVisualData
@@ -480,6 +485,11 @@ namespace ProjectSally.ViewModel
                     LineIndex = -1      //線は引かない
                 });
                 ind++;
+            }
+            else
+            {
+                //円と直線の交点が存在しない
+                Pt1 = null;
             }
 
             //交点座標２
@@ -991,7 +1001,7 @@ namespace ProjectSally.ViewModel
             }
 
             // Division results are saved from Pt1's number and name as the start, giving one
-            // number and name per point from GetNbunLabel. The result of this save is not checked.
+            // number and name per point from GetNbunLabel. A failed save returns false here.
             if (null != _nbun && 0 < _nbun.Count)
             {
                 if (null != Pt1)
@@ -1005,7 +1015,8 @@ namespace ProjectSally.ViewModel
                     KoutenModel.GetNbunLabel(pno, pname, _nbun.Count, out pnos, out names);
 
                     //分割されたポイントを登録
-                    await _model.PutPnt(pnos, names, _nbun);
+                    var ret = await _model.PutPnt(pnos, names, _nbun);
+                    if (!ret) return false;
                 }
             }
 
