@@ -232,7 +232,7 @@ namespace ProjectSally.ViewModel
             // New records can't be added once the model reports its maximum size.
             if (_model.IsReachedMaxSize()) NewBtnEnable = false;
             // Restores the selection the model remembers; -1 leaves nothing selected.
-            SelectedIdx = _model.SearchIndex;
+            SelectedIdx = listdisp.FindIndex(r => r.Seq == (_model.SearchIndex + 1).ToString());
         }
 
         /// <summary>
