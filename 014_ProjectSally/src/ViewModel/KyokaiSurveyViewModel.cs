@@ -772,7 +772,8 @@ namespace ProjectSally.ViewModel
                     dbKyokaiTapeJoho.BH = ElevB;
                     // Temperature is stored as a whole number; Convert.ToInt32 rounds half to
                     // even, so 20.5 becomes 20 and 21.5 becomes 22.
-                    dbKyokaiTapeJoho.Temp = Convert.ToInt32(Temp);
+                    // An empty temperature is stored as INVALID_TEMPERATURE.
+                    dbKyokaiTapeJoho.Temp = double.IsNaN(Temp) ? KyokaiSurveyDataModel.INVALID_TEMPERATURE : Convert.ToInt32(Temp);
                     dbKyokaiTapeJoho.Hd = Distance;
                     break;
             }
