@@ -473,7 +473,7 @@ namespace ProjectSally.ViewModel
             {
                 // Once the limit DAT_MAX is reached, input stops and the screen moves to the
                 // result view.
-                if (_idx + 1 < D3MenModel.DAT_MAX)
+                if ((isPreviewNext ? _idx + 1 : _model.GetD3Cnt()) < D3MenModel.DAT_MAX)
                 {
                     // Map input passes false, so _idx does not move and the next map triangle is
                     // appended again.
