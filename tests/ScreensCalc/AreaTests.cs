@@ -62,6 +62,23 @@ namespace Tests.ScreensCalc
         }
 
         [Fact]
+        public void A_Heron_part_renamed_and_then_named_back_takes_its_first_name_again()
+        {
+            _pages = new ProgramFrame(new MensekiHeronInpViewModel()) { PartName = "H1" };
+            var input = (MensekiHeronInpViewModel)_pages.Shown;
+            foreach (var (name, no) in new[] { ("H2", 2), ("H1", 3) })
+            {
+                input.PartName = name;
+                input.HenA = 3;
+                input.HenB = 4;
+                input.HenC = 5;
+                _pages.Run(() => input.NextBtnCommand.Execute(null));
+                Assert.True(GuiderHost.WaitUntil(() => input.No == no));
+            }
+            Assert.Equal("H1", Database.SelectFirst<DbPart>(WhereSelector.Gen("Id", _pages.Part.Id)).Name);
+        }
+
+        [Fact]
         public void A_sloping_triangle_gives_its_area_in_space()
         {
             // A (0,0,0), B (4,0,0), C (0,3,4): the sides from A are 4 and 5 m at right angles, 10 square metres

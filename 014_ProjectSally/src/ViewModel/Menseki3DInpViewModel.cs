@@ -431,6 +431,7 @@ namespace ProjectSally.ViewModel
                 {
                     _model.PartName = PartName;
                     base.UpdatePartName(GetPart(), PartName);
+                    _partNameSaved = PartName;
                 }
 
 

@@ -371,6 +371,7 @@ namespace ProjectSally.ViewModel
                     // 図形名称を更新します。
                     _model.PartName = PartName;
                     UpdatePartName(GetPart(), PartName);
+                    _partNameSaved = PartName;
                 }
 
                 return _model.PutHeron(_idx, row);
