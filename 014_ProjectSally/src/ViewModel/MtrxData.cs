@@ -137,10 +137,10 @@ namespace ProjectSally.ViewModel
             // Negating the sine turns the rotation by a into one by -a; the shift is then the old
             // origin rotated back and scaled, negated.
             CSin = -CSin;
-            // The new shift is scaled by the old Scale before Scale is replaced by its reciprocal.
+            // The new shift is divided by the old Scale before Scale is replaced by its reciprocal.
             // A zero scale gives an infinite result.
-            double working1 = -(Xb * CCos - Yb * CSin) * Scale;
-            double working2 = -(Xb * CSin + Yb * CCos) * Scale;
+            double working1 = -(Xb * CCos - Yb * CSin) / Scale;
+            double working2 = -(Xb * CSin + Yb * CCos) / Scale;
             Xb = working1;
             Yb = working2;
             Scale = 1 / Scale;
