@@ -420,6 +420,8 @@ namespace ProjectSally.ViewModel
                             break;
                         }
 
+                        rec.Kyori = x2;
+                        rec.KHyoko = h2;
                         rec.LR = (rec.Kyori >= kX) ? ODN_R : ODN_L;
                         rec.Hyoko = rec.KHyoko;
                         if (_KsnAdd(rec) != 0)
