@@ -236,13 +236,15 @@ namespace ProjectSally.ViewModel
         /// <returns></returns>
         private static int SearchNumEnd(string value)
         {
-            // Counts matching characters anywhere in the string; non-numeric characters are
-            // skipped, not treated as terminators.
+            // Counts leading matching characters; the first non-numeric character ends the
+            // count.
             int pos_end = 0;
             foreach (char ch in value)
             {
                 if (ch == '-' || (ch >= '0' && ch <= '9'))
                     pos_end++;
+                else
+                    break;
             }
             return pos_end;
         }
@@ -326,7 +328,7 @@ namespace ProjectSally.ViewModel
             kigou = _Memo[nm].Str;
             if ((_Memo[nm].Inp & MemoRec.INP_S) != 0)
             {
-                char ch = memo.ToCharArray()[kpos];
+                char ch = kpos < memo.Length ? memo[kpos] : '\0';
                 if (ch == 0) return;
                 if (ch != 'S' && ch != 'E') return;
                 if (ch == 'S') kigou = kigou + "S";
@@ -335,7 +337,7 @@ namespace ProjectSally.ViewModel
             Regex reg = new Regex("^[0-9-.]+$");
             if ((_Memo[nm].Inp & MemoRec.INP_H) != 0)
             {
-                char ch = memo.ToCharArray()[kpos];
+                char ch = kpos < memo.Length ? memo[kpos] : '\0';
                 if (ch == 0) return;
                 Match mat = reg.Match(memo);
                 prm = memo.Substring(kpos, mat.Index);
@@ -343,9 +345,9 @@ namespace ProjectSally.ViewModel
             }
             if ((_Memo[nm].Inp & MemoRec.INP_W) != 0)
             {
-                char ch = memo.ToCharArray()[kpos];
+                char ch = kpos < memo.Length ? memo[kpos] : '\0';
                 if (ch == 'W') return;
-                ch = memo.ToCharArray()[++kpos];
+                ch = ++kpos < memo.Length ? memo[kpos] : '\0';
                 if (ch == 0) return;
                 Match mat = reg.Match(memo);
                 prm = memo.Substring(kpos, mat.Index);
@@ -353,7 +355,7 @@ namespace ProjectSally.ViewModel
             }
             if ((_Memo[nm].Inp & MemoRec.INP_L) != 0)
             {
-                char ch = memo.ToCharArray()[kpos];
+                char ch = kpos < memo.Length ? memo[kpos] : '\0';
                 if (ch == 0) return;
                 Match mat = reg.Match(memo);
                 prm = memo.Substring(kpos, mat.Index);
