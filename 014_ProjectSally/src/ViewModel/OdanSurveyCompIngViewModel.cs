@@ -25,6 +25,7 @@ namespace ProjectSally.ViewModel
 
         private double _tuika;
         private string _snm;
+        private bool _canceled;
 
         public OdanSurveyCompIngViewModel() : base(PopupType.OdanSurveyCompIng)
         {
@@ -36,6 +37,7 @@ namespace ProjectSally.ViewModel
             DbOdanHeadJoho hjoho = _model.HeadRead(_model.PartId);
             Tuika = hjoho.Tuika;
             Snm = hjoho.PartName;
+            _canceled = false;
             CompIng();
             base.OnShown();
         }
@@ -57,6 +59,7 @@ namespace ProjectSally.ViewModel
         {
             // Closing, cancelling or accepting from this dialog deletes all stored link records
             // and reports a false result.
+            _canceled = true;
             _model.KessenAllDel(0);
             BaseViewModel.Popup.SetPopupResult(false);
             BaseViewModel.Popup.Hide();
@@ -79,6 +82,11 @@ namespace ProjectSally.ViewModel
             // auxiliary links, 99 ends the loop.
             while (true)
             {
+                if (_canceled)
+                {
+                    _model.KessenAllDel(0);
+                    return;
+                }
                 switch (ev)
                 {
                     case 0:
