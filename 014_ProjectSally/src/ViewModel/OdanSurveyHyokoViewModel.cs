@@ -606,6 +606,7 @@ namespace ProjectSally.ViewModel
                 case 3:
                     Va2 = AngUtil.RadToDms(MeasureData.VA);
                     Sd2 = MeasureData.SD;
+                    SetGamen();
                     break;
             }
             // Set by OnRecord: after a measurement triggered by recording, the shot is stored and
