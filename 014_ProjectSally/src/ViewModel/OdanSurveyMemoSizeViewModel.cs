@@ -198,10 +198,11 @@ namespace ProjectSally.ViewModel
             Sisyu = SisyuType.Start;
             Sayu = SayuType.L;
 
-            // SetGamen runs before any memo is built, so the first memo appears when the user
-            // edits a value.
+            // SetGamen runs before any memo is built, so the first memo reflects the enable
+            // flags of the current code.
             _Initialized = true;
             SetGamen();
+            UpdateMemo();
             base.OnShown();
         }
 
