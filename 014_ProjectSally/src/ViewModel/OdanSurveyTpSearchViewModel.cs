@@ -96,7 +96,12 @@ namespace ProjectSally.ViewModel
             set
             {
                 // Seq holds the zero-based row index as text, so it converts straight back to the
-                // TP index; a null row would throw here before the display code runs.
+                // TP index; a null row only clears the selection.
+                if (value == null)
+                {
+                    Set(ref _selectedRow, value, "SelectedRow");
+                    return;
+                }
                 Int32 index = Convert.ToInt32(value.Seq);
                 if (Disp)
                 {
