@@ -150,6 +150,29 @@ namespace Tests.ScreensPlaneSurvey
             Assert.Equal(45.3, station.GetDataCollimation().HA, 6);
         }
 
+        [Fact]
+        public void Accuracy_check_fails_a_point_whose_distances_spread_over_the_limit()
+        {
+            var settings = new PlaneSurveySettingViewModel();
+            settings.OnShown();
+            settings.FisrtGradeCommand.Execute(null);
+            Assert.True(settings.OnAccept());
+            var station = PlaneSurveyInstPointModel.Instance();
+            station.SelectCoord = CoordDataModel.GetPointFormFull(1);
+            Assert.True(station.RecodeData(PartManager.InsertPart("P2", ProgramType.PlaneSurvey)));
+            Record(new PlaneSurveyPointInfoBackSightModel(), 2, 0, 0.0000, 90.0000, double.NaN, double.NaN);
+            Record(new PlaneSurveyPointInfoBackSightModel(), 2, 1, 180.0000, 270.0000, double.NaN, double.NaN);
+            // Point 3: the angles agree, but the distances of the two faces are 50 mm apart, over 20 mm.
+            Record(new PlaneSurveyPointInfoCollimationModel(), 3, 0, 45.0000, 90.0000, 30.002, 30.002);
+            Record(new PlaneSurveyPointInfoCollimationModel(), 3, 1, 225.0000, 270.0000, 30.052, 30.052);
+
+            var check = new PlaneSurveyAccuracyCheckViewModel();
+            check.OnShown();
+            var p3 = check.MeasureList.Single(x => x.No == 3);
+            Assert.Equal("50", p3.StrDiffDistance);
+            Assert.Equal("×", p3.Indexstr);
+        }
+
         private static void Record(PlaneSurveyPointInfoBaseModel point, int no, int pair, double ha, double va, double sd1, double sd2)
         {
             point.SelectCoord = CoordDataModel.GetPointFormFull(no) ?? new DbCoordinateExt(no, "P" + no);

@@ -806,23 +806,22 @@ namespace ProjectSally.ViewModel
                 return ret;
             }
 
-            // A total gap over the limit returns -1 (no judgement), not 1. Each later check
-            // overwrites ret, so the last non-negative value among setnai1, setnai2 and setkan
-            // decides the result.
+            // A total gap over the limit returns 1. A failure found for setnai1, setnai2 or
+            // setkan is kept, so a later check that passes cannot clear it.
             if (diffDistance > value)
             {
-                return ret;
+                return 1;
             }
 
             if (setnai1 >= 0)
             {
                 ret = setnai1 <= value ? 0 : 1;
             }
-            if (setnai2 >= 0)
+            if (setnai2 >= 0 && ret != 1)
             {
                 ret = setnai2 <= value ? 0 : 1;
             }
-            if (setkan >= 0)
+            if (setkan >= 0 && ret != 1)
             {
                 ret = setkan <= value ? 0 : 1;
             }
@@ -856,7 +855,7 @@ namespace ProjectSally.ViewModel
             }
 
             // コリメーション視準点算出
-            var list = instance.GetTsuikaiNumberList(0).Where(x => (x.TsuikaiType == TsuikaiPointType.CollimationReMeasure)).ToList();
+            var list = instance.GetTsuikaiNumberList(0).Where(x => (x.TsuikaiType == TsuikaiPointType.Collimation)).ToList();
             if (list.Count() == 0)
             {
                 list = instance.GetTsuikaiNumberList(0).Where(x => (x.TsuikaiType == TsuikaiPointType.Collimation)).ToList();
@@ -1341,6 +1340,11 @@ namespace ProjectSally.ViewModel
         /// <param name="value">check value</param>
         private void SetData(TsuikaiType type, bool value)
         {
+            if (!value)
+            {
+                return;
+            }
+
             // 指定した種別以外は選択解除する
             switch (type)
             {
