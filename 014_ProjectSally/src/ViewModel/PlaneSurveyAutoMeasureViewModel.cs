@@ -210,8 +210,8 @@ namespace ProjectSally.ViewModel
                 case TsuikaiPointType.Collimation:
                     _measurePoint = new PlaneSurveyPointInfoCollimationModel();
                     break;
-                // For any other point type, _measurePoint stays null. CopyData and RecodData then
-                // skip it, but DoMeasure writes to it directly.
+                // For any other point type, _measurePoint stays null. DoMeasure, CopyData and
+                // RecodData then skip it.
                 default:
                     return;
             }
@@ -668,6 +668,9 @@ namespace ProjectSally.ViewModel
             {
                 _isNeedVertical = false;
             }
+
+            if (_measurePoint == null)
+                return true;
 
             _measurePoint.HA = MeasureData.HA;
 
