@@ -162,7 +162,12 @@ namespace ProjectSally.ViewModel
 
             //計測を行っているかのチェック
             var ti = Database.SelectFirst<DbTsuikaiInfo>(WhereSelector.Gen("PartId", _part.Id));
-            // If the part has no DbTsuikaiInfo row, ti is null and this line throws.
+            // If the part has no DbTsuikaiInfo row, there are no instrument stations to use.
+            if (ti == null)
+            {
+                await App.Error(Properties.Resources.InputError, Properties.Resources.NeedMoreTwoInstrumentPoint);
+                return;
+            }
             var tss = Database.Select<DbTsuikaiStation>(WhereSelector.Gen("TsuikaiInfoID", ti.Id));
             // A route needs at least two instrument stations, so one station or none is rejected
             // before any work starts.
@@ -248,8 +253,8 @@ namespace ProjectSally.ViewModel
                                         if (pair.CanCalculate() != PairwiseStatus.Ok)
                                         {
                                             // This shows the error on the worker thread and then
-                                            // leaves the lambda. The code after Task.Run still
-                                            // runs and opens the result screen with r null.
+                                            // leaves the lambda with r still null, so no result
+                                            // screen is opened.
                                             var coord = Database.Select<DbCoordinateExt>(WhereSelector.Gen("No", rosenData.CoordNo)).FirstOrDefault();
                                             await App.Error(Properties.Resources.Confirm, $"{string.Format("多角点({0}:{1})", coord.No, coord.Name)}" + Environment.NewLine + "を平均計算中エラーが発生しました。");
                                             Progress.Hide();
@@ -282,6 +287,11 @@ namespace ProjectSally.ViewModel
                                     // Moves one leg forward: the current station becomes the
                                     // backsight, and the sighted traverse point becomes the next
                                     // station.
+                                    if (rosenData == null)
+                                    {
+                                        endFlag = true;
+                                        break;
+                                    }
                                     backNo = stNo;
                                     stNo = rosenData.CoordNo;
                                 }
@@ -313,9 +323,9 @@ namespace ProjectSally.ViewModel
 
             Progress.Hide();
 
-            // This runs even when the worker returned early, so the result popup can receive a
-            // null result.
-            PopupMaster.Change(PopupType.PlaneSurveyAccuracyRodeInfoResult, new object[] { r, _rodeInf });
+            // When the worker returned early, r is null and the result popup is not opened.
+            if (r != null)
+                PopupMaster.Change(PopupType.PlaneSurveyAccuracyRodeInfoResult, new object[] { r, _rodeInf });
         }
 
         private string CheckCoord(DbCoordinateExt coord)
