@@ -194,6 +194,7 @@ namespace ProjectSally.ViewModel
 
                         // 追加 1 測定
                         case 1:
+                        default:
                             await DirectJump(typeof(PlaneSurveyF2ViewModel));
                             break;
                     }
@@ -962,6 +963,7 @@ namespace ProjectSally.ViewModel
             // SetSubMenu and SetInsertButton flip _isP2 themselves. Callers that want a given page
             // set _isP2 to the opposite value first (see OnShown and the insert/release paths).
             _isP2 = !_isP2;
+            SetButtonEnabled(1, true);
             if (_isP2)
             {
                 SetButtonText(0, "P1→");
