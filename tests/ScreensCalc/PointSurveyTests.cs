@@ -103,6 +103,12 @@ namespace Tests.ScreensCalc
             Assert.Equal(1000 + 30 * Math.Cos(Math.PI / 2 - 0.3), wall.X, 3);
             Assert.Equal(2000 + 30 * Math.Sin(Math.PI / 2 - 0.3), wall.Y, 3);
             Assert.Equal(51.5, wall.Z, 3);
+            // Back at the wall point, recorded again with a 0.5 m target height: it is lowered by 0.5 m.
+            collect.PrevPointCommand.Execute(null);
+            collect.TargetHeight = 0.5;
+            collect.OnRecord();
+            Assert.True(GuiderHost.WaitUntil(() => collect.IsNewRecord));
+            Assert.Equal(51.0, CoordDataModel.GetPoint(12).Z, 3);
 
             // A frame tapped on the overview picture while looking 50 degrees down, scanned coarse, without pictures.
             GuiderHost.TurnTo(1.0, Math.PI * 140 / 180);

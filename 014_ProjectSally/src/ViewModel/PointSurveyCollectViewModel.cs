@@ -156,7 +156,7 @@ namespace ProjectSally.ViewModel
 
             // _overlayCoords always holds the backsight as well, so the backsight number is
             // refused too.
-            if (_overlayCoords.Exists(n => n.No == RegistPoint.No))
+            if (IsNewRecord && _overlayCoords.Exists(n => n.No == RegistPoint.No))
             {
                 await App.Error(Resources.Confirm, Resources.RegistedPoint, IconType.Error);
                 return;
@@ -389,7 +389,7 @@ namespace ProjectSally.ViewModel
         /// </summary>
         private void PrevPoint()
         {
-            if (CurrentCollect != null)
+            if (CurrentCollect != null && !IsNewRecord)
             {
                 CurrentCollect.Z = CurrentCollect.Z + CurrentCollect.Th - TargetHeight;
                 CurrentCollect.Th = TargetHeight;
