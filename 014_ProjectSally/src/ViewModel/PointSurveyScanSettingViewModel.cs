@@ -188,7 +188,10 @@ namespace ProjectSally.ViewModel
         {
             var regCommon = ProjectManager.GetContainer<RegCommon>();
             //スキャン色
-            ScanColorIndex = ScanColors.IndexOf(ScanColors.First(x => x.ColorMode == (SdeColorMode)regCommon.ScanColorMode));
+            // The station flag picks between the entries that share a colour mode; the viewer's
+            // other colour buttons leave it set, so a mode with one entry ignores it.
+            var colors = ScanColors.Where(x => x.ColorMode == (SdeColorMode)regCommon.ScanColorMode);
+            ScanColorIndex = ScanColors.IndexOf(colors.FirstOrDefault(x => x.IsStationColor == regCommon.IsStationScanColor) ?? colors.First());
 
             var regScan = ProjectManager.GetContainer<RegScan>();
             IsDrawOverlay = regScan.IsDrawOverlay;
