@@ -103,6 +103,8 @@ namespace ProjectSally.ViewModel
         public override void Dispose()
         {
             UnsubscribeSensorEvent();
+            Ssi.ScanManager.ScanCompleted -= OnScanCompleted;
+            Ssi.VisionManager.PanoramaCompleted -= OnPanoramaCompleted;
         }
 
         protected override void FacadeConnectionState(Brimeto.Ssi.Connection.ConnectionState e)
@@ -369,8 +371,8 @@ namespace ProjectSally.ViewModel
                     foreach (var p in _pData) p.ScanDataId = sData.Id;
                     if (_pData.Count > 0) Melvovex.Database.Database.Insert(_pData);
                 }
+                ScanEnd();
             }
-            ScanEnd();
         }
 
         /// <summary>
