@@ -182,7 +182,6 @@ namespace ProjectSally.ViewModel
             catch (Exception)
             {
                 SdeManager.DataLoadingSemaphore.Release();
-                this.ResetPositionInMeter();
                 return;
             }
 
@@ -255,7 +254,7 @@ namespace ProjectSally.ViewModel
 
                 // On a reload, an item at the same slot whose station position matches exactly on
                 // X, Y and Z keeps its model, and only the index moves on.
-                if (isUpdate && _internalItems[scanIndex - 1].StationItem.StationPosition.X == stationItem.StationPosition.X &&
+                if (isUpdate && _internalItems.Count >= scanIndex && _internalItems[scanIndex - 1].StationItem.StationPosition.X == stationItem.StationPosition.X &&
                     _internalItems[scanIndex - 1].StationItem.StationPosition.Y == stationItem.StationPosition.Y &&
                     _internalItems[scanIndex -1].StationItem.StationPosition.Z == stationItem.StationPosition.Z)
                 {
@@ -290,10 +289,11 @@ namespace ProjectSally.ViewModel
                 scanStationItem.SetBoundingBoxes(); 
    
                 // A reload replaces the slot in place so list order and scan numbers stay stable;
-                // a first load appends and numbers the new scan.
-                if (isUpdate)
+                // a first load, or a reload past the end of the list, appends and numbers the new scan.
+                if (isUpdate && _internalItems.Count >= scanIndex)
                 {
                     _internalItems[scanIndex - 1] = scanStationItem;
+                    scanIndex++;
                 }
                 else
                 {
@@ -301,7 +301,6 @@ namespace ProjectSally.ViewModel
                     if (dbScanData.ScanVisible) ScanData.Add(model);
                     _internalItems.Add(scanStationItem);
                 }
-                if (isUpdate) scanIndex++;
             }
         }
 
@@ -345,6 +344,7 @@ namespace ProjectSally.ViewModel
                             new Brimeto.Sde.SdeCloudAdditionOperator());
             }
 
+            if (totalCloud == null) return;
             var stationItem = new StationItem(station, dbScanStation.GetTrueHeight()) { Name = GetPointName(station) };
             totalCloud.SetPositionInMeter(stationItem.StationPosition);
 
@@ -374,7 +374,7 @@ namespace ProjectSally.ViewModel
 
             // Same reuse rule as for a single cloud: an unchanged station position keeps the
             // existing merged model.
-            if (isUpdate && _internalItems[scanIndex - 1].StationItem.StationPosition.X == stationItem.StationPosition.X &&
+            if (isUpdate && _internalItems.Count >= scanIndex && _internalItems[scanIndex - 1].StationItem.StationPosition.X == stationItem.StationPosition.X &&
                     _internalItems[scanIndex - 1].StationItem.StationPosition.Y == stationItem.StationPosition.Y &&
                     _internalItems[scanIndex - 1].StationItem.StationPosition.Z == stationItem.StationPosition.Z)
             {
@@ -409,9 +409,10 @@ namespace ProjectSally.ViewModel
             UpdateColor(scanStationItem);
             scanStationItem.SetBoundingBoxes(); 
 
-            if (isUpdate)
+            if (isUpdate && _internalItems.Count >= scanIndex)
             {
                 _internalItems[scanIndex - 1] = scanStationItem;
+                scanIndex++;
             }
             else
             {
@@ -419,8 +420,6 @@ namespace ProjectSally.ViewModel
                 if (dbScanData.ScanVisible) ScanData.Add(model);
                 _internalItems.Add(scanStationItem);
             }
-
-            if (isUpdate) scanIndex++;
         }
 
         private void UpdateColor(ScanStationItem scanStationItem)
