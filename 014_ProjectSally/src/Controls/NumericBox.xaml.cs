@@ -3,7 +3,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using System.Windows.Documents;
 using System.Windows.Input;
 
 namespace ProjectSally.Controls
@@ -307,9 +306,7 @@ namespace ProjectSally.Controls
                 {
                     try
                     {
-                        var selection = textBox.richTextBox.Selection;
-                        int start = new TextRange(textBox.richTextBox.Document.ContentStart, selection.Start).Text.Length;
-                        string newValue = textBox.CurrentText.Remove(start, selection.Text.Replace(Environment.NewLine, "").Length).Insert(start, e.Text);
+                        string newValue = textBox.TextWithInput(e.Text);
                         double result = 0;
 
                         if (newValue != "-")

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using System.Windows.Documents;
 using System.Windows.Input;
 
 namespace ProjectSally.Controls
@@ -273,9 +272,7 @@ namespace ProjectSally.Controls
                         // Tests the text as it would be after the insert, which replaces any
                         // selected text, so "-" is accepted only where the result still parses or
                         // is the lone sign, for example "-5" but not "5-".
-                        var selection = this.textBox.richTextBox.Selection;
-                        int start = new TextRange(this.textBox.richTextBox.Document.ContentStart, selection.Start).Text.Length;
-                        string temp = this.textBox.CurrentText.Remove(start, selection.Text.Replace(Environment.NewLine, "").Length).Insert(start, e.Text);
+                        string temp = this.textBox.TextWithInput(e.Text);
 
                         double dTry;
                         if (temp != "-" && !double.TryParse(temp, out dTry))

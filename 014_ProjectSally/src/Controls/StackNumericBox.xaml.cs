@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 
@@ -225,9 +224,7 @@ namespace ProjectSally.Controls
                 {
                     try
                     {
-                        var selection = textBox.richTextBox.Selection;
-                        int start = new TextRange(textBox.richTextBox.Document.ContentStart, selection.Start).Text.Length;
-                        string newText = textBox.CurrentText.Remove(start, selection.Text.Replace(Environment.NewLine, "").Length).Insert(start, e.Text);
+                        string newText = textBox.TextWithInput(e.Text);
                         if (newText != "-" && !double.TryParse(newText, out var newValue))
                         {
                             e.Handled = true;

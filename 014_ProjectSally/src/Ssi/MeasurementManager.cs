@@ -114,12 +114,7 @@ namespace ProjectSally.Ssi
                             SensorManager.ErrorExt(e, "BeginMeasure()");
 
                             // OnMeasureCompleted will not run, so release what it would release.
-                            SensorManager.CompleteWorker();
-
-                            _lastQueueId = string.Empty;
-
-                            _measurementCancelTimer.Stop();
-                            _measurementCancelTimer.Tick -= OnMeasurementCancelTimerTick;
+                            ReleaseMeasurement();
                         }
                     }, true, false);
                     return true;
@@ -347,15 +342,22 @@ namespace ProjectSally.Ssi
             }
             finally
             {
-                // Runs on every outcome. It frees the queue worker, allows the next start and
-                // detaches the timeout, so a late tick cannot cancel a later measurement.
-                SensorManager.CompleteWorker();
-
-                _lastQueueId = string.Empty;
-
-                _measurementCancelTimer.Stop();
-                _measurementCancelTimer.Tick -= OnMeasurementCancelTimerTick;
+                ReleaseMeasurement();
             }
+        }
+
+        /// <summary>
+        /// Runs on every outcome. It frees the queue worker, allows the next start and detaches
+        /// the timeout, so a late tick cannot cancel a later measurement.
+        /// </summary>
+        private static void ReleaseMeasurement()
+        {
+            SensorManager.CompleteWorker();
+
+            _lastQueueId = string.Empty;
+
+            _measurementCancelTimer.Stop();
+            _measurementCancelTimer.Tick -= OnMeasurementCancelTimerTick;
         }
 
         private static void OnMeasurementCancelTimerTick(object sender, EventArgs e)

@@ -344,7 +344,6 @@ namespace ProjectSally.ViewModel
                     // Parts are passed in list order, restricted to the ticked records.
                     var parts = PartRecords.Where(x => x.IsSelected).Select(x => x.Part);
 
-                    System.Exception error = null;
                     try
                     {
                         switch (SelectJOdanFormat.Format)
@@ -359,17 +358,11 @@ namespace ProjectSally.ViewModel
                     }
                     catch (System.Exception ex)
                     {
-                        error = ex;
-                    }
-                    finally
-                    {
                         Progress.Hide();
-                    }
-                    if (error != null)
-                    {
-                        await App.Error(SelectJOdanData.Text + Properties.Resources.Data + Properties.Resources.Sending, error.Message, IconType.Error, true);
+                        await App.Error(SelectJOdanData.Text + Properties.Resources.Data + Properties.Resources.Sending, ex.Message, IconType.Error, true);
                         return;
                     }
+                    Progress.Hide();
 
                     await App.Information(Properties.Resources.EndSend, Properties.Resources.AlertFinishSendData, IconType.Information);
                     // The program ends only after a confirmed export; declining the prompt stays

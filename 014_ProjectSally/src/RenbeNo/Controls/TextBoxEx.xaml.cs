@@ -78,6 +78,15 @@ namespace ProjectSally.Controls
             }
         }
 
+        /// <summary>
+        /// The text as it would be after the input is typed, in place of any selected text.
+        /// </summary>
+        public string TextWithInput(string input)
+        {
+            int start = new TextRange(richTextBox.Document.ContentStart, richTextBox.Selection.Start).Text.Length;
+            return CurrentText.Remove(start, richTextBox.Selection.Text.Replace(Environment.NewLine, "").Length).Insert(start, input);
+        }
+
         private bool _isEnableInputMethod = true;
         public bool IsEnableInputMethod
         {
