@@ -206,7 +206,12 @@ namespace ProjectSally.ViewModel
 			Model.SetBlending(-0.2, 1d, 0.4);
 
 			DbScanData scanData = SelectScanData();
-			// Requires a DB row with a colour string of four comma-separated parts, each from 0 to
+			if (scanData == null)
+			{
+				RaisePropertyChanged("CanSelectScanColor");
+				return;
+			}
+			// A DB row needs a colour string of four comma-separated parts, each from 0 to
 			// 255; otherwise this throws.
 			string[] argb = scanData.ScanColor.Split(',');
 			byte alpha = byte.Parse(argb[0]);
@@ -229,7 +234,7 @@ namespace ProjectSally.ViewModel
 		{
 			IWhereSelector selector = WhereSelector.Gen("FileName", FileName, Comparison.Equal);
 			// Returns the first row with a matching FileName, or null when there is none; callers
-			// other than SetScanColor check for null.
+			// check for null.
 			return Database.SelectFirst<DbScanData>(selector);
 		}
 		#endregion
