@@ -614,9 +614,8 @@ namespace ProjectSally.ViewModel
                     if (!Double.IsNaN(MeasureData.VD))
                     {
                         StakeoutDirection direction = _baseData.VerticalDistanceDirection(MeasureData.VD, out tempVd);
-                        // Set from the vertical distance direction. The up/down block below sets
-                        // it again from its own result.
-                        IsDown_Ud = direction == StakeoutDirection.Down;
+                        // Set from the vertical distance direction.
+                        IsDown_Vd = direction == StakeoutDirection.Down;
                         if (Math.Abs(tempVd) < D_EMPTY)
                         {
                             IsOK_Vd = true;
