@@ -177,6 +177,38 @@ namespace Tests.ScreensStation
         }
 
         [Fact]
+        public void A_height_surveyed_with_a_typed_vertical_angle_is_registered_as_shown()
+        {
+            GuiderHost.Connect();
+            GuiderHost.Point(1, 100, 200, 10, "ST");
+            GuiderHost.Point(2, 130, 200, 11.5, "BS");
+            GuiderHost.Point(3, 109, 204, 10, "P1");
+            _pages = new ProgramFrame(new StakeoutSetupViewModel(), new StakeoutStartViewModel(), new StakeoutHeightSurveyViewModel());
+            var setup = (StakeoutSetupViewModel)_pages.Shown;
+            setup.Model.InstrumentPoint = Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", 1));
+            setup.Model.BacksightPoint = Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", 2));
+            setup.Model.InstrumentHeight = 1.5;
+            GuiderHost.TurnTo(0, Math.PI / 2);
+            var start = _pages.Press<StakeoutStartViewModel>(setup.OnButton5);
+            // The point picked from the stakeout list; its height is surveyed with a level sight typed in.
+            start.Model.StakeoutPoint = CoordDataModel.GetPoint(3);
+            var height = _pages.Show<StakeoutHeightSurveyViewModel>();
+            height.Hi = 1.5;
+            height.Ht = 1.8;
+            height.Va = 90;
+            // The record key measures the distance to the prism (0.3 m above the axis), then records the height shown.
+            GuiderHost.TurnTo(Math.Atan2(4, 9), Math.Atan2(Math.Sqrt(97), 0.3));
+            GuiderHost.Record();
+            Assert.True(GuiderHost.WaitUntil(() => !double.IsNaN(height.Sd)));
+            Assert.Equal(9.7, height.SurveyHeight, 3);
+            GuiderHost.Status.RecordCommand.Execute(null);
+            _pages.Run(() => height.RegistCommand.Execute(null));
+
+            Assert.Equal(9.7, Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", 3)).Z, 3);
+            _pages.AssertNoFault();
+        }
+
+        [Fact]
         public void A_stakeout_point_whose_backsight_was_deleted_is_listed_as_lacking_a_coordinate()
         {
             var station = GuiderHost.Point(1, 100, 200, 10, "ST");

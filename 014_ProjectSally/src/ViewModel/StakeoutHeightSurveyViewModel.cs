@@ -120,7 +120,7 @@ namespace ProjectSally.ViewModel
                 await StartMeasure();
                 return;
             }
-            Va = AngUtil.RadToDms(MeasureData.VA);
+            if (double.IsNaN(Va)) Va = AngUtil.RadToDms(MeasureData.VA);
             DbCoordinateExt newPoint = null;
             if (Model.StakeoutPoint != null)
                 newPoint = new DbCoordinateExt(Model.StakeoutPoint.No, Model.StakeoutPoint.Name)
