@@ -206,7 +206,7 @@ namespace ProjectSally.ViewModel
             // とりあえず起動毎に追加
             var st = Database.SelectLast<DbTsuikaiStation>(WhereSelector.Gen("TsuikaiInfoID", infoID));
             int tsid = 0;
-            if (st != null)
+            if (st != null && st.Id == stationID)
             {
                 tsid = st.Id;
             }
@@ -297,6 +297,8 @@ namespace ProjectSally.ViewModel
                 // 測設情報を取得
                 var selector = WhereSelector.Gen("PartId", id);
                 dbs = Database.SelectFirst<DbStakeoutSetup>(selector);
+                if (dbs == null)
+                    dbs = new DbStakeoutSetup(id, 0, 0, 0d, true);
             }
 
             if (dbs != null)
