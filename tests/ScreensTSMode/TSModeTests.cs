@@ -78,6 +78,44 @@ namespace Tests.ScreensTSMode
         }
 
         [Fact]
+        public void Two_point_setup_without_the_height_sighting_keeps_the_station_height()
+        {
+            var setup = new TSMode2PointSetupViewModel();
+            Show(new TSModeKisetsuMenuViewModel(), setup);
+            _master.Run(() => ((TSModeKisetsuMenuViewModel)_master.Shown).KisetsuCommand.Execute(typeof(TSMode2PointSetupViewModel)));
+            Until(() => _master.Shown == setup && setup.IsPage0);
+            // The prism, then the north wall 10 m east of the sight (without a prism).
+            _master.Run(() => (setup.X, setup.Y) = (109, 204));
+            _master.Run(() => setup.OnButton3());
+            Until(() => setup.IsPage1);
+            GuiderHost.TurnTo(PrismHa, PrismVa);
+            GuiderHost.Record();
+            Until(() => setup.IsPage2);
+            var reg = ProjectManager.GetContainer<RegInst>();
+            reg.NonPrismStdDev = 5;
+            ProjectManager.SetContainer(reg, false);
+            _status.IsPrism = false;
+            _status.ChangeTargetTypeCommand.Execute(null);
+            _master.Run(() => (setup.XX, setup.YY) = (130, 210));
+            _master.Run(() => setup.OnButton3());
+            Until(() => setup.IsPage3);
+            GuiderHost.TurnTo(Math.Atan2(10, 30), Math.PI / 2);
+            GuiderHost.Record();
+            Until(() => setup.IsPage4);
+
+            // Unuse skips the height sighting; Setting, then the first point as backsight.
+            _master.Run(() => setup.OnButton1());
+            Until(() => setup.IsPage6);
+            _master.Run(() => setup.OnButton3());
+            Until(() => setup.IsPage7);
+            _master.Run(() => setup.AdoptFirstPointCommand.Execute(null));
+            Until(() => _master.Ended);
+            _master.AssertNoFault();
+            var station = ProjectManager.GetContainer<RegTS>().Kisetsu;
+            AssertNear(new[] { 100, 200, 50.0 }, new[] { station.X, station.Y, station.Z });
+        }
+
+        [Fact]
         public void A_reading_of_the_prism_is_stored_as_its_coordinate_under_the_number_and_target_height_given()
         {
             // The coordinate button's popup: the number and name of the next record and the target height.

@@ -222,9 +222,13 @@ namespace ProjectSally.ViewModel
                         break;
                     }
                 // On page 4 button 1 is labelled Unuse. It skips the height sighting on page 5 and
-                // goes to page 6, so ResultZ keeps its earlier value.
+                // goes to page 6, so ResultZ takes the current instrument point Z.
                 case 4:
                     {
+                        // 標高を使わない場合は現在の器械点Zを維持する
+                        this.Model.GetInstInfo(out Xyz instXyz, out _);
+                        ResultZ = instXyz.Z;
+
                         // 次のページへ
                         ChangePage(6);
                         break;

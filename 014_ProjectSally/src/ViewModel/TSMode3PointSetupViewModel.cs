@@ -276,9 +276,13 @@ namespace ProjectSally.ViewModel
                         break;
                     }
                 // On page 6 button 1 is labelled Unuse. It skips the height sighting on page 7 and
-                // goes straight to page 8, so ResultZ keeps whatever value it held before.
+                // goes straight to page 8, so ResultZ takes the current instrument point Z.
                 case 6:
                     {
+                        // 標高を使わない場合は現在の器械点Zを維持する
+                        this.Model.GetInstInfo(out Xyz instXyz, out _);
+                        ResultZ = instXyz.Z;
+
                         // 次のページへ
                         ChangePage(8);
                         break;
@@ -292,7 +296,7 @@ namespace ProjectSally.ViewModel
                         if(ret)
                         {
                             // ResultZ is stored as it stands. If page 7 was skipped through Unuse,
-                            // this is the value left over from earlier.
+                            // this is the current instrument point Z.
                             var coord = new DbCoordinateExt(this.Model.RegistCoordId, this.Model.RegistCoordName, ResultX, ResultY, ResultZ);
                             if (CoordDataModel.AddCoord(coord))
                             {
