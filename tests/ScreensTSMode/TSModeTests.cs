@@ -191,6 +191,29 @@ namespace Tests.ScreensTSMode
         }
 
         [Fact]
+        public void Centring_stores_no_point_while_the_sight_misses_the_face()
+        {
+            var result = new TSModeShindashiResultViewModel();
+            Show(new TSModeShindashiMenuViewModel(), new TSModeShindashi1PointViewModel(), new TSModeShindashi2PointViewModel(), result);
+            _master.Run(() => ((TSModeShindashiMenuViewModel)_master.Shown).ShindashiCommand.Execute(typeof(TSModeShindashi1PointViewModel)));
+            _master.WaitFor<TSModeShindashi1PointViewModel>();
+            GuiderHost.TurnTo(PrismHa, PrismVa);
+            GuiderHost.Record();
+            Until(() => _master.Shown == result);
+            GuiderHost.TurnTo(PrismHa, Math.PI / 4);
+            Until(() => result.StrX != "");
+
+            // Turned away from the face: no point is shown, and the record key stores none.
+            GuiderHost.TurnTo(PrismHa + Math.PI, Math.PI / 2);
+            Until(() => result.StrX == "");
+            _master.Run(() => (_model.RegistCoordId, _model.RegistCoordName) = (3, "S3"));
+            _status.RecordCommand.Execute(null);
+            _master.Run(() => { });
+            _master.AssertNoFault();
+            Assert.Null(Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", 3)));
+        }
+
+        [Fact]
         public void A_radial_missing_line_gives_the_distances_and_grade_between_two_wall_points()
         {
             var reg = ProjectManager.GetContainer<RegInst>();

@@ -142,6 +142,11 @@ namespace ProjectSally.ViewModel
         /// The last computed coordinate. OnRecord saves this value, not a fresh measurement.
         /// </summary>
         private Xyz _registCoord = new Xyz();
+
+        /// <summary>
+        /// 登録座標が有効な結果を保持しているか
+        /// </summary>
+        private bool _hasRegistCoord = false;
         public TSModeKadodashiResultViewModel()
         {
             EnableLeftButton = true;
@@ -249,9 +254,9 @@ namespace ProjectSally.ViewModel
             StrY = string.Empty;
             StrZ = string.Empty;
 
-            // Reset so that a record made before the first idle result saves the origin rather
-            // than an old point.
+            // Reset so that a record made before the first idle result saves nothing.
             _registCoord = new Xyz();
+            _hasRegistCoord = false;
 
             SetupZhy();
             MeasureData.SubscribeNotifyIdle(NotifyIdle);
@@ -264,6 +269,8 @@ namespace ProjectSally.ViewModel
 
         public override async void OnRecord()
         {
+            if (!_hasRegistCoord) return;
+
             // Copied before anything awaits, so later idle updates cannot change the values being
             // saved.
             Xyz coord = new Xyz(_registCoord.X, _registCoord.Y, _registCoord.Z);
@@ -333,10 +340,10 @@ namespace ProjectSally.ViewModel
 
             // 有効面が作られていなかったらnullが返ってくる
             var strategy = this.Model.CorneringModule.Compute(new CorneringMeasurement(MeasureData.HA, MeasureData.VA));
-            // Until a plane exists, the coordinates are cleared but the stale _registCoord is
-            // kept.
+            // Until a plane exists, the coordinates are cleared and nothing is recorded.
             if (strategy == null)
             {
+                _hasRegistCoord = false;
                 SD = "m";
                 VD = "m";
                 HD = "m";
@@ -364,6 +371,7 @@ namespace ProjectSally.ViewModel
                     Z = strategy.Point.Z + sokuten.Z + si - bs
                 };
                 _registCoord = RoundUtility.Coordinate(_registCoord);
+                _hasRegistCoord = true;
                 StrX = string.Format("{0:F3}", _registCoord.X);
                 StrY = string.Format("{0:F3}", _registCoord.Y);
                 StrZ = string.Format("{0:F3}", _registCoord.Z);
@@ -394,6 +402,7 @@ namespace ProjectSally.ViewModel
             // In offset mode a missing result also blanks the angle fields, unlike InNormal.
             if (strategy == null)
             {
+                _hasRegistCoord = false;
                 HA = "";
                 VA = "";
                 HL = "";
@@ -421,6 +430,7 @@ namespace ProjectSally.ViewModel
                     Z = strategy.Point.Z + sokuten.Z + si - bs
                 };
                 _registCoord = RoundUtility.Coordinate(_registCoord);
+                _hasRegistCoord = true;
                 StrX = string.Format("{0:F3}", _registCoord.X);
                 StrY = string.Format("{0:F3}", _registCoord.Y);
                 StrZ = string.Format("{0:F3}", _registCoord.Z);

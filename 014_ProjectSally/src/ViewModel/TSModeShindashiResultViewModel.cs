@@ -175,6 +175,11 @@ namespace ProjectSally.ViewModel
         private Xyz _registCoord = new Xyz();
 
         /// <summary>
+        /// 登録座標が有効な結果を保持しているか
+        /// </summary>
+        private bool _hasRegistCoord = false;
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         public TSModeShindashiResultViewModel() : base()
@@ -252,6 +257,7 @@ namespace ProjectSally.ViewModel
             StrY = string.Empty;
             StrZ = string.Empty;
             _registCoord = new Xyz();
+            _hasRegistCoord = false;
 
             // 局数表示の取込
             SetupZhy();
@@ -272,6 +278,8 @@ namespace ProjectSally.ViewModel
         /// </summary>
         public async override void OnRecord()
         {
+
+            if (!_hasRegistCoord) return;
 
             Xyz coord = new Xyz(_registCoord.X, _registCoord.Y, _registCoord.Z);
 
@@ -340,6 +348,7 @@ namespace ProjectSally.ViewModel
                 StrX = string.Empty;
                 StrY = string.Empty;
                 StrZ = string.Empty;
+                _hasRegistCoord = false;
             }
             else
             {
@@ -358,6 +367,7 @@ namespace ProjectSally.ViewModel
                 };
 
                 _registCoord = RoundUtility.Coordinate(_registCoord);
+                _hasRegistCoord = true;
 
                 StrX = string.Format("{0:F3}", _registCoord.X);
                 StrY = string.Format("{0:F3}", _registCoord.Y);
