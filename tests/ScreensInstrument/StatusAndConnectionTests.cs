@@ -57,6 +57,29 @@ namespace Tests.ScreensInstrument
         }
 
         [Fact]
+        public void Cancelling_the_levelling_popup_leaves_the_compensator_as_it_was()
+        {
+            var tilt = new TiltViewModel();
+            try
+            {
+                GuiderHost.Connect();
+                Assert.True(GuiderHost.WaitUntil(() => SensorManager.IsQueueEmpty && TiltManager.IsEnabledCompensator));
+                // Showing ends by clearing the picture, once it has noted the compensator's state.
+                var shown = false;
+                tilt.PropertyChanged += (sender, e) => shown |= e.PropertyName == nameof(tilt.IsEnableCapture);
+                tilt.OnShown();
+                Assert.True(GuiderHost.WaitUntil(() => shown && SensorManager.IsQueueEmpty));
+                Press(tilt.CancelCommand);
+                Assert.True(GuiderHost.WaitUntil(() => SensorManager.IsQueueEmpty));
+                Assert.True(TiltManager.IsEnabledCompensator);
+            }
+            finally
+            {
+                tilt.Dispose();
+            }
+        }
+
+        [Fact]
         public void Connection_popup_shows_the_connected_instrument_and_disconnects_it()
         {
             var connection = new ConnectionViewModel();

@@ -7,6 +7,7 @@ using ProjectSally.Properties;
 using ProjectSally.Ssi;
 using ProjectSally.View;
 using System;
+using System.Globalization;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows;
@@ -154,7 +155,7 @@ namespace ProjectSally.ViewModel
         public bool EnableCompensator
         {
             get { return TiltManager.IsEnabledCompensator; }
-            set { ChangeCompensatorState(); }
+            set { if (value != TiltManager.IsEnabledCompensator) ChangeCompensatorState(); }
         }
 
         public SyncCommand CancelCommand { get; }
@@ -475,7 +476,7 @@ namespace ProjectSally.ViewModel
                 return string.Empty;
             }
             bool isMarked = value < 0;
-            string str = AngUtil.RadToDms(Math.Abs(value)).ToString("F4");
+            string str = AngUtil.RadToDms(Math.Abs(value)).ToString("F4", CultureInfo.InvariantCulture);
             var temp = str.Split('.');
             var _dg = int.Parse(temp[0]);
             var _mn = int.Parse(temp[1].Substring(0, 2));
