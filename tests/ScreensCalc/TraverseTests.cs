@@ -73,6 +73,35 @@ namespace Tests.ScreensCalc
         }
 
         [Fact]
+        public void A_range_inserted_into_the_route_refreshes_the_field_book_mark_of_the_point_after_it()
+        {
+            var start = GuiderHost.Point(1, 100, 100);
+            var end = GuiderHost.Point(4);
+            foreach (var leg in new[] { new[] { 1, 4, 2 }, new[] { 2, 1, 3 }, new[] { 3, 2, 4 }, new[] { 4, 3, 1 } })
+                Assert.True(FieldBookDataModel.Instance().AddFieldBookData(Pt(leg[0]), Pt(leg[1]), Pt(leg[2]), 270.0, 90.0, 100.0));
+            _pages = new ProgramFrame(new TrvCalcMainViewModel(), new TrvCalcReferenceViewModel(), new TrvCalcInputViewModel());
+            var main = (TrvCalcMainViewModel)_pages.Shown;
+            main.PartName = "T1";
+            var reference = _pages.Press<TrvCalcReferenceViewModel>(() => main.HeigoCommand.Execute(null));
+            (reference.SPt, reference.EPt, reference.InAngle1, reference.Angle1) = (start, end, false, 90.0);
+            var input = _pages.Press<TrvCalcInputViewModel>(reference.OnButton5);
+            input.SingleInput = false;
+            foreach (var no in new[] { 2, 1 })
+            {
+                (input.SNo, input.ENo) = (no, no);
+                input.AddCommand.Execute(null);
+            }
+
+            // Points 3 to 4 inserted before point 1: its backsight and station become 3 and 4, whose reading exists.
+            input.OnButton1();
+            input.SelectedSokIdx = 1;
+            (input.SNo, input.ENo) = (3, 4);
+            input.AddCommand.Execute(null);
+            Assert.Equal(new[] { 2, 3, 4, 1 }, input.SokItems.Select(x => x.PNo));
+            Assert.Equal(new[] { "〇", "〇", "〇", "〇" }, input.SokItems.Select(x => x.Yacho));
+        }
+
+        [Fact]
         public void The_same_observation_entered_twice_updates_its_record()
         {
             GuiderHost.Point(1, 100, 100);

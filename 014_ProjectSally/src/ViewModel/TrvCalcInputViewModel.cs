@@ -570,13 +570,13 @@ namespace ProjectSally.ViewModel
                 // inserted block.
                 for (int a = 0; a < 2; a++)
                 {
-                    if (_model.GetPno(idx + a + 1 + pcnt, out int sno) == 0)
+                    if (_model.GetPno(idx + a + pcnt, out int sno) == 0)
                     {
-                        var ret = _model.GetPnoList(idx + a + 1 + pcnt, out int kno, out int bno, out sno);
+                        var ret = _model.GetPnoList(idx + a + pcnt, out int kno, out int bno, out sno);
                         if (ret != 0) msg = Resources.None2;
                         else if (_model.CheckAVD(kno, bno, sno)) msg = "〇";
                         else msg = Resources.None2;
-                        items[idx + a + 1 + pcnt].Yacho = msg;
+                        items[idx + a + pcnt].Yacho = msg;
                     }
                 }
                 OnBtnIns();
