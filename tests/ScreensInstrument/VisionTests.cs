@@ -86,6 +86,15 @@ namespace Tests.ScreensInstrument
         }
 
         [Fact]
+        public void A_picture_taken_on_the_plummet_camera_closes_its_progress()
+        {
+            Assert.True(VisionManager.StartVideo(CameraInformation.Plummet, 1));
+            Assert.True(GuiderHost.WaitUntil(() => VisionManager.CurrentCameraInformation == CameraInformation.Plummet));
+            _vision.CaptureCommand.Execute(null);
+            Assert.True(GuiderHost.WaitUntil(() => SensorManager.IsQueueEmpty && !ProgressMasterModel.Instance().IsVisible));
+        }
+
+        [Fact]
         public void Camera_zooms_by_pinch_and_directly_takes_a_white_balance_and_hides()
         {
             var wide = Frame().HorizontalFieldOfView;

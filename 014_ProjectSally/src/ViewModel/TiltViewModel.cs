@@ -356,10 +356,10 @@ namespace ProjectSally.ViewModel
 
         protected async void FacadeImageCapture(ImageContainer e)
         {
-            // Results from other cameras are ignored, and the progress started in Capture stays up
-            // in that case.
-            if (VisionManager.CurrentCameraInformation != CameraInformation.Sighting) return;
+            // The progress started in Capture is hidden first; results from other cameras are then
+            // ignored.
             Progress.Hide();
+            if (VisionManager.CurrentCameraInformation != CameraInformation.Sighting) return;
             if (e == null)
             {
                 await App.Error(Resources.Error, Resources.AlertCaptureImage, IconType.Error);

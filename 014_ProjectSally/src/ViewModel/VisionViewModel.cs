@@ -489,6 +489,7 @@ namespace ProjectSally.ViewModel
             {
                 PhotoTaking = false;
                 _photoParam = null;
+                BaseViewModel.Progress.Hide();
                 return;
             }
 
