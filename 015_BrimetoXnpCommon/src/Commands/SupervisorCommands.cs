@@ -114,12 +114,14 @@ namespace Brimeto.Xnp.Common.Commands
                                     new LogMessage(
                                         string.Format("Joined session \"{0}\" with session id {1} owned by {2}", sessionInfo.Description,
                                             sessionInfo.SessionId, owner), LogFormat.OK);
+                                connectError = joinSessionError;
+                                GetState(xnpClientModel, logModel);
                             }
                         }
                         else
                         {
                             // disconnect
-                            connectError = Disconnect(xnpClientModel, logModel);
+                            Disconnect(xnpClientModel, logModel);
                         }
                     }
                     else
