@@ -238,6 +238,30 @@ namespace Tests.XnpControls
             Assert.Contains("GetProtocolVersions", ReadZipText(zip, ""));
         }
 
+        [Fact]
+        public void TraceCancelBeforeAnyCollectIsIgnored()
+        {
+            var view = new TraceView();
+            new LocallyStoredTraceController(_model, _log, new LocallyStoredTraceModel(), view);
+            view.CancelCollectLocallyStoredTraceRequested(view, EventArgs.Empty);
+            Assert.Null(view.Done);
+        }
+
+        [Fact]
+        public void TraceThatCannotBeZippedIsReportedAndKept()
+        {
+            var view = new TraceView();
+            new LocallyStoredTraceController(_model, _log, new LocallyStoredTraceModel(), view);
+            var zip = Path.Combine(_folder, "missing", "trace.zip");
+            view.CollectLocallyStoredTraceRequested(view, new CollectLocallyStoredTraceRequestedEventArgs(zip));
+
+            WaitFor(() => view.Done != null);
+            Assert.False(view.Done.Success, view.Done.Message);
+            var kept = view.Done.Message.Substring(view.Done.Message.LastIndexOf(" in ") + 4).TrimEnd('.');
+            Assert.NotEmpty(Directory.GetFiles(kept));
+            Directory.Delete(kept, true);
+        }
+
         private static string ReadZipText(string zip, string extension)
         {
             var text = new StringBuilder();
@@ -300,8 +324,10 @@ namespace Tests.XnpControls
         {
             public EventHandler<CollectLocallyStoredTraceRequestedEventArgs> CollectLocallyStoredTraceRequested;
             public volatile LocallyStoredTraceDone Done;
+            public EventHandler CancelCollectLocallyStoredTraceRequested;
             event EventHandler<CollectLocallyStoredTraceRequestedEventArgs> ILocallyStoredTraceView.CollectLocallyStoredTraceRequested { add { CollectLocallyStoredTraceRequested += value; } remove { } }
-            public event EventHandler ClearLocallyStoredTraceRequested, CancelCollectLocallyStoredTraceRequested;
+            event EventHandler ILocallyStoredTraceView.CancelCollectLocallyStoredTraceRequested { add { CancelCollectLocallyStoredTraceRequested += value; } remove { } }
+            public event EventHandler ClearLocallyStoredTraceRequested;
             public string InstrumentName { get; set; }
             public void SetCollectedDeviceTraceStatus(List<DeviceTraceStatus> deviceTraceStatusList) { }
             public void SetLocallyStoredTraceProgress(LocallyStoredTraceStatus locallyStoredTraceStatus) { }

@@ -115,7 +115,7 @@ namespace Brimeto.Xnp.Common.Controllers
         {
             // _workerThread is assigned only in StartThread. A cancel request before the first
             // collect therefore finds it null.
-            if (_workerThread.IsAlive)
+            if (_workerThread != null && _workerThread.IsAlive)
             {
                 _eventStopThread.Set();
             }
@@ -304,7 +304,16 @@ namespace Brimeto.Xnp.Common.Controllers
                 // Check that the trace folder still exists before we report OK
                 if (Directory.Exists(tempTraceFolder))
                 {
-                    AddTraceFolderToZip(zipFile, tempTraceFolder);
+                    try
+                    {
+                        AddTraceFolderToZip(zipFile, tempTraceFolder);
+                    }
+                    catch (Exception ex)
+                    {
+                        var failResult = new LocallyStoredTraceDone(false, $"Could not create archive {zipFile}: {ex.Message} The trace files remain in {tempTraceFolder}.", _locallyStoredTraceModel.MaxNumberOfTraceCollectedForOneDevice);
+                        _locallyStoredTraceView.SetCollectLocallyStoredTraceDone(failResult);
+                        return;
+                    }
                     var doneResult = new LocallyStoredTraceDone(true, $"Collected trace files from {progress} devices.", _locallyStoredTraceModel.MaxNumberOfTraceCollectedForOneDevice);
                     _locallyStoredTraceView.SetCollectLocallyStoredTraceDone(doneResult);
                 }
@@ -320,8 +329,8 @@ namespace Brimeto.Xnp.Common.Controllers
                 _locallyStoredTraceView.SetCollectLocallyStoredTraceDone(doneResult);
             }
 
-            // The temporary folder is deleted in every outcome, so only the zip archive keeps the
-            // collected files.
+            // The temporary folder is deleted in every outcome except a failed archive, so only the
+            // zip archive keeps the collected files.
             if (Directory.Exists(tempTraceFolder))
             {
                 Directory.Delete(tempTraceFolder, true);
@@ -452,8 +461,8 @@ namespace Brimeto.Xnp.Common.Controllers
         }
 
         /// <summary>
-        /// Zip failures are only logged. The caller has already reported success at that point and
-        /// deletes the folder afterwards.
+        /// Zip failures are logged and passed on to the caller, which then reports the failure and
+        /// keeps the folder.
         /// </summary>
         private void AddTraceFolderToZip(string zipFileName, string folderToAdd)
         {
@@ -467,6 +476,7 @@ namespace Brimeto.Xnp.Common.Controllers
             catch (Exception ex)
             {
                 LogError(string.Format("Failed to add folder {0} to archive {1}: {2}", folderToAdd, zipFileName, ex.Message));
+                throw;
             }
         }
 
