@@ -12,8 +12,8 @@ namespace Brimeto.Xnp.Common.Controllers {
 			short val = 0;
 			if (m.Groups["hex"] != null) {
 				if (short.TryParse(m.Groups["hex"].Value, System.Globalization.NumberStyles.HexNumber, null, out val)) {
-					// Four hex digits above 7FFF do not fit a short, so TryParse fails for them.
-					return $"{System.Convert.ToChar(val)}";
+					// Four hex digits above 7FFF parse as a negative short; its bits are taken as the char.
+					return $"{unchecked((char)val)}";
 				}
 			}
 			return m.Value;
