@@ -262,6 +262,20 @@ namespace Tests.XnpControls
             Directory.Delete(kept, true);
         }
 
+        [Fact]
+        public void ServiceLogThatCannotBeZippedIsReportedAndKept()
+        {
+            var view = new ServiceLogView();
+            new ServiceLogController(_model, _log, new ServiceLogModel(), view, null);
+            var zip = Path.Combine(_folder, "missing", "service.zip");
+            view.CollectServiceLogRequested(view, new CollectServiceLogRequestedEventArgs(zip, 30000));
+
+            Assert.False(view.Done.Success, view.Done.Message);
+            var kept = view.Done.Message.Substring(view.Done.Message.LastIndexOf(" in ") + 4).TrimEnd('.');
+            Assert.NotEmpty(Directory.GetFiles(kept));
+            Directory.Delete(kept, true);
+        }
+
         private static string ReadZipText(string zip, string extension)
         {
             var text = new StringBuilder();

@@ -300,8 +300,17 @@ namespace Brimeto.Xnp.Common.Controllers
             {
                 if (Directory.Exists(tempServiceLogFolder)) 
                 {
-                    AddServiceLogFolderToZip(zipFile, tempServiceLogFolder);
-                    _serviceLogView.SetCollectServiceLogDone(new ServiceLogDone(true, string.Format("Collected service logs from {0} devices.", numberOfDevicesHandled)));
+                    try
+                    {
+                        AddServiceLogFolderToZip(zipFile, tempServiceLogFolder);
+                        _serviceLogView.SetCollectServiceLogDone(new ServiceLogDone(true, string.Format("Collected service logs from {0} devices.", numberOfDevicesHandled)));
+                    }
+                    catch (Exception e)
+                    {
+                        // The temp folder is kept so the collected logs are not lost.
+                        _serviceLogView.SetCollectServiceLogDone(new ServiceLogDone(false, string.Format("Could not create archive {0}: {1}. Collected logs are kept in {2}.", zipFile, e.Message, tempServiceLogFolder)));
+                        return;
+                    }
                 }
                 else
                 {
@@ -457,8 +466,7 @@ namespace Brimeto.Xnp.Common.Controllers
 
         private void AddServiceLogFolderToZip(string zipFileName, string folderToAdd)
         {
-            // Zip errors are logged only, so the view still reports success after StartThread
-            // calls this.
+            // Zip errors are logged and then passed on, so StartThread can report the failure.
             try
             {
                 if (Directory.Exists(folderToAdd))
@@ -469,6 +477,7 @@ namespace Brimeto.Xnp.Common.Controllers
             catch (Exception e)
             {
                 LogError(string.Format("Failed to add folder {0} to archive {1}: {2}", folderToAdd, zipFileName, e.Message));
+                throw;
             }
         }
 
