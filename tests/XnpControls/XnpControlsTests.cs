@@ -276,6 +276,18 @@ namespace Tests.XnpControls
             Directory.Delete(kept, true);
         }
 
+        [Fact]
+        public void CommitAfterTheInstrumentIsDisconnectedSendsNothing()
+        {
+            var view = new VariableView();
+            new VariableController(view, new VariableModel(), _model, _log);
+            SupervisorCommands.Disconnect(_model, _log);
+            WaitFor(() => _model.CurrentXnpType == null);
+
+            view.Raise(view.PtCommitButtonClicked);
+            Assert.Empty(view.Messages);
+        }
+
         private static string ReadZipText(string zip, string extension)
         {
             var text = new StringBuilder();

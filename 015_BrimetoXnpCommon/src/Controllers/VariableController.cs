@@ -77,9 +77,11 @@ namespace Brimeto.Xnp.Common.Controllers {
 		}
 
 		private void _varView_PtClearButtonClicked(object sender, EventArgs e) {
-			// The "as" cast yields null when the current client is not a Device, and the next line
-			// then dereferences it.
+			// The "as" cast yields null when the current client is not a Device, and the handler
+			// then returns without sending a request.
 			Device dev = _xnpClientModel.CurrentXnpType as Device;
+			if (dev == null)
+				return;
 			IRequestInfo info = _varH.PtVarClearCommit(dev.DeviceHandler, _varModel.SelectedList);
 			if (!info.IsOk && sender is IVariableView)
 				(sender as IVariableView).ShowMessageBox(string.Format("PtClearCommit failed: {0}", info.Dump()));
@@ -88,6 +90,8 @@ namespace Brimeto.Xnp.Common.Controllers {
 
 		private void _varView_PVarClearButtonClicked(object sender, EventArgs e) {
 			Device dev = _xnpClientModel.CurrentXnpType as Device;
+			if (dev == null)
+				return;
 			IRequestInfo info = _varH.PVarClear(dev.DeviceHandler, _varModel.SelectedList);
 			if (!info.IsOk && sender is IVariableView)
 				(sender as IVariableView).ShowMessageBox(string.Format("PVarClear failed: {0}", info.Dump()));
@@ -96,6 +100,8 @@ namespace Brimeto.Xnp.Common.Controllers {
 
 		private void _varView_PVarStoreButtonClicked(object sender, EventArgs e) {
 			Device dev = _xnpClientModel.CurrentXnpType as Device;
+			if (dev == null)
+				return;
 			IRequestInfo info = _varH.PVarStore(dev.DeviceHandler, _varModel.SelectedList);
 			if (!info.IsOk && sender is IVariableView)
 				(sender as IVariableView).ShowMessageBox(string.Format("PVarStore failed: {0}", info.Dump()));
@@ -107,6 +113,8 @@ namespace Brimeto.Xnp.Common.Controllers {
 		/// </summary>
 		private void _varView_TCommitButtonClicked(object sender, EventArgs e) {
 			Device dev = _xnpClientModel.CurrentXnpType as Device;
+			if (dev == null)
+				return;
 			IRequestInfo info = _varH.TVarCommit(dev.DeviceHandler, _varModel.SelectedList);
 
 			if (!info.IsOk && sender is IVariableView)
@@ -115,6 +123,8 @@ namespace Brimeto.Xnp.Common.Controllers {
 
 		private void _varView_PtCommitButtonClicked(object sender, EventArgs e) {
 			Device dev = _xnpClientModel.CurrentXnpType as Device;
+			if (dev == null)
+				return;
 			IRequestInfo info = _varH.PtVarCommit(dev.DeviceHandler, _varModel.SelectedList);
 
 			if (!info.IsOk && sender is IVariableView)
@@ -124,6 +134,8 @@ namespace Brimeto.Xnp.Common.Controllers {
 
 		private void _varView_TVarGetButtonClicked(object sender, EventArgs e) {
 			Device dev = _xnpClientModel.CurrentXnpType as Device;
+			if (dev == null)
+				return;
 			VariableType varobj;
 			foreach(VariableItem v in _varModel.SelectedList) {
 				varobj = v.Variable;
