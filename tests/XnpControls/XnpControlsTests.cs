@@ -288,6 +288,25 @@ namespace Tests.XnpControls
             Assert.Empty(view.Messages);
         }
 
+        [Fact]
+        public void PortOutOfRangeIsReportedNotThrown()
+        {
+            var view = new ConnectionUserControl();
+            var model = new XnpClientModel("Tests")
+            {
+                DefaultLocalIPAddress = IPAddress.Loopback,
+                DefaultRemoteIPAddress = IPAddress.Loopback,
+                LatestLocalIPAddress = IPAddress.Loopback,
+                DefaultRemotePortNumber = _server.Port,
+            };
+            var controller = new XnpClientController(null, view, model, _log);
+            view.CurrentRemotePort = "70000";
+
+            controller.ConnectToInstrument();
+            Assert.False(model.XnpClient.IsConnected);
+            Assert.Equal("The given port number is not valid!", _log.LogString.Message);
+        }
+
         private static string ReadZipText(string zip, string extension)
         {
             var text = new StringBuilder();

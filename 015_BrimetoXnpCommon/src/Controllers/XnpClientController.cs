@@ -663,6 +663,14 @@ namespace Brimeto.Xnp.Common.Controllers
                         {
                             _logModel.LogString = new LogMessage("The given Ip Address is not valid!",LogFormat.Failed);
                         }
+                        catch (OverflowException)
+                        {
+                            _logModel.LogString = new LogMessage("The given port number is not valid!",LogFormat.Failed);
+                        }
+                        catch (ArgumentOutOfRangeException)
+                        {
+                            _logModel.LogString = new LogMessage("The given port number is not valid!",LogFormat.Failed);
+                        }
                         break;
                     }
             }
