@@ -105,9 +105,13 @@ namespace Brimeto.Xnp.Common.HelpClasses
                 if (requestInfo.IsOk)
                 {
                     Log("WriteFileToDevice: - FileWrite_Response: " + requestInfo + "Nr bytes written: " + response.Count);
-                    // The remaining count drops by the bytes read, even if the device reports
-                    // fewer written, so the loop always ends.
-                    bytesToProcess -= numberOfBytesToRead;
+                    // The remaining count drops by the bytes the device confirmed; any unwritten
+                    // rest of the chunk is read again in the next pass.
+                    long bytesWritten = (uint)response.Count;
+                    if (bytesWritten == 0)
+                        throw new Exception("WriteFileToDevice: FileWrite_Request wrote no bytes " + requestInfo);
+                    bytesToProcess -= bytesWritten;
+                    fileReader.BaseStream.Seek(bytesWritten - numberOfBytesToRead, SeekOrigin.Current);
                     totalBytesWritten += response.Count;
                     Log("WriteFileToDevice: bytes left to process: " + bytesToProcess);
                 }
