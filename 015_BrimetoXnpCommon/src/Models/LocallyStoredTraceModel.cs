@@ -106,9 +106,9 @@ namespace Brimeto.Xnp.Common.Models
 
             set
             {
-                // The field starts empty rather than null, so Equals is safe to call; assigning
-                // null stores null, and the next set then throws a NullReferenceException.
-                if (!_progressMessage.Equals(value))
+                // The field starts empty rather than null; the static string.Equals compares
+                // safely even after null has been assigned.
+                if (!string.Equals(_progressMessage, value))
                 {
                     _progressMessage = value;
                     OnLocallyStoredTraceProgressChanged();

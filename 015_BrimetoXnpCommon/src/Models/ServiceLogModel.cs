@@ -42,9 +42,9 @@ namespace Brimeto.Xnp.Common.Models
             get { return _progressMessage; }
             set
             {
-                // Starts as an empty string so this call never runs on null. If null is ever
-                // assigned, the next set throws NullReferenceException.
-                if (_progressMessage.Equals(value)) return;
+                // Starts as an empty string; the static string.Equals compares safely even after
+                // null has been assigned.
+                if (string.Equals(_progressMessage, value)) return;
                 _progressMessage = value;
                 OnServiceLogProgressChanged();
             }
