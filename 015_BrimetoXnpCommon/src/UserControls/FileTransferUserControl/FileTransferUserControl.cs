@@ -295,7 +295,7 @@ namespace Brimeto.Xnp.Common.UserControls.FileTransferUserControl
 
 						if (TimeZone.CurrentTimeZone.IsDaylightSavingTime(dtCreated) == false)
 						{
-							subItems[2] = FormatDate(dtCreated.AddHours(1));
+							subItems[2] = FormatDate(dtCreated);
 						}
 						else
 						{
@@ -304,7 +304,7 @@ namespace Brimeto.Xnp.Common.UserControls.FileTransferUserControl
 
 						if (TimeZone.CurrentTimeZone.IsDaylightSavingTime(dtModified) == false)
 						{
-							subItems[3] = FormatDate(dtModified.AddHours(1));
+							subItems[3] = FormatDate(dtModified);
 						}
 						else
 						{
@@ -431,7 +431,7 @@ namespace Brimeto.Xnp.Common.UserControls.FileTransferUserControl
 				// A new FileTransferDevice is built for each operation from the current device's
 				// handler.
 				var fileTransferDevice = new FileTransferDevice(device.DeviceHandler, _logModel);
-				using (FileStream fs = System.IO.File.Open(stringPath, System.IO.FileMode.Open))
+				using (FileStream fs = System.IO.File.Open(stringPath, System.IO.FileMode.Open, FileAccess.Read))
 				{
 					var br = new BinaryReader(fs);
 
