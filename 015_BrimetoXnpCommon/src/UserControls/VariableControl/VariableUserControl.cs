@@ -328,14 +328,15 @@ namespace Brimeto.Xnp.Common.UserControls.VariableControl
             DataGridView dataGridView = sender as DataGridView;
             if (dataGridView != null)
             {
-                // The box is cleared first, so it stays empty when the formatted row has no
-                // matching item. Its text comes from whichever cell was formatted last, not
-                // necessarily the current row.
+                // The box is cleared first, so it stays empty when the current row has no
+                // matching item. Its text comes from the grid's current row, not from the
+                // cell being formatted.
                 richTextBox_AvailableVariables.Text = string.Empty; ;
                 var varItems = dataGridView.DataSource as BindingList<VariableItem>;
-                if (varItems != null && varItems.Count > e.RowIndex)
+                var rowIndex = dataGridView.CurrentCell != null ? dataGridView.CurrentCell.RowIndex : -1;
+                if (varItems != null && rowIndex >= 0 && varItems.Count > rowIndex)
                 {
-                    richTextBox_AvailableVariables.Text = varItems[e.RowIndex].Description;
+                    richTextBox_AvailableVariables.Text = varItems[rowIndex].Description;
                 }
             }
         }
