@@ -26,7 +26,7 @@ namespace Brimeto.Sally.CameraS
         /// IntrinsicCamProperties and ExtrinsicCamProperties default constructors use it to mean
         /// that no camera has been assigned yet.
         /// </summary>
-        CLeft = 0, CRight = CLeft - 1, CTele = CRight - 1, CMax, IllegalCameraId = byte.MaxValue,
+        CLeft = 0, CRight = CLeft + 1, CTele = CRight + 1, CMax, IllegalCameraId = byte.MaxValue,
     }
 #endif
 
