@@ -7,6 +7,7 @@ namespace Brimeto.SOLVOFEN.Pointmatcher
     public class PointMatcher
     {
         private readonly PointMatcherProxy _pointMatcherProxy;
+        private LogListenerHandler _logListenerHandler;
         /// <summary>
         /// Turns engine status codes into the public enum. Any code with no entry here throws
         /// KeyNotFoundException on lookup.
@@ -74,11 +75,12 @@ namespace Brimeto.SOLVOFEN.Pointmatcher
         }
 
         /// <summary>
-        /// A new handler wraps the listener on every call and is kept only by the native side.
+        /// A new handler wraps the listener on every call and is kept by this instance and the native side.
         /// </summary>
         public void SetLogListener(ILogListener listener)
         {
             var logListener = new LogListenerHandler(listener);
+            _logListenerHandler = logListener;
             _pointMatcherProxy.setLogListener(logListener);
         }
     }
