@@ -45,6 +45,26 @@ namespace Tests.Ssi
         }
 
         [Fact]
+        public void TelescopeBeamLandsOnTheTrackerOffsetWithATiltedEdm()
+        {
+            // 20 px right and 15 px down of the centre in a 1000 x 750 image; the EDM is tilted
+            // slightly against the telescope.
+            ISpatialImage image = SpatialImageFactory.CreateSpatialImage(
+                new IntrinsicProperty(2000, 1500, 1000, 750, 3000),
+                new IntrinsicDistortionProperty(LensType.seDiagonal, 1.0, 0, 0, 0, 0, 0, 0),
+                new ImageProperty(0, 0, 2000, 1500, 1000, 750),
+                new ExtrinsicCameraRelativeToTelescopeProperty(0, 0, 0, Math.PI / 2, 0, 0, 20, 15),
+                new ExtrinsicTelescopeRelativeToInstrumentProperty(0, 0, 0, 0, 0, 0, 0),
+                new ExtrinsicEdmRelativeToTelescopeProperty(0, 0, 0, 0.002, 0, 0.003),
+                new CameraProperty(0.0000022));
+
+            double column, row;
+            image.GetTelescopeBeam(out column, out row);
+            Assert.Equal(0.5 + 20.0 / 1000, column, 9);
+            Assert.Equal(0.5 + 15.0 / 750, row, 9);
+        }
+
+        [Fact]
         public void AdaptersCarryEveryPropertyOfTheirContract()
         {
             var intrinsic = new IntrinsicPropertyAdapter(new IntrinsicProperty(11, 12, 13.5, 14.5, 15.5));

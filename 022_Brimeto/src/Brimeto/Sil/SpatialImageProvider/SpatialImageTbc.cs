@@ -94,6 +94,10 @@ namespace Brimeto.Sil.SpatialImageProvider
                     edmRelativeToTelescope.EdmPositionX,
                     edmRelativeToTelescope.EdmPositionY,
                     edmRelativeToTelescope.EdmPositionZ);
+
+                _crossX = 0;
+                _crossY = 0;
+                AdjustTelescopeBeam();
             }
         }
 
