@@ -221,6 +221,13 @@ namespace Tests.Melvovex
         }
 
         [Fact]
+        public void AngleJustUnderAWholeMinuteShowsTheNextMinute()
+        {
+            // 30°00'59.7" rounds to 30°01'00", not to 60 seconds.
+            Assert.Equal("30-01-00", AngUtil.RadToDmsHyphen(Deg(30) + Sec(59) + Sec(1) * 0.7));
+        }
+
+        [Fact]
         public void IntersectionOfALineWithConstantX()
         {
             var diagonal = new VecXyz(new Xyz(0, 0, 0), new Xyz(10, 10, 0));

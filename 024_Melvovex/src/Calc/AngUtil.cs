@@ -174,10 +174,11 @@ namespace Melvovex.Calc
         {
             if (!v.IsValid()) return v;
 
-            // _deg_dms returns dddmmss.s…, so dividing by 10000 gives ddd.mmss. The value is
+            // The angle is rounded to whole seconds and packed as dddmmss, so dividing by 10000
+            // gives ddd.mmss. The value is
             // turned into a string and parsed back to a number with four fractional places. For
             // example 30.5° gives 30.3.
-            return double.Parse(DmsToDmsHyphen(_deg_dms(v) / 10000d, ".", string.Empty, string.Empty));
+            return double.Parse(DmsToDmsHyphen(_sec_dms(Math.Round(v * 3600d, MidpointRounding.AwayFromZero)) / 10000d, ".", string.Empty, string.Empty));
         }
 
         /// <summary>
