@@ -228,6 +228,15 @@ namespace Tests.Melvovex
         }
 
         [Fact]
+        public void OffsetFromALineRunningDueWest()
+        {
+            // From (0, 10) towards (0, 0): 4 m along the line, and the side offset of 2 m lands north.
+            Assert.True(new IntersectionOffset(new Xyz(0, 10, 0), new Xyz(0, 0, 0), 4, 2).Compute(out Xyz point));
+            Assert.Equal(2.0, point.X, 6);
+            Assert.Equal(6.0, point.Y, 6);
+        }
+
+        [Fact]
         public void IntersectionOfALineWithConstantX()
         {
             var diagonal = new VecXyz(new Xyz(0, 0, 0), new Xyz(10, 10, 0));

@@ -120,8 +120,9 @@ namespace Melvovex.Calc
         public static double Hypot(double x, double y)
         {
             x = Math.Abs(x);
+            y = Math.Abs(y);
 
-            // Only x is made absolute; the shorter side is divided by the longer to avoid overflow
+            // Both are made absolute; the shorter side is divided by the longer to avoid overflow
             // when squaring.
             if (y > x)
             {
@@ -130,6 +131,7 @@ namespace Melvovex.Calc
                 x = tmp;
             }
 
+            if (x == 0.0) return 0.0;
             return x * Math.Sqrt(1.0 + (y / x) * (y / x));
         }
     }
