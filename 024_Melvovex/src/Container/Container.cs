@@ -21,7 +21,7 @@ namespace Melvovex.Container
         object _lock = new object();
 
         /// <summary>
-        /// Key is the lowercased type name; the value is XML text joined from trimmed lines.
+        /// Key is the lowercased type name; the value is the XML text read for that type.
         /// </summary>
         Dictionary<string, string> _originals = new Dictionary<string, string>();
         /// <summary>
@@ -60,17 +60,16 @@ namespace Melvovex.Container
         /// </summary>
         public void Delete()
         {
-            _originals.Clear();
-            _containers.Clear();
+            lock (_lock) { _originals.Clear(); _containers.Clear(); }
 
-            try { InternalPush(); }
+            try { lock (_lock) InternalPush(); }
             catch (Exception) { Logger.Warning("Failed to push container. [" + Path.Combine(_root, _containerName) + "]"); }
         }
 
         public void Flush()
         {
             // 内容の書き出し
-            try { InternalPush(); }
+            try { lock (_lock) InternalPush(); }
             catch (Exception) { Logger.Warning("Failed to push container. [" + Path.Combine(_root, _containerName) + "]"); }
         }
 
@@ -231,7 +230,7 @@ namespace Melvovex.Container
                                         }
                                         else if (!string.IsNullOrEmpty(key))
                                         {
-                                            xml += line.Trim();
+                                            xml += (xml.Length == 0 ? string.Empty : "\n") + line;
                                         }
                                     }
 
