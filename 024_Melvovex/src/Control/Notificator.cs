@@ -81,7 +81,8 @@ namespace Melvovex.Control
         {
           // If another notify for the same key is still running after 10 ms, this one is dropped
           // and not queued.
-          if (await _semaphores[val].WaitAsync(10))
+          SemaphoreSlim semaphore = _semaphores[val];
+          if (await semaphore.WaitAsync(10))
           {
             try
             {
@@ -94,7 +95,7 @@ namespace Melvovex.Control
             }
             finally
             {
-              _semaphores[val].Release();
+              semaphore.Release();
             }
           }
         });
