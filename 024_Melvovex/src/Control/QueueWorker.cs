@@ -77,6 +77,12 @@ namespace Melvovex.Control
                 Logger.Trace($"QueueWorker({Id}) was stopped.");
             }));
 
+            if (!_timer.Enabled)
+            {
+                _idleWait = 0;
+                _timer.Start();
+            }
+
             while (_timer.Enabled)
             {
                 Thread.Sleep(1);
@@ -232,9 +238,9 @@ namespace Melvovex.Control
 
         bool GetIsEmpty()
         {
-            // With the main queue empty, leftover cancels are dropped, since there is nothing left
-            // to cancel.
-            if (_mainQueue.Count == 0) _cancelQueue.Clear();
+            // With the main queue empty and no item waiting, leftover cancels are dropped, since
+            // there is nothing left to cancel.
+            if (_mainQueue.Count == 0 && _mode == ModeMainExecute) _cancelQueue.Clear();
             return (_mainQueue.Count + _cancelQueue.Count == 0) && (_mode == ModeMainExecute);
         }
     }
