@@ -62,6 +62,21 @@ namespace Tests.Melvovex
         }
     }
 
+    /// <summary>
+    /// The same table in a version that adds the horizontal angle read at the point.
+    /// </summary>
+    public static class AngleVersion
+    {
+        public class DbSurveyPoint : DbTableBase
+        {
+            [DbColumnAttribute(Column = DbColumn.String)]
+            public string Name { get; set; } = "";
+
+            [DbColumnAttribute(Column = DbColumn.Double)]
+            public double Ha { get; set; }
+        }
+    }
+
     [Collection("Melvovex.Setup")]
     public class StorageTests : IDisposable
     {
@@ -117,6 +132,18 @@ namespace Tests.Melvovex
 
             Assert.True(Database.Insert(new NextVersion.DbSurveyPoint { Name = "D", Remark = "new" }));
             Assert.Equal("new", Database.SelectLast<NextVersion.DbSurveyPoint>().Remark);
+        }
+
+        [Fact]
+        public void ColumnWhoseNameIsInTheTableTextIsStillAdded()
+        {
+            Assert.True(Database.Initialize(new DatabaseSupport(), "project", "points.db"));
+            Assert.True(Database.Insert(new DbSurveyPoint { Name = "A" }));
+
+            // Reopened by a version that adds Ha, which the table's VARCHAR also spells.
+            Assert.True(Database.Initialize(new DatabaseSupport(), "project", "points.db"));
+            Assert.True(Database.Insert(new AngleVersion.DbSurveyPoint { Name = "B", Ha = 1.25 }));
+            Assert.Equal(1.25, Database.SelectLast<AngleVersion.DbSurveyPoint>().Ha);
         }
 
         [Fact]

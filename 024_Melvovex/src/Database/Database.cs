@@ -83,11 +83,13 @@ namespace Melvovex.Database
             {
                 // Deletes all rows while keeping the tables. Clearing the cache afterward makes
                 // the next access run CreateTable again.
-                IDataReader reader = Reader("SELECT name FROM sqlite_master WHERE type = 'table'");
-                while (reader.Read())
+                using (IDataReader reader = Reader("SELECT name FROM sqlite_master WHERE type = 'table'"))
                 {
-                    string tableName = (string)reader[0];
-                    Query("DELETE FROM [" + tableName + "]");
+                    while (reader.Read())
+                    {
+                        string tableName = (string)reader[0];
+                        Query("DELETE FROM [" + tableName + "]");
+                    }
                 }
 
                 _createdTables.Clear();
@@ -559,6 +561,7 @@ namespace Melvovex.Database
             if (_connection != null)
             {
                 // VACUUM runs before the connection is disposed, while it is still usable.
+                Rollback();
                 Scalar("VACUUM");
 
                 _connection.Dispose();
@@ -642,8 +645,18 @@ namespace Melvovex.Database
         /// <returns>列が存在する場合はtrue、存在しない場合はfalseを返す</returns>
         private static bool IsExistColumn<T>(string column) where T : DbTableBase
         {
-            // Searches the table's stored CREATE text for the column name as a substring.
-            return (Convert.ToInt64(Scalar("SELECT COUNT(*) FROM sqlite_master WHERE name = '" + typeof(T).Name.ToLower() + "' and sql like '%" + column.ToLower() + "%'")) != 0);
+            // Reads the table's column list and compares each name with the column, ignoring case.
+            using (IDataReader reader = Reader("PRAGMA table_info([" + typeof(T).Name.ToLower() + "])"))
+            {
+                while (reader.Read())
+                {
+                    if (string.Equals(Convert.ToString(reader[1]), column, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         /// <summary>
@@ -752,12 +765,14 @@ namespace Melvovex.Database
                     commandText += limitSelector.SQLCommand;
                 }
 
-                IDataReader reader = Reader(commandText);
-                while (reader.Read())
+                using (IDataReader reader = Reader(commandText))
                 {
-                    T row = new T();
-                    row.Map(reader);
-                    rows.Add(row);
+                    while (reader.Read())
+                    {
+                        T row = new T();
+                        row.Map(reader);
+                        rows.Add(row);
+                    }
                 }
             }
             catch (Exception e)
