@@ -1,7 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using ContainerDefine;
 using Melvovex;
 using Melvovex.Calc;
@@ -144,6 +146,23 @@ namespace Tests.Melvovex
             Assert.True(Database.Initialize(new DatabaseSupport(), "project", "points.db"));
             Assert.True(Database.Insert(new AngleVersion.DbSurveyPoint { Name = "B", Ha = 1.25 }));
             Assert.Equal(1.25, Database.SelectLast<AngleVersion.DbSurveyPoint>().Ha);
+        }
+
+        [Fact]
+        public void DecimalsAreStoredUnderACultureWithADecimalComma()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.True(Database.Initialize(new DatabaseSupport(), "project", "points.db"));
+                Assert.True(Database.Insert(new DbSurveyPoint { Name = "A", Height = 1.5, Point = new Xyz(10, 20, 30) }));
+                Assert.Equal(1.5, Database.SelectFirst<DbSurveyPoint>().Height);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -38,9 +39,8 @@ namespace Melvovex.Database
         var value1 = prop.GetValue(this, null);
         var value2 = prop.GetValue(table, null);
         // Any enumerable column is treated as a list of ints and compared regardless of order, so
-        // {3,1} matches {1,3}. A string property also implements IEnumerable, so it takes this
-        // branch too.
-        if (prop.PropertyType.GetInterfaces().Contains(typeof(IEnumerable)))
+        // {3,1} matches {1,3}. A string property is compared as a plain value instead.
+        if (prop.PropertyType != typeof(string) && prop.PropertyType.GetInterfaces().Contains(typeof(IEnumerable)))
         {
           var l = (new List<int>((IEnumerable<int>)value1));
           var r = (new List<int>((IEnumerable<int>)value2));
@@ -121,9 +121,9 @@ namespace Melvovex.Database
           else if (i.PropertyType == typeof(double))
           {
             if (((double)val).IsEmpty())
-              values += 1e-37.ToString();
+              values += 1e-37.ToString(CultureInfo.InvariantCulture);
             else
-              values += val.ToString();
+              values += ((double)val).ToString(CultureInfo.InvariantCulture);
           }
           else
             values += val.ToString();
@@ -162,9 +162,9 @@ namespace Melvovex.Database
         else if (i.PropertyType == typeof(double))
         {
           if (((double)val).IsEmpty())
-            data += 1e-37.ToString();
+            data += 1e-37.ToString(CultureInfo.InvariantCulture);
           else
-            data += val.ToString();
+            data += ((double)val).ToString(CultureInfo.InvariantCulture);
         }
         else
           data += val.ToString();
@@ -239,7 +239,7 @@ namespace Melvovex.Database
                 else if (isEnum)
                   sql += String.Format("{0}", (int)prop.GetValue(this));
                 else if (isPoint3d)
-                  sql += 1e-37.ToString() + "," + 1e-37.ToString() + "," + 1e-37.ToString();
+                  sql += "'" + 1e-37.ToString(CultureInfo.InvariantCulture) + "," + 1e-37.ToString(CultureInfo.InvariantCulture) + "," + 1e-37.ToString(CultureInfo.InvariantCulture) + "'";
                 else if (isList)
                   sql += "''";
                 else
