@@ -137,6 +137,16 @@ namespace Tests.Melvovex
             Assert.True(double.IsNaN(ha));
         }
 
+        [Fact]
+        public void PairwiseWithOnlyABacksightHasNoDirection()
+        {
+            var container = new PairwiseContainer();
+            container.AddMeasurement(new PairwiseMeasurementBacksight(0, Deg(90)) { PairwiseCount = PairwiseCount.Type_1r });
+
+            Assert.Equal(PairwiseStatus.Error2, container.AverageHa(out double ha));
+            Assert.True(double.IsNaN(ha));
+        }
+
         private static PairwiseContainer Leg(double turn, double sd, double elevation)
         {
             var leg = new PairwiseContainer { Elevation = elevation };

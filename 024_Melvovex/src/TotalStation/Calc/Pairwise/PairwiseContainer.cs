@@ -171,6 +171,11 @@ namespace Melvovex.TotalStation.Calc.Pairwise
                     list.Add(PairwiseCalc.DirectionAngle(lr.Ha, backs.Ha, i <= 0 ? double.NaN : list[0]));
                 }
             }
+            if (list.Count == 0)
+            {
+                return PairwiseStatus.Error2;
+            }
+
             // Normalizing is repeated after rounding, since rounding can push the value up onto a
             // full turn.
             aveHa = RndUtil.Angle(AngUtil.Normalize(list.Average()), Digit.D0, Rounding.FDFU);
