@@ -168,8 +168,8 @@ namespace Melvovex.TotalStation.Calc.Resection.Math
             }
 
             /// <summary>
-            /// Columns must arrive in ascending order within a row, because they are appended
-            /// without sorting and the constructor rejects unordered rows. A column equal to the
+            /// Columns are inserted in ascending order within the current row, because the
+            /// constructor rejects unordered rows. A column equal to the
             /// current 1-based row overwrites the diagonal instead of being appended.
             /// </summary>
             public void AddElement( int col, double val )
@@ -181,8 +181,13 @@ namespace Melvovex.TotalStation.Calc.Resection.Math
                 }
                 else
                 {
-                    ija.Add( c );
-                    sa.Add( val );
+                    int p = k;
+                    while ( p > ija[ m_TargetRow ] && ija[ p - 1 ] > c )
+                    {
+                        --p;
+                    }
+                    ija.Insert( p, c );
+                    sa.Insert( p, val );
                     ++k;
                 }
             }
@@ -289,7 +294,10 @@ namespace Melvovex.TotalStation.Calc.Resection.Math
                     rowStart = rowEnd;
                     // rowBase advances to the next row, and the following pointer becomes the new
                     // end.
-                    rowEnd = ija[ ++rowBase + 1 ];
+                    if ( row < sizeMin1 )
+                    {
+                        rowEnd = ija[ ++rowBase + 1 ];
+                    }
                 }
 
                 if ( !e )
@@ -1382,7 +1390,7 @@ namespace Melvovex.TotalStation.Calc.Resection.Math
                 List<double> val_entries = val_entries_all[ w ];
 
                 // adding all colums at row ...
-                for ( int colum_col = 0; colum_col < col_entries.Count; ++colum_col )
+                for ( int colum_col = 0; col_entries != null && colum_col < col_entries.Count; ++colum_col )
                 {
                     ija.Add( col_entries[ colum_col ] );
                     sa.Add( val_entries[ colum_col ] );
