@@ -174,13 +174,7 @@ namespace Tests.ScreensTSMode
         [Fact]
         public void Centring_on_the_face_gives_the_point_above_it_on_the_plane_across_the_sight()
         {
-            var result = new TSModeShindashiResultViewModel();
-            Show(new TSModeShindashiMenuViewModel(), new TSModeShindashi1PointViewModel(), new TSModeShindashi2PointViewModel(), result);
-            _master.Run(() => ((TSModeShindashiMenuViewModel)_master.Shown).ShindashiCommand.Execute(typeof(TSModeShindashi1PointViewModel)));
-            _master.WaitFor<TSModeShindashi1PointViewModel>();
-            GuiderHost.TurnTo(PrismHa, PrismVa);
-            GuiderHost.Record();
-            Until(() => _master.Shown == result);
+            var result = CentreOnTheFace();
 
             // Sighting 45° up in the face's direction: as high above the axis as the face is far, 9.849 m.
             GuiderHost.TurnTo(PrismHa, Math.PI / 4);
@@ -193,13 +187,7 @@ namespace Tests.ScreensTSMode
         [Fact]
         public void Centring_stores_no_point_while_the_sight_misses_the_face()
         {
-            var result = new TSModeShindashiResultViewModel();
-            Show(new TSModeShindashiMenuViewModel(), new TSModeShindashi1PointViewModel(), new TSModeShindashi2PointViewModel(), result);
-            _master.Run(() => ((TSModeShindashiMenuViewModel)_master.Shown).ShindashiCommand.Execute(typeof(TSModeShindashi1PointViewModel)));
-            _master.WaitFor<TSModeShindashi1PointViewModel>();
-            GuiderHost.TurnTo(PrismHa, PrismVa);
-            GuiderHost.Record();
-            Until(() => _master.Shown == result);
+            var result = CentreOnTheFace();
             GuiderHost.TurnTo(PrismHa, Math.PI / 4);
             Until(() => result.StrX != "");
 
@@ -287,6 +275,19 @@ namespace Tests.ScreensTSMode
             AssertNear(new[] { Math.Abs(Math.Sqrt(126.25) * Math.Sin(rest)), Math.Sqrt(126.25) - Math.Sqrt(97) * Math.Cos(rest) },
                 Shown(staking.Ha_Lr_Val, staking.Hd_Fr_Val));
             _master.AssertNoFault();
+        }
+
+        // Centring with one sighting on the face, up to its result page.
+        private TSModeShindashiResultViewModel CentreOnTheFace()
+        {
+            var result = new TSModeShindashiResultViewModel();
+            Show(new TSModeShindashiMenuViewModel(), new TSModeShindashi1PointViewModel(), new TSModeShindashi2PointViewModel(), result);
+            _master.Run(() => ((TSModeShindashiMenuViewModel)_master.Shown).ShindashiCommand.Execute(typeof(TSModeShindashi1PointViewModel)));
+            _master.WaitFor<TSModeShindashi1PointViewModel>();
+            GuiderHost.TurnTo(PrismHa, PrismVa);
+            GuiderHost.Record();
+            Until(() => _master.Shown == result);
+            return result;
         }
 
         private void Show(params BaseTSModeProgramViewModel[] pages)

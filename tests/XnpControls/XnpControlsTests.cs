@@ -256,10 +256,7 @@ namespace Tests.XnpControls
             view.CollectLocallyStoredTraceRequested(view, new CollectLocallyStoredTraceRequestedEventArgs(zip));
 
             WaitFor(() => view.Done != null);
-            Assert.False(view.Done.Success, view.Done.Message);
-            var kept = view.Done.Message.Substring(view.Done.Message.LastIndexOf(" in ") + 4).TrimEnd('.');
-            Assert.NotEmpty(Directory.GetFiles(kept));
-            Directory.Delete(kept, true);
+            AssertFailedAndKept(view.Done.Success, view.Done.Message);
         }
 
         [Fact]
@@ -270,10 +267,7 @@ namespace Tests.XnpControls
             var zip = Path.Combine(_folder, "missing", "service.zip");
             view.CollectServiceLogRequested(view, new CollectServiceLogRequestedEventArgs(zip, 30000));
 
-            Assert.False(view.Done.Success, view.Done.Message);
-            var kept = view.Done.Message.Substring(view.Done.Message.LastIndexOf(" in ") + 4).TrimEnd('.');
-            Assert.NotEmpty(Directory.GetFiles(kept));
-            Directory.Delete(kept, true);
+            AssertFailedAndKept(view.Done.Success, view.Done.Message);
         }
 
         [Fact]
@@ -305,6 +299,15 @@ namespace Tests.XnpControls
             controller.ConnectToInstrument();
             Assert.False(model.XnpClient.IsConnected);
             Assert.Equal("The given port number is not valid!", _log.LogString.Message);
+        }
+
+        // A failed archive is reported, and the message names the folder that keeps the files.
+        private static void AssertFailedAndKept(bool success, string message)
+        {
+            Assert.False(success, message);
+            var kept = message.Substring(message.LastIndexOf(" in ") + 4).TrimEnd('.');
+            Assert.NotEmpty(Directory.GetFiles(kept));
+            Directory.Delete(kept, true);
         }
 
         private static string ReadZipText(string zip, string extension)

@@ -663,11 +663,7 @@ namespace Brimeto.Xnp.Common.Controllers
                         {
                             _logModel.LogString = new LogMessage("The given Ip Address is not valid!",LogFormat.Failed);
                         }
-                        catch (OverflowException)
-                        {
-                            _logModel.LogString = new LogMessage("The given port number is not valid!",LogFormat.Failed);
-                        }
-                        catch (ArgumentOutOfRangeException)
+                        catch (Exception e) when (e is OverflowException || e is ArgumentOutOfRangeException)
                         {
                             _logModel.LogString = new LogMessage("The given port number is not valid!",LogFormat.Failed);
                         }
