@@ -99,17 +99,9 @@ namespace Tests.ScreensPlaneSurvey
         [Fact]
         public void Accuracy_check_judges_each_point_against_the_grade_limits()
         {
-            // First-grade limits for multilateral points (the survey settings popup, accepted).
-            var settings = new PlaneSurveySettingViewModel();
-            settings.OnShown();
-            settings.FisrtGradeCommand.Execute(null);
-            Assert.True(settings.OnAccept());
-
             // A station whose back sight (2) and two multilateral points (3, 4) were measured on both faces, as the
             // pages record them: angles in degrees-minutes-seconds (ddd.mmss).
-            var station = PlaneSurveyInstPointModel.Instance();
-            station.SelectCoord = CoordDataModel.GetPointFormFull(1);
-            Assert.True(station.RecodeData(PartManager.InsertPart("P2", ProgramType.PlaneSurvey)));
+            StartFirstGradeStation();
             Record(new PlaneSurveyPointInfoBackSightModel(), 2, 0, 0.0000, 90.0000, double.NaN, double.NaN);
             Record(new PlaneSurveyPointInfoBackSightModel(), 2, 1, 180.0002, 270.0000, double.NaN, double.NaN);
             Record(new PlaneSurveyPointInfoCollimationModel(), 3, 0, 45.0000, 89.5950, 30.002, 30.004);
@@ -153,13 +145,7 @@ namespace Tests.ScreensPlaneSurvey
         [Fact]
         public void Accuracy_check_fails_a_point_whose_distances_spread_over_the_limit()
         {
-            var settings = new PlaneSurveySettingViewModel();
-            settings.OnShown();
-            settings.FisrtGradeCommand.Execute(null);
-            Assert.True(settings.OnAccept());
-            var station = PlaneSurveyInstPointModel.Instance();
-            station.SelectCoord = CoordDataModel.GetPointFormFull(1);
-            Assert.True(station.RecodeData(PartManager.InsertPart("P2", ProgramType.PlaneSurvey)));
+            StartFirstGradeStation();
             Record(new PlaneSurveyPointInfoBackSightModel(), 2, 0, 0.0000, 90.0000, double.NaN, double.NaN);
             Record(new PlaneSurveyPointInfoBackSightModel(), 2, 1, 180.0000, 270.0000, double.NaN, double.NaN);
             // Point 3: the angles agree, but the distances of the two faces are 50 mm apart, over 20 mm.
@@ -171,6 +157,19 @@ namespace Tests.ScreensPlaneSurvey
             var p3 = check.MeasureList.Single(x => x.No == 3);
             Assert.Equal("50", p3.StrDiffDistance);
             Assert.Equal("×", p3.Indexstr);
+        }
+
+        // First-grade limits for multilateral points (the survey settings popup, accepted), and a station on point 1
+        // of a new part.
+        private static void StartFirstGradeStation()
+        {
+            var settings = new PlaneSurveySettingViewModel();
+            settings.OnShown();
+            settings.FisrtGradeCommand.Execute(null);
+            Assert.True(settings.OnAccept());
+            var station = PlaneSurveyInstPointModel.Instance();
+            station.SelectCoord = CoordDataModel.GetPointFormFull(1);
+            Assert.True(station.RecodeData(PartManager.InsertPart("P2", ProgramType.PlaneSurvey)));
         }
 
         private static void Record(PlaneSurveyPointInfoBaseModel point, int no, int pair, double ha, double va, double sd1, double sd2)

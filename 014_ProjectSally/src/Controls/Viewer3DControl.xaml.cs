@@ -189,11 +189,7 @@ namespace ProjectSally.Controls
             Helix.ShowViewCube = false;
             if (_scanModel?.ClientDisplayList != null)
             {
-                foreach (var oldModel in _scanModel.ClientDisplayList)
-                {
-                    oldModel.Dispose();
-                }
-                _scanModel.ClientDisplayList.Clear();
+                ClearDisplayList();
             }
             _scanModel = new ScanModelWithViewHandler(Helix)
             {
@@ -254,11 +250,7 @@ namespace ProjectSally.Controls
             {
             // Disposes and clears the old models before the new list exists, so the view is empty
             // until loading finishes.
-            foreach (var oldModel in this._scanModel.ClientDisplayList)
-            {
-                oldModel.Dispose();
-            }
-            this._scanModel.ClientDisplayList.Clear();
+            ClearDisplayList();
             var newClientModelList = new ClientModelList();
 
             SdeViewHandler.CancelRender();
@@ -419,6 +411,18 @@ namespace ProjectSally.Controls
             {
                 this._isDataSetting = false;
             }
+        }
+
+        /// <summary>
+        /// Disposes the scan model's display models and empties its list.
+        /// </summary>
+        private void ClearDisplayList()
+        {
+            foreach (var oldModel in this._scanModel.ClientDisplayList)
+            {
+                oldModel.Dispose();
+            }
+            this._scanModel.ClientDisplayList.Clear();
         }
 
         private static void OnFieldOfViewPropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)

@@ -328,7 +328,7 @@ namespace ProjectSally.ViewModel
             kigou = _Memo[nm].Str;
             if ((_Memo[nm].Inp & MemoRec.INP_S) != 0)
             {
-                char ch = kpos < memo.Length ? memo[kpos] : '\0';
+                char ch = CharAt(memo, kpos);
                 if (ch == 0) return;
                 if (ch != 'S' && ch != 'E') return;
                 if (ch == 'S') kigou = kigou + "S";
@@ -337,7 +337,7 @@ namespace ProjectSally.ViewModel
             Regex reg = new Regex("^[0-9-.]+$");
             if ((_Memo[nm].Inp & MemoRec.INP_H) != 0)
             {
-                char ch = kpos < memo.Length ? memo[kpos] : '\0';
+                char ch = CharAt(memo, kpos);
                 if (ch == 0) return;
                 Match mat = reg.Match(memo);
                 prm = memo.Substring(kpos, mat.Index);
@@ -345,9 +345,9 @@ namespace ProjectSally.ViewModel
             }
             if ((_Memo[nm].Inp & MemoRec.INP_W) != 0)
             {
-                char ch = kpos < memo.Length ? memo[kpos] : '\0';
+                char ch = CharAt(memo, kpos);
                 if (ch == 'W') return;
-                ch = ++kpos < memo.Length ? memo[kpos] : '\0';
+                ch = CharAt(memo, ++kpos);
                 if (ch == 0) return;
                 Match mat = reg.Match(memo);
                 prm = memo.Substring(kpos, mat.Index);
@@ -355,12 +355,19 @@ namespace ProjectSally.ViewModel
             }
             if ((_Memo[nm].Inp & MemoRec.INP_L) != 0)
             {
-                char ch = kpos < memo.Length ? memo[kpos] : '\0';
+                char ch = CharAt(memo, kpos);
                 if (ch == 0) return;
                 Match mat = reg.Match(memo);
                 prm = memo.Substring(kpos, mat.Index);
                 kpos += mat.Index;
             }
+        }
+        /// <summary>
+        /// The character at pos, or '\0' past the end of the memo.
+        /// </summary>
+        private static char CharAt(string memo, int pos)
+        {
+            return pos < memo.Length ? memo[pos] : '\0';
         }
         /// <summary>
         /// 名称検索

@@ -858,11 +858,7 @@ namespace ProjectSally.ViewModel
             var list = instance.GetTsuikaiNumberList(0).Where(x => (x.TsuikaiType == TsuikaiPointType.Collimation)).ToList();
             if (list.Count() == 0)
             {
-                list = instance.GetTsuikaiNumberList(0).Where(x => (x.TsuikaiType == TsuikaiPointType.Collimation)).ToList();
-                if (list.Count() == 0)
-                {
-                    return false;
-                }
+                return false;
             }
 
             // Re-measure sightings from GetTsuikaiNumberList(0) are replaced through
