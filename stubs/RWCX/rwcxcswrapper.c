@@ -1,5 +1,5 @@
 /*
- * Stand-in for the native RWCXCSWrapper library (RWCXCSWrapper.dll) that 005_RWCXWrapper calls
+ * Stand-in for the native RWCXCSWrapper library (RWCXCSWrapper.dll) that RWCXWrapper calls
  * through RWCXWrapper.RWCXPInvoker. Mono finds it as libRWCXCSWrapper.so next to the program.
  * A point list gathers points; a cloud writer writes the points of each list added to it to the
  * file it was made for. The real library writes the other maker's point-cloud format; this one

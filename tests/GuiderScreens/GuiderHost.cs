@@ -194,9 +194,9 @@ namespace Tests.GuiderScreens
         private static void LoadResources()
         {
             var dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "014_ProjectSally", "src", "App.xaml")))
+            while (!File.Exists(Path.Combine(dir, "GUIDER_3D", "src", "App.xaml")))
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            var xaml = File.ReadAllText(Path.Combine(dir, "014_ProjectSally", "src", "App.xaml"));
+            var xaml = File.ReadAllText(Path.Combine(dir, "GUIDER_3D", "src", "App.xaml"));
             var resources = Application.Current.Resources;
             foreach (Match m in Regex.Matches(xaml, "<sys:Double x:Key=\"(\\w+)\">([^<]+)</sys:Double>"))
                 resources[m.Groups[1].Value] = double.Parse(m.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture);

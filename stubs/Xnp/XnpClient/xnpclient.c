@@ -1,5 +1,5 @@
 /*
- * Stand-in for the native XnpClient library (XnpClient.dll) that 009_BrimetoXnpWrapper calls
+ * Stand-in for the native XnpClient library (XnpClient.dll) that Brimeto.Xnp.Wrapper calls
  * through Brimeto.Xnp.XnpClient.Interop.XnpClientApi. Mono finds it as libXnpClient.so next to
  * the program. It carries the wrapper's FI frames over TCP to the address and port the link
  * info names; radio (Cirronet) links are not available here and report NotConnected.
