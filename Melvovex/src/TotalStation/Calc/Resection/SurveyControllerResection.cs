@@ -298,30 +298,30 @@ namespace Melvovex.TotalStation.Calc.Resection
             do
             {
                 type = EstimationType.Invalid;
-                // The (int)type == Invalid test keeps a method chosen earlier in the same pass
+                // The type == Invalid test keeps a method chosen earlier in the same pass
                 // from being overridden by a later one.
-                if (StationsWithHzAngleAndHzDistance.Count >= 2 && (int)type == (int)EstimationType.Invalid && !typeTried[(int)EstimationType.TwoPointAngularAndDistance])
+                if (StationsWithHzAngleAndHzDistance.Count >= 2 && type == EstimationType.Invalid && !typeTried[(int)EstimationType.TwoPointAngularAndDistance])
                 {
                     type = EstimationType.TwoPointAngularAndDistance;
                 }
-                if (StationsWithHzAngle.Count >= 3 && (int)type == (int)EstimationType.Invalid && !typeTried[(int)EstimationType.ThreePointAngular])
+                if (StationsWithHzAngle.Count >= 3 && type == EstimationType.Invalid && !typeTried[(int)EstimationType.ThreePointAngular])
                 {
                     type = EstimationType.ThreePointAngular;
                 }
-                if (StationsWithHzDistance.Count >= 3 && (int)type == (int)EstimationType.Invalid && !typeTried[(int)EstimationType.ThreePointDistance])
+                if (StationsWithHzDistance.Count >= 3 && type == EstimationType.Invalid && !typeTried[(int)EstimationType.ThreePointDistance])
                 {
                     type = EstimationType.ThreePointDistance;
                 }
-                if (StationsWithHzDistanceOrHzAngle.Count >= 2 && (int)type == (int)EstimationType.Invalid && !typeTried[(int)EstimationType.TwoPointOneHzDistanceOneHzAngle])
+                if (StationsWithHzDistanceOrHzAngle.Count >= 2 && type == EstimationType.Invalid && !typeTried[(int)EstimationType.TwoPointOneHzDistanceOneHzAngle])
                 {
                     type = EstimationType.TwoPointOneHzDistanceOneHzAngle;
                 }
-                if ((int)type != (int)EstimationType.Invalid)
+                if (type != EstimationType.Invalid)
                 {
                     InitialEstimate(type);
                     typeTried[(int)type] = true;
                 }
-            } while (Double.IsNaN(X) && Double.IsNaN(Y) && (int)type != (int)EstimationType.Invalid);
+            } while (Double.IsNaN(X) && Double.IsNaN(Y) && type != EstimationType.Invalid);
 
             // Only a total failure ends here. A height-only result still goes on to the
             // adjustment, although horizontal observations are then skipped.
