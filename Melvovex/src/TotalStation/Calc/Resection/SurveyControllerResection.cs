@@ -57,11 +57,11 @@ namespace Melvovex.TotalStation.Calc.Resection
             var station = _stations.FirstOrDefault(x => x.ID == id);
             if (station != null)
             {
-                var s2 = new HzDistanceObservation(id, hzDistance, station.X, station.Y)
+                var observation = new HzDistanceObservation(id, hzDistance, station.X, station.Y)
                 {
                     VarCov = new SymmetricMatrix(1) { [0, 0] = hzDistStdErr * hzDistStdErr }
                 };
-                station.Observations.Add(s2);
+                station.Observations.Add(observation);
             }
         }
 
@@ -70,11 +70,11 @@ namespace Melvovex.TotalStation.Calc.Resection
             var station = _stations.FirstOrDefault(x => x.ID == id);
             if (station != null)
             {
-                var s2 = new VtDistanceObservation(id, vtDistance, station.Z)
+                var observation = new VtDistanceObservation(id, vtDistance, station.Z)
                 {
                     VarCov = new SymmetricMatrix(1) { [0, 0] = vtDistStdErr * vtDistStdErr }
                 };
-                station.Observations.Add(s2);
+                station.Observations.Add(observation);
             }
         }
 
@@ -83,11 +83,11 @@ namespace Melvovex.TotalStation.Calc.Resection
             var station = _stations.FirstOrDefault(x => x.ID == id);
             if (station != null)
             {
-                var s2 = new VtAngleObservation(id, vtAngle, station.X, station.Y, station.Z, instrumentheight, targetheight)
+                var observation = new VtAngleObservation(id, vtAngle, station.X, station.Y, station.Z, instrumentheight, targetheight)
                 {
                     VarCov = new SymmetricMatrix(1) { [0, 0] = vtAngleStdErr * vtAngleStdErr }
                 };
-                station.Observations.Add(s2);
+                station.Observations.Add(observation);
             }
         }
 
@@ -96,11 +96,11 @@ namespace Melvovex.TotalStation.Calc.Resection
             var station = _stations.FirstOrDefault(x => x.ID == id);
             if (station != null)
             {
-                var s2 = new HzAngleObservation(id, hzAngle, station.X, station.Y)
+                var observation = new HzAngleObservation(id, hzAngle, station.X, station.Y)
                 {
                     VarCov = new SymmetricMatrix(1) { [0, 0] = hzAngleStdErr * hzAngleStdErr }
                 };
-                station.Observations.Add(s2);
+                station.Observations.Add(observation);
             }
         }
 
@@ -134,21 +134,21 @@ namespace Melvovex.TotalStation.Calc.Resection
             get
             {
                 var list = new List<StationInfo>();
-                ICollection<StationInfo> stationinfo2 = new List<StationInfo>(_stations);
-                foreach (StationInfo info in stationinfo2)
+                ICollection<StationInfo> remainingStations = new List<StationInfo>(_stations);
+                foreach (StationInfo info in remainingStations)
                 {
                     if (info.HasHzAngle && info.HasHzDistance && info.Has2D)
                     {
                         list.Add(info);
-                        stationinfo2.Remove(info);
+                        remainingStations.Remove(info);
                         break;
                     }
                 }
-                foreach (StationInfo info2 in stationinfo2)
+                foreach (StationInfo info in remainingStations)
                 {
-                    if (info2.HasHzAngle && info2.Has2D)
+                    if (info.HasHzAngle && info.Has2D)
                     {
-                        list.Add(info2);
+                        list.Add(info);
                         break;
                     }
                 }
@@ -244,14 +244,14 @@ namespace Melvovex.TotalStation.Calc.Resection
             public int CompareTo(object obj)
             {
                 double separation = ((CoordSet)obj).Separation;
-                double num2 = Separation;
-                if (!double.IsNaN(separation) && !double.IsNaN(num2))
+                double ownSeparation = Separation;
+                if (!double.IsNaN(separation) && !double.IsNaN(ownSeparation))
                 {
-                    if (num2 < separation)
+                    if (ownSeparation < separation)
                     {
                         return -1;
                     }
-                    if (num2 > separation)
+                    if (ownSeparation > separation)
                     {
                         return 1;
                     }
@@ -261,7 +261,7 @@ namespace Melvovex.TotalStation.Calc.Resection
                 {
                     return -1;
                 }
-                if (double.IsNaN(num2))
+                if (double.IsNaN(ownSeparation))
                 {
                     return 1;
                 }
