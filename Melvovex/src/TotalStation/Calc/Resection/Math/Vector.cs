@@ -111,8 +111,7 @@ namespace Melvovex.TotalStation.Calc.Resection.Math
         {
             // An n x 1 times 1 x n product gives an n x n matrix; for lengths 2 and 3 the result
             // is 2 x 3.
-            var m = (Matrix)v1 * v2.Transposed;
-            return m;
+            return (Matrix)v1 * v2.Transposed;
         }
 
         public static Vector operator *(Vector v, double d)
