@@ -628,8 +628,8 @@ namespace Melvovex.Communicate
                 return;
             }
 
-            var filePath2 = Path.Combine(Path.GetTempPath(), $"~{requeter}_listener.lock");
-            if (!File.Exists(filePath2))
+            var filePath = Path.Combine(Path.GetTempPath(), $"~{requeter}_listener.lock");
+            if (!File.Exists(filePath))
             {
                 return;
             }
@@ -637,8 +637,8 @@ namespace Melvovex.Communicate
             var semaphore = Semaphore.OpenExisting($"{requeter}_request_listener");
             semaphore.WaitOne();
 
-            var listener2 = new NamedPipeClientStream(".", $"{requeter}_request_listener", PipeDirection.InOut);
-            listener2.Connect();
+            var listener = new NamedPipeClientStream(".", $"{requeter}_request_listener", PipeDirection.InOut);
+            listener.Connect();
 
             using (MemoryStream ss = new MemoryStream())
             {
@@ -649,12 +649,12 @@ namespace Melvovex.Communicate
                 var msgLength = messages.Length;
                 var msgLengthBytes = BitConverter.GetBytes(msgLength);
 
-                listener2.Write(msgLengthBytes, 0, msgLengthBytes.Length);
-                listener2.Write(messages, 0, msgLength);
-                listener2.Flush();
+                listener.Write(msgLengthBytes, 0, msgLengthBytes.Length);
+                listener.Write(messages, 0, msgLength);
+                listener.Flush();
             }
 
-            listener2.Close();
+            listener.Close();
 
             semaphore.Release();
         }
