@@ -154,10 +154,10 @@ namespace Melvovex.TotalStation.Calc.Resection
             // Converged when the weighted residual is tiny or changed by less than 1e-5 relative
             // to the new value. If Residuum is 0 the first test is already true, so the division
             // is never reached.
-            bool resi = ((this.Residuum < 0.001 || System.Math.Abs((this.Residuum - residuumOld) / this.Residuum) < 0.00001));
+            bool resi = ((this.Residuum < RESIDUUM_MINABS || System.Math.Abs((this.Residuum - residuumOld) / this.Residuum) < RESIDUUM_MINDIFF));
             // _extra_iterations starts at 0 and only grows, so the loop stops the first time resi
             // is true, or after MAX_ITERATION + 1 solves.
-            bool ABREISS = (_iteration_count > MAX_ITERATION || (resi && _extra_iterations >= 0));
+            bool ABREISS = (_iteration_count > MAX_ITERATION || (resi && _extra_iterations >= EXTRA_ITERATIONS));
             if (resi) ++_extra_iterations;
 
             if (ABREISS)
