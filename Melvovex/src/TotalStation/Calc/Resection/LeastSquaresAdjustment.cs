@@ -723,16 +723,16 @@ namespace Melvovex.TotalStation.Calc.Resection
                     // Several observations may hold separate instances with the same key. Each is
                     // replaced by the first one registered, so a single object is updated per
                     // iteration and Create_At_Matrix can find it with ReferenceEquals.
-                    var tmp = observation.Unknowns[i];
-                    SortedList<UnknownKey, Unknown> list = tmp.IsFixed ? fixedParams : unknowns;
-                    if (list.ContainsKey(tmp.Key))
+                    var unknown = observation.Unknowns[i];
+                    SortedList<UnknownKey, Unknown> list = unknown.IsFixed ? fixedParams : unknowns;
+                    if (list.ContainsKey(unknown.Key))
                     {
-                        var original = list[tmp.Key];
+                        var original = list[unknown.Key];
                         observation.Unknowns[i] = original;
                     }
                     else
                     {
-                        list[tmp.Key] = tmp;
+                        list[unknown.Key] = unknown;
                     }
                 }
             }
