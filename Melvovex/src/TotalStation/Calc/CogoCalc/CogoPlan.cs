@@ -76,13 +76,13 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
             double sinHa = System.Math.Sin(ang.Ha);
 
             // Plan distance t along the sight to the plane: t·(cos, sin) = Pt1 + u·Vec.
-            double temp = plane.Vec.A * sinHa - plane.Vec.B * cosHa;
-            if (System.Math.Abs(temp) < CHKMIN)
+            double denominator = plane.Vec.A * sinHa - plane.Vec.B * cosHa;
+            if (System.Math.Abs(denominator) < CHKMIN)
                 return null;
 
             double pucdA = -plane.Pt1.X;
             double pucdB = -plane.Pt1.Y;
-            double t = (pucdA * plane.Vec.B - pucdB * plane.Vec.A) / temp;
+            double t = (pucdA * plane.Vec.B - pucdB * plane.Vec.A) / denominator;
             if (t <= 0)
                 return null;
 

@@ -234,13 +234,13 @@ namespace Melvovex.TotalStation.Calc.EnSok
             if (lva != 5184000L)
                 tanVa = Math.Tan(lva.Deg16ToRad());
 
-            var temp = _basePlane.Vec.A * sinHa - _basePlane.Vec.B * cosHa;
+            var denominator = _basePlane.Vec.A * sinHa - _basePlane.Vec.B * cosHa;
 
             // A sight parallel to the plane's direction has no intersection.
-            if (Math.Abs(temp) < _CHKMIN)
+            if (Math.Abs(denominator) < _CHKMIN)
                 return null;
 
-            double px = (pucdA * sinHa - pucdB * cosHa) / temp;
+            double px = (pucdA * sinHa - pucdB * cosHa) / denominator;
             double pz = 0;
 
             // pz is computed only when the plane's first point carries Z. Otherwise it stays 0.
@@ -248,7 +248,7 @@ namespace Melvovex.TotalStation.Calc.EnSok
             {
                 pz = pucdPi.Z - _basePlane.Pt1.Z;
                 if (lva != 5184000L)
-                    pz += (pucdA * _basePlane.Vec.B - pucdB * _basePlane.Vec.A) / (temp * tanVa);
+                    pz += (pucdA * _basePlane.Vec.B - pucdB * _basePlane.Vec.A) / (denominator * tanVa);
             }
 
             return new Xyz(px, 0, pz);
