@@ -202,8 +202,7 @@ namespace Brimeto.Oblerex.Data.RawData
             // subtracting the principal center turns that point back into detector coordinates.
             // For example, with PrincipalCenter (500, 400, -2000) and a ray (0.1, 0, -1), the
             // scale is 2000, the plane point is (200, 0, -2000) and the result is (-300, -400, 0).
-            Vector3D returnValue = (m_PrincipalCenter.Z / outputRay.Z) * outputRay - m_PrincipalCenter;
-            return returnValue;
+            return (m_PrincipalCenter.Z / outputRay.Z) * outputRay - m_PrincipalCenter;
         }
 
         /// <summary>
@@ -220,8 +219,7 @@ namespace Brimeto.Oblerex.Data.RawData
             Vector3D outputRay = OpticLens.RotateVector(m_OptAxis, outputAngle);
             // A ray with zero Z divides by zero here, and a ray pointing away from the plane flips
             // sign, because nothing guards this method.
-            Vector3D returnValue = (m_PrincipalCenter.Z / outputRay.Z) * outputRay - m_PrincipalCenter;
-            return returnValue;
+            return (m_PrincipalCenter.Z / outputRay.Z) * outputRay - m_PrincipalCenter;
         }
 
         /// <summary>
@@ -258,8 +256,7 @@ namespace Brimeto.Oblerex.Data.RawData
             Vector3D outputRay = OpticLens.RotateVector(m_OptAxis, outputAngle);
 
             // Find the intersection of the target ray with the pixel plane.
-            Vector3D returnValue = (m_PrincipalCenter.Z / outputRay.Z) * outputRay - m_PrincipalCenter;
-            return returnValue;
+            return (m_PrincipalCenter.Z / outputRay.Z) * outputRay - m_PrincipalCenter;
         }
 
         /// <summary>
@@ -287,9 +284,7 @@ namespace Brimeto.Oblerex.Data.RawData
             Vector3D outputRay = OpticLens.RotateVector(m_OptAxis, outputAngle);
 
             // Find the intersection of the target ray with the pixel plane.
-            Vector3D returnValue = (m_PrincipalCenter.Z / outputRay.Z) * outputRay - m_PrincipalCenter;
-
-            return returnValue;
+            return (m_PrincipalCenter.Z / outputRay.Z) * outputRay - m_PrincipalCenter;
         }
 
         /// <summary>
@@ -329,9 +324,7 @@ namespace Brimeto.Oblerex.Data.RawData
                 return Vector3D.Invalid;
 
             // No lens model is applied, so this is the pure pinhole projection of the ray.
-            Vector3D returnValue = (m_PrincipalCenter.Z / direction.Z) * direction - m_PrincipalCenter;
-
-            return returnValue;
+            return (m_PrincipalCenter.Z / direction.Z) * direction - m_PrincipalCenter;
         }
 
         /// <summary>
@@ -436,8 +429,7 @@ namespace Brimeto.Oblerex.Data.RawData
             Vector3D outputRay = OpticLens.RotateVector(m_OptAxis, outputAngle);
             // RotateCCW turns the camera-axis ray into telescope axes. Only rotation is applied,
             // so the result is a direction with no lens offset.
-            var returnValue = biVectorAngleSpinor.RotateCCW(outputRay);
-            return returnValue;
+            return biVectorAngleSpinor.RotateCCW(outputRay);
         }
 
         /// <summary>
