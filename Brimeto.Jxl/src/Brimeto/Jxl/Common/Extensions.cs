@@ -61,7 +61,7 @@ namespace Brimeto.Jxl.Common
         {
             return double.IsNaN(value)
                 ? string.Empty
-                : value.ToString("0.##############", CultureInfo.InvariantCulture);
+                : value.ToString(Constants.DoubleFormatSpecifier, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

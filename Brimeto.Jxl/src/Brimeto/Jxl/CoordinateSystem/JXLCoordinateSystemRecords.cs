@@ -141,7 +141,7 @@ namespace Brimeto.Jxl.CoordinateSystem
                 Type = JXLSchema.datumType.ThreeParameter,
                 TimeStamp = Time,
                 Direction = "WGS84ToLocal",
-                EarthRadius = 6378137.0.ToSchemaString(),
+                EarthRadius = Constants.WGS84EarthRadius.ToSchemaString(),
                 Flattening = (1.0/298.257223563).ToSchemaString(),
                 TranslationX = TranslationX.ToSchemaString(),
                 TranslationXSpecified = true,
@@ -157,7 +157,7 @@ namespace Brimeto.Jxl.CoordinateSystem
             {
                 Type = JXLSchema.datumType.ThreeParameter,
                 Direction = "WGS84ToLocal",
-                EarthRadius = 6378137.0.ToSchemaString(),
+                EarthRadius = Constants.WGS84EarthRadius.ToSchemaString(),
                 Flattening = (1.0 / 298.257223563).ToSchemaString(),
                 TranslationX = TranslationX.ToSchemaString(),
                 TranslationXSpecified = true,
@@ -188,7 +188,7 @@ namespace Brimeto.Jxl.CoordinateSystem
                 Type = JXLSchema.datumType.SevenParameter,
                 TimeStamp = Time,
                 Direction = "WGS84ToLocal",
-                EarthRadius = 6378137.0.ToSchemaString(),
+                EarthRadius = Constants.WGS84EarthRadius.ToSchemaString(),
                 Flattening = (1.0 / 298.257223563).ToSchemaString(),
                 RotationX = RotationX.ToSchemaString(),
                 RotationXSpecified = true,
@@ -212,7 +212,7 @@ namespace Brimeto.Jxl.CoordinateSystem
             {
                 Type = JXLSchema.datumType.SevenParameter,
                 Direction = "WGS84ToLocal",
-                EarthRadius = 6378137.0.ToSchemaString(),
+                EarthRadius = Constants.WGS84EarthRadius.ToSchemaString(),
                 Flattening = (1.0 / 298.257223563).ToSchemaString(),
                 RotationX = RotationX.ToSchemaString(),
                 RotationXSpecified = true,
@@ -717,7 +717,7 @@ namespace Brimeto.Jxl.CoordinateSystem
                 JXLSchema.Projection p = base.Projection;
                 // The central latitude is fixed at Math.PI / 2 radians, which is written as 90
                 // degrees.
-                p.CentralLatitude = (System.Math.PI / 2.0).ToDegree().ToSchemaString();
+                p.CentralLatitude = Constants.HalfPi.ToDegree().ToSchemaString();
                 return p;
             }
         }

@@ -25,7 +25,7 @@ namespace Brimeto.Jxl.CoordinateSystem
                 var projection = base.Projection;
                 // The latitude is always fixed at the south pole. -PI/2 radians becomes -90
                 // degrees, written as "-90", and replaces any value the base set.
-                projection.CentralLatitude = ((-Math.PI / 2).ToDegree()).ToSchemaString();
+                projection.CentralLatitude = ((-Constants.HalfPi).ToDegree()).ToSchemaString();
                 return projection;
             }
         }
