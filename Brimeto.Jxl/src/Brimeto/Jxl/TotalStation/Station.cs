@@ -56,7 +56,7 @@ namespace Brimeto.Jxl.TotalStation
 
             // ScaleFactorStandardError is always empty. FixScale chooses between fixed and
             // variable scale.
-            var stationRec = new JXLSchema.StationRecord
+            return new JXLSchema.StationRecord
             {
                 ID = Id.ToBytes(),
                 TimeStamp = Time,
@@ -82,8 +82,6 @@ namespace Brimeto.Jxl.TotalStation
                 NumberOfBacksightMeasurements = NumberOfMeasurements.ToString(),
                 NumberOfBacksightPoints = NumberOfPoints.ToString()
             };
-
-            return stationRec;
         }
 
         internal override JXLSchema.ItemsChoiceType4 GetSchemaType()
