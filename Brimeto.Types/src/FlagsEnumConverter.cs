@@ -217,9 +217,9 @@ namespace Brimeto.Types
             private int BitwizeOp(bool bActive, short a)
             {
                 if (bActive)
-                    return (int)(a | GetEnumFlagValue<short>());
+                    return a | GetEnumFlagValue<short>();
                 else
-                    return (int)(a & ~GetEnumFlagValue<short>());
+                    return a & ~GetEnumFlagValue<short>();
             }
 
             private int BitwizeOp(bool bActive, int a)

@@ -39,8 +39,7 @@ namespace Brimeto.Types
 			// Any string source is accepted here. The target type is decided later from the
 			// property being edited.
 			if (sourceType == typeof(System.String)) return true;
-			isType = base.CanConvertFrom(context, sourceType);
-			return isType;
+			return base.CanConvertFrom(context, sourceType);
 		}
 
 		public override bool CanConvertTo(System.ComponentModel.ITypeDescriptorContext context, Type destinationType)

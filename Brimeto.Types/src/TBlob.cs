@@ -40,7 +40,7 @@ namespace Brimeto.Types
         /// Returns the typeId for FI-1 Framework communication.
         /// </summary>
         [XmlIgnore]
-        public override ushort Type_Id { get { return 0x14; } }
+        public override ushort Type_Id { get { return Globals.TypeId_TBlob; } }
 
         /// <summary>
         /// Returns the intrinsic system type, from above &lt;see&gt;xnp_type&lt;/see&gt;

@@ -32,7 +32,7 @@ namespace Brimeto.Types
 		{
 			// Type id 9 is the wire and type tag for this class. Other parts of the protocol may
 			// depend on it, so it must stay unique and unchanged.
-			get { return 9; }
+			get { return Globals.TypeId_TD32; }
 		}
 
 		public override Type	SystemType
@@ -201,7 +201,7 @@ namespace Brimeto.Types
 			get
 			{
 				// Type id 10 is the tag for this type and must stay unique among protocol types.
-				return 10;
+				return Globals.TypeId_TD64;
 			}
 		}
 
@@ -379,7 +379,7 @@ namespace Brimeto.Types
 			get
 			{
 				// Type id 11 is the tag for this type and must stay unique among protocol types.
-				return 11;
+				return Globals.TypeId_TBool;
 			}
 		}
 
@@ -837,7 +837,7 @@ namespace Brimeto.Types
             get
             {
                 // Type id 21 is the tag for this type and must stay unique among protocol types.
-                return 21;
+                return Globals.TypeId_TStringA;
             }
         }
         
@@ -924,7 +924,7 @@ namespace Brimeto.Types
             get
             {
                 // Type id 22 is the tag for this type and must stay unique among protocol types.
-                return 22;
+                return Globals.TypeId_TStringW;
             }
         }
 
