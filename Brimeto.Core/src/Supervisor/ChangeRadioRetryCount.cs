@@ -26,7 +26,7 @@ namespace Brimeto.Core.Supervisor
             // By default the supervisor makes no retries on the same radio.
             this.sameRadioRetryNumber = new TU32(0u);
             // By default it makes three attempts to change to any radio.
-            this.changeRadioRetryNumber = new TU32(((uint)(3u)));
+            this.changeRadioRetryNumber = new TU32(3u);
         }
         
         public ChangeRadioRetryCount(TU32 sameRadioRetryNumber, TU32 changeRadioRetryNumber)

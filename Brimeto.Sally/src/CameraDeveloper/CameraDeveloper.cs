@@ -632,7 +632,7 @@ namespace Brimeto.Sally.CameraDeveloper
 			: base()
 		{
 			enable = new TBool(true);
-			saturation = new TS32((int)1);
+			saturation = new TS32(1);
 			cameraId = CameraId.IllegalCameraId;
 		}
 

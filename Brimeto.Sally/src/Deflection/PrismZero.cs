@@ -27,7 +27,7 @@ namespace Brimeto.Sally.Deflection
             this.coarse = new TS16( 0 );
             // All four fields start at zero, so a new instance serializes as zero angles and zero
             // steps.
-            this.fine = new TS32( (Int32)0 );
+            this.fine = new TS32( 0 );
             this.angleAtZero = new TD64( 0.0 );
         }
 

@@ -626,7 +626,7 @@ namespace Brimeto.Sally.DeflectionService
 		public SetStaticPosition_Request()
 		{
 			// The default target is fine position zero.
-			fine = new TS32( (int) 0 );
+			fine = new TS32( 0 );
 		}
 		public SetStaticPosition_Request( TS32 fine )
 		{
@@ -1209,7 +1209,7 @@ namespace Brimeto.Sally.DeflectionService
 		public StartStatic_Request()
 		{
 			// A zero fine position is the default start target.
-			fine = new TS32( (int) 0 );
+			fine = new TS32( 0 );
 		}
 		public StartStatic_Request( TS32 fine )
 		{

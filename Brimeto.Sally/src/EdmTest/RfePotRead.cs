@@ -73,7 +73,7 @@ namespace Brimeto.Sally.EdmTest {
 		public RfePotRead_Request () {
 			pot = Brimeto.Sally.EdmTest.RfePotentiometerId.TempComp;
 			internalPotIndex = Brimeto.Sally.EdmTest.RfeInternalPotentiometerId.P0;
-			eeProm = new Brimeto.Types.TBool((bool)false);
+			eeProm = new Brimeto.Types.TBool(false);
 		}
 
 		/// <summary>

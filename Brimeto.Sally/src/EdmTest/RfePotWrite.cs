@@ -84,7 +84,7 @@ namespace Brimeto.Sally.EdmTest {
 		public RfePotWrite_Request () {
 			pot = Brimeto.Sally.EdmTest.RfePotentiometerId.TempComp;
 			internalPotIndex = Brimeto.Sally.EdmTest.RfeInternalPotentiometerId.P0;
-			eeProm = new Brimeto.Types.TBool((bool)false);
+			eeProm = new Brimeto.Types.TBool(false);
 			value = new Brimeto.Types.TU16();
 		}
 
