@@ -21,7 +21,7 @@ namespace Brimeto.Core.CommonTypes
 		Internal = 5,
 		[Description("This capability is depending on an options and other capabilities, to be used by customer app")]
 		Main = 6,
-		// Names the XNP wrapper and its controls (009, 015) use for these types.
+		// Names the XNP wrapper and its controls (Brimeto.Xnp.Wrapper, Brimeto.Xnp.Common) use for these types.
 		Detected = None, FuncOperSummary = Main, PublicSubsystemService = Functional,
 		#endregion
 	}
@@ -40,7 +40,7 @@ namespace Brimeto.Core.CommonTypes
 		NotOk = 2,
 		[Description("Not applicable")]
 		Na = 3,
-		// Names the XNP controls (015) read these statuses under.
+		// Names the XNP controls (Brimeto.Xnp.Common) read these statuses under.
 		Capability_OK = Ok, Valid = Ok, Enabled = NotOk, NotSupported = Na,
 		#endregion
 	}

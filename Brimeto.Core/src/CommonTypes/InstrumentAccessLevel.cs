@@ -52,7 +52,7 @@ namespace Brimeto.Core.CommonTypes
 		/// </summary>
 		[Description("Full rights.")]
 		Admin = 100,
-		// Names the XNP wrapper and its controls (009, 015) use for these levels.
+		// Names the XNP wrapper and its controls (Brimeto.Xnp.Wrapper, Brimeto.Xnp.Common) use for these levels.
 		None = Locked, INVALID = Locked, UserAccess = User, Operator = User, SetCfgDesc = Service, Instrument_Maximum = Admin
 	};
 }

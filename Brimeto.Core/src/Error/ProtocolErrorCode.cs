@@ -188,7 +188,7 @@ namespace Brimeto.Core.Error
 		[Description("Operation is trying to set a value with invalid Tag")]
 		LowestAllowedFwVersionTagNotAllowed,		
 
-		// Names the XNP wrapper and its controls (009, 015) read these codes under.
+		// Names the XNP wrapper and its controls (Brimeto.Xnp.Wrapper, Brimeto.Xnp.Common) read these codes under.
 		RspTimeout = Timeout, SessionLockedBySomeoneElse = InstrumentAccessLocked,
 	};
 }

@@ -58,7 +58,7 @@ namespace Brimeto.Core.Error
 		[Description("OneWire data could not be read properly")]
 		OneWireReadFailed,
 
-		// Name the XNP wrapper (009) reports its own runtime failures under.
+		// Name the XNP wrapper (Brimeto.Xnp.Wrapper) reports its own runtime failures under.
 		RuntimeError = UnknownException,
 
 	};

@@ -50,7 +50,7 @@ namespace Brimeto.Core.Supervisor
 		/// </summary>
 		[Description("The instrument is locked and requires PUK code.")]
 		PukLocked = 0x40,
-		// Names the XNP wrapper (009) reads the registration result under.
+		// Names the XNP wrapper (Brimeto.Xnp.Wrapper) reads the registration result under.
 		RegisterClientToSupervisor_Response_Result_rc_Success = None,
 		RegisterClientToSupervisor_Response_Result_rc_CurrentCCSPlusAuthPending = Unlocked,
 		RegisterClientToSupervisor_Response_Result_rc_PinPukPending = PinLocked | PukLocked,

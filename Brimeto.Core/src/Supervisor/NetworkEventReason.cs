@@ -67,7 +67,7 @@ namespace Brimeto.Core.Supervisor
 			+ "(e.g. if a device is rebooted when the instrument is in run state an event will be generated "
 			+ "when the device has reached the device run state)")]
 		DeviceReachedInstrumentState = 9,
-		// Names the XNP controls (015) read these reasons under.
+		// Names the XNP controls (Brimeto.Xnp.Common) read these reasons under.
 		ClientAdded = ClientRegisteredToSupervisor, ClientRemoved = ClientUnregisteredFromSupervisor,
 		DeviceAdded = DeviceRegisteredToSupervisor, DeviceRemoved = DeviceUnregisteredFromSupervisor,
 		REASON_DEVICE_ADDED = DeviceRegisteredToSupervisor, REASON_DEVICES_UPDATED = DeviceUnregisteredFromSupervisor,

@@ -14,7 +14,7 @@ namespace Brimeto.Core.Supervisor
 		/// State entered
 		/// </summary>
 		EnteredToState,
-		// Names the XNP wrapper and its controls (009, 015) read the entered state under.
+		// Names the XNP wrapper and its controls (Brimeto.Xnp.Wrapper, Brimeto.Xnp.Common) read the entered state under.
 		Internal = EnteredToState, NewState = EnteredToState
 	}
 }

@@ -41,7 +41,7 @@ namespace Brimeto.Core.Supervisor
 
         [Description("Subscribe to PowerChange")]
         PowerChange = 0x09,
-        // Names the XNP controls (015) subscribe under.
+        // Names the XNP controls (Brimeto.Xnp.Common) subscribe under.
         AllActors = Network, Supervisor_PowerChange = PowerChange
     }
 

@@ -27,7 +27,7 @@ namespace Brimeto.Core.SupervisorManagement
         /// </summary>
         [Description("There is a PIN code. The maximum number of retries has been reached. PUK code is needed to unlock.")]
         PukLocked,
-        // Names the XNP wrapper and its controls (009, 015) read these statuses under.
+        // Names the XNP wrapper and its controls (Brimeto.Xnp.Wrapper, Brimeto.Xnp.Common) read these statuses under.
         PinUnlockRequired = PinLocked, PinRequired = PinLocked, PukUnlockRequired = PukLocked, PukRequired = PukLocked
     }
 }

@@ -48,7 +48,7 @@ namespace Brimeto.Core.XnpProtocol
         /// </summary>
         [Description("Error that occured in XnpClient. ")]
         XnpClientError = 0x0E,
-        // Names the XNP wrapper and its controls (009, 015) read the same statuses under.
+        // Names the XNP wrapper and its controls (Brimeto.Xnp.Wrapper, Brimeto.Xnp.Common) read the same statuses under.
         ReqStatus_OK = Ok, Success = Ok, NoError = Ok, Fail = Failed, Error = Failed, GeneralError = Failed,
         Canceled = Aborted, TimeOut = Timeout, ErrorProtocol = ProtocolError, CommunicationError = ProtocolError, InstrumentError = ProtocolError,
         InstrumentErrorCode = ProtocolError, ErrorRuntime = RuntimeError, ErrorCriticalException = CriticialExepctionError,
