@@ -159,11 +159,11 @@ namespace Brimeto.Types
                 else
                     Data = HexConverter.GetBytes(sValue);
             }
-            catch (Exception xx)
+            catch (Exception ex)
             {
                 // Any parse failure is wrapped so that callers only need to handle
                 // ArgumentException.
-                throw new ArgumentException("Could not parse the input string", xx);
+                throw new ArgumentException("Could not parse the input string", ex);
             }
         }
 
