@@ -32,7 +32,7 @@ namespace ProjectSally.ViewModel
         private int _pointSize;
 
         /// <summary>
-        /// FreePoints - スキャン詳細設定のスキャン列挙処理(I-1179_129012202)
+        /// FreePoints - スキャン詳細設定のスキャン列挙処理
         /// </summary>
         public SyncCommand<ScanDataItem> DoubleClickCommand { get; }
 
@@ -134,7 +134,7 @@ namespace ProjectSally.ViewModel
                 new ScanColorItem("反射強度（カラー）", SdeColorMode.SdeColorReflectivityColor),
                 new ScanColorItem("標高", SdeColorMode.SdeColorHeight),
             };
-            //FreePoints - スキャン詳細設定のスキャン列挙処理(I-1179_129012202)
+            //FreePoints - スキャン詳細設定のスキャン列挙処理
             DoubleClickCommand = new SyncCommand<ScanDataItem>(DoubleClick);
         }
 
@@ -208,7 +208,7 @@ namespace ProjectSally.ViewModel
         }
 
         /// <summary>
-        /// FreePoints - スキャン詳細設定のスキャン列挙処理(I-1179_129012202)
+        /// FreePoints - スキャン詳細設定のスキャン列挙処理
         /// </summary>
         /// <param name="provider"></param>
         private void DoubleClick(ScanDataItem provider)

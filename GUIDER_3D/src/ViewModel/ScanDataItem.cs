@@ -5,7 +5,7 @@ using System.Windows.Media;
 namespace ProjectSally.ViewModel
 {
     /// <summary>
-    ///  スキャン追加処理を設計システム毎に対応（I-1797、I-1801_129014604）
+    ///  スキャン追加処理を設計システム毎に対応
     /// </summary>
     public class ScanDataItem
     {

@@ -64,7 +64,6 @@ namespace ProjectSally.ViewModel
 		public override void OnShown()
 		{
 			var instInfo = Model.GetSokuInfo();
-			//#42807 vv
 			if(instInfo.InpA) ChangePage(0);
 			else ChangePage(1);
 
@@ -79,7 +78,6 @@ namespace ProjectSally.ViewModel
 			// same 2D or 3D choice.
 			CheckRelativeHeight = b;
 			CheckZ = b;
-			//#42807 ^^
 		}
 
 		public override async void OnButton0()
@@ -484,7 +482,7 @@ namespace ProjectSally.ViewModel
 			if(_isMeasuring) return;
 			_isMeasuring = true;
 			UpdateAngle();
-			UpdateDist(); //#41080
+			UpdateDist();
 			_isMeasuring = false;
 		}
 
