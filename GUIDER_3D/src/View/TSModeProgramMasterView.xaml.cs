@@ -49,7 +49,7 @@ namespace ProjectSally.View
 
             Border titleBorder = new Border()
             {
-                BorderBrush = (SolidColorBrush)Brushes.Black,
+                BorderBrush = Brushes.Black,
                 BorderThickness = new Thickness(1),
                 Background = new SolidColorBrush(Color.FromArgb(255, 255, 206, 0)),
                 Padding = new Thickness(1)
@@ -437,7 +437,7 @@ namespace ProjectSally.View
             // it can be placed in the border here; pages are swapped into it by ChangePage.
             Border contentBorder = new Border()
             {
-                BorderBrush = (SolidColorBrush)Brushes.Black,
+                BorderBrush = Brushes.Black,
                 BorderThickness = new Thickness(1),
                 Margin = new Thickness(0,2,0,2),
                 Child = _content

@@ -361,7 +361,7 @@ namespace ProjectSally.ViewModel
 				if (item.IsSelected)
 				{
 					var selectSite = new DirectoryInfo(Path.Combine(SelectFolderName, item.Name));
-					size = (long)size + ProjectManager.GetDirectorySize(selectSite, false);
+					size = size + ProjectManager.GetDirectorySize(selectSite, false);
 				}
 			}
 			return size;

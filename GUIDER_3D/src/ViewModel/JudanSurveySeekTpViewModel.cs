@@ -92,7 +92,7 @@ namespace ProjectSally.ViewModel
             {
                 var tmp = _model.GetTpName(i);
                 // Only entries whose TpIdx is below the current one are listed.
-                if ((int)_model.GetTpIdx() > tmp.TpIdx)
+                if (_model.GetTpIdx() > tmp.TpIdx)
                 {
 
                     JudanSearchGridRow row = new JudanSearchGridRow();

@@ -157,7 +157,7 @@ namespace ProjectSally.ViewModel
                         // A base point is added as ZOK0 the first time; any later reuse of the
                         // same base point is added as KSN_ZOK0, which _IdxSort removes, so each
                         // base point is listed once.
-                        kslt.Zok = (_Kit[i] == 0) ? ODN_ZOK0 : (int)KSN_ZOK0;
+                        kslt.Zok = (_Kit[i] == 0) ? ODN_ZOK0 : KSN_ZOK0;
                         kslt.LR = ODN_R;
                         if (_KsnAdd(kslt) != 0)
                         {
@@ -190,7 +190,7 @@ namespace ProjectSally.ViewModel
                         kslt.KHyoko = _Ksn[i].KHyoko;
                         // A reused computed point is always added as KSN_ZOK0, so it is a
                         // duplicate that the sort removes later.
-                        kslt.Zok = (int)KSN_ZOK0;
+                        kslt.Zok = KSN_ZOK0;
                         kslt.Kbn = _Ksn[i].Kbn;
                         kslt.Syu = _Ksn[i].Syu;
                         kslt.LR = ODN_R;
@@ -964,7 +964,7 @@ namespace ProjectSally.ViewModel
             syu.Kyori = kyori;
             syu.Hyoko = hyoko;
             syu.Kh = kikai - hyoko;
-            syu.Hoho = (KansokuType)KansokuType.LV;
+            syu.Hoho = KansokuType.LV;
             syu.Ha = 0;
             syu.Va = 0;
             syu.Sd = 0;

@@ -168,7 +168,7 @@ namespace ProjectSally.ViewModel
 
         public JsokuJoho SokuRead(int idx)
         {
-            return _sokuList[(int)idx];
+            return _sokuList[idx];
         }
 
         /// <summary>
@@ -301,12 +301,12 @@ namespace ProjectSally.ViewModel
             // 主要点データ
             for (s_no = 0; s_no < i_cnt; s_no++)  
             {
-                var s2 = _soku2List[(int)s_no];
+                var s2 = _soku2List[s_no];
 
                 // 図心データ
                 for (c_no = tmp_no + 1; c_no < j_cnt; c_no++)  
                 {
-                    var s3 = _soku3List[(int)c_no];
+                    var s3 = _soku3List[c_no];
 
                     if (s2.Sok_Name == s3.Sok_Name)
                     {
@@ -327,7 +327,7 @@ namespace ProjectSally.ViewModel
                         //主要点データと同じ点名の図心データを登録
                         for (d_no = tmp_no + 1; d_no < c_no; d_no++)
                         {
-                            var s3_2 = _soku3List[(int)d_no];
+                            var s3_2 = _soku3List[d_no];
                             _sokuList.Add(s3_2.Clone() as JsokuJoho);
                         }
                         tmp_no = c_no;
@@ -340,7 +340,7 @@ namespace ProjectSally.ViewModel
             // 主要点データには存在しない図心データを最後に登録する
             for (c_no = tmp_no + 1; c_no < j_cnt; c_no++)
             {
-                var s3 = _soku3List[(int)c_no];
+                var s3 = _soku3List[c_no];
                 _sokuList.Add(s3.Clone() as JsokuJoho);
             }
         }

@@ -69,7 +69,7 @@ namespace ProjectSally.ViewModel
             // sent as ZoomChange with level 1.
             if (VisionManager.CurrentCameraInformation != CameraInformation.POINTCAM)
             {
-                _currentZoom = (int)e.ZoomLevel;
+                _currentZoom = e.ZoomLevel;
                 RaisePropertyChanged("CurrentZoom");
                 RaisePropertyChanged("EnabledZoomLevel7");
                 RaisePropertyChanged("EnabledZoomLevel8");

@@ -401,8 +401,8 @@ namespace ProjectSally.ViewModel
             {
                 // Only the plane coordinates X and Y are converted. Each point is transformed in
                 // place and then saved through PutPnt.
-                var x = (double)row.X;   // X
-                var y = (double)row.Y;   // Y
+                var x = row.X;   // X
+                var y = row.Y;   // Y
                 _model.Transfer(ref x, ref y);  //　変換
                 row.X = x;   // X
                 row.Y = y;   // Y
@@ -453,13 +453,13 @@ namespace ProjectSally.ViewModel
                         wrk.Add(z);
                     }
 
-                    from = Math.Floor((double)cfmel).ToString();
+                    from = Math.Floor(cfmel).ToString();
                     to = "";
                     // An empty To marks a single point. OnButton5 reads an empty To as an end
                     // equal to From, and OnShown writes "" when the stored start and end match.
                     if (cfmel != ctmel)
                     {
-                        to = Math.Floor((double)ctmel).ToString();
+                        to = Math.Floor(ctmel).ToString();
                     }
 
                     wrk.Add(new ZHenkanGridRow
