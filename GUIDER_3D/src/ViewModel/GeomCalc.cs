@@ -109,8 +109,7 @@ namespace ProjectSally.ViewModel
             double dx = ax - bx;
             double dy = ay - by;
             double dz = az - bz;
-            double l = Math.Sqrt(Math.Pow(dx, 2) + Math.Pow(dy, 2) + Math.Pow(dz, 2));
-            return l;
+            return Math.Sqrt(Math.Pow(dx, 2) + Math.Pow(dy, 2) + Math.Pow(dz, 2));
         }
 
         /// <summary>
@@ -1222,9 +1221,7 @@ namespace ProjectSally.ViewModel
             double sHensu = (henA + henB + henC)/ 2.0;
             // Inputs that can't form a triangle make the product negative, and Math.Sqrt then
             // returns NaN.
-            double dblSize = Math.Sqrt((sHensu * (sHensu - henA) * (sHensu - henB) * (sHensu - henC)));
-
-            return dblSize;
+            return Math.Sqrt((sHensu * (sHensu - henA) * (sHensu - henB) * (sHensu - henC)));
         }
 
         /// <summary>

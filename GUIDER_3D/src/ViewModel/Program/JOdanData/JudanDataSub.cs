@@ -900,8 +900,7 @@ namespace ProjectSally.ViewModel.Program.JOdanData
                 }
             }
 
-            bool k = true;
-            return k;
+            return true;
         }
 
         /// <summary>
