@@ -125,8 +125,8 @@ namespace ProjectSally.ViewModel
 						var tsuikai_coldatas = coldatas.Where(x => x.TsuikaiNumber == i);
 						// Types 1 and 4 are backsight shots and 2 and 5 are collimation shots.
 						// When a round has several backsights, the last one is used.
-						DbCollimationData back_data = tsuikai_coldatas.Where(x => (x.TsuikaiType == 1 || x.TsuikaiType == 4)).LastOrDefault();
-						IEnumerable<DbCollimationData> dataList = tsuikai_coldatas.Where(x => x.TsuikaiType == 2 || x.TsuikaiType == 5);
+						DbCollimationData back_data = tsuikai_coldatas.Where(x => (x.TsuikaiType == (int)TsuikaiPointType.BackSight || x.TsuikaiType == (int)TsuikaiPointType.BackSightReMeasure)).LastOrDefault();
+						IEnumerable<DbCollimationData> dataList = tsuikai_coldatas.Where(x => x.TsuikaiType == (int)TsuikaiPointType.Collimation || x.TsuikaiType == (int)TsuikaiPointType.CollimationReMeasure);
 						foreach (DbCollimationData data in dataList)
 						{
 							// Pairs are matched on the collimation point only, so a second
@@ -294,7 +294,7 @@ namespace ProjectSally.ViewModel
 			IEnumerable<DbCollimationData> cd = Database.Select<DbCollimationData>(ws);
 			// Uses the first backsight shot, while Calculate keys on the last backsight of each
 			// round, so the two can differ.
-			DbCollimationData firstback = cd.Where(x => x.TsuikaiType == 1 || x.TsuikaiType == 4).FirstOrDefault();
+			DbCollimationData firstback = cd.Where(x => x.TsuikaiType == (int)TsuikaiPointType.BackSight || x.TsuikaiType == (int)TsuikaiPointType.BackSightReMeasure).FirstOrDefault();
 			if (firstback != null)
 			{
 				return firstback.CoordNo;
@@ -305,7 +305,7 @@ namespace ProjectSally.ViewModel
 		{
 			WhereSelector ws = WhereSelector.Gen("TsuikaiStationID", DbData.Id);
 			IEnumerable<DbCollimationData> cd = Database.Select<DbCollimationData>(ws);
-			DbCollimationData firstback = cd.Where(x => x.TsuikaiType == 1 || x.TsuikaiType == 4).FirstOrDefault();
+			DbCollimationData firstback = cd.Where(x => x.TsuikaiType == (int)TsuikaiPointType.BackSight || x.TsuikaiType == (int)TsuikaiPointType.BackSightReMeasure).FirstOrDefault();
 			if (firstback != null)
 			{
 				ws = WhereSelector.Gen("No", firstback.CoordNo);

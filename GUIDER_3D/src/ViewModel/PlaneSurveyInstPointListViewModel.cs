@@ -174,7 +174,7 @@ namespace ProjectSally.ViewModel
                 var colligsInner = Database.Select<DbCollimationData>(WhereSelector.Gen("TsuikaiStationID", station.Id));
                 // Only a type 1 row counts as the registered backsight here, and stations without
                 // one are not listed.
-                var backsightInner = colligsInner.FirstOrDefault(x => x.TsuikaiType == 1);
+                var backsightInner = colligsInner.FirstOrDefault(x => x.TsuikaiType == (int)TsuikaiPointType.BackSight);
                 DbCoordinateExt dbCoord;
                 if (backsightInner != null)
                 {

@@ -169,8 +169,8 @@ namespace ProjectSally.ViewModel
             var colligs = Database.Select<DbCollimationData>(WhereSelector.Gen("TsuikaiStationID", ts.Id));
             // Only set 0 is read. When several backsight rows exist, the last one fixes the zero
             // direction.
-            var backsiteData = colligs.Where(x => x.TsuikaiType == 1 || x.TsuikaiType == 4).Where(x => x.TsuikaiNumber == 0).LastOrDefault();
-            var backsights = colligs.Where(x => x.TsuikaiType == 2 || x.TsuikaiType == 5).Where(x => x.TsuikaiNumber == 0);
+            var backsiteData = colligs.Where(x => x.TsuikaiType == (int)TsuikaiPointType.BackSight || x.TsuikaiType == (int)TsuikaiPointType.BackSightReMeasure).Where(x => x.TsuikaiNumber == 0).LastOrDefault();
+            var backsights = colligs.Where(x => x.TsuikaiType == (int)TsuikaiPointType.Collimation || x.TsuikaiType == (int)TsuikaiPointType.CollimationReMeasure).Where(x => x.TsuikaiNumber == 0);
 
             // 後視が無の場合は、表示しない
             if (backsiteData == null) return;
@@ -251,7 +251,7 @@ namespace ProjectSally.ViewModel
                 // Type 5 rows do not add a point; they move an already listed point with the same
                 // coordinate number to the newly computed position, and they do nothing if no such
                 // point exists.
-                if (back.TsuikaiType == 5)
+                if (back.TsuikaiType == (int)TsuikaiPointType.CollimationReMeasure)
                 {
                     for (int i = 0; i < list.Count; i++)
                     {
@@ -268,8 +268,8 @@ namespace ProjectSally.ViewModel
                     list.Add(new VisualData
                     {
                         Coordinate = new DbCoordinateExt(back.CoordNo, "", x, y, 0),
-                        Design = back.DataType == 0 ? Design.Plus : back.DataType == 1 ? Design.Cross
-                        : back.DataType == 2 ? Design.Circle : back.DataType == 3 ? Design.Triangle : Design.Rectangle,
+                        Design = back.DataType == (int)TsuikaiType.Multilateral ? Design.Plus : back.DataType == (int)TsuikaiType.Boundary ? Design.Cross
+                        : back.DataType == (int)TsuikaiType.Protruding ? Design.Circle : back.DataType == (int)TsuikaiType.Situation ? Design.Triangle : Design.Rectangle,
                         Line = Connect.Normal,
                         LineIndex = first,
                     });
