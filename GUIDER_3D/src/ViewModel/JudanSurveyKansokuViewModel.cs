@@ -94,7 +94,7 @@ namespace ProjectSally.ViewModel
                         DbJudanBMJoho bm = _model.GetBM_Joho();
                         // The end benchmark takes the start benchmark's name unless this is the
                         // outbound traverse and Hoho is not 1.
-                        Name = !(_model.GetTpOuro() && (bm.Hoho != 1)) ? bm.Sbm_Name : bm.Ebm_Name;
+                        Name = !(_model.GetTpOuro() && (bm.Hoho != J_HOHO.HUKUSIKI)) ? bm.Sbm_Name : bm.Ebm_Name;
                         Tui = double.NaN;
                         break;
                 }
@@ -600,7 +600,7 @@ namespace ProjectSally.ViewModel
             if (i == 0)
             {
                 _model.KansokuRead(0, out work);
-                if (work.SettiJoho.Sok_Knd == 2)
+                if (work.SettiJoho.Sok_Knd == (int)J_SKND.TP)
                 {
                     if (!JudanSyubo.IsNull(work.SettiJoho.Tuika))
                     {
@@ -705,7 +705,7 @@ namespace ProjectSally.ViewModel
                 }
                 if (_dat.SijunJoho.Sok_Knd != (int)J_SKND.POLE)
                 {
-                    if (_dat.SijunJoho.Kan_Knd == 1)
+                    if (_dat.SijunJoho.Kan_Knd == (int)J_KKND.TS)
                     {
                         Fs = _dat.SijunJoho.Fs;
                         if (JudanSyubo.IsNull(_dat.SijunJoho.Kh)) Kh = 0.0;
@@ -826,7 +826,7 @@ namespace ProjectSally.ViewModel
                         if (t == 0)
                         {
                             _model.KansokuRead(0, out work);
-                            if (work.SettiJoho.Sok_Knd == 2)
+                            if (work.SettiJoho.Sok_Knd == (int)J_SKND.TP)
                             {
                                 if (!JudanSyubo.IsNull(work.SettiJoho.Tuika))
                                 {
@@ -1112,7 +1112,7 @@ namespace ProjectSally.ViewModel
             if (_dat.SijunJoho.Sok_Knd == (int)J_SKND.EBM)
             {
                 DbJudanBMJoho bm = _model.GetBM_Joho();
-                _dat.SijunJoho.Sok_Name = !(_model.GetTpOuro() && (bm.Hoho != 1)) ? bm.Sbm_Name : bm.Ebm_Name;
+                _dat.SijunJoho.Sok_Name = !(_model.GetTpOuro() && (bm.Hoho != J_HOHO.HUKUSIKI)) ? bm.Sbm_Name : bm.Ebm_Name;
             }
             else if (_dat.SijunJoho.Sok_Knd == (int)J_SKND.POLE)
             {
@@ -1139,7 +1139,7 @@ namespace ProjectSally.ViewModel
                     _dat.SijunJoho.Tuika = Tui;
                     break;
                 case J_SKND.HENKA:
-                    if (double.IsNaN(Tui) && (_dat.SijunJoho.Kan_Knd == 0))
+                    if (double.IsNaN(Tui) && (_dat.SijunJoho.Kan_Knd == (int)J_KKND.LV))
                     {
                         if (showError)
                         {
@@ -1174,7 +1174,7 @@ namespace ProjectSally.ViewModel
             _dat.SijunJoho.Tp = false;
             if (_dat.SijunJoho.Sok_Knd != (int)J_SKND.POLE)
             {
-                if (_dat.SijunJoho.Kan_Knd == 1)
+                if (_dat.SijunJoho.Kan_Knd == (int)J_KKND.TS)
                 {
                     if (double.IsNaN(Fs))
                     {
@@ -1241,7 +1241,7 @@ namespace ProjectSally.ViewModel
                             if (i == 0)
                             {
                                 _model.KansokuRead(0, out work);
-                                if ((work.SettiJoho.Sok_Knd == 2) && !JudanSyubo.IsNull(work.SettiJoho.Tuika))
+                                if ((work.SettiJoho.Sok_Knd == (int)J_SKND.TP) && !JudanSyubo.IsNull(work.SettiJoho.Tuika))
                                 {
                                     if (JudanSyubo.Jdn_CalKyori(work.SettiJoho.Ha, work.SettiJoho.Va, work.SettiJoho.Sd, _dat.SijunJoho.Ha, _dat.SijunJoho.Va, _dat.SijunJoho.Sd, ref tand) != 0)
                                     {
@@ -1533,7 +1533,7 @@ namespace ProjectSally.ViewModel
             if (i == 0)
             {
                 _model.KansokuRead(0, out work);
-                if (work.SettiJoho.Sok_Knd == 2)
+                if (work.SettiJoho.Sok_Knd == (int)J_SKND.TP)
                 {
                     if (!JudanSyubo.IsNull(work.SettiJoho.Tuika))
                     {
@@ -1702,7 +1702,7 @@ namespace ProjectSally.ViewModel
 
         public override async void OnMeasure()
         {
-            if (_dat.SijunJoho.Kan_Knd == 1 && TabIndex == 0)
+            if (_dat.SijunJoho.Kan_Knd == (int)J_KKND.TS && TabIndex == 0)
             {
                 Sd = MeasureData.SD;
                 // Only completes when OnRecord started a measurement because no distance was
@@ -1734,7 +1734,7 @@ namespace ProjectSally.ViewModel
         }
         public override async void OnRecord()
         {
-            if (_dat.SijunJoho.Kan_Knd == 1 && TabIndex == 0)
+            if (_dat.SijunJoho.Kan_Knd == (int)J_KKND.TS && TabIndex == 0)
             {
                 await StopMeasure();
                 // With a distance already in hand the record is saved at once; without one a

@@ -534,7 +534,7 @@ namespace ProjectSally.ViewModel
                 for (int jj = 0; jj < gotcnt; jj++)
                 {
                     DbJudanSijunJoho sjn = _model.KansokuSjnRead(jj);
-                    if (sjn.Sok_Knd == 14)
+                    if (sjn.Sok_Knd == (int)J_SKND.POLE)
                     {
                         if (sjn.Sok_Name.Equals(sok.Sok_Name))
                         {

@@ -241,7 +241,7 @@ namespace ProjectSally.ViewModel
             bm.Sbm_Hyo = SHyo;
             // Type 0 is taken here as the route between two benchmarks; any other type stores an
             // empty end name and a height of 0 rather than NaN.
-            if (bm.Hoho == 0)
+            if (bm.Hoho == J_HOHO.KUKAN)
             {
                 bm.Ebm_Name = EName;
                 bm.Ebm_Hyo = EHyo;

@@ -231,19 +231,19 @@ namespace ProjectSally.ViewModel
                     string wTuikaVal = "";
                     // The additional value is left blank for BM rows (Sok_Knd 1) and when the
                     // value is missing.
-                    if ( (data.Tuika < JudanSyubo.NULL_VAL) && (data.Sok_Knd != 1) )
+                    if ( (data.Tuika < JudanSyubo.NULL_VAL) && (data.Sok_Knd != (int)Model.J_SKND.SBM) )
                         wTuikaVal = String.Format("{0:0.0000}", data.Tuika);
 
                     string wSettiVal = "";
-                    if (data.Kan_Knd == 0)
+                    if (data.Kan_Knd == (int)Model.J_KKND.LV)
                         wSettiVal = Properties.Resources.Lv;
-                    else if (data.Kan_Knd == 1)
+                    else if (data.Kan_Knd == (int)Model.J_KKND.TS)
                         wSettiVal = Properties.Resources.TSMode;
 
                     string wTpVal = "";
-                    if (data.Sok_Knd == 1)
+                    if (data.Sok_Knd == (int)Model.J_SKND.SBM)
                         wTpVal = Properties.Resources.Bm;
-                    else if (data.Sok_Knd == 2)
+                    else if (data.Sok_Knd == (int)Model.J_SKND.TP)
                         wTpVal = Properties.Resources.OdanTp;
 
                     JudanTpSearchGridRow d = new JudanTpSearchGridRow()

@@ -249,7 +249,7 @@ namespace ProjectSally.ViewModel
             var j = _model.GetBM_Joho();               //対象物測量情報
             // In an out-and-back survey, or when Hoho == 1, the setup is on the start BM.
             // Otherwise it is on the end BM. DataPut picks the name with the same rule.
-            if (_model.GetTpOuro() || j.Hoho == 1)
+            if (_model.GetTpOuro() || j.Hoho == J_HOHO.HUKUSIKI)
             {//往復観測の場合
                 BmName = j.Sbm_Name;
             }
@@ -258,7 +258,7 @@ namespace ProjectSally.ViewModel
                 BmName = j.Ebm_Name;
             }
 
-            if (j.Hoho == 2 && !_model.GetTpOuro())
+            if (j.Hoho == J_HOHO.NIHEN && !_model.GetTpOuro())
             {
                 // 網羅観測の場合、単／標は変更不可とする
                 KndComboEnable = false;
@@ -274,7 +274,7 @@ namespace ProjectSally.ViewModel
             // when it is being corrected or this is the first setup (_idx == 0). For a loop survey
             // it is also taken only when Hoho != 2. Every other case falls through to the TP
             // branch, including a fresh setup past the first.
-            if ((_dat.SettiJoho.Sok_Knd == 1) && ((_teiseiFlg) || (_idx == 0)) && (j.Hoho != 2 || _model.GetTpOuro()))
+            if ((_dat.SettiJoho.Sok_Knd == (int)J_SKND.SBM) && ((_teiseiFlg) || (_idx == 0)) && (j.Hoho != J_HOHO.NIHEN || _model.GetTpOuro()))
             {
                 Knd = 0;
 
@@ -328,7 +328,7 @@ namespace ProjectSally.ViewModel
                         // With no earlier TP names to choose from, a default name and distance
                         // come from the model. Sok_Knd is marked TP (2) here so the record matches
                         // the TP layout even if the operator saves straight away.
-                        _dat.SettiJoho.Sok_Knd = 2;
+                        _dat.SettiJoho.Sok_Knd = (int)J_SKND.TP;
                         string name = string.Empty;
                         var tui = 0.0;
                         _model.GetDefTpName(ref name, ref tui);
@@ -597,9 +597,9 @@ namespace ProjectSally.ViewModel
             _dat.Knd = JTbl_Knd.Setti;
             if (Knd == 0)
             {
-                _dat.SettiJoho.Sok_Knd = 1;
+                _dat.SettiJoho.Sok_Knd = (int)J_SKND.SBM;
                 var j = _model.GetBM_Joho();
-                if (_model.GetTpOuro() || j.Hoho == 1)
+                if (_model.GetTpOuro() || j.Hoho == J_HOHO.HUKUSIKI)
                 {
                     _dat.SettiJoho.Sok_Name = j.Sbm_Name;
                 }
@@ -628,7 +628,7 @@ namespace ProjectSally.ViewModel
             }
             else
             {
-                _dat.SettiJoho.Sok_Knd = 2;
+                _dat.SettiJoho.Sok_Knd = (int)J_SKND.TP;
                 if(string.IsNullOrEmpty(TpName))
                 {
                     if (showError)
@@ -650,7 +650,7 @@ namespace ProjectSally.ViewModel
 
             // The TS and level branches are chosen by the stored Kan_Knd, not by Mode. Kan_Knd 1
             // is treated as TS, and every other value is validated as a level reading.
-            if (_dat.SettiJoho.Kan_Knd == 1)
+            if (_dat.SettiJoho.Kan_Knd == (int)J_KKND.TS)
             {
                 // TS
                 if (double.IsNaN(Fs))
@@ -742,7 +742,7 @@ namespace ProjectSally.ViewModel
             if (!_model.GetTpOuro())
             {
                 var j = _model.GetBM_Joho();
-                if (j.Hoho == 2)
+                if (j.Hoho == J_HOHO.NIHEN)
                 {
                     var fukuKei = _model.FukuSokCnt();
                     for (int fukuicnt = 0; fukuicnt < fukuKei; fukuicnt++)
@@ -870,7 +870,7 @@ namespace ProjectSally.ViewModel
         /// </summary>
         public override async void OnMeasure()
         {
-            if (_dat.SettiJoho.Kan_Knd == 1)
+            if (_dat.SettiJoho.Kan_Knd == (int)J_KKND.TS)
             {
                 // The slope distance is refreshed on every measurement event. Angles are taken,
                 // and the result recorded, only when OnRecord armed _isRecord because no distance
@@ -901,7 +901,7 @@ namespace ProjectSally.ViewModel
         /// </summary>
         public override async void OnRecord()
         {
-            if (_dat.SettiJoho.Kan_Knd == 1)
+            if (_dat.SettiJoho.Kan_Knd == (int)J_KKND.TS)
             {
                 await StopMeasure();
                 // If a distance is already on screen the record happens immediately. Otherwise

@@ -1549,7 +1549,7 @@ namespace ProjectSally.ViewModel
             {
                 _oInf.Ebm_Name = joho.Ebm_Name; _oInf.Hei_Hyo = joho.Ebm_Hyo;
             }
-            else if(joho.Hoho == 1) //往復の場合
+            else if(joho.Hoho == J_HOHO.HUKUSIKI) //往復の場合
             {
                 _oInf.Ebm_Name = joho.Sbm_Name; _oInf.Hei_Hyo = joho.Sbm_Hyo;
             }
@@ -1589,11 +1589,11 @@ namespace ProjectSally.ViewModel
             {
                 _fInf.Sbm_Name = joho.Ebm_Name; _fInf.Syu_Hyo = joho.Ebm_Hyo;
             }
-            else if (joho.Hoho == 1) // 往復の場合 
+            else if (joho.Hoho == J_HOHO.HUKUSIKI) // 往復の場合 
             {
                 _fInf.Sbm_Name = joho.Sbm_Name; _fInf.Syu_Hyo = joho.Sbm_Hyo;
             }
-            else if (joho.Hoho == 2 && !IsNull(last_hyoko)) // 往復差ありで終点未入力の場合
+            else if (joho.Hoho == J_HOHO.NIHEN && !IsNull(last_hyoko)) // 往復差ありで終点未入力の場合
             {
                 _fInf.Syu_Hyo = last_hyoko;
             }

@@ -320,7 +320,7 @@ namespace ProjectSally.ViewModel.Program.JOdanData
         {
             // Kan_Knd 0 selects level measurement, and any other value selects total-station
             // measurement.
-            if (joho.Kan_Knd == 0)          //レベルのとき
+            if (joho.Kan_Knd == (int)J_KKND.LV)          //レベルのとき
             {
                 // The measurement record is reset for the chosen instrument kind before the fields
                 // are filled, so values from an earlier use of sok do not leak through.
@@ -354,7 +354,7 @@ namespace ProjectSally.ViewModel.Program.JOdanData
         /// <param name="sok">測定データ格納先</param>
         public static void GetSokDat(DbJudanSijunJoho joho, JsokDat sok)
         {
-            if (joho.Kan_Knd == 0)        //レベルのとき
+            if (joho.Kan_Knd == (int)J_KKND.LV)        //レベルのとき
             {
                 JudanServiceModel.Jdn_NulSokDat(J_KKND.LV, sok);
 
