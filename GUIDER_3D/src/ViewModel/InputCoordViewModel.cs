@@ -220,7 +220,7 @@ namespace ProjectSally.ViewModel
         {
             // Count 0 steps numbers up, anything else down: with Displacement 1, point 10 goes to
             // 11 or 9.
-            var direction = (int)ProjectManager.GetContainer<RegInput>().Count == 0 ? 1 : -1;
+            var direction = ProjectManager.GetContainer<RegInput>().Count == CountType.UP ? 1 : -1;
             var disp = direction * ProjectManager.GetContainer<RegInput>().Displacement;
 
             var newNo = IntNo + disp;

@@ -161,9 +161,9 @@ namespace ProjectSally.ViewModel
                 IsDisableHTsuikai = ret;       // 閾値選択が不能だった場合は警告を隠す
                 if(ret)
                 {
-                    MModel.IsVTsuikai = ((int)_mModel.HTsuikai == 0) ? false : true;
-                    BModel.IsVTsuikai = ((int)_bModel.HTsuikai == 0) ? false : true;
-                    PModel.IsVTsuikai = ((int)_pModel.HTsuikai == 0) ? false : true;
+                    MModel.IsVTsuikai = (_mModel.HTsuikai == TsuikaiCount.Half) ? false : true;
+                    BModel.IsVTsuikai = (_bModel.HTsuikai == TsuikaiCount.Half) ? false : true;
+                    PModel.IsVTsuikai = (_pModel.HTsuikai == TsuikaiCount.Half) ? false : true;
                 }
                 else
                 {
