@@ -483,14 +483,14 @@ namespace ProjectSally.ViewModel
         */
         private void Delete()
         {
-            bool wk1 = true;
+            bool rowSelected = true;
             if (SelectedZheIdx < 0)
-                wk1 = false;
+                rowSelected = false;
             // ZhenkanData is dereferenced here before the null test below, so this method expects
             // the list to be non-null.
             if (ZhenkanData.Count() <= SelectedZheIdx)
-                wk1 = false;
-            if (ZhenkanData != null & wk1 == true)
+                rowSelected = false;
+            if (ZhenkanData != null & rowSelected == true)
             {
                 List<ZHenkanGridRow> wrk = new List<ZHenkanGridRow>();
 
