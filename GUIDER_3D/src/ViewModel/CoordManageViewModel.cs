@@ -443,7 +443,7 @@ namespace ProjectSally.ViewModel
             {
                 fromNo = (int)FromNo;
             }
-            var toNo = 99999;
+            var toNo = RegInput.MaxNo;
             if (!double.IsNaN(ToNo))
             {
                 toNo = (int)ToNo;

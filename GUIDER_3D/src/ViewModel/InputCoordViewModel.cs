@@ -225,7 +225,7 @@ namespace ProjectSally.ViewModel
 
             var newNo = IntNo + disp;
             // Keeps the number within 1 to 99998; otherwise the form stays on the current point.
-            if (newNo > 0 && newNo < 99999)
+            if (newNo > 0 && newNo < RegInput.MaxNo)
             {
                 No = newNo;
                 UpdatePoint(disp);

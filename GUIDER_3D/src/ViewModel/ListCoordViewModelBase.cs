@@ -56,7 +56,7 @@ namespace ProjectSally.ViewModel
             // Bounds are truncated to int, so 12.7 filters from 12; a missing upper bound becomes
             // 99999.
             int from = double.IsNaN(FromNo) ? 0 : (int)FromNo;
-            int to = double.IsNaN(ToNo) ? 99999 : (int)ToNo;
+            int to = double.IsNaN(ToNo) ? RegInput.MaxNo : (int)ToNo;
             CoordList = new ObservableCollection<DbCoordinateProvider>(list.Where((x) => x.No >= from && x.No <= to));
         }
 

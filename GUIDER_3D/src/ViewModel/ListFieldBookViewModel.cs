@@ -90,7 +90,7 @@ namespace ProjectSally.ViewModel
             // An empty range bound is held as NaN. It falls back to 0 or 99999, and fractional
             // entries are truncated.
             int from = double.IsNaN(FromNo) ? 0 : (int)FromNo;
-            int to = double.IsNaN(ToNo) ? 99999 : (int)ToNo;
+            int to = double.IsNaN(ToNo) ? RegInput.MaxNo : (int)ToNo;
             FieldBooks = new ObservableCollection<DbFieldBookProvider>(resultList.Where(x => x.CollimationNo >= from && x.CollimationNo <= to));
         }
 

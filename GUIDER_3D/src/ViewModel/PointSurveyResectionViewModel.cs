@@ -332,7 +332,7 @@ namespace ProjectSally.ViewModel
                     // the loop always ends.
                     int cnt = 0, last = MeasuredPoints.Last().MeasurePoint.No;
                     DbCoordinateExt tmpCoord;
-                    while((tmpCoord = CoordDataModel.GetNextPoint(last + cnt++)).IsValid && last + cnt < 99999)
+                    while((tmpCoord = CoordDataModel.GetNextPoint(last + cnt++)).IsValid && last + cnt < RegInput.MaxNo)
                     {
 
                     }

@@ -106,7 +106,7 @@ namespace ProjectSally.ViewModel
                 if (ProjectManager.GetContainer<RegInput>().Input == InputType.Name)
                 {
                     ReadOnlyNo = true;
-                    for (var targetNo = 0; targetNo < 99999; targetNo++)
+                    for (var targetNo = 0; targetNo < RegInput.MaxNo; targetNo++)
                     {
                         if (CoordDataModel.IsExistCoord(targetNo) == 0)
                         {
