@@ -189,9 +189,9 @@ namespace ProjectSally.Controls
                 for (int j = 1; j < minLength; j++)
                 {
                     // 現在始点と現在終点から新しい補間された中間点を作成
-                    var ha = (beginPlot.Ha * j + endPlot.Ha * (minLength - j)) / (double)minLength;
-                    var va = (beginPlot.Va * j + endPlot.Va * (minLength - j)) / (double)minLength;
-                    var sd = (beginPlot.Sd * j + endPlot.Sd * (minLength - j)) / (double)minLength;
+                    var ha = (beginPlot.Ha * j + endPlot.Ha * (minLength - j)) / minLength;
+                    var va = (beginPlot.Va * j + endPlot.Va * (minLength - j)) / minLength;
+                    var sd = (beginPlot.Sd * j + endPlot.Sd * (minLength - j)) / minLength;
 
                     // 現在終点の前に次のポリゴンの点として挿入
                     calculableValPlots.Insert(i, new Avd(ha, va, sd));

@@ -134,7 +134,7 @@ namespace ProjectSally.Controls
                 TextBlock label = new TextBlock();
 
                 int fontSize = 12;
-                label.FontSize = (double)(fontSize == 0 ? 1 : fontSize);
+                label.FontSize = fontSize == 0 ? 1 : fontSize;
                 label.Visibility = fontSize == 0 ? Visibility.Collapsed : Visibility.Visible;
 
                 string seatLabel = string.Empty;

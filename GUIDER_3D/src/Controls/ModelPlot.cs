@@ -45,14 +45,14 @@ namespace ProjectSally.Controls
 
         public IViewer3DPlot()
         {
-            (_points as PointGeometryModel3D).Color = new SharpDX.Color((_fullBrush.Color.ToColor4()).ToVector4());
-            (_points as PointGeometryModel3D).Size = new System.Windows.Size(10, 10);
-            (_points as PointGeometryModel3D).DepthBias = -100;
-            (_points as PointGeometryModel3D).Geometry = new PointGeometry3D() {
+            _points.Color = new SharpDX.Color((_fullBrush.Color.ToColor4()).ToVector4());
+            _points.Size = new System.Windows.Size(10, 10);
+            _points.DepthBias = -100;
+            _points.Geometry = new PointGeometry3D() {
                 Positions = new Vector3Collection(),
                 Indices = new IntCollection()
             };
-            (_model as MeshGeometryModel3D).Material = new PhongMaterial
+            _model.Material = new PhongMaterial
             {
                 DiffuseColor = _halfBrush.Color.ToColor4(),
                 EmissiveColor = _halfBrush.Color.ToColor4(),
@@ -180,8 +180,8 @@ namespace ProjectSally.Controls
         }
         protected void ClearModelGeometry()
         {
-            (_model as MeshGeometryModel3D).Geometry = null;
-            (_points as PointGeometryModel3D).Geometry = null;
+            _model.Geometry = null;
+            _points.Geometry = null;
         }
         /// <summary>
         /// Removes both models from the viewport and detaches them; it does nothing when no
@@ -201,7 +201,7 @@ namespace ProjectSally.Controls
             mesh.AddRectangularMesh(points);
             MeshGeometry3D geometry = mesh.ToMeshGeometry3D();
             geometry.Normals = MeshGeometryHelper.CalculateNormals(geometry);
-            (_model as MeshGeometryModel3D).Geometry = geometry;
+            _model.Geometry = geometry;
 
             // The model is added again here because RemoveModel may have taken it out.
             if (!Viewport.Items.Contains(_model)) Viewport.Items.Add(_model);
@@ -235,7 +235,7 @@ namespace ProjectSally.Controls
                 SpecularShininess = 12.8f 
             };
 
-            (_model as MeshGeometryModel3D).Geometry = newGeometry;
+            _model.Geometry = newGeometry;
             Model = _model;
         }
         protected override void UpdatePlot()
@@ -259,7 +259,7 @@ namespace ProjectSally.Controls
                         p.Indices.Add(p.Positions.Count);
                         p.Positions.Add(GetPointFromAngleSet(plot));
                     }
-                    (_points as PointGeometryModel3D).Geometry = p;
+                    _points.Geometry = p;
                 }
             }
         }
@@ -346,11 +346,11 @@ namespace ProjectSally.Controls
                 TriangleIndices = meshModelIndices
             };
 
-            var pg = (_points as PointGeometryModel3D).Geometry as PointGeometry3D;
+            var pg = _points.Geometry as PointGeometry3D;
             if (pg == null)
             {
                 pg = new PointGeometry3D() { Positions = new Vector3Collection(), Indices = new IntCollection() };
-                (_points as PointGeometryModel3D).Geometry = pg;
+                _points.Geometry = pg;
             }
             // Shrinks the point markers so the dense grid of surface points does not hide the
             // face.
@@ -358,7 +358,7 @@ namespace ProjectSally.Controls
             foreach (var worldPoint in worldPoints)
                 pg.Positions.Add(worldPoint);
 
-            (_model as MeshGeometryModel3D).Geometry = g;
+            _model.Geometry = g;
             if (!Viewport.Items.Contains(_model)) Viewport.Items.Add(_model);
             // Reattaches the viewport so the replaced geometry is drawn.
             Viewport.ReAttach();
@@ -569,7 +569,7 @@ namespace ProjectSally.Controls
                         TriangleIndices = indices
                     };
 
-                    (_model as MeshGeometryModel3D).Geometry = g;
+                    _model.Geometry = g;
                 }
 
             }

@@ -102,9 +102,9 @@ namespace ProjectSally.Controls
 						int divideCount = (int)Math.Ceiling(degree / 0.03);
 						for (int j = 1; j < divideCount; j++)
 						{
-							double tempHa = (aPrev.Ha * (double)j + aCurt.Ha * (double)(divideCount - j)) / (double)divideCount;
-							double tempVa = (aPrev.Va * (double)j + aCurt.Va * (double)(divideCount - j)) / (double)divideCount;
-							double tempSd = (aPrev.Sd * (double)j + aCurt.Sd * (double)(divideCount - j)) / (double)divideCount;
+							double tempHa = (aPrev.Ha * j + aCurt.Ha * (divideCount - j)) / divideCount;
+							double tempVa = (aPrev.Va * j + aCurt.Va * (divideCount - j)) / divideCount;
+							double tempSd = (aPrev.Sd * j + aCurt.Sd * (divideCount - j)) / divideCount;
 							// Each insert goes in at i, so the points end up ordered from aPrev to
 							// aCurt; i then moves only one step and the new pieces are checked
 							// again.

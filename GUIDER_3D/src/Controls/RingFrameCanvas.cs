@@ -99,9 +99,9 @@ namespace ProjectSally.Controls
 					int divideCount = (int)Math.Ceiling(degree / 0.03);
 					for (int i = 1; i < divideCount; i++)
 					{
-						double tempHa = (aPrev.Ha * (double)i + aCurt.Ha * (double)(divideCount - i)) / (double)divideCount;
-						double tempVa = (aPrev.Va * (double)i + aCurt.Va * (double)(divideCount - i)) / (double)divideCount;
-						double tempSd = (aPrev.Sd * (double)i + aCurt.Sd * (double)(divideCount - i)) / (double)divideCount;
+						double tempHa = (aPrev.Ha * i + aCurt.Ha * (divideCount - i)) / divideCount;
+						double tempVa = (aPrev.Va * i + aCurt.Va * (divideCount - i)) / divideCount;
+						double tempSd = (aPrev.Sd * i + aCurt.Sd * (divideCount - i)) / divideCount;
 						// Each insert goes in at m, so the points end up ordered from aPrev to
 						// aCurt; the new pieces are then checked again as the loop moves on.
 						angles.Insert(m, new Avd(tempHa, tempVa, tempSd));

@@ -336,7 +336,7 @@ namespace ProjectSally.Controls
                             Brimeto.Sde.Model m = new Brimeto.Sde.Model(newCloud);
 
                             var regCommon = ProjectManager.GetContainer<RegCommon>();
-                            var colorMode = (SdeColorMode)(int)regCommon.ScanColorMode;
+                            var colorMode = (SdeColorMode)regCommon.ScanColorMode;
                             m.SetColorMode(colorMode);
                             if (colorMode == SdeColorMode.PureColor)
                             {
