@@ -590,8 +590,7 @@ namespace ProjectSally
         public static string ByteConversion(long size)
         {
             // Converts bytes to megabytes with one decimal, so 1,572,864 bytes gives "1.5".
-            string s1 = Math.Round(size / 1024.0 / 1024.0, 1).ToString("F1");
-            return s1;
+            return Math.Round(size / 1024.0 / 1024.0, 1).ToString("F1");
         }
 
         internal static double avg(double d)

@@ -24,8 +24,7 @@ namespace ProjectSally.Converter
 		/// </summary>
 		protected override long ConvertBack(bool value, object parameter)
 		{
-			long param = System.Convert.ToInt64(((string)parameter).Replace("0x", ""), 16);
-			return param;
+			return System.Convert.ToInt64(((string)parameter).Replace("0x", ""), 16);
 		}
 	}
 }

@@ -13,8 +13,7 @@ namespace ProjectSally.Converter
 		protected override string Convert(long value)
 		{
             double Value = System.Math.Round(value / 1024.0 / 1024.0, 1);
-            string Str = Value.ToString("F1");
-			return Str;
+			return Value.ToString("F1");
 		}
     }
 }

@@ -858,8 +858,7 @@ namespace ProjectSally.Model
             }
 
             // With nothing left after filtering, an empty list is still passed on.
-            bool ret = await CoordDataModel.Instance().AddCoordListWithConfirm(coordList);
-            return ret;
+            return await CoordDataModel.Instance().AddCoordListWithConfirm(coordList);
         }
 
         public async Task<bool> PutPnt(int pno, string pname, double x, double y)
@@ -875,8 +874,7 @@ namespace ProjectSally.Model
                             x,
                             y,
                             1e-37);
-            bool ret = await CoordDataModel.Instance().AddCoordWithConfirm(coord);
-            return ret;
+            return await CoordDataModel.Instance().AddCoordWithConfirm(coord);
         }
 
         /// <summary>

@@ -244,8 +244,7 @@ namespace ProjectSally.Ssi
                 }
             }
 
-            var settings = new MeasurementSettings(measurementType, parameters);
-            return settings;
+            return new MeasurementSettings(measurementType, parameters);
         }
 
         private static void OnMeasurementStateChanged(object sender, MeasurementStateChangedEventArgs e)

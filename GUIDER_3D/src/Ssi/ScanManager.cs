@@ -519,8 +519,7 @@ namespace ProjectSally.Ssi
             // at least 2.
             if (angles.Count() < 2)
                 return null;
-            IFramePlanar planarFrame = param.CreateScanFrame(FrameType.Planar) as IFramePlanar;
-            return planarFrame;
+            return param.CreateScanFrame(FrameType.Planar) as IFramePlanar;
         }
 
         #endregion

@@ -338,8 +338,7 @@ namespace ProjectSally.Ssi
         /// </summary>
         public static ISsiCalibration GetCalibrationInterface()
         {
-            ISsiCalibration iface = InvokeGetInterface(_sensor, typeof(ISsiCalibration)) as ISsiCalibration;
-            return iface;
+            return InvokeGetInterface(_sensor, typeof(ISsiCalibration)) as ISsiCalibration;
         }
 #endregion
 
