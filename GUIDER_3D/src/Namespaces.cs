@@ -1,5 +1,5 @@
 // Namespaces the program's files import but whose types (if any) are not part of this build:
-// either parts of the program that come later, or the framework namespaces the brief names
+// either parts of the program that come later, or the framework namespaces of the maker
 // (Melvovex.NET, Melvovex.Shared, ...), of which these files call nothing. Declared here so the
 // imports resolve; types go into them as callers need them. GUIDER_3D is the assembly name,
 // which some converters import.
