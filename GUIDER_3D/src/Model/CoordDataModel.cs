@@ -461,7 +461,7 @@ namespace ProjectSally.Model
 			DbCoordinateExt coord = null;
 
 			// Numbers outside 1..99998 give null, leaving the caller at its current point.
-			if (nextNo > 0 && nextNo < 99999) {
+			if (nextNo > 0 && nextNo < RegInput.MaxNo) {
 
 				coord = CoordDataModel.GetPointFormFull(nextNo);
 
@@ -497,7 +497,7 @@ namespace ProjectSally.Model
 
 			var thisCoord = CoordDataModel.GetPointFormFull(no);
 
-			if (nextNo > 0 && nextNo < 99999) {
+			if (nextNo > 0 && nextNo < RegInput.MaxNo) {
 				var coord = CoordDataModel.GetPointFormFull(nextNo);
 
 				if (coord != null) {
