@@ -93,7 +93,7 @@ namespace ProjectSally.Sde
         /// <summary>
         /// SDE libraries destroy.
         /// </summary>
-        public static void Defenestrate()
+        public static void Uninit()
         {
             Brimeto.Sde.Library.Uninit();
 
