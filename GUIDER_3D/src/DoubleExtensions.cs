@@ -82,7 +82,7 @@ namespace ProjectSally
             }
             // True only for values within a relative machine epsilon of 1e-37; the floor of 1 in
             // Max makes this an absolute tolerance for such tiny values.
-            return Math.Abs(value - 1e-37) <= 2.220446049250313e-16 * Math.Max(1, Math.Max(Math.Abs(value), Math.Abs(1e-37)));
+            return Math.Abs(value - Melvovex.Constant.Empty) <= 2.220446049250313e-16 * Math.Max(1, Math.Max(Math.Abs(value), Math.Abs(Melvovex.Constant.Empty)));
         }
 
         public static bool IsDeleted(this double value)

@@ -266,7 +266,7 @@ namespace ProjectSally
                     sp.StationY = arr2[1];
                     // A NaN height is stored as 1e-37, the value IsEmpty recognises, so an unset Z
                     // survives storage as an empty marker.
-                    sp.StationZ = double.IsNaN(arr2[2]) ? 1e-37 : arr2[2];
+                    sp.StationZ = double.IsNaN(arr2[2]) ? Constant.Empty : arr2[2];
                     break;
                 case MessageDefine.Message.Tools.CODE_SETTING_BS:
                     res = sp.BacksightNo;
@@ -288,7 +288,7 @@ namespace ProjectSally
                     sp.BacksightX = arr3[0];
                     sp.BacksightY = arr3[1];
                     // Same empty-height marker as the station Z.
-                    sp.BacksightZ = double.IsNaN(arr3[2]) ? 1e-37 : arr3[2];
+                    sp.BacksightZ = double.IsNaN(arr3[2]) ? Constant.Empty : arr3[2];
                     break;
                 case MessageDefine.Message.Tools.CODE_SETTING_STATION_HI:
                     res = sp.StationHi;

@@ -16,11 +16,11 @@ namespace ProjectSally.DatabaseExtensions
         [DbColumn(Column = DbColumn.Text)]
         public string Name { get; set; } = "";
         [DbColumn(Column = DbColumn.Real)]
-        public double X { get; set; } = 1e-37;
+        public double X { get; set; } = Melvovex.Constant.Empty;
         [DbColumn(Column = DbColumn.Real)]
-        public double Y { get; set; } = 1e-37;
+        public double Y { get; set; } = Melvovex.Constant.Empty;
         [DbColumn(Column = DbColumn.Real)]
-        public double Z { get; set; } = 1e-37;
+        public double Z { get; set; } = Melvovex.Constant.Empty;
         /// <summary>Shown in the lists and drawings; hidden points stay stored.</summary>
         [DbColumn(Column = DbColumn.Boolean, IsNotNull = true)]
         public bool IsVisible { get; set; } = true;

@@ -142,9 +142,9 @@ namespace ProjectSally.Model
 
 			// Replaces a deleted-marker axis with a tiny positive value so a newly added point is
 			// never read back as deleted.
-			if (coord.X.IsDeleted()) coord.X = 1e-37;
-			if (coord.Y.IsDeleted()) coord.Y = 1e-37;
-			if (coord.Z.IsDeleted()) coord.Z = 1e-37;
+			if (coord.X.IsDeleted()) coord.X = Melvovex.Constant.Empty;
+			if (coord.Y.IsDeleted()) coord.Y = Melvovex.Constant.Empty;
+			if (coord.Z.IsDeleted()) coord.Z = Melvovex.Constant.Empty;
 
 			// A No already in the database, including a deleted one, is overwritten in place so
 			// its Id is kept rather than a duplicate row being added.

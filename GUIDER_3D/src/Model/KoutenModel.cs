@@ -853,7 +853,7 @@ namespace ProjectSally.Model
                             pname[i],
                             xyz[i].X, 
                             xyz[i].Y, 
-                            1e-37));
+                            Melvovex.Constant.Empty));
                 }
             }
 
@@ -873,7 +873,7 @@ namespace ProjectSally.Model
                             pname,
                             x,
                             y,
-                            1e-37);
+                            Melvovex.Constant.Empty);
             return await CoordDataModel.Instance().AddCoordWithConfirm(coord);
         }
 

@@ -937,7 +937,7 @@ namespace ProjectSally.Model
                 var p = CoordDataModel.GetPoint(no);
                 if (p == null)
                 {
-                    SelectCoord = new DbCoordinateExt(no, name, 1e-37, 1e-37, 1e-37);
+                    SelectCoord = new DbCoordinateExt(no, name, Melvovex.Constant.Empty, Melvovex.Constant.Empty, Melvovex.Constant.Empty);
                 }
                 else
                 {

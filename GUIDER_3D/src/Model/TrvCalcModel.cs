@@ -626,7 +626,7 @@ namespace ProjectSally.Model
                 // Existing names and heights are kept. Only X and Y come from the traverse. A
                 // missing point gets an empty name and a height of 1e-37.
                 string name = CoordDataModel.GetPoint(xyRecs[i].No)?.Name ?? "";
-                double z = CoordDataModel.GetPoint(xyRecs[i].No)?.Z ?? 1e-37;
+                double z = CoordDataModel.GetPoint(xyRecs[i].No)?.Z ?? Melvovex.Constant.Empty;
                 coordList.Add(new DbCoordinateExt(xyRecs[i].No, name, xyRecs[i].Zx, xyRecs[i].Zy, z));
             }
             return await CoordDataModel.Instance().AddCoordListWithConfirm(coordList);
@@ -656,7 +656,7 @@ namespace ProjectSally.Model
             row.Y = y;
             // A deleted height is replaced with 1e-37, the value this class uses to mark an unset
             // coordinate component.
-            if (row.Z.IsDeleted()) row.Z = 1e-37;
+            if (row.Z.IsDeleted()) row.Z = Melvovex.Constant.Empty;
 
             return await CoordDataModel.Instance().AddCoordWithConfirm(row);
         }
@@ -1214,10 +1214,10 @@ namespace ProjectSally.Model
             DbCoordinateExt coord = new DbCoordinateExt();
             if (!GetPnt(sno, ref coord)) return false;
             // 1e-37 marks a coordinate with no value, so no direction can be computed from it.
-            if ((coord.X == 1e-37) || (coord.Y == 1e-37)) return false;
+            if ((coord.X == Melvovex.Constant.Empty) || (coord.Y == Melvovex.Constant.Empty)) return false;
             DbCoordinateExt coord1 = new DbCoordinateExt();
             if (!GetPnt(eno, ref coord1)) return false;
-            if ((coord1.X == 1e-37) || (coord1.Y == 1e-37)) return false;
+            if ((coord1.X == Melvovex.Constant.Empty) || (coord1.Y == Melvovex.Constant.Empty)) return false;
             var result = RoundUtility.Coordinate(coord.X, coord.Y);
             double x0 = result.X;
             double y0 = result.Y;

@@ -540,9 +540,9 @@ namespace ProjectSally.Common.File
                             var name = array[1].Trim();
                             // 1e-37 is the value used for an unparsed coordinate. In XY mode Z is
                             // always set to it.
-                            var x = ToDouble(array[2], 1e-37);
-                            var y = ToDouble(array[3], 1e-37);
-                            var z = mode == RWMode.XY ? 1e-37 : ToDouble(array[4], 1e-37);
+                            var x = ToDouble(array[2], Constant.Empty);
+                            var y = ToDouble(array[3], Constant.Empty);
+                            var z = mode == RWMode.XY ? Constant.Empty : ToDouble(array[4], Constant.Empty);
                             // G records with a blank name are dropped.
                             if (name.Length > 0)
                             {

@@ -113,7 +113,7 @@ namespace ProjectSally.Common.File
                     }
                     fnd.X = ToDouble(array[3]);
                     fnd.Y = ToDouble(array[4]);
-                    fnd.Z = mode == RWMode.XY || array.Length < 6 ? 1e-37 : ToDouble(array[5]);
+                    fnd.Z = mode == RWMode.XY || array.Length < 6 ? Constant.Empty : ToDouble(array[5]);
                     result.Add(fnd);
                 }
                 Logger.Info("*** Import SIMA file ended. ***");
@@ -124,7 +124,7 @@ namespace ProjectSally.Common.File
         private static double ToDouble(string str)
         {
             double buf;
-            return double.TryParse(str.Trim(), out buf) ? buf : 1e-37;
+            return double.TryParse(str.Trim(), out buf) ? buf : Constant.Empty;
         }
     }
 }
