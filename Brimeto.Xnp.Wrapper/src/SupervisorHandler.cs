@@ -122,7 +122,7 @@ namespace Brimeto.Xnp.Wrapper
         {
             try
             {
-                var request = new UnregisterClientFromDevice_Request((byte)deviceHandler.ActorType, deviceHandler.Address);
+                var request = new UnregisterClientFromDevice_Request(deviceHandler.ActorType, deviceHandler.Address);
 
                 IRequestInfo requestInfo = SendRequest(request, out UnregisterClientFromDevice_Response _);
                 _xnpClient.RemoveConnectionToDevice(deviceHandler.Address);

@@ -345,9 +345,9 @@ namespace Brimeto.Xnp.Wrapper
             {
                 if (_serialNumber == 0)
                 {
-                    return _deviceType == (byte)deviceHandler.ActorType;
+                    return _deviceType == deviceHandler.ActorType;
                 }
-                return _deviceType == (byte)deviceHandler.ActorType && _serialNumber == deviceHandler.SerialNumber;
+                return _deviceType == deviceHandler.ActorType && _serialNumber == deviceHandler.SerialNumber;
             }
         }
     }

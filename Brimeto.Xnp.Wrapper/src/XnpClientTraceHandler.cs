@@ -278,7 +278,7 @@ namespace Brimeto.Xnp.Wrapper
             // Device and client addresses are cut to 16 bits; higher bits of deviceAddress are
             // dropped.
             DeviceInfo device = new DeviceInfo { Address = (ushort)deviceAddress, Name = "Device [?:" + deviceAddress + "]" };
-            ClientInfo client = new ClientInfo { Address = (ushort)_xnpClient.Address, Name = (TStringA)_xnpClient.Name };
+            ClientInfo client = new ClientInfo { Address = _xnpClient.Address, Name = (TStringA)_xnpClient.Name };
 
             using (var tempStream = new MemoryStream())
             {
@@ -309,7 +309,7 @@ namespace Brimeto.Xnp.Wrapper
 
             FiHeader header = new FiHeader();
             DeviceInfo device = new DeviceInfo { Address = (ushort)deviceAddress, Name = "Device [?:" + deviceAddress + "]" };
-            ClientInfo client = new ClientInfo { Address = (ushort)_xnpClient.Address, Name = (TStringA)_xnpClient.Name };
+            ClientInfo client = new ClientInfo { Address = _xnpClient.Address, Name = (TStringA)_xnpClient.Name };
 
             using (var responseStream = new MemoryStream(responseBuffer))
             {
@@ -348,7 +348,7 @@ namespace Brimeto.Xnp.Wrapper
             }
 
             DeviceInfo device = new DeviceInfo { Address = (ushort)deviceAddress, Name = "Device [?:" + deviceAddress + "]" };
-            ClientInfo client = new ClientInfo { Address = (ushort)_xnpClient.Address, Name = (TStringA)_xnpClient.Name };
+            ClientInfo client = new ClientInfo { Address = _xnpClient.Address, Name = (TStringA)_xnpClient.Name };
 
             using (var tempStream = new MemoryStream())
             {
@@ -376,7 +376,7 @@ namespace Brimeto.Xnp.Wrapper
             }
 
             DeviceInfo device = new DeviceInfo { Address = (ushort)deviceAddress, Name = "Device [?:" + deviceAddress + "]" };
-            ClientInfo client = new ClientInfo { Address = (ushort)_xnpClient.Address, Name = (TStringA) _xnpClient.Name };
+            ClientInfo client = new ClientInfo { Address = _xnpClient.Address, Name = (TStringA) _xnpClient.Name };
 
             var tempStream = new MemoryStream();
             var deviceData = new BinaryWriter(tempStream);

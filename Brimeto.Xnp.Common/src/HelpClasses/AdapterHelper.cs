@@ -156,7 +156,7 @@ namespace Brimeto.Xnp.Common.HelpClasses
                 IPAddress ip = IPAddress.Parse(a[0]);
                 // A port outside 0..65535 makes IPEndPoint throw ArgumentOutOfRangeException,
                 // which the handler below turns into null.
-                int port = (int)Convert.ToInt32(a[1]);
+                int port = Convert.ToInt32(a[1]);
                 return new IPEndPoint(ip, port);
             }
             catch (ArgumentOutOfRangeException ex)

@@ -468,8 +468,7 @@ namespace Brimeto.Xnp.Wrapper.Reflection
                 var ourFuncAttrs = t.GetCustomAttributes(typeof(TAttribute), false);
                 if (ourFuncAttrs.Length > 0 && t.IsSubclassOf(typeof(DeviceFuncBase)))
                 {
-                    var o = (object)(Activator.CreateInstance(t));
-                    var d = (DeviceFuncBase)o;
+                    var d = (DeviceFuncBase)Activator.CreateInstance(t);
 
                     if (d.Func_InterfaceId == inferfaceId)
                     {
@@ -554,8 +553,7 @@ namespace Brimeto.Xnp.Wrapper.Reflection
                 var ourFuncAttrs = t.GetCustomAttributes(typeof(DataAttribute), false);
                 if (ourFuncAttrs.Length > 0 && t.IsSubclassOf(typeof(DeviceValueType)))
                 {
-                    var o = (object)(Activator.CreateInstance(t));
-                    var d = (DeviceValueType)o;
+                    var d = (DeviceValueType)Activator.CreateInstance(t);
 
                     typeCollection.Add(d);
                 }
