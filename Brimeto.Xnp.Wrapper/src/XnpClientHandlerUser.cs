@@ -130,14 +130,12 @@ namespace Brimeto.Xnp.Wrapper
         
         protected override IRequestInfo OnConnect()
         {
-            IRequestInfo info = PrepareInstrument();
-            return info;
+            return PrepareInstrument();
         }
 
         protected override IRequestInfo OnReconnect()
         {
-            IRequestInfo info = PrepareInstrument();
-            return info;
+            return PrepareInstrument();
         }
 
         protected override void OnConnectionStateChanged()
@@ -293,16 +291,14 @@ namespace Brimeto.Xnp.Wrapper
         {
             Subscribe_Response response;
             Subscribe_Request request = new Subscribe_Request(SubscriptionCommand.Subscribe, (byte)subscriptions, 0, 0, 0);
-            IRequestInfo info = SupervisorHandler.SendRequest(request, out response);
-            return info;
+            return SupervisorHandler.SendRequest(request, out response);
         }
 
         private IRequestInfo SendUnsubscriptionRequest(SubscriptionFlag subscriptions)
         {
             Subscribe_Response response;
             Subscribe_Request request = new Subscribe_Request(SubscriptionCommand.Unsubscribe, (byte)subscriptions, 0, 0, 0);
-            IRequestInfo info = SupervisorHandler.SendRequest(request, out response);
-            return info;
+            return SupervisorHandler.SendRequest(request, out response);
         }
 
         protected override void Dispose(bool disposing)

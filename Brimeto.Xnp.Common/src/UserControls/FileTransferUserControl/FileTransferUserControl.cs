@@ -337,8 +337,7 @@ namespace Brimeto.Xnp.Common.UserControls.FileTransferUserControl
 		/// </summary>
 		protected string GetFullPath(string stringPath)
 		{
-			string stringFolder = stringPath.Replace(@"My Computer\", "");
-			return stringFolder;
+			return stringPath.Replace(@"My Computer\", "");
 		}
 
 		protected ManagementObjectCollection GetDrives()
@@ -355,8 +354,7 @@ namespace Brimeto.Xnp.Common.UserControls.FileTransferUserControl
 
 		protected string FormatDate(DateTime dtDate)
 		{
-			string stringDate = dtDate.ToShortDateString() + " " + dtDate.ToShortTimeString();
-			return stringDate;
+			return dtDate.ToShortDateString() + " " + dtDate.ToShortTimeString();
 		}
 
 		protected string FormatSize(long lSize)

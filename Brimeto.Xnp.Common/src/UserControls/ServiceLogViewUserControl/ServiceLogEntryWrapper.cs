@@ -85,8 +85,7 @@ namespace Brimeto.Xnp.Common.UserControls.ServiceLogViewUserControl
 
             // Columns: time padded to 22, severity to 10, firmware version to 19 and device to 25,
             // then the text. Unknown device types show as "Unknown".
-            var s = string.Format("{0,-22} {1,-10} {2,-19} {3,-25} {4}", t, h, v, d, data);
-            return s;
+            return string.Format("{0,-22} {1,-10} {2,-19} {3,-25} {4}", t, h, v, d, data);
         }
 
         #region Synchronized Time Helpers
