@@ -130,7 +130,7 @@ namespace Brimeto.Xnp.Common.UserControls.ConnectionUserControl
 
         private InstrumentFinder _instrumentFinder;
 
-        // This is a fix for CR 044978.  Sync problems with user dialog caused by the XNP clients being
+        // Sync problems with user dialog caused by the XNP clients being
         // brought online before the GUI has finished initializing.  Connect button was not viewable.
         private Timer _updateOnceTimer;
 
