@@ -13,7 +13,7 @@ namespace XnpControls
         private static int Main(string[] args)
         {
             var address = IPAddress.Loopback;
-            int port = 5555;
+            int port = Brimeto.Xnp.Wrapper.XnpTcpLinkInfo.DefaultRemotePortNumber;
             try
             {
                 if (args.Length > 0)
