@@ -465,30 +465,30 @@ namespace Brimeto.Xnp.Wrapper
 			add
 			{
 				XnpConnectionEventHandler connectionEvent;
-				XnpConnectionEventHandler a;
+				XnpConnectionEventHandler current;
 
 				// Lock-free add: if another thread changed the field between the read and the
 				// exchange, the combine is redone on the new value.
 				do
 				{
-					a = _connectionEvent;
-					var b = (XnpConnectionEventHandler)Delegate.Combine(a, value);
-					connectionEvent = Interlocked.CompareExchange(ref _connectionEvent, b, a);
-				} while (connectionEvent != a);
+					current = _connectionEvent;
+					var updated = (XnpConnectionEventHandler)Delegate.Combine(current, value);
+					connectionEvent = Interlocked.CompareExchange(ref _connectionEvent, updated, current);
+				} while (connectionEvent != current);
 			}
 
 			remove
 			{
 				XnpConnectionEventHandler connectionEvent;
-				XnpConnectionEventHandler a;
+				XnpConnectionEventHandler current;
 
 				// Lock-free remove, retried in the same way as add.
 				do
 				{
-					a = _connectionEvent;
-					var b = (XnpConnectionEventHandler)Delegate.Remove(a, value);
-					connectionEvent = Interlocked.CompareExchange(ref _connectionEvent, b, a);
-				} while (connectionEvent != a);
+					current = _connectionEvent;
+					var updated = (XnpConnectionEventHandler)Delegate.Remove(current, value);
+					connectionEvent = Interlocked.CompareExchange(ref _connectionEvent, updated, current);
+				} while (connectionEvent != current);
 			}
 		}
 
@@ -497,27 +497,27 @@ namespace Brimeto.Xnp.Wrapper
 			add
 			{
 				XnpDeviceEventHandler deviceEvent;
-				XnpDeviceEventHandler a;
+				XnpDeviceEventHandler current;
 
 				do
 				{
-					a = _deviceEvent;
-					var b = (XnpDeviceEventHandler)Delegate.Combine(a, value);
-					deviceEvent = Interlocked.CompareExchange(ref _deviceEvent, b, a);
-				} while (deviceEvent != a);
+					current = _deviceEvent;
+					var updated = (XnpDeviceEventHandler)Delegate.Combine(current, value);
+					deviceEvent = Interlocked.CompareExchange(ref _deviceEvent, updated, current);
+				} while (deviceEvent != current);
 			}
 
 			remove
 			{
 				XnpDeviceEventHandler deviceEvent;
-				XnpDeviceEventHandler a;
+				XnpDeviceEventHandler current;
 
 				do
 				{
-					a = _deviceEvent;
-					var b = (XnpDeviceEventHandler)Delegate.Remove(a, value);
-					deviceEvent = Interlocked.CompareExchange(ref _deviceEvent, b, a);
-				} while (deviceEvent != a);
+					current = _deviceEvent;
+					var updated = (XnpDeviceEventHandler)Delegate.Remove(current, value);
+					deviceEvent = Interlocked.CompareExchange(ref _deviceEvent, updated, current);
+				} while (deviceEvent != current);
 			}
 		}
 
