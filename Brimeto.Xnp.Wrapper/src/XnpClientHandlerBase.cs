@@ -826,7 +826,7 @@ namespace Brimeto.Xnp.Wrapper
                             txBuffer, 1);
                     }
 
-                    if ((Int32) res != 0)
+                    if (res != XnpClientResult.Ok)
                     {
                         var errMsg = String.Format("XnpClientApi.XnpSendEvent call failed: {0} {1}", res,
                             XnpClientApi.ParseXnpClientResult(res));
@@ -1279,7 +1279,7 @@ namespace Brimeto.Xnp.Wrapper
 
 			//if connect is forced, we want the modem to transmit even if there is a busy response	
 			var result = connectionInfo.CreateLink(_xnpEventCallback, _xnpConnectCallback, ref _connectionLinkHandle, pingTime);
-			if (result != 0)
+			if (result != (int)XnpClientResult.Ok)
 			{
 				throw new Exception(String.Format("XnpClientApi.XnpCreateLink call failed: {0}", XnpClientApi.ParseXnpClientResult(result)));
 			}
@@ -1290,7 +1290,7 @@ namespace Brimeto.Xnp.Wrapper
 			_clientTraceHandler.InitClientTrace(LinkHandle);
 
 			result = XnpClientApi.XnpActivateLink(_connectionLinkHandle, connectionInfo.ConnectionTimeoutMs, ref clientAddressAsUInt);
-			if (result != 0)
+			if (result != (int)XnpClientResult.Ok)
 			{
 				throw new Exception(String.Format("XnpClientApi.XnpActivateLink call failed: {0}", XnpClientApi.ParseXnpClientResult(result)));
 			}
@@ -1326,7 +1326,7 @@ namespace Brimeto.Xnp.Wrapper
             // is only set by the reconnect triggered from XnpConnectHandler.
             var crcResult = (XnpClientResult)newConnectionInfo.SwitchTo(LinkHandle, newConnectionInfo.ConnectionTimeoutMs, pingTime);
 
-            if (crcResult != 0)
+            if (crcResult != XnpClientResult.Ok)
             {
                 return crcResult;
             }
@@ -1361,7 +1361,7 @@ namespace Brimeto.Xnp.Wrapper
 
 				var res = XnpClientApi.XnpDisconnectLink(this.LinkHandle);
 
-				if (res != 0)
+				if (res != (int)XnpClientResult.Ok)
 				{
                     Console.WriteLine("XnpClientApi.XnpDisconnectLink failed! res = " + res.ToString(CultureInfo.InvariantCulture));
 				}
@@ -1376,7 +1376,7 @@ namespace Brimeto.Xnp.Wrapper
 		public virtual void SetupXnpConnection(UInt32 deviceAddress)
 		{
 			var res = XnpClientApi.CallXnpSetupConnection(this.LinkHandle, deviceAddress, null);
-			if (res != 0)
+			if (res != (int)XnpClientResult.Ok)
 			{
 				throw new Exception(String.Format("XnpClientApi.CallXnpSetupConnection call failed: {0}", XnpClientApi.ParseXnpClientResult(res)));
 			}
@@ -1401,7 +1401,7 @@ namespace Brimeto.Xnp.Wrapper
 		private void DeleteXnpConnection(uint deviceAddress)
 		{
 			var res = XnpClientApi.XnpDeleteConnection(this.LinkHandle, deviceAddress);
-			if (res != 0)
+			if (res != (int)XnpClientResult.Ok)
 			{
 				throw new Exception(String.Format("XnpClientApi.XnpDeleteConnection call failed: {0}", XnpClientApi.ParseXnpClientResult(res)));
 			}

@@ -433,7 +433,7 @@ namespace Brimeto.Xnp.XnpClient.Interop
 
             // On failure both outputs are reset, so callers never see a partly filled tag or
             // version.
-            if (result != 0)
+            if (result != (int)XnpClientResult.Ok)
             {
                 protocolTag = String.Empty;
                 protocolVersion = 0;
