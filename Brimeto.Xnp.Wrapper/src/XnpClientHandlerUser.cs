@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brimeto.Core.CommonTypes;
+using Brimeto.Core.Core;
 using Brimeto.Core.InstrumentConnect;
 using Brimeto.Core.Supervisor;
 using Brimeto.Core.XnpProtocol;
@@ -154,7 +155,7 @@ namespace Brimeto.Xnp.Wrapper
         {
             // Type 0xFF addresses the supervisor itself. Serial 0 accepts it whatever its serial
             // number.
-            if (deviceType == 0xFF)
+            if (deviceType == (byte)DeviceType.Supervisor)
             {
                 if (serialNumber != 0 && SupervisorHandler.SerialNumber != serialNumber)
                 {
@@ -188,7 +189,7 @@ namespace Brimeto.Xnp.Wrapper
             deviceHandler = null;
             // 0xFF is reserved for the supervisor in GetDeviceHandler, so it cannot be requested
             // as a device.
-            if (deviceType == 0 || deviceType == 0xFF)
+            if (deviceType == 0 || deviceType == (byte)DeviceType.Supervisor)
             {
                 return new RequestInfo(InstrumentError.InstrumentErrorCode, new GenericError(0, "DeviceType of 0 or 255 is not valid"));
             }
