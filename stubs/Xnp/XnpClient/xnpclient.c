@@ -36,7 +36,7 @@
 
 #define EXPORT __attribute__((visibility("default")))
 
-/* XnpClientResult (009 XnpClientApi.2.cs) */
+/* XnpClientResult (009 XnpClientApiEnums.cs) */
 enum { XR_OK, XR_ERROR, XR_INVALID_POINTER, XR_INVALID_LINK, XR_NOT_CONNECTED, XR_INVALID_PARAMETER,
        XR_EXCEPTION, XR_WRONG_ADDRESS, XR_ALLOCATION_ERROR };
 
