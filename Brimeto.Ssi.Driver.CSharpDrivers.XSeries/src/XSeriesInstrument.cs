@@ -841,13 +841,11 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries {
     }
 
     public TaskInfo CalibrateTilt() {
-      var result = _webServiceConsumer.MeasureLevel();
-      return result;
+      return _webServiceConsumer.MeasureLevel();
     }
 
     public TaskInfo FieldCalibration() {
-      var taskInfo = _webServiceConsumer.FieldCalibration(_scanMode);
-      return taskInfo;
+      return _webServiceConsumer.FieldCalibration(_scanMode);
     }
 
     public bool CalibrateRequired() {

@@ -151,12 +151,11 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
                     {
                         // If the current task cannot be read, the round is skipped rather than
                         // treating the instrument as idle.
-                        var tempTaskInfo = Instrument.UpdateCurrentTask();
-                        if (tempTaskInfo == null)
+                        taskInfo = Instrument.UpdateCurrentTask();
+                        if (taskInfo == null)
                         {
                             continue;
                         }
-                        taskInfo = tempTaskInfo;
                     }
                     if (taskInfo?.TaskType == TaskType.scan || taskInfo?.TaskType == TaskType.image)
                     {

@@ -768,7 +768,7 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
         {
             // Each call generates a new ProjectUUID, so two configurations built with the same
             // project name still carry different ids.
-            var config= new ScanConfigurationInfo
+            return new ScanConfigurationInfo
             {
                 AutoAngularCalibration = angularCalibration,
                 AutoDistanceCalibration = distanceCalibration,
@@ -783,7 +783,6 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
                 WhiteBalanceMode = whiteBalanceMode,
                 LevelingMethod = levelingMethod
             };
-            return config;
         }
 
         /// <summary>

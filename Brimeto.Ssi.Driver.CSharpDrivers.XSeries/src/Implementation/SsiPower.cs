@@ -31,9 +31,8 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
         {
             try
             {
-                // The level is cast to int and truncated. The event handler below updates the
-                // state as a side effect.
-                FireTSBatteryEvent((int)_sensor.Instrument.GetBatteryLevel());
+                // The event handler below updates the state as a side effect.
+                FireTSBatteryEvent(_sensor.Instrument.GetBatteryLevel());
             }
             catch (Exception ex)
             {
