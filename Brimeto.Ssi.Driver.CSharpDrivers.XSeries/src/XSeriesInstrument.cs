@@ -915,8 +915,8 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries {
     public void SetLevelingGuideState(bool levelingGuide) {
       bool currentLevelingGuide;
       bool statusLight;
-      GetStatusLights(out statusLight, out currentLevelingGuide);
-      SetStatusLights(levelingGuide, currentLevelingGuide);
+      GetStatusLights(out currentLevelingGuide, out statusLight);
+      SetStatusLights(levelingGuide, statusLight);
     }
 
     #endregion

@@ -566,10 +566,10 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
             // A file name that is not a number gives an id of 0.
             Int32.TryParse(fileName, out var convFileName);
             var mos = NumberOfMosaicImages._6Pos_15Pics;
-            var numOfRows = panoramaFileInfo.ImageCount;
+            var imageCount = panoramaFileInfo.ImageCount;
             // The image count selects the mosaic layout; 15, 20 and 30 are mapped, and any other
             // count keeps the 15-picture default.
-            switch (numOfRows)
+            switch (imageCount)
             {
                 case 15:
                     mos = NumberOfMosaicImages._6Pos_15Pics;
@@ -590,7 +590,7 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries
                 Name = fileName + "." + extension,
                 Size = (uint)panoramaFileInfo.FileSize,
                 PanoramaId = convFileName,
-                NumberOfCaptures = numOfRows,
+                NumberOfCaptures = imageCount,
                 PanoramaParameter = panoramaParams
             };
 

@@ -55,17 +55,17 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
             {
                 string ssid;
                 int channel;
-                int rssi;
-                string interfaceName;
+                int currentChannel;
+                string key;
                 Data.SecurityMode security;
-                string volatileKey;
+                string regionCode;
                 Data.WifiBand band;
-                bool instrumentAvailable;
-                bool wifiMode;
-                bool accessMode;
-                // All Wi-Fi fields are read, but only the signal strength is sent back.
-                _sensor.Instrument.GetWifiInfo(out ssid, out channel, out rssi, out interfaceName, out security, out volatileKey, out band, out instrumentAvailable, out wifiMode, out accessMode);
-                return BitConverter.GetBytes(rssi);
+                bool indoorOnly;
+                bool useDfs60S;
+                bool useDfs600S;
+                // All Wi-Fi fields are read, but only the current channel is sent back.
+                _sensor.Instrument.GetWifiInfo(out ssid, out channel, out currentChannel, out key, out security, out regionCode, out band, out indoorOnly, out useDfs60S, out useDfs600S);
+                return BitConverter.GetBytes(currentChannel);
             }
             if (id == TiltLevelCommand)
                 return BitConverter.GetBytes(_sensor.Instrument.MeasureTilt);

@@ -124,7 +124,7 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
             // The current values are read first, so any setting absent from the request is written
             // back unchanged.
             _sensor.CheckConnection();
-            _sensor.Instrument.GetWifiInfo(out var ssid, out var channel, out var frequency, out var key, out var securityMode, out var regionCode, out var wifiBand, out var indoorOnly,out var useDfs60S, out var useDfs600S);
+            _sensor.Instrument.GetWifiInfo(out var ssid, out var channel, out var currentChannel, out var key, out var securityMode, out var regionCode, out var wifiBand, out var indoorOnly,out var useDfs60S, out var useDfs600S);
 
             foreach (var parameter in settings.Parameters)
             {
@@ -151,12 +151,12 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
                     indoorOnly = parameterRestrictions.IndoorOnly;
                     useDfs60S = parameterRestrictions.UseDFS60s;
                     useDfs600S = parameterRestrictions.UseDFS600s;
-                    var x = MapRegion(parameterRestrictions.CountryCode);
+                    var newRegionCode = MapRegion(parameterRestrictions.CountryCode);
                     // Ordinal comparison on the mapped string; an empty string stands for
                     // CountryCode.none.
-                    if (!string.Equals(x, regionCode, StringComparison.Ordinal))
+                    if (!string.Equals(newRegionCode, regionCode, StringComparison.Ordinal))
                     {
-                        regionCode = x;
+                        regionCode = newRegionCode;
                         resetRestrictions = true;
                     }
                 }
@@ -337,7 +337,7 @@ namespace Brimeto.Ssi.Driver.CSharpDrivers.XSeries.Implementation
         {
             // Each call queries the instrument again, and does so lazily when the enumeration is
             // first walked.
-            _sensor.Instrument.GetWifiInfo( out var ssid, out var channel, out var frequency,
+            _sensor.Instrument.GetWifiInfo( out var ssid, out var channel, out var currentChannel,
                 out var key, out var securityMode, out var regionCode, out var wifiBand, out var indoorOnly,out var useDfs60S,out var useDfs600S);
 
             yield return new WifiParameterChannel(ListSupportedChannels(), MapChannelNumber(channel, wifiBand), ChannelRestrictions());
