@@ -6,6 +6,7 @@ using ProjectSally.Ssi;
 using ProjectSally.ViewModel;
 using Tests.GuiderScreens;
 using Xunit;
+using AutoLockState = ContainerDefine.AutoLockState;
 using ConnectionState = Brimeto.Ssi.Connection.ConnectionState;
 
 namespace Tests.ScreensInstrument
@@ -26,7 +27,9 @@ namespace Tests.ScreensInstrument
             Assert.True(GuiderHost.WaitUntil(() => Target is IPrismAdvancedTarget));
             var mode = ((IPrismAdvancedTarget)Target).WorkingMode;
             Status.ChangeAutoLockCommand.Execute(null);
-            Assert.True(GuiderHost.WaitUntil(() => Target is IPrismAdvancedTarget p && p.WorkingMode != mode));
+            // The panel takes the new target in from the instrument's event; the next toggle reads it.
+            Assert.True(GuiderHost.WaitUntil(() => Target is IPrismAdvancedTarget p && p.WorkingMode != mode
+                && (p.WorkingMode == WorkingMode.ByPassAutolock) == (Status.AutoLockState == AutoLockState.AutoLockOff)));
             Status.IsPrism = false;
             Status.ChangeTargetTypeCommand.Execute(null);
             Assert.True(GuiderHost.WaitUntil(() => Target.TargetType == TargetType.DirectReflex && !ProjectManager.GetContainer<RegInst>().IsPrism));
