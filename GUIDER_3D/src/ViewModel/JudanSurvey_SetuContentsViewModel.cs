@@ -247,7 +247,7 @@ namespace ProjectSally.ViewModel
             var tp = _model.GetTpData(_idx);
             _insFlg = (tp.Knd == JTbl_Knd.Ins_Dat);
             var j = _model.GetBM_Joho();               //対象物測量情報
-            // In an out-and-back survey, or when Hoho == 1, the setup is on the start BM.
+            // In an out-and-back survey, or when Hoho is HUKUSIKI, the setup is on the start BM.
             // Otherwise it is on the end BM. DataPut picks the name with the same rule.
             if (_model.GetTpOuro() || j.Hoho == J_HOHO.HUKUSIKI)
             {//往復観測の場合
@@ -270,9 +270,9 @@ namespace ProjectSally.ViewModel
             Pls = double.NaN;
             Kyo = double.NaN;
 
-            // The BM branch is taken only when the stored record is a BM (Sok_Knd == 1), and only
+            // The BM branch is taken only when the stored record is a BM (Sok_Knd SBM), and only
             // when it is being corrected or this is the first setup (_idx == 0). For a loop survey
-            // it is also taken only when Hoho != 2. Every other case falls through to the TP
+            // it is also taken only when Hoho is not NIHEN. Every other case falls through to the TP
             // branch, including a fresh setup past the first.
             if ((_dat.SettiJoho.Sok_Knd == (int)J_SKND.SBM) && ((_teiseiFlg) || (_idx == 0)) && (j.Hoho != J_HOHO.NIHEN || _model.GetTpOuro()))
             {
