@@ -210,6 +210,9 @@ namespace Tests.Sally
             var variable = DeviceSetupHelper.Variables[Brimeto.Sally.CameraS.Var_UserCollimationCalibrationMeas.VariableId];
             Assert.Equal((byte)InterfaceId.CameraS, variable.Func_InterfaceId);
             Assert.Equal((ushort)Brimeto.Core.Variables.VariableCategory.UserCalibration, variable.Category);
+            // The coarse-line rows are found by interface, id and category, all four under one category.
+            Assert.Equal(DeviceSetupHelper.Variables[Brimeto.Sally.PcsService.CoarseLineVert2.VariableId].Category,
+                DeviceSetupHelper.Variables[Brimeto.Sally.PcsService.CoarseLineVert1.VariableId].Category);
         }
     }
 }

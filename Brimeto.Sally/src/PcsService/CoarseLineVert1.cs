@@ -72,7 +72,7 @@ namespace Brimeto.Sally.PcsService
 
 		public override ushort Category
 		{
-			get { return 2; }
+			get { return 1; }
 		}
 
 		/// <summary>
