@@ -192,6 +192,8 @@ namespace Tests.Core
                 .ToList();
             Assert.Contains(built, o => o is XnpHeader);
             Assert.Contains(built, o => o is VariableType);
+            // The Supervisor's variables are grouped under one category.
+            Assert.Equal(new Var_Links().Category, new Var_ActiveRadio().Category);
         }
     }
 }

@@ -77,9 +77,8 @@ namespace Brimeto.Core.Supervisor
         /// </summary>
         public override ushort Category
         {
-            // 16 is the value returned by the types headed SpReadOnly, although this header lists
-            // Supervisor.
-            get { return 16;}
+            // 2, as the other types headed Category Supervisor return.
+            get { return 2;}
         }
 
 

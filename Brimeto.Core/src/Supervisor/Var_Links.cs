@@ -74,8 +74,7 @@ namespace Brimeto.Core.Supervisor
         /// </summary>
         public override ushort Category
         {
-            // 2 matches the other types headed Category Supervisor, unlike Var_ActiveRadio, which
-            // returns 16.
+            // 2 matches the other types headed Category Supervisor.
             get { return 2;}
         }
 
