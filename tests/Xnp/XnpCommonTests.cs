@@ -181,5 +181,35 @@ namespace Tests.Xnp
             Assert.Equal(600u, (uint)imported.SystemIdleDetachDevices);
             Assert.Equal(3600u, (uint)imported.SystemSuspend);
         }
+
+        [Fact]
+        public void TraceFileHeaderLoadsOnlyWhenAllOfItIsRead()
+        {
+            byte[] written;
+            using (var ms = new MemoryStream())
+            {
+                using (var writer = new BinaryWriter(ms))
+                {
+                    TraceHelper.SaveTraceFileBinaryHeader(new ProtocolDescriptor("A", 7), writer);
+                }
+                written = ms.ToArray();
+            }
+
+            // Empty and truncated files must fail; the full header as written must load.
+            foreach (int length in new[] { 0, 10, XnpBinaryHeader.HeaderSize })
+            {
+                var header = new TraceFileBinaryHeader();
+                string errorMessage;
+                bool loaded;
+                using (var reader = new BinaryReader(new MemoryStream(written, 0, length)))
+                {
+                    loaded = header.LoadFromBinaryReader(reader, out errorMessage);
+                }
+                Assert.Equal(length == XnpBinaryHeader.HeaderSize, loaded);
+                Assert.Equal(loaded, errorMessage.Length == 0);
+                if (loaded)
+                    Assert.Equal(7, header.XnpProtocol.VersionTag.Number);
+            }
+        }
     }
 }

@@ -181,10 +181,11 @@ namespace Brimeto.Xnp.Common.HelpClasses
 
             try
             {
-                // A single Read may return fewer than 64 bytes; any bytes not read keep their
-                // earlier values, and validation then checks the mixed buffer.
-                binaryReader.Read(_headerData, 0, HeaderSize);
-                retVal = true;
+                // A header shorter than 64 bytes fails instead of validating the bytes left
+                // from before.
+                retVal = binaryReader.Read(_headerData, 0, HeaderSize) == HeaderSize;
+                if (!retVal)
+                    errorMessage = string.Format("File header too short, less than {0} bytes", HeaderSize);
             }
             catch (Exception e)
             {
