@@ -73,20 +73,7 @@ namespace Tests.ScreensStation
         [Fact]
         public void Two_points_are_collected_from_the_station_into_the_site()
         {
-            GuiderHost.Connect(prism: false);
-            GuiderHost.Point(1, 100, 200, 10, "ST");
-            GuiderHost.Point(2, 130, 200, 11.5, "BS");
-            _pages = new ProgramFrame(new CoordCollectViewModel(), new CoordCollectRecodeViewModel(), new CoordCollectOverallViewModel());
-            var setup = (CoordCollectViewModel)_pages.Shown;
-            setup.Model.InstSelectCoord = CoordDataModel.GetPoint(1);
-            setup.Model.BackSelectCoord = CoordDataModel.GetPoint(2);
-            setup.Model.Hi = 1.5;
-            // Sighting the backsight due north reads zero.
-            GuiderHost.TurnTo(0, Math.PI / 2);
-            var collect = _pages.Press<CoordCollectRecodeViewModel>(setup.OnButton5);
-
-            collect.Model.SelectCoord = new DbCoordinateExt(3, "P1");
-            collect.Model.TH = 0;
+            var collect = StartCollect();
             // The east wall, level; then the ground 6 m south.
             GuiderHost.TurnTo(Math.PI / 2, Math.PI / 2);
             // Each shot is recorded and the page goes on to the next point number.
@@ -99,6 +86,21 @@ namespace Tests.ScreensStation
             var shots = Database.Select<DbCollectData>(WhereSelector.Gen("CoordCollectID", CoordCollectModel.Instance().ID));
             Assert.Equal(new[] { 3, 4 }, shots.Select(d => d.CoordNo));
             _pages.AssertNoFault();
+        }
+
+        [Fact]
+        public void A_reading_that_comes_in_while_a_shot_is_recorded_is_not_recorded_again()
+        {
+            var collect = StartCollect();
+            GuiderHost.TurnTo(Math.PI / 2, Math.PI / 2);
+            // The record key's continuous measurement hands in a further reading right after the shot.
+            GuiderHost.Record();
+            MeasureDataModel.Instance().NotifyMeasure();
+            Assert.True(GuiderHost.WaitUntil(() => collect.Model.SelectCoord.No == 4), "No " + collect.Model.SelectCoord.No);
+            _pages.AssertNoFault();
+
+            Assert.Equal(4, collect.Model.SelectCoord.No);
+            Assert.Equal(new[] { 3 }, Database.Select<DbCollectData>(WhereSelector.Gen("CoordCollectID", CoordCollectModel.Instance().ID)).Select(d => d.CoordNo));
         }
 
         [Fact]
@@ -231,6 +233,28 @@ namespace Tests.ScreensStation
             check.BPoint = CoordDataModel.GetPoint(2);
             // Worked out by hand: 30 m north and 40 m east, 2 m up.
             Assert.Equal(new[] { "53-07-48", "50.000", "50.040", "2.000", "4.00" }, check.CheckData.Select(r => r.Result));
+        }
+
+        /// <summary>
+        /// The coordinate collection set up at point 1 (X 100, Y 200, ground Z 10) with its backsight 2 due north, on its
+        /// page for point 3 without a target height.
+        /// </summary>
+        private CoordCollectRecodeViewModel StartCollect()
+        {
+            GuiderHost.Connect(prism: false);
+            GuiderHost.Point(1, 100, 200, 10, "ST");
+            GuiderHost.Point(2, 130, 200, 11.5, "BS");
+            _pages = new ProgramFrame(new CoordCollectViewModel(), new CoordCollectRecodeViewModel(), new CoordCollectOverallViewModel());
+            var setup = (CoordCollectViewModel)_pages.Shown;
+            setup.Model.InstSelectCoord = CoordDataModel.GetPoint(1);
+            setup.Model.BackSelectCoord = CoordDataModel.GetPoint(2);
+            setup.Model.Hi = 1.5;
+            // Sighting the backsight due north reads zero.
+            GuiderHost.TurnTo(0, Math.PI / 2);
+            var collect = _pages.Press<CoordCollectRecodeViewModel>(setup.OnButton5);
+            collect.Model.SelectCoord = new DbCoordinateExt(3, "P1");
+            collect.Model.TH = 0;
+            return collect;
         }
 
         private static void AssertPoint(int no, double x, double y, double z)

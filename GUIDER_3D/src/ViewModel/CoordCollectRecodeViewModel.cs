@@ -208,12 +208,12 @@ namespace ProjectSally.ViewModel
                 _model.HA = Melvovex.Calc.AngUtil.RadToDms(MeasureData.HA);
                 _model.VA = Melvovex.Calc.AngUtil.RadToDms(MeasureData.VA);
 
+                // The flag is cleared before the awaited steps, so a measurement arriving while
+                // they run is not recorded again.
+                _isRecode = false;
+
                 await StopMeasure();
                 await DoRecode(true);
-
-                // The flag is cleared only after recording, so a measurement arriving during
-                // DoRecode is recorded again.
-                _isRecode = false;
             }
         }
 
