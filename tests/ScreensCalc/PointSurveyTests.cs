@@ -76,6 +76,35 @@ namespace Tests.ScreensCalc
         }
 
         [Fact]
+        public void A_target_height_typed_after_a_plain_shot_or_on_a_face_2_point_is_taken_into_it()
+        {
+            _pages = new ProgramFrame(new PointSurveyResectionViewModel());
+            var page = (PointSurveyResectionViewModel)_pages.Shown;
+            // A plain shot at a new point, then its target height typed before it is recorded.
+            page.KnownPoint = GuiderHost.Point(1, 1030, 2000, 51.5);
+            GuiderHost.TurnTo(0, Math.PI / 2);
+            Measure(0);
+            Assert.True(GuiderHost.WaitUntil(() => page.CurrentData != null));
+            page.TargetHeight = 0.2;
+            GuiderHost.Record();
+            Assert.True(GuiderHost.WaitUntil(() => page.MeasuredPoints.Count == 1));
+            Assert.Equal(0.2, page.MeasuredPoints[0].ResectionData.Th);
+
+            // A point recorded on face 2, gone back to and given a new target height: it stays a face 2 shot.
+            page.KnownPoint = GuiderHost.Point(2, 1000, 2020, 51.5);
+            GuiderHost.TurnTo(Math.PI * 3 / 2, Math.PI * 3 / 2);
+            Assert.True(GuiderHost.WaitUntil(() => VisionManager.Container.IsImageFlipped));
+            GuiderHost.Record();
+            Assert.True(GuiderHost.WaitUntil(() => page.MeasuredPoints.Count == 2));
+            Assert.True(page.MeasuredPoints[1].ResectionData.IsFace2);
+            page.PrevPointCommand.Execute(null);
+            page.TargetHeight = 0.3;
+            Assert.Equal(0.3, page.MeasuredPoints[1].ResectionData.Th);
+            Assert.True(page.MeasuredPoints[1].ResectionData.IsFace2);
+            _pages.AssertNoFault();
+        }
+
+        [Fact]
         public void Known_point_setup_then_a_scan_of_the_ground_below()
         {
             _pages = new ProgramFrame(new PointSurveySetupViewModel(), new PointSurveyCollectViewModel(), new PointSurveyScanViewModel());

@@ -180,12 +180,13 @@ namespace ProjectSally.ViewModel
             {
                 Set(ref _targetHeight, value);
 
-                // A stored measurement is replaced with a copy that carries the new target height,
-                // so editing the height of a recorded point changes its entry in the list.
-                if(CurrentData != null)
+                // A stored measurement is replaced with a copy that carries the new target height
+                // and keeps its face flag, so editing the height of a recorded point changes its
+                // entry in the list. A new point has no entry yet; recording it takes the height.
+                if(CurrentData != null && !IsNewRecord)
                 {
                     MeasuredPoints[CurrentIndex - 1].ResectionData = new ResectionMeasurement(new Xyz(CurrentData.X, CurrentData.Y, CurrentData.Z),
-                                                                                              CurrentData.Ha, CurrentData.Va, CurrentData.Sd, TargetHeight);
+                                                                                              CurrentData.Ha, CurrentData.Va, CurrentData.Sd, TargetHeight) { IsFace2 = CurrentData.IsFace2 };
                     CurrentData = MeasuredPoints[CurrentIndex - 1].ResectionData;
                 }
             }
