@@ -97,9 +97,10 @@ namespace ProjectSally.View
                      if (allList.Contains(Path.Combine(prwi, file)))
                      {
                         // 重複している
-                        var found = Database.Select<DbScanData>(Melvovex.Database.WhereSelector.Gen("FileName", file)).ToList();
-                        // The match is found by the position of the current record in this query
-                        // result, and the record just before it is queued for deletion.
+                        var found = Database.Select<DbScanData>().Where(x => x.FileName.Split(';').Contains(file)).ToList();
+                        // Every record whose file list holds this file is found, in database order.
+                        // The one just before the current record, the earlier owner of the file,
+                        // is queued for deletion.
                         for(int k=0; k<found.Count; ++k)
                         {
                            if (found[k].Id == scandata.Id)
