@@ -121,7 +121,9 @@ namespace ProjectSally.ViewModel
                         Directory.CreateDirectory(FolderPath);
                     }
 
-                    var toDrive = new DriveInfo(FolderPath.Substring(0, 1));
+                    // A UNC path has no drive letter for DriveInfo; as for site backups, its free
+                    // space is not checked.
+                    var toDrive = FolderPath.StartsWith(@"\") ? null : new DriveInfo(FolderPath.Substring(0, 1));
                     long scanSize = 0;
                     foreach (string scanFile in fromScanFiles)
                     {
@@ -136,9 +138,9 @@ namespace ProjectSally.ViewModel
                         }
 
                     }
-                    // The free space must be strictly greater than the total source size.
+                    // On a drive, the free space must be strictly greater than the total source size.
                     // Otherwise nothing is copied.
-                    if (toDrive.AvailableFreeSpace > scanSize)
+                    if (toDrive == null || toDrive.AvailableFreeSpace > scanSize)
                     {
                         // RWIフォルダを作成しておく。
                         System.IO.Directory.CreateDirectory(System.IO.Path.Combine(FolderPath, FileName + " Files", "Sde.rwi"));
