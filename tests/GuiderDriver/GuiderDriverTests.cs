@@ -128,6 +128,18 @@ namespace Tests.GuiderDriver
         }
 
         [Fact]
+        public void A_queued_face_change_is_reported_as_started_and_turns_the_instrument_over()
+        {
+            GuiderHost.TurnTo(0.5, 1.5);
+            var face = SensorManager.GetInterface<ISsiFace>();
+            Assert.Equal(InstrumentFace.Face1, face.GetFace());
+
+            Assert.True(ServoManager.ChangeFace());
+            Assert.True(GuiderHost.WaitUntil(() => SensorManager.IsQueueEmpty && face.GetFace() == InstrumentFace.Face2));
+            Assert.Equal(Brimeto.Ssi.Interfaces.Servo.TurnToState.Completed, ServoManager.ServoState);
+        }
+
+        [Fact]
         public void A_turn_beyond_the_vertical_limit_fails_but_releases_the_queue()
         {
             GuiderHost.TurnTo(0.5, 1.5);

@@ -521,6 +521,7 @@ namespace ProjectSally.Ssi
                         }
                     });
                     SensorManager.Enqueue(action, postponed: true);
+                    return true;
                 }
             }
             catch (Exception ex)
