@@ -78,6 +78,23 @@ namespace Tests.ScreensTSMode
         }
 
         [Fact]
+        public void Setup_info_accepted_stores_the_station_and_height_edited()
+        {
+            var info = new TSModeSetupInfoViewModel();
+            Show(new TSModeKisetsuMenuViewModel(), info);
+            _master.Run(() => ((TSModeKisetsuMenuViewModel)_master.Shown).KisetsuCommand.Execute(typeof(TSModeSetupInfoViewModel)));
+            Until(() => _master.Shown == info);
+            Assert.Equal(new[] { 100, 200, 50, 1.5 }, new[] { info.X, info.Y, info.Z, info.InstrumentHeight });
+
+            _master.Run(() => (info.X, info.Y, info.Z, info.InstrumentHeight) = (10, 20, 5, 1.45));
+            _master.Run(() => info.OnButton3());
+            Until(() => _master.Ended);
+            _master.AssertNoFault();
+            var station = ProjectManager.GetContainer<RegTS>().Kisetsu;
+            Assert.Equal(new[] { 10, 20, 5, 1.45 }, new[] { station.X, station.Y, station.Z, station.Height });
+        }
+
+        [Fact]
         public void Two_point_setup_without_the_height_sighting_keeps_the_station_height()
         {
             var setup = new TSMode2PointSetupViewModel();

@@ -123,8 +123,9 @@ namespace ProjectSally.ViewModel
         {
             if (CheckCoord())
             {
-                // Only a finite-checked coordinate ends the program. CheckCoord rejects NaN only,
-                // so infinities pass.
+                // Only a checked coordinate is stored and ends the program. CheckCoord rejects NaN
+                // only, so infinities pass.
+                Model.SetInstInfo(new Melvovex.Calc.Xyz(X, Y, Z), InstrumentHeight);
                 await this.ProgramEnd();
             }
             else
