@@ -102,6 +102,28 @@ namespace Tests.ScreensCalc
         }
 
         [Fact]
+        public void A_joint_traverse_shows_again_the_backsight_angle_stored_with_kind_0()
+        {
+            var start = GuiderHost.Point(1, 100, 100);
+            var back = GuiderHost.Point(2, 200, 100);
+            var end = GuiderHost.Point(3, 200, 200);
+            _pages = new ProgramFrame(new TrvCalcMainViewModel(), new TrvCalcReferenceViewModel(), new TrvCalcInputViewModel());
+            var main = (TrvCalcMainViewModel)_pages.Shown;
+            main.PartName = "T1";
+            var reference = _pages.Press<TrvCalcReferenceViewModel>(() => main.KetugoCommand.Execute(null));
+            (reference.SPt, reference.BPt, reference.EPt, reference.TPt) = (start, back, end, null);
+            (reference.InAngle1, reference.Angle1, reference.Angle2) = (true, 10.3, 20.4);
+            _pages.Press<TrvCalcInputViewModel>(reference.OnButton5);
+
+            // A reference page shown anew (its flag false until it reads kind 0) keeps the angle entered, not the
+            // 180 degrees from 2 to 1.
+            var again = new TrvCalcReferenceViewModel();
+            again.OnShown();
+            Assert.True(again.InAngle1);
+            Assert.Equal(new[] { 10.3, 20.4 }, new[] { again.Angle1, again.Angle2 });
+        }
+
+        [Fact]
         public void The_same_observation_entered_twice_updates_its_record()
         {
             GuiderHost.Point(1, 100, 100);

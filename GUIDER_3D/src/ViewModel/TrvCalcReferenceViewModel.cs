@@ -355,11 +355,10 @@ namespace ProjectSally.ViewModel
                         EPt = dbCoordinateExtENo;
                         TPt = dbCoordinateExtTNo;
 
-                        // Angle1 is set before InAngle1 here, unlike the other cases, so toggling
-                        // InAngle1 can replace the saved angle with a computed one when S and B
-                        // are both set.
-                        Angle1 = dbTrvKetugoData.BAng;
+                        // As in the other cases, Angle1 is set after InAngle1, whose setter may
+                        // recompute it, so the saved angle is kept.
                         InAngle1 = dbTrvKetugoData.BKnd == 0;
+                        Angle1 = dbTrvKetugoData.BAng;
                         // Angle2 is safe to assign before InAngle2 because the InAngle2 setter
                         // does not recalculate.
                         Angle2 = dbTrvKetugoData.TAng;
