@@ -44,9 +44,9 @@ namespace Melvovex.Communicate
         private List<ResponseMessage> _waitResMessages = new List<ResponseMessage>();
 
         /// <summary>
-        /// Serializse formatter
+        /// Serialize formatter; reads only the types that the messages carry.
         /// </summary>
-        private BinaryFormatter _formatter = new BinaryFormatter();
+        private BinaryFormatter _formatter = new BinaryFormatter { Binder = new MessageBinder() };
 
         /// <summary>
         /// Name of listener that current is connected.
