@@ -494,8 +494,7 @@ namespace Melvovex.Communicate
 
                         if (size > 0)
                         {
-                            var messages = new byte[size];
-                            listener.Read(messages, 0, size);
+                            var messages = new BinaryReader(listener).ReadBytes(size);
 
                             using (MemoryStream ss = new MemoryStream(messages))
                             {
@@ -551,8 +550,7 @@ namespace Melvovex.Communicate
 
                         if (size > 0)
                         {
-                            var messages = new byte[size];
-                            listener.Read(messages, 0, size);
+                            var messages = new BinaryReader(listener).ReadBytes(size);
 
                             using (MemoryStream ss = new MemoryStream(messages))
                             {

@@ -57,6 +57,25 @@ namespace Tests.Communicate
         }
 
         [Fact]
+        public void A_frame_bigger_than_one_read_of_the_pipe_arrives_whole()
+        {
+            var channel = NewChannel();
+            var got = new BlockingCollection<EventMessage>();
+            // Disposed only after the checks: a push that failed midway leaves the channel held.
+            var listener = new ConnectorCore(channel, "");
+            listener.PopEventMessage += got.Add;
+            using (var sender = new ConnectorCore("", channel))
+            {
+                var image = new byte[1 << 22];
+                Assert.True(sender.Push(new EventMessage((long)MessageCode.StreamData, new VisionStreamData { Stream = new MemoryStream(image) }), Timeout));
+                Assert.True(got.TryTake(out var eve, (int)Timeout));
+                Assert.Equal(image.Length, eve.DataAs<VisionStreamData>().Stream.Length);
+            }
+            Thread.Sleep(Pause);
+            listener.Dispose();
+        }
+
+        [Fact]
         public void Requests_carrying_the_program_values_are_answered_and_other_objects_are_not_handled()
         {
             var server = NewChannel();
