@@ -86,7 +86,8 @@ namespace ProjectSally.View
             var deleteList = new List<DbScanData>();
             // Each record is processed once. The first file missing from disk marks the whole
             // record for deletion, and its remaining files are skipped.
-            foreach (DbScanData scandata in Database.Select<DbScanData>())
+            var records = Database.Select<DbScanData>().ToList();
+            foreach (DbScanData scandata in records)
             {
                var files = scandata.FileName.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                for (int i = 0; i < files.Length; ++i)
@@ -97,7 +98,7 @@ namespace ProjectSally.View
                      if (allList.Contains(Path.Combine(prwi, file)))
                      {
                         // 重複している
-                        var found = Database.Select<DbScanData>().Where(x => x.FileName.Split(';').Contains(file)).ToList();
+                        var found = records.Where(x => x.FileName.Split(';').Contains(file)).ToList();
                         // Every record whose file list holds this file is found, in database order.
                         // The one just before the current record, the earlier owner of the file,
                         // is queued for deletion.
