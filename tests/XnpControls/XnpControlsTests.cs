@@ -226,6 +226,18 @@ namespace Tests.XnpControls
         }
 
         [Fact]
+        public void ServiceLogThatCannotBeWrittenIsNotReportedAsCollected()
+        {
+            var process = new ServiceLogProcess(_model.XnpClient.SupervisorHandler, new ManualResetEvent(false), new ServiceLogModel(), _model);
+            string fileName, errorMessage;
+            int collected;
+            var code = process.Run("20310506", Path.Combine(_folder, "missing"), out fileName, out errorMessage, out collected);
+
+            Assert.NotEqual(ServiceLogProcess.ProcessErrorCode.OK, code);
+            Assert.Contains("Caught exeption", errorMessage);
+        }
+
+        [Fact]
         public void LocallyStoredTraceIsCollectedIntoAZip()
         {
             var view = new TraceView();

@@ -52,6 +52,7 @@ namespace Brimeto.Xnp.Common.Controllers
             EventLost = 4,
             DeviceHasNoEvents = 5,
             RegisterToDeviceFail = 6,
+            ExceptionCaught = 7,
         }
 
         public string ProcessStatus { get; set; }
@@ -70,8 +71,8 @@ namespace Brimeto.Xnp.Common.Controllers
 
         /// <summary>
         /// The binary file name comes back through fileName and becomes empty when the device has
-        /// no events. On an exception the message goes into errorMsg but the return code is still
-        /// OK, so callers must check errorMsg as well as the code.
+        /// no events. On an exception the message goes into errorMsg and the return code is
+        /// ExceptionCaught.
         /// </summary>
         public ProcessErrorCode Run(string dateString, string serviceLogFolder, out string fileName, out string errorMsg, out int numberOfServiceLogEntriesCollected)
         {
@@ -175,7 +176,7 @@ namespace Brimeto.Xnp.Common.Controllers
             catch (Exception e)
             {
                 errorMsg = String.Format("ServiceLogProcess.Run() Caught exeption, {0}", e.Message);
-                return ProcessErrorCode.OK;
+                return ProcessErrorCode.ExceptionCaught;
             }
             finally
             {
