@@ -211,5 +211,22 @@ namespace Tests.Xnp
                     Assert.Equal(7, header.XnpProtocol.VersionTag.Number);
             }
         }
+
+        [Fact]
+        public void HeaderFileOpenForReadingElsewhereLoads()
+        {
+            string file = Path.Combine(_dir, "device.trace");
+            using (var writer = new BinaryWriter(File.Create(file)))
+            {
+                TraceHelper.SaveTraceFileBinaryHeader(new ProtocolDescriptor("A", 7), writer);
+            }
+
+            // Loading only reads, so a file another reader holds open still loads.
+            using (File.OpenRead(file))
+            {
+                string errorMessage;
+                Assert.True(new TraceFileBinaryHeader().LoadFromFile(file, out errorMessage), errorMessage);
+            }
+        }
     }
 }

@@ -156,7 +156,7 @@ namespace Brimeto.Xnp.Common.HelpClasses
 
             try
             {
-                reader = new BinaryReader(File.Open(fileName, FileMode.Open));
+                reader = new BinaryReader(File.OpenRead(fileName));
                 retVal = LoadFromBinaryReader(reader, out errorMessage);
             }
             catch (Exception e)
