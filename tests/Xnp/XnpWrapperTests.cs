@@ -74,11 +74,11 @@ namespace Tests.Xnp
                 sum += b;
             Assert.Equal(sum, XnpStreamHelper.CalculateChecksum(ref frame));
 
-            // The copy keeps offset zero bytes in front and is read from the stream's start,
-            // whatever its position; the position is left as it was.
-            var stream = new MemoryStream(new byte[] { 1, 2, 3, 4, 5 }) { Position = 4 };
-            Assert.Equal(new byte[] { 0, 0, 1, 2, 3 }, XnpStreamHelper.MakeStreamCopy(stream, 2, 3).ToArray());
-            Assert.Equal(4, stream.Position);
+            // The copy keeps offset zero bytes in front and is read from the stream's position,
+            // which is left as it was.
+            var stream = new MemoryStream(new byte[] { 1, 2, 3, 4, 5 }) { Position = 1 };
+            Assert.Equal(new byte[] { 0, 0, 2, 3, 4 }, XnpStreamHelper.MakeStreamCopy(stream, 2, 3).ToArray());
+            Assert.Equal(1, stream.Position);
         }
 
         [Fact]

@@ -52,11 +52,8 @@ namespace Brimeto.Xnp.Wrapper.Helpers
             //Save position.
             long position = stream.Position;
             
-            //Select first element.
-            stream.Seek(0, SeekOrigin.Begin);
-            // The first offset bytes of the result stay zero. Data is read from the start of the
-            // stream, not from its current position. For example, offset 2 and count 3 give {0, 0,
-            // s0, s1, s2}.
+            // The first offset bytes of the result stay zero. Data is read from the current
+            // position. For example, offset 2 and count 3 at position 1 give {0, 0, s1, s2, s3}.
             byte[] buffer = new byte[offset + count];
             // Stream.Read may return fewer than count bytes; the rest of the buffer remains zero.
             stream.Read(buffer, offset, count);
