@@ -203,7 +203,7 @@ namespace LogCollector
             entries = new List<string>();
             try
             {
-                reader = new BinaryReader(File.Open(serviceLogFileName, FileMode.Open));
+                reader = new BinaryReader(File.OpenRead(serviceLogFileName));
                 ServiceLogBinaryHeader header = new ServiceLogBinaryHeader();
                 if (!header.LoadFromBinaryReader(reader, out errorMessage))
                 {
