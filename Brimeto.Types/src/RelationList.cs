@@ -33,8 +33,11 @@ namespace Brimeto.Types
         public RelationList(ICollectableBase parent, IEnumerable<T> collection)
         {
             this.parent = parent;
-            // Items passed to this constructor are not given a parent.
             theList = new List<T>(collection);
+            foreach (T item in theList)
+            {
+                SetParent(item);
+            }
         }
 
         public RelationList(ICollectableBase parent, int capacity)
@@ -107,11 +110,11 @@ namespace Brimeto.Types
         }
         public virtual void AddRange(IEnumerable<T> collection, InsertModifyer modifyer)
         {
-            // The collection is enumerated twice, once here and once below. A one-shot sequence
-            // would copy the items but leave them without a parent.
-            theList.AddRange(collection);
+            // The collection is enumerated once, so the items given a parent are the ones stored.
+            List<T> items = new List<T>(collection);
+            theList.AddRange(items);
 
-            foreach (T item in collection)
+            foreach (T item in items)
             {
                 SetParent(item);
                 if (modifyer != null)
@@ -130,9 +133,10 @@ namespace Brimeto.Types
 
         public virtual void InsertRange(int index, IEnumerable<T> collection, InsertModifyer modifyer)
         {
-            theList.InsertRange(index, collection);
+            List<T> items = new List<T>(collection);
+            theList.InsertRange(index, items);
 
-            foreach (T item in collection)
+            foreach (T item in items)
             {
                 SetParent(item);
                 if (modifyer != null)
