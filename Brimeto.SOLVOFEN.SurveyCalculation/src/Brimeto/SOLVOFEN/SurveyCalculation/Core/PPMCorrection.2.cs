@@ -8,23 +8,8 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// <summary>
     /// Holds no values itself; every property reads and writes through the proxy.
     /// </summary>
-    public class PPMCorrection
+    public partial class PPMCorrection
     {
-        internal PPMCorrectionProxy Proxy { get; set; }
-
-        public PPMCorrection()
-        {
-            Proxy = new PPMCorrectionProxy();
-        }
-
-        /// <summary>
-        /// Wraps an existing proxy so changes made here reach the object it came from.
-        /// </summary>
-        internal PPMCorrection(PPMCorrectionProxy ppmCorrectionProxy)
-        {
-            Proxy = ppmCorrectionProxy;
-        }
-
         /// <summary>
         /// No conversion or validation is applied; the value goes straight to the proxy.
         /// </summary>

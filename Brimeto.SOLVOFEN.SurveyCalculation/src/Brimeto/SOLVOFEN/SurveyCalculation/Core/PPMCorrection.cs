@@ -6,7 +6,7 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// measurement. It can do the calculation using 4 different methods, which all use complicated formulas to approximate 
     /// wavelength/refraction index in a closed form.
     /// </summary>
-    public class PPMCorrection
+    public partial class PPMCorrection
     {
         internal PPMCorrectionProxy Proxy { get; set; }
 
@@ -58,6 +58,9 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
             this.Proxy = new PPMCorrectionProxy();
         }
 
+        /// <summary>
+        /// Wraps an existing proxy so changes made here reach the object it came from.
+        /// </summary>
         internal PPMCorrection(PPMCorrectionProxy proxy)
         {
             this.Proxy = proxy;

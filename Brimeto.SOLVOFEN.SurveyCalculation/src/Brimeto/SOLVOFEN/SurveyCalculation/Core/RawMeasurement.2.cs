@@ -9,7 +9,7 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// Extends the angle and distance fields of the base with offsets, height, prism constant and
     /// per-shot weather.
     /// </summary>
-    public class RawMeasurement : SphericalCoordinate
+    public partial class RawMeasurement : SphericalCoordinate
     {
         /// <summary>
         /// The base stores this proxy, so the cast in the Proxy property below always succeeds for

@@ -7,26 +7,13 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// level, e.g. Transforms spherical coordinates to a projection plane.
     /// </summary>
     /// <seealso cref="TransformationPoint"/>
-    public class RawMeasurement
+    public partial class RawMeasurement
     {
-        internal RawMeasurementProxy Proxy { get; set; }
-
-        /// <summary>
-        /// A rawMeasurement contains reduced distances and angular measurements. The ReducedMeasurement is designed to 
-        /// interface with the user interface, so that the measurement is ready for presentation. The reduction reduces 
-        /// distance and angles to a common level, e.g. Transforms spherical coordinates to a projection plane.
-        /// </summary>
-        public RawMeasurement()
-        {
-            this.Proxy = new RawMeasurementProxy();
-        }
-
         /// <summary>
         /// Wraps an existing proxy without copying it.
         /// </summary>
-        internal RawMeasurement(RawMeasurementProxy proxy)
+        internal RawMeasurement(RawMeasurementProxy proxy) : base(proxy)
         {
-            this.Proxy = proxy;
         }
 
         /// <summary>

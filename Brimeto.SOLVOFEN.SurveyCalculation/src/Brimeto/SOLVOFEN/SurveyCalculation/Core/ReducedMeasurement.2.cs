@@ -9,23 +9,8 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// Plain view over a proxy; each get and set goes to the proxy immediately, so two wrappers of
     /// one proxy see each other's changes.
     /// </summary>
-    public class ReducedMeasurement
+    public partial class ReducedMeasurement
     {
-        internal ReducedMeasurementProxy Proxy { get; set; }
-
-        public ReducedMeasurement()
-        {
-            Proxy = new ReducedMeasurementProxy();
-        }
-
-        /// <summary>
-        /// Used to wrap proxies handed back by the engine without copying them.
-        /// </summary>
-        internal ReducedMeasurement(ReducedMeasurementProxy proxy)
-        {
-            Proxy = proxy;
-        }
-
         public double HorizontalDistance
             { get { return Proxy.getHorizontalDistance(); } set { Proxy.setHorizontalDistance(value); } }
         public double HorizontalDirection

@@ -11,7 +11,7 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// different manners.
     /// </summary>
     /// <seealso cref="TransformationPoint"/>
-    public class ReducedMeasurement
+    public partial class ReducedMeasurement
     {
         internal ReducedMeasurementProxy Proxy { get; set; }
 

@@ -8,23 +8,8 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// <summary>
     /// Residuals are per component, one for each field of the reduced measurement.
     /// </summary>
-    public class ReducedMeasurementResidual
+    public partial class ReducedMeasurementResidual
     {
-        internal ReducedMeasurementResidualProxy Proxy { get; set; }
-
-        public ReducedMeasurementResidual()
-        {
-            Proxy = new ReducedMeasurementResidualProxy();
-        }
-
-        /// <summary>
-        /// Shares the given proxy rather than copying its values.
-        /// </summary>
-        internal ReducedMeasurementResidual(ReducedMeasurementResidualProxy proxy)
-        {
-            Proxy = proxy;
-        }
-
         /// <summary>
         /// No checks on sign or range; values pass through as given.
         /// </summary>

@@ -3,7 +3,7 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// <summary>
     /// Contains residual distance and angular measurements.
     /// </summary>
-    public class ReducedMeasurementResidual
+    public partial class ReducedMeasurementResidual
     {
         internal ReducedMeasurementResidualProxy Proxy { get; set; }
 
@@ -15,6 +15,9 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
             this.Proxy = new ReducedMeasurementResidualProxy();
         }
         
+        /// <summary>
+        /// Shares the given proxy rather than copying its values.
+        /// </summary>
         internal ReducedMeasurementResidual(ReducedMeasurementResidualProxy proxy)
         {
             this.Proxy = proxy;

@@ -10,22 +10,8 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// The stationing type is translated between the public enum and the proxy enum through a table
     /// built per instance.
     /// </summary>
-    public class Station
+    public partial class Station
     {
-        internal StationProxy Proxy { get; set; }
-
-        public Station()
-        {
-            Proxy = new StationProxy();
-
-            // All four types must be registered, or reading or setting Type throws for the missing
-            // one.
-            _table.Add(StationingType.KnownStation, StationingTypeProxy.ST_KnownStation);
-            _table.Add(StationingType.ResectionHelmert, StationingTypeProxy.ST_Resection_Helmert);
-            _table.Add(StationingType.ResectionSinglePointAdjustment, StationingTypeProxy.ST_Resection_SinglePointAdjustment);
-            _table.Add(StationingType.EccentricStation, StationingTypeProxy.ST_Eccentric_Station);
-        }
-
         public virtual StationingType Type
             { get { return _table.Map(Proxy.getStationingType()); } set { Proxy.setStationingType(_table.Map(value)); } }
         public virtual double Height

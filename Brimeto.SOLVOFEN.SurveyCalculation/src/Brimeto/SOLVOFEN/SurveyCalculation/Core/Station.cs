@@ -7,21 +7,27 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// This is also used for calculating coordinates and residuals.
     /// </summary>
     /// <seealso cref="BluePrintCoordinate"/>
-    public class Station
+    public partial class Station
     {
         internal StationProxy Proxy { get; set; }
 
         /// <summary>
         /// Creates a new station with default values.
         /// </summary>
-        public Station()
+        public Station() : this(new StationProxy())
         {
-            this.Proxy = new StationProxy();
         }
 
         internal Station(StationProxy proxy)
         {
             this.Proxy = proxy;
+
+            // All four types must be registered, or reading or setting Type throws for the missing
+            // one.
+            _table.Add(StationingType.KnownStation, StationingTypeProxy.ST_KnownStation);
+            _table.Add(StationingType.ResectionHelmert, StationingTypeProxy.ST_Resection_Helmert);
+            _table.Add(StationingType.ResectionSinglePointAdjustment, StationingTypeProxy.ST_Resection_SinglePointAdjustment);
+            _table.Add(StationingType.EccentricStation, StationingTypeProxy.ST_Eccentric_Station);
         }
 
         /// <summary>

@@ -8,18 +8,11 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// <summary>
     /// Result of a station calculation; quality values are read-only and come from the engine.
     /// </summary>
-    public class StationingResult
+    public partial class StationingResult
     {
-        internal StationingResultProxy StationingResultProxy;
-
         public StationingResult()
         {
             this.StationingResultProxy = new StationingResultProxy();
-        }
-
-        internal StationingResult(StationingResultProxy proxy)
-        {
-            this.StationingResultProxy = proxy;
         }
 
         /// <summary>

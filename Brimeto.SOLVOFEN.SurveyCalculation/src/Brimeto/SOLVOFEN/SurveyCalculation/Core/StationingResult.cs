@@ -1,14 +1,13 @@
 namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
 {
     /// <summary>
-    /// Opaque handle to the fitted result. It is passed to BrimetoSurveyStationCalculation and
-    /// exposes nothing else.
+    /// The fitted result. It is passed to BrimetoSurveyStationCalculation.
     /// </summary>
-    public class StationingResult
+    public partial class StationingResult
     {
         internal StationingResultProxy StationingResultProxy { get; set; }
 
-        public StationingResult(StationingResultProxy stationingResultProxy)
+        internal StationingResult(StationingResultProxy stationingResultProxy)
         {
             this.StationingResultProxy = stationingResultProxy;
         }

@@ -8,7 +8,7 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// <summary>
     /// Adds reduced-measurement fields to the coordinate-with-use base.
     /// </summary>
-    public class TransformationPoint : DimensionedCoordinateWithUse
+    public partial class TransformationPoint : DimensionedCoordinateWithUse
     {
         /// <summary>
         /// Valid while every constructor passes a TransformationPointProxy to the base.

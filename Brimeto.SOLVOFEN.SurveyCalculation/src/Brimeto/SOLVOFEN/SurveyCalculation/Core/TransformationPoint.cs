@@ -7,21 +7,14 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// to the data structure. A pair of known coordinates and measurements represents 
     /// a transformation point.
     /// </summary>
-    public class TransformationPoint
+    public partial class TransformationPoint
     {
-        internal TransformationPointProxy Proxy { get; set; }
-
-        internal TransformationPoint(TransformationPointProxy proxy)
-        {
-            this.Proxy = proxy;
-        }
-
         /// <summary>
         /// Creates a new Transformation Point
         /// </summary>
         public TransformationPoint(Coordinate knownCoordinate, ReducedMeasurement reducedMeasurement)
+            : base(new TransformationPointProxy(knownCoordinate.Proxy, reducedMeasurement.Proxy))
         {
-            this.Proxy = new TransformationPointProxy(knownCoordinate.Proxy, reducedMeasurement.Proxy);
         }
     
       

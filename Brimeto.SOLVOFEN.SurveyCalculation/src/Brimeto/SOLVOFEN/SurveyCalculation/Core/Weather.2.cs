@@ -9,21 +9,11 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// Only a default constructor, so a new proxy is always created; an existing one cannot be
     /// wrapped.
     /// </summary>
-    public class Weather
+    public partial class Weather
     {
-        internal WeatherProxy Proxy { get; set; }
-
         public Weather()
         {
             Proxy = new WeatherProxy();
         }
-
-        /// <summary>
-        /// No unit conversion here; the proxy receives the raw value.
-        /// </summary>
-        public virtual double Temperature
-            { get { return Proxy.getTemperature(); } set { Proxy.setTemperature(value); } }
-        public virtual double Pressure
-            { get { return Proxy.getPressure(); } set { Proxy.setPressure(value); } }
     }
 }

@@ -6,7 +6,7 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
     /// </summary>
     /// <seealso cref="BrimetoSurveyWeatherCorrection"/>
     /// <seealso cref="PPMCorrection"/>
-    public class Weather
+    public partial class Weather
     {
         internal WeatherProxy Proxy { get; set; }
 
@@ -16,6 +16,7 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
         public double Pressure
         {
             get { return this.Proxy.getPressure(); }
+            set { this.Proxy.setPressure(value); }
         }
 
         /// <summary>
@@ -24,6 +25,7 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
         public double Temperature
         {
             get { return this.Proxy.getTemperature(); }
+            set { this.Proxy.setTemperature(value); }
         }
     }
 }
