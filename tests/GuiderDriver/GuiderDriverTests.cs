@@ -157,6 +157,20 @@ namespace Tests.GuiderDriver
         }
 
         [Fact]
+        public void Disposing_during_the_demo_sweep_leaves_no_servo_handler_counted()
+        {
+            GuiderHost.TurnTo(0.5, 1.5);
+            var idle = SensorManager.GetInterface<ISsiIdleAngles>();
+            Assert.True(ServoManager.DemoServo());
+            // The sweep's first turn, to the 90° bearing, is under way when the connection's managers go.
+            Assert.True(GuiderHost.WaitUntil(() => idle.GetIdleAngles().HorizontalAngle > 0.6));
+            ServoManager.Dispose();
+            Assert.True(GuiderHost.WaitUntil(() => SensorManager.IsQueueEmpty));
+            var counts = (Dictionary<string, int>)typeof(SensorManager).GetField("_events", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Assert.Equal(0, counts["TurnToStateChanged"]);
+        }
+
+        [Fact]
         public void Setting_the_horizontal_angle_makes_the_instrument_read_it_there()
         {
             GuiderHost.TurnTo(1.2, 1.5);

@@ -133,7 +133,8 @@ namespace ProjectSally.Ssi
                     {
                         // The state-changed handler is detached for the length of the sweep, so
                         // the intermediate moves do not update ServoState or send notifications.
-                        // The finally block attaches it again with its matching CountUp.
+                        // The finally block attaches it again with its matching CountUp, unless
+                        // Dispose has dropped the servo meanwhile.
                         _isDemo = true;
 
                         // 撤消事件處理
@@ -193,8 +194,12 @@ namespace ProjectSally.Ssi
                             SensorManager.CompleteWorker();
 
                             // 註冊事件處理
-                            SensorManager.CountUp("TurnToStateChanged");
-                            _ssiServo.TurnToStateChanged += OnTurnToStateChanged;
+                            // A Dispose during the sweep has dropped the servo and its handler.
+                            if (_ssiServo != null)
+                            {
+                                SensorManager.CountUp("TurnToStateChanged");
+                                _ssiServo.TurnToStateChanged += OnTurnToStateChanged;
+                            }
                             _isDemo = false;
                         }
                     });
