@@ -101,18 +101,18 @@ namespace ProjectSally.ViewModel
                         Z = double.NaN;
                     }
                 }
+            }
 
-                // Name入力の場合はUnusedな番号を割り当てる
-                if (ProjectManager.GetContainer<RegInput>().Input == InputType.Name)
+            // Name入力の場合はUnusedな番号を割り当てる
+            if (ProjectManager.GetContainer<RegInput>().Input == InputType.Name)
+            {
+                ReadOnlyNo = true;
+                for (var targetNo = 0; targetNo < RegInput.MaxNo; targetNo++)
                 {
-                    ReadOnlyNo = true;
-                    for (var targetNo = 0; targetNo < RegInput.MaxNo; targetNo++)
+                    if (CoordDataModel.IsExistCoord(targetNo) == 0)
                     {
-                        if (CoordDataModel.IsExistCoord(targetNo) == 0)
-                        {
-                            No = targetNo;
-                            break;
-                        }
+                        No = targetNo;
+                        break;
                     }
                 }
             }
