@@ -20,11 +20,12 @@ namespace ProjectSally.Converter
 		}
 
 		/// <summary>
-		/// Returns the mask whatever the bool is, so unchecking still writes the mask.
+		/// Returns the mask when checked and 0 when unchecked; the other bits of the bound value
+		/// are not known here.
 		/// </summary>
 		protected override long ConvertBack(bool value, object parameter)
 		{
-			return System.Convert.ToInt64(((string)parameter).Replace("0x", ""), 16);
+			return value ? System.Convert.ToInt64(((string)parameter).Replace("0x", ""), 16) : 0;
 		}
 	}
 }
