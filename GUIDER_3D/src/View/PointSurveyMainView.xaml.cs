@@ -66,105 +66,112 @@ namespace ProjectSally.View
 
          await Task.Run(async () =>
          {
-            // The scan database is closed before its files are moved, and it is reopened after
-            // either branch.
-            SdeManager.CloseDatabase();
-
-            // パスの再設定
-            var sdb = Path.Combine(App.RootDir, ProjectManager.CurrentProject.Name, ProjectManager.CurrentProject.Name + " Files", "Sde.sdb");
-            var rwi = Path.Combine(App.RootDir, ProjectManager.CurrentProject.Name, ProjectManager.CurrentProject.Name + " Files", "Sde.rwi");
-            var psdb = Path.Combine(App.RootDir, ProjectManager.CurrentProject.Name, ProjectManager.CurrentProject.Name + " Files", "Sde.sdb.tmp");
-            var prwi = Path.Combine(App.RootDir, ProjectManager.CurrentProject.Name, ProjectManager.CurrentProject.Name + " Files", "Sde.rwi.tmp");
-
-            // バックアップ
-            File.Move(sdb, psdb);
-            // From here on, file checks look in the .tmp folder, because the live folder no longer
-            // exists.
-            Directory.Move(rwi, prwi);
-
-            var allList = new List<string>();
-            var deleteList = new List<DbScanData>();
-            // Each record is processed once. The first file missing from disk marks the whole
-            // record for deletion, and its remaining files are skipped.
-            var records = Database.Select<DbScanData>().ToList();
-            foreach (DbScanData scandata in records)
+            bool success = false;
+            try
             {
-               var files = scandata.FileName.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-               for (int i = 0; i < files.Length; ++i)
+               // The scan database is closed before its files are moved, and it is reopened after
+               // either branch, or after a failure anywhere below.
+               SdeManager.CloseDatabase();
+
+               // パスの再設定
+               var sdb = Path.Combine(App.RootDir, ProjectManager.CurrentProject.Name, ProjectManager.CurrentProject.Name + " Files", "Sde.sdb");
+               var rwi = Path.Combine(App.RootDir, ProjectManager.CurrentProject.Name, ProjectManager.CurrentProject.Name + " Files", "Sde.rwi");
+               var psdb = Path.Combine(App.RootDir, ProjectManager.CurrentProject.Name, ProjectManager.CurrentProject.Name + " Files", "Sde.sdb.tmp");
+               var prwi = Path.Combine(App.RootDir, ProjectManager.CurrentProject.Name, ProjectManager.CurrentProject.Name + " Files", "Sde.rwi.tmp");
+
+               // バックアップ
+               File.Move(sdb, psdb);
+               // From here on, file checks look in the .tmp folder, because the live folder no longer
+               // exists.
+               Directory.Move(rwi, prwi);
+
+               var allList = new List<string>();
+               var deleteList = new List<DbScanData>();
+               // Each record is processed once. The first file missing from disk marks the whole
+               // record for deletion, and its remaining files are skipped.
+               var records = Database.Select<DbScanData>().ToList();
+               foreach (DbScanData scandata in records)
                {
-                  var file = files[i];
-                  if (File.Exists(Path.Combine(prwi, file)))
+                  var files = scandata.FileName.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                  for (int i = 0; i < files.Length; ++i)
                   {
-                     if (allList.Contains(Path.Combine(prwi, file)))
+                     var file = files[i];
+                     if (File.Exists(Path.Combine(prwi, file)))
                      {
-                        // 重複している
-                        var found = records.Where(x => x.FileName.Split(';').Contains(file)).ToList();
-                        // Every record whose file list holds this file is found, in database order.
-                        // The one just before the current record, the earlier owner of the file,
-                        // is queued for deletion.
-                        for(int k=0; k<found.Count; ++k)
+                        if (allList.Contains(Path.Combine(prwi, file)))
                         {
-                           if (found[k].Id == scandata.Id)
-                              deleteList.Add(found[k - 1]);
+                           // 重複している
+                           var found = records.Where(x => x.FileName.Split(';').Contains(file)).ToList();
+                           // Every record whose file list holds this file is found, in database order.
+                           // The one just before the current record, the earlier owner of the file,
+                           // is queued for deletion.
+                           for(int k=0; k<found.Count; ++k)
+                           {
+                              if (found[k].Id == scandata.Id)
+                                 deleteList.Add(found[k - 1]);
+                           }
+                        }
+                        else
+                        {
+                           // リストアするファイルが存在しているなら脱出条件に合致しない
+                           allList.Add(Path.Combine(prwi, file));
                         }
                      }
                      else
                      {
-                        // リストアするファイルが存在しているなら脱出条件に合致しない
-                        allList.Add(Path.Combine(prwi, file));
+                        // リストアするファイルが存在していないので登録を削除
+                        deleteList.Add(scandata);
+
+                        // forから脱出する
+                        break;
                      }
                   }
-                  else
-                  {
-                     // リストアするファイルが存在していないので登録を削除
-                     deleteList.Add(scandata);
+               }
 
-                     // forから脱出する
-                     break;
+               // allList holds each existing file path only once, so a file shared by two records is
+               // loaded a single time.
+               if (SdeManager.LoadExistScanData(allList.ToArray()))
+               {
+                  // DbScanData登録データの整理
+                  if (deleteList.Count > 0)
+                  {
+                     Database.Delete<DbScanData>(deleteList);
                   }
+                  // Numbering continues across records. For example, records with 2 files and then 1
+                  // file become "Sde_Station1_Scan1.rwcx;Sde_Station2_Scan2.rwcx" and
+                  // "Sde_Station3_Scan3.rwcx".
+                  var scandatalist = Database.Select<DbScanData>().ToList();
+                  int no = 1;
+                  foreach (var dbscandata in scandatalist)
+                  {
+                     StringBuilder sb = new StringBuilder();
+                     foreach (var file in dbscandata.FileName.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                     {
+                        sb.Append(string.Format("Sde_Station{0}_Scan{1}.rwcx;", no, no));
+                        no++;
+                     }
+                     dbscandata.FileName = sb.ToString().TrimEnd(';');
+                  }
+                  Database.Update<DbScanData>(scandatalist);
+
+                  // The backup is removed only after the records have been rewritten.
+                  File.Delete(psdb);
+                  Directory.Delete(prwi, true);
+
+                  success = true;
+               }
+               else
+               {
+                  // ロールバック
+                  File.Delete(sdb);
+                  Directory.Delete(rwi, true);
+                  File.Move(psdb, sdb);
+                  Directory.Move(prwi, rwi);
                }
             }
-            bool success = false;
-
-            // allList holds each existing file path only once, so a file shared by two records is
-            // loaded a single time.
-            if (SdeManager.LoadExistScanData(allList.ToArray()))
+            catch (Exception ex)
             {
-               // DbScanData登録データの整理
-               if (deleteList.Count > 0)
-               {
-                  Database.Delete<DbScanData>(deleteList);
-               }
-               // Numbering continues across records. For example, records with 2 files and then 1
-               // file become "Sde_Station1_Scan1.rwcx;Sde_Station2_Scan2.rwcx" and
-               // "Sde_Station3_Scan3.rwcx".
-               var scandatalist = Database.Select<DbScanData>().ToList();
-               int no = 1;
-               foreach (var dbscandata in scandatalist)
-               {
-                  StringBuilder sb = new StringBuilder();
-                  foreach (var file in dbscandata.FileName.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-                  {
-                     sb.Append(string.Format("Sde_Station{0}_Scan{1}.rwcx;", no, no));
-                     no++;
-                  }
-                  dbscandata.FileName = sb.ToString().TrimEnd(';');
-               }
-               Database.Update<DbScanData>(scandatalist);
-
-               // The backup is removed only after the records have been rewritten.
-               File.Delete(psdb);
-               Directory.Delete(prwi, true);
-
-               success = true;
-            }
-            else
-            {
-               // ロールバック
-               File.Delete(sdb);
-               Directory.Delete(rwi, true);
-               File.Move(psdb, sdb);
-               Directory.Move(prwi, rwi);
+               Melvovex.Logger.Error(ex);
             }
 
             SdeManager.OpenDatabase();
