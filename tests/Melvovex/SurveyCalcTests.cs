@@ -238,6 +238,14 @@ namespace Tests.Melvovex
         }
 
         [Fact]
+        public void AngleWithFewerThanFourFractionDigitsShowsZeroMinutesAndSeconds()
+        {
+            // 30°00'00" and 12°30'00" as ddd.mmss, written as they are (FLOAT).
+            Assert.Equal("30-00-00", AngUtil.DmsToDmsHyphen(30.0, "-", "-", string.Empty, Digit.FLOAT));
+            Assert.Equal("12-30-00", AngUtil.DmsToDmsHyphen(12.3, "-", "-", string.Empty, Digit.FLOAT));
+        }
+
+        [Fact]
         public void OffsetFromALineRunningDueWest()
         {
             // From (0, 10) towards (0, 0): 4 m along the line, and the side offset of 2 m lands north.

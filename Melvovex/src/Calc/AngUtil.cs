@@ -367,9 +367,9 @@ namespace Melvovex.Calc
             }
 
             var strs = dms.Split(new char[] { '.' });
-            // Needs a decimal point in the text; with FLOAT, a whole value has no fractional part
-            // and strs[1] does not exist.
-            var min = strs[1];
+            // With FLOAT, a whole value has no fractional part and a short one fewer than four
+            // digits; the missing minutes and seconds are zeros.
+            var min = strs.Length > 1 ? strs[1].PadRight(4, '0') : "0000";
 
             // Digits after the first four are added after secStr as fractions of a second.
             return strs[0].ToString() + degStr + min.Substring(0, 2) + minStr + min.Substring(2, 2) + secStr + min.Substring(4);
