@@ -375,9 +375,18 @@ namespace Melvovex.Communicate
                 return;
             }
 
+            // The file is held open while its connector lives; one that no connector holds was
+            // left by a process that ended, and is taken over.
             if (File.Exists(SyncStreamFileSelf))
             {
-                throw new ArgumentException($"\"{_selfListener}\" connector is already exists.");
+                try
+                {
+                    new FileStream(SyncStreamFileSelf, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None).Dispose();
+                }
+                catch (IOException)
+                {
+                    throw new ArgumentException($"\"{_selfListener}\" connector is already exists.");
+                }
             }
 
             _syncStream = new FileStream(SyncStreamFileSelf, FileMode.Create, FileAccess.Write);

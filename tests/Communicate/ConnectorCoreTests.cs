@@ -76,6 +76,19 @@ namespace Tests.Communicate
         }
 
         [Fact]
+        public void A_lock_file_left_by_a_process_that_ended_does_not_hold_the_channel()
+        {
+            var channel = NewChannel();
+            File.WriteAllText(Path.Combine(Path.GetTempPath(), $"~{channel}_listener.lock"), "");
+            using (new ConnectorCore(channel, ""))
+            {
+                // A connector that lives still holds its channel.
+                Assert.Throws<ArgumentException>(() => new ConnectorCore(channel, ""));
+                Thread.Sleep(Pause);
+            }
+        }
+
+        [Fact]
         public void Requests_carrying_the_program_values_are_answered_and_other_objects_are_not_handled()
         {
             var server = NewChannel();
