@@ -178,7 +178,15 @@ namespace Melvovex.Communicate
             semaphore.WaitOne();
 
             var ns = new NamedPipeClientStream(".", $"{_targetListener}_event_listener", PipeDirection.InOut);
-            ns.Connect();
+            try
+            {
+                ns.Connect(timeoutMilliseconds > 0 ? (int)timeoutMilliseconds : Timeout.Infinite);
+            }
+            catch (TimeoutException)
+            {
+                semaphore.Release();
+                return false;
+            }
 
             using (MemoryStream ss = new MemoryStream())
             {
@@ -271,7 +279,15 @@ namespace Melvovex.Communicate
             semaphore.WaitOne();
 
             var ns = new NamedPipeClientStream(".", $"{_targetListener}_request_listener", PipeDirection.InOut);
-            ns.Connect();
+            try
+            {
+                ns.Connect(timeoutMilliseconds > 0 ? (int)timeoutMilliseconds : Timeout.Infinite);
+            }
+            catch (TimeoutException)
+            {
+                semaphore.Release();
+                return null;
+            }
 
             using (MemoryStream ss = new MemoryStream())
             {
@@ -335,7 +351,7 @@ namespace Melvovex.Communicate
 
                         w++;
 
-                        if (w >= 5000)
+                        if (w >= (timeoutMilliseconds > 0 ? timeoutMilliseconds : 5000))
                         {
                             return null;
                         }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using Melvovex.Communicate;
 using MessageDefine;
 using Xunit;
@@ -73,6 +75,38 @@ namespace Tests.Communicate
             }
             Thread.Sleep(Pause);
             listener.Dispose();
+        }
+
+        [Fact]
+        public void A_push_given_a_timeout_waits_no_longer_than_it()
+        {
+            // A channel whose file and semaphores are there but whose pipes take no connection.
+            var busy = NewChannel();
+            var lockFile = Path.Combine(Path.GetTempPath(), $"~{busy}_listener.lock");
+            File.WriteAllText(lockFile, "");
+            using (new Semaphore(1, 1, $"{busy}_event_listener"))
+            using (new Semaphore(1, 1, $"{busy}_request_listener"))
+            using (var sender = new ConnectorCore("", busy))
+            {
+                var eve = Task.Run(() => sender.Push(new EventMessage(0, "Starting"), 300));
+                var req = Task.Run(() => sender.Push(new RequestMessage(0), 300));
+                Assert.True(eve.Wait(2000) && !eve.Result);
+                Assert.True(req.Wait(2000) && req.Result == null);
+            }
+            File.Delete(lockFile);
+
+            // A request that is not answered.
+            var server = NewChannel();
+            using (var listener = new ConnectorCore(server, ""))
+            using (var requester = new ConnectorCore(NewChannel(), server))
+            {
+                listener.PopRequestMessage += req => null;
+                Thread.Sleep(Pause);
+                var watch = Stopwatch.StartNew();
+                Assert.Null(requester.Push(new RequestMessage(0), 300));
+                Assert.InRange(watch.ElapsedMilliseconds, 0, 2000);
+                Thread.Sleep(Pause);
+            }
         }
 
         [Fact]
