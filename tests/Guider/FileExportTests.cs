@@ -107,6 +107,40 @@ namespace Tests.Guider
         }
 
         [Fact]
+        public async Task Sango_plane_survey_import_reads_back_the_weather_and_wind_it_exports()
+        {
+            var file = await ExportPlaneSurveyStation(null);
+
+            Assert.True(await SangoHandler.Import(file, ProgramType.PlaneSurvey));
+            // The import adds a second station, with the first one's weather 1 and wind 2 (written as 32).
+            var imported = Database.Select<DbTsuikaiStation>().OrderBy(x => x.Id).Last();
+            Assert.Equal((1, 2), (imported.Weather, imported.Wind));
+        }
+
+        /// <summary>
+        /// Writes a plane survey part with one station on BM1 (weather 1, wind 2), its backsight BS and a foresight P3,
+        /// and the route record that <paramref name="route"/> makes for the part, if any; returns the file.
+        /// </summary>
+        private async Task<string> ExportPlaneSurveyStation(Func<int, DbRodeInfo> route)
+        {
+            Assert.True(Database.Insert(new DbCoordinateExt(1, "BM1", 100.5, 200.25, 12.125)));
+            Assert.True(Database.Insert(new DbCoordinateExt(2, "BS", 150, 200.25, 1e-37)));
+            Assert.True(Database.Insert(new DbCoordinateExt(3, "P3", 90, 210, 11)));
+            var partId = AddPart("traverse", ProgramType.PlaneSurvey);
+            if (route != null) Assert.True(Database.Insert(route(partId)));
+            Assert.True(Database.Insert(new DbTsuikaiInfo(partId, 2, 0, 3, 1, 1, 1, 1, 1, 1)));
+            var infoId = Database.SelectFirst<DbTsuikaiInfo>(WhereSelector.Gen("PartId", partId)).Id;
+            Assert.True(Database.Insert(new DbTsuikaiStation(0, infoId, 1, 1.5, 0.999, 12.0, 20, 1013, 1, 2, 1, DateTime.Now, DateTime.Now)));
+            var stationId = Database.SelectFirst<DbTsuikaiStation>(WhereSelector.Gen("TsuikaiInfoID", infoId)).Id;
+            Assert.True(Database.Insert(new DbCollimationData(0, stationId, 0, 1, 0, 2, 0, 0, Math.PI / 2, 49.5, 49.5, 1.6, 0, 0, 0)));
+            Assert.True(Database.Insert(new DbCollimationData(0, stationId, 0, 2, 0, 3, 0, Math.PI, Math.PI / 2, 123.456, 123.457, 1.7, 0, 0, 1)));
+
+            var file = Path.Combine(_root, "plane.sim");
+            Assert.True(await SangoHandler.Export(file, ProgramType.PlaneSurvey, new[] { Database.SelectFirst<DbPart>(WhereSelector.Gen("Id", partId)) }));
+            return file;
+        }
+
+        [Fact]
         public async Task JOdan_cross_section_result_export_writes_the_stored_connections()
         {
             var partId = AddPart("No.1", ProgramType.OdanSurvey);

@@ -1072,8 +1072,8 @@ namespace ProjectSally.Common.File
                             else if (tsuikaiStationOf35Index == 5)
                             {
                                 //        /*****   /KIKAI　の「天候、感雑、温度、気圧」読込み　　天候 → １の位:晴れ2､曇り3、雨4、雪5、霧6、他　１０ケタ目:弱2、並3、強4   *****/
-                                kyo_weather = int.Parse(data[0].Trim().Substring(0, 1)) - 1;
-                                kyo_wind = data[0].Trim().Length >= 2 ? int.Parse(data[0].Trim().Substring(1, 1)) - 1 : 0;
+                                kyo_weather = int.Parse(data[0].Trim()) % 10 - 1;
+                                kyo_wind = data[0].Trim().Length >= 2 ? int.Parse(data[0].Trim()) / 10 - 1 : 0;
                                 kyo_temp = double.Parse(data[2].Trim());
                                 // A line with seven or more fields carries hPa in field 6.
                                 // Otherwise the mmHg value in field 3 is converted.
