@@ -117,6 +117,30 @@ namespace Tests.Guider
             Assert.Equal((1, 2), (imported.Weather, imported.Wind));
         }
 
+        [Fact]
+        public async Task Sango_plane_survey_import_drops_a_route_whose_start_point_line_is_blank()
+        {
+            // The route's start point no longer exists, so its line is written blank; its back and end points are there.
+            int Id(int no) => Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", no)).Id;
+            var file = await ExportPlaneSurveyStation(partId => new DbRodeInfo(partId, 1, 999, Id(2), Id(1)));
+
+            Assert.True(await SangoHandler.Import(file, ProgramType.PlaneSurvey));
+            Assert.Equal(2, Database.Select<DbTsuikaiStation>().Count());
+            Assert.Single(Database.Select<DbRodeInfo>());
+        }
+
+        [Fact]
+        public async Task Sango_plane_survey_import_keeps_the_route_points_after_a_blank_back_point_line_in_place()
+        {
+            // The route's backsight point no longer exists, so its line is written blank between the start and end points.
+            int Id(int no) => Database.SelectFirst<DbCoordinateExt>(WhereSelector.Gen("No", no)).Id;
+            var file = await ExportPlaneSurveyStation(partId => new DbRodeInfo(partId, 1, Id(1), 999, Id(3)));
+
+            Assert.True(await SangoHandler.Import(file, ProgramType.PlaneSurvey));
+            var imported = Database.Select<DbRodeInfo>().OrderBy(x => x.Id).Last();
+            Assert.Equal((Id(1), 0, Id(3)), (imported.StartPointId, imported.BackPointId, imported.EndPointId));
+        }
+
         /// <summary>
         /// Writes a plane survey part with one station on BM1 (weather 1, wind 2), its backsight BS and a foresight P3,
         /// and the route record that <paramref name="route"/> makes for the part, if any; returns the file.

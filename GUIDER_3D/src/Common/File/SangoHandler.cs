@@ -1005,14 +1005,18 @@ namespace ProjectSally.Common.File
                                 var data = execLine.Split(',');
                                 if (string.IsNullOrEmpty(data[0].Trim()))
                                 {
-                                    // A blank start point drops the route record. Blank back, end
-                                    // or mount points simply leave those ids unset.
+                                    // A blank start point drops the route record and skips the
+                                    // rest of the route section. Blank back, end or mount points
+                                    // leave those ids unset, and the next line is still the next
+                                    // point.
                                     if (tsuikaiStationOf35Index == 5)
                                     {
                                         // 複数ローゼンなら次の処理を行うためNothingをいれておく
                                         rode = null;
+                                        ignoreRode = true;
                                     }
 
+                                    tsuikaiStationOf35Index++;
                                     continue;
                                 }
 
