@@ -214,6 +214,35 @@ namespace Tests.Guider
         }
 
         [Fact]
+        public async Task JOdan_sima_observation_export_writes_the_side_of_each_sight_1_left_and_2_right()
+        {
+            var partId = AddPart("No.4", ProgramType.OdanSurvey);
+            Assert.True(Database.Insert(new DbOdanHeadJoho(partId) { PartName = "No.4", Tuika = 80 }));
+            Assert.True(Database.Insert(new DbOdanKichiJoho { PartId = partId, Knm = "CL", Kyori = 0, Hyoko = 10, KHyoko = 10 }));
+            Assert.True(Database.Insert(new DbOdanSettiJoho { PartId = partId, Hoho = 2, Snm = "CL", Fs = 1.5 }));
+            var settiId = Database.Select<DbOdanSettiJoho>().Single().Id;
+            // A total station sight (L15), a level reading (L09) and a staff reading (L16) on each side; sides are stored
+            // 0 left and 1 right.
+            var order = 0;
+            foreach (var hoho in new[] { 0, 1, 2 })
+            {
+                foreach (var sayu in new[] { 0, 1 })
+                {
+                    Assert.True(Database.Insert(new DbOdanSijunJoho { SettiId = settiId, SettiOrderNo = order++, Hoho = hoho, Sayu = sayu, Snm = "", Memo = "" }));
+                }
+            }
+
+            var file = Path.Combine(_root, "odan.sim");
+            var part = Database.SelectFirst<DbPart>(WhereSelector.Gen("Id", partId));
+            Assert.True(await new JOdanHandler().ExportSIMA(file, 0, new[] { part }));
+            var lines = Read(file);
+            foreach (var record in new[] { "L15,", "L09,", "L16," })
+            {
+                Assert.Equal(new[] { "1", "2" }, lines.Where(x => x.StartsWith(record)).Select(x => x.Split(',')[2]));
+            }
+        }
+
+        [Fact]
         public async Task JOdan_export_writes_a_memo_of_only_its_code_as_an_OZ_record()
         {
             var partId = AddPart("No.1", ProgramType.OdanSurvey);

@@ -1591,8 +1591,9 @@ namespace ProjectSally.Common.File
                         syu = 4;
                     }
                 }
-                // The side field is 2 only when Sayu is 2, and 1 otherwise.
-                var line = $"L09,{syu:d},{((joho.Sayu == 2) ? 2 : 1):d},{joho.Sd + ZERO:0.0000},{joho.Fs + ZERO:0.0000},{joho.Kh + ZERO:0.0000},{joho.Snm},{joho.Memo},{(joho.Renzoku ? 1 : 0):d},{(joho.Hojo ? 1 : 0):d},";
+                // The side field is 1 for a sight on the left (Sayu 0) and 2 for one on the right
+                // (Sayu 1), as in the standard export.
+                var line = $"L09,{syu:d},{((joho.Sayu == 1) ? 2 : 1):d},{joho.Sd + ZERO:0.0000},{joho.Fs + ZERO:0.0000},{joho.Kh + ZERO:0.0000},{joho.Snm},{joho.Memo},{(joho.Renzoku ? 1 : 0):d},{(joho.Hojo ? 1 : 0):d},";
                 await sw.WriteLineAndLogAsync(line);
                 ret = 0;
             }
@@ -1651,9 +1652,8 @@ namespace ProjectSally.Common.File
                         syu = 4;
                     }
                 }
-                // In this record the side field is 2 when Sayu is 0. This differs from the L09 and
-                // L16 rule, which uses Sayu 2.
-                var line = $"L15,{syu:d},{((joho.Sayu == 0) ? 2 : 1):d},{joho.Sd + ZERO:0.0000},{joho.Ha + ZERO:0.0000},{joho.Va + ZERO:0.0000},{joho.Fs + ZERO:0.0000},{joho.Kh + ZERO:0.0000},{joho.Snm},{joho.Memo},{(joho.Renzoku ? 1 : 0):d},{(joho.Hojo ? 1 : 0):d},";
+                // The side field is 1 left and 2 right, as in L09 and L16.
+                var line = $"L15,{syu:d},{((joho.Sayu == 1) ? 2 : 1):d},{joho.Sd + ZERO:0.0000},{joho.Ha + ZERO:0.0000},{joho.Va + ZERO:0.0000},{joho.Fs + ZERO:0.0000},{joho.Kh + ZERO:0.0000},{joho.Snm},{joho.Memo},{(joho.Renzoku ? 1 : 0):d},{(joho.Hojo ? 1 : 0):d},";
                 await sw.WriteLineAndLogAsync(line);
                 ret = 0;
             }
@@ -1711,8 +1711,8 @@ namespace ProjectSally.Common.File
                         syu = 4;
                     }
                 }
-                // The side field is 2 only when Sayu is 2, as in L09.
-                var line = $"L16,{syu:d},{((joho.Sayu == 2) ? 2 : 1):d},{joho.Sd + ZERO:0.0000},{joho.Fs + ZERO:0.0000},{joho.Snm},{joho.Memo},{(joho.Renzoku ? 1 : 0):d},{(joho.Hojo ? 1 : 0):d},";
+                // The side field is 1 left and 2 right, as in L09.
+                var line = $"L16,{syu:d},{((joho.Sayu == 1) ? 2 : 1):d},{joho.Sd + ZERO:0.0000},{joho.Fs + ZERO:0.0000},{joho.Snm},{joho.Memo},{(joho.Renzoku ? 1 : 0):d},{(joho.Hojo ? 1 : 0):d},";
                 await sw.WriteLineAndLogAsync(line);
                 ret = 0;
             }
