@@ -256,6 +256,19 @@ namespace Tests.Guider
         }
 
         [Fact]
+        public async Task JOdan_export_writes_the_height_and_width_of_a_memo_in_its_OZ_record()
+        {
+            var partId = AddPart("No.1", ProgramType.OdanSurvey);
+            Assert.True(Database.Insert(new DbOdanHeadJoho(partId) { PartName = "No.1", Tuika = 20 }));
+            Assert.True(Database.Insert(new DbOdanKessenJoho { PartId = partId, Kyori = 0, KHyoko = 11, Hyoko = 10, Kbn = 1, Syu = 0, Knm = "", Memo = "HB1.5W2.0" }));
+
+            var file = Path.Combine(_root, "odan.k57");
+            var part = Database.SelectFirst<DbPart>(WhereSelector.Gen("Id", partId));
+            Assert.True(await new JOdanHandler().ExportStandard(file, 1, new[] { part }));
+            Assert.Contains("/OZ,0,HB              ,1.500,2.000,", Read(file));
+        }
+
+        [Fact]
         public async Task Jxl_export_writes_the_station_points_from_the_site_database()
         {
             Assert.True(Database.Insert(new DbCoordinateExt(1, "BM1", 100.5, 200.25, 12.125)));

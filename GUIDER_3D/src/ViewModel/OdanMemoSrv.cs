@@ -334,32 +334,35 @@ namespace ProjectSally.ViewModel
                 if (ch == 'S') kigou = kigou + "S";
                 else kigou = kigou + "E";
             }
-            Regex reg = new Regex("^[0-9-.]+$");
+            Regex reg = new Regex("^[0-9-.]+");
             if ((_Memo[nm].Inp & MemoRec.INP_H) != 0)
             {
                 char ch = CharAt(memo, kpos);
                 if (ch == 0) return;
-                Match mat = reg.Match(memo);
-                prm = memo.Substring(kpos, mat.Index);
-                kpos += mat.Index;
+                Match mat = reg.Match(memo.Substring(kpos));
+                prm = mat.Value;
+                kpos += mat.Length;
+                double.TryParse(prm, out h);
             }
             if ((_Memo[nm].Inp & MemoRec.INP_W) != 0)
             {
                 char ch = CharAt(memo, kpos);
-                if (ch == 'W') return;
+                if (ch != 'W') return;
                 ch = CharAt(memo, ++kpos);
                 if (ch == 0) return;
-                Match mat = reg.Match(memo);
-                prm = memo.Substring(kpos, mat.Index);
-                kpos += mat.Index;
+                Match mat = reg.Match(memo.Substring(kpos));
+                prm = mat.Value;
+                kpos += mat.Length;
+                double.TryParse(prm, out w);
             }
             if ((_Memo[nm].Inp & MemoRec.INP_L) != 0)
             {
                 char ch = CharAt(memo, kpos);
                 if (ch == 0) return;
-                Match mat = reg.Match(memo);
-                prm = memo.Substring(kpos, mat.Index);
-                kpos += mat.Index;
+                Match mat = reg.Match(memo.Substring(kpos));
+                prm = mat.Value;
+                kpos += mat.Length;
+                double.TryParse(prm, out w);
             }
         }
         /// <summary>
