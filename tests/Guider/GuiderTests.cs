@@ -172,5 +172,16 @@ namespace Tests.Guider
             Assert.Equal(8.0, xq, 9);
             Assert.Equal(14.0, yq, 9);
         }
+
+        [Fact]
+        public void A_memo_length_with_a_decimal_is_read_whole()
+        {
+            // The memo screen writes the code LD with a length of 1.5 m as "LD1.5".
+            ProjectSally.ViewModel.OdanMemoSrv.Init();
+            var memo = "LD1.5";
+            var inp = new ProjectSally.ViewModel.OdanMemoSrv.MemoInp();
+            Assert.Equal(51, ProjectSally.ViewModel.OdanMemoSrv.Change(ref memo, inp));
+            Assert.Equal(1.5, inp.W, 9);
+        }
     }
 }

@@ -230,7 +230,7 @@ namespace ProjectSally.ViewModel
             return _Memo[nm].Num;
         }
         /// <summary>
-        /// 数値文字（数字とマイナス）の個数を取得
+        /// 数値文字（数字とマイナスと小数点）の個数を取得
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
@@ -241,7 +241,7 @@ namespace ProjectSally.ViewModel
             int pos_end = 0;
             foreach (char ch in value)
             {
-                if (ch == '-' || (ch >= '0' && ch <= '9'))
+                if (ch == '-' || ch == '.' || (ch >= '0' && ch <= '9'))
                     pos_end++;
                 else
                     break;
