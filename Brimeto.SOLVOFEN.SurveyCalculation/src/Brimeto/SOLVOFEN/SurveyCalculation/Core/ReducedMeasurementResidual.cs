@@ -28,8 +28,8 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
         /// </summary>
         public double HorizontalDistance
         {
-            get { return this.Proxy.getHorizontalDistance(); }
-            set { this.Proxy.setHorizontalDistance(value); }
+            get { return this.Proxy.getHorizontalDistanceResidual(); }
+            set { this.Proxy.setHorizontalDistanceResidual(value); }
         }
 
         /// <summary>
@@ -37,8 +37,8 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
         /// </summary>
         public double HorizontalDirection
         {
-            get { return this.Proxy.getHorizontalDirection(); }
-            set { this.Proxy.setHorizontalDirection(value); }
+            get { return this.Proxy.getHorizontalDirectionResidual(); }
+            set { this.Proxy.setHorizontalDirectionResidual(value); }
         }
         
         /// <summary>
@@ -46,8 +46,8 @@ namespace Brimeto.SOLVOFEN.SurveyCalculation.Core
         /// </summary>
          public double HeightDifference
          {
-             get { return this.Proxy.getHeightDifference();}
-             set { this.Proxy.setHeightDifference(value); }
+             get { return this.Proxy.getHeightDifferenceResidual();}
+             set { this.Proxy.setHeightDifferenceResidual(value); }
          }
     }
 }
